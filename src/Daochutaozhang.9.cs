@@ -1,0 +1,456 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+
+namespace JALBELIO
+{
+    public partial class Daochutaozhang : ImeForm
+    {
+        private TextBox textBox1;
+
+        private ProgressBar progressBar2;
+        private Label label33;
+        private Label label34;
+        private int daorucount;
+        private List<string> sqlstringyucunkuan;
+        private List<string> sqlstring;
+
+        private static string SqlText(object value)
+        {
+            // Doubling each single quote lets the value sit inside a '...' SQL literal. A DBNull
+            // field turns into an empty string here.
+            return value.ToString().Replace("'", "''");
+        }
+
+        public void daorushuju()
+        {
+            // This connection opens the backup file chosen in textBox1 through the Jet 4.0
+            // provider.
+            string oleConstr = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source= " + textBox1.Text + ";Jet OLEDB:Database Password=DB_PASSWORD_PLACEHOLDER";
+
+            try
+            {
+            this.Text = "正在进行数据导入操作!需要一定时间,请耐心等候!";
+            progressBar2.Visible = true;
+            // This is a temporary maximum for the preparation stages. It is replaced by the real
+            // row count at line 280.
+            progressBar2.Maximum = 3000;
+
+            #region//公司
+            // Each stage has its own try, so a failure in one table does not stop the tables after
+            // it. Some stages report the error and others skip it silently.
+            try
+            {
+                updateGongsibiao(oleConstr);
+            }
+            catch (Exception)
+            {
+            }
+
+            #endregion
+
+
+            #region//颜色
+            try
+            {
+                updateColorbiao(oleConstr);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+            #region//进厂货
+            try
+            {
+                updatejinchuhuo(oleConstr);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+
+            #region//品名
+            try
+            {
+                updatepinming(oleConstr);
+            }
+            catch
+            {
+            }
+            #endregion 
+
+
+            #region//单位
+            try
+            {
+                updatedanwei(oleConstr);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+
+            #region//规格
+            try
+            {
+                updateguige(oleConstr);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+            #region//备1
+            try
+            {
+                // Optional field tables are copied only when that field is switched on ("1") in
+                // the current settings.
+                if (Form1denglu.main.qiyongbei1 == "1")
+                {
+                    updatebei1(oleConstr);
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+            #region//备2
+            try
+            {
+                if (Form1denglu.main.qiyongbei2 == "1")
+                {
+                    updatebei2(oleConstr);
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+            #region//备3
+            try
+            {
+                if (Form1denglu.main.qiyongbei3 == "1")
+                {
+                    updatebei3(oleConstr);
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+            #region//备4
+            try
+            {
+                if (Form1denglu.main.qiyongbei4 == "1")
+                {
+                    updatebei4(oleConstr);
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+            #region//备5
+            try
+            {
+                if (Form1denglu.main.qiyongbei5 == "1")
+                {
+                    updatebei5(oleConstr);
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+            #region//备6
+            try
+            {
+                if (Form1denglu.main.qiyongbei6 == "1")
+                {
+                    updatebei6(oleConstr);
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+            #region//备7
+            try
+            {
+                if (Form1denglu.main.qiyongbei7 == "1")
+                {
+                    updatebei7(oleConstr);
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+
+            #region//流水号记录
+            try
+            {
+                updateLiushuihaobiao(oleConstr);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+            #region//预存款记录
+            try
+            {
+            updateyucunkuan(oleConstr);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+
+            #region//车号统计
+            try
+            {
+                updatechechehao(oleConstr);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+            #region//化验记录
+            try
+            {
+                // Lab results are copied only when qiyongxiaoshou is anything other than "0".
+                if (Form1denglu.main.qiyongxiaoshou != "0")
+                {
+                    updatehuayan(oleConstr);
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+            }
+            #endregion
+
+            // The deposit statements gathered in sqlstringyucunkuan run here as one transaction,
+            // after all lookup tables and before the weighing records. The list is then cleared so
+            // they are not run a second time.
+            if (sqlstringyucunkuan.Count > 0)//导完预存款 再额外加一次  看一次导的数据需要在加一次的数据
+            {
+                // This uses the same transaction helper as the weighing batches, against the
+                // current database connection.
+                ExecuteSqlTran(sqlstringyucunkuan, Form1denglu.main.SQL);
+                sqlstringyucunkuan.Clear();
+            }
+            #region//称重
+            string sqlc;
+
+            try
+            {
+                label33.Text = "正在导入  过磅记录 ...";
+
+                sqlc = "select count(*) from chengzhong";
+
+                // This count sets the progress bar maximum. It is also the only trigger for
+                // flushing the last batch and for the finishing steps below, so it must equal the
+                // number of rows read at line 276.
+                daorucount = Convert.ToInt32(AccessHelper.ExecuteScalar(oleConstr, sqlc));//获取需要导入的数量
+            }
+            catch
+            {
+            }
+
+
+            string sql = "select * from chengzhong";
+            DataTable dtc = AccessHelper.ExecuteDataTable(oleConstr, sql);
+            progressBar2.Visible = true;
+            try
+            {
+                progressBar2.Maximum = daorucount;
+            }
+            catch
+            {
+                progressBar2.Visible = false;
+            }
+
+            int count = 0;
+
+            string liushuihao;
+
+            foreach (DataRow rw in dtc.Rows)
+            {
+                // Each backup row is matched against the current database by its serial number. A
+                // match is updated in place and anything else is inserted, so running the import
+                // again updates records rather than adding duplicates.
+                liushuihao = "select count(*) from chengzhong where liushuihao='" + SqlText(rw["liushuihao"]) + "'";
+
+                // The lookup always runs against the current database, not the backup.
+                int existing = Convert.ToInt32(AccessHelper.ExecuteScalar(Form1denglu.main.SQL, liushuihao));
+
+                string str = "";
+
+                if (existing > 0)
+                {
+                    str = "update chengzhong set chehao='" + SqlText(rw["chehao"]) + "',pinming='" + SqlText(rw["pinming"]) + "',danwei='" + SqlText(rw["danwei"]) + "',maozhong='" + Convert.ToDouble(rw["maozhong"]) + "',pizhong='" + Convert.ToDouble(rw["pizhong"]) + "',jingzhong='" + Convert.ToDouble(rw["jingzhong"]) + "',maozhongsibang='" + SqlText(rw["maozhongsibang"]) + "',pizhongsibang='" + SqlText(rw["pizhongsibang"]) + "',";
+
+                    // Dates are written in a fixed yyyy-MM-dd HH:mm:ss form, so the text does not
+                    // depend on the machine's date settings.
+                    str += "maozhongshijian='" + Convert.ToDateTime(rw["maozhongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "',pizhongshijian='" + Convert.ToDateTime(rw["pizhongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "',riqi='" + Convert.ToDateTime(rw["riqi"]).ToString("yyyy-MM-dd HH:mm:ss") + "',daxie='" + SqlText(rw["daxie"]) + "',zhefangxishu='" + SqlText(rw["zhefangxishu"]) + "',fangliang='" + Convert.ToDouble(rw["fangliang"]) + "',feiyong='" + Convert.ToDouble(rw["feiyong"]) + "',";
+
+                    str += "wancheng='" + SqlText(rw["wancheng"]) + "',zhongliang='" + SqlText(rw["zhongliang"]) + "',lingkoupinming='" + SqlText(rw["lingkoupinming"]) + "',shijikouliang='" + Convert.ToDouble(rw["shijikouliang"]) + "',lingkou='" + Convert.ToDouble(rw["lingkou"]) + "',lingkou2='" + Convert.ToDouble(rw["lingkou2"]) + "',shizhong='" + Convert.ToDouble(rw["shizhong"]) + "',danjia='" + Convert.ToDouble(rw["danjia"]) + "',bei1='" + SqlText(rw["bei1"]) + "',feiyong2='" + Convert.ToDouble(rw["feiyong2"]) + "',bei2='" + SqlText(rw["bei2"]) + "',guige='" + SqlText(rw["guige"]) + "',";
+
+                    str += "zhuangtai='" + SqlText(rw["zhuangtai"]) + "',zuofeishijian='" + Convert.ToDateTime(rw["zuofeishijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "',fahuoyuan='" + SqlText(rw["fahuoyuan"]) + "',fuyongshijian='" + Convert.ToDateTime(rw["fuyongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "',zhenghao='" + SqlText(rw["zhenghao"]) + "',jinedaxie='" + SqlText(rw["jinedaxie"]) + "',xiugaishijian='" + Convert.ToDateTime(rw["xiugaishijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "',erpdouble='" + Convert.ToDouble(rw["erpdouble"]) + "',leijicheci='" + Convert.ToDouble(rw["leijicheci"]) + "',";
+
+                    str += "leijifang='" + Convert.ToDouble(rw["leijifang"]) + "',leijizhong='" + Convert.ToDouble(rw["leijizhong"]) + "',leijijine='" + Convert.ToDouble(rw["leijijine"]) + "',yuanfa='" + Convert.ToDouble(rw["yuanfa"]) + "',sunhao='" + Convert.ToDouble(rw["sunhao"]) + "',yucunliushui='" + SqlText(rw["yucunliushui"]) + "',bei3='" + SqlText(rw["bei3"]) + "',bei4='" + SqlText(rw["bei4"]) + "',bei5='" + SqlText(rw["bei5"]) + "',pizhongyichang='" + SqlText(rw["pizhongyichang"]) + "',yichangxinxi='" + SqlText(rw["yichangxinxi"]) + "',diqu='" + SqlText(rw["diqu"]) + "',quhao='" + SqlText(rw["quhao"]) + "',";
+
+                    str += "gongsi='" + SqlText(rw["gongsi"]) + "',zidingliushui='" + SqlText(rw["zidingliushui"]) + "',leixing='" + SqlText(rw["leixing"]) + "',bei6='" + SqlText(rw["bei6"]) + "',bei7='" + SqlText(rw["bei7"]) + "',shangchuan='" + SqlText(rw["shangchuan"]) + "',jiesuan='" + SqlText(rw["jiesuan"]) + "',jiesuanriqi='" + Convert.ToDateTime(rw["jiesuanriqi"]).ToString("yyyy-MM-dd HH:mm:ss") + "',jiesuanbeizhu='" + SqlText(rw["jiesuanbeizhu"]) + "',shangchuanshijian='" + Convert.ToDateTime(rw["shangchuanshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "',jinxiaoliushui='" + SqlText(rw["jinxiaoliushui"]) + "',shuifenkouzhong='" + Convert.ToDouble(rw["shuifenkouzhong"]) + "',";
+
+                    str += "yunfeidanjia='" + Convert.ToDouble(rw["yunfeidanjia"]) + "',yingjieyunfei='" + Convert.ToDouble(rw["yingjieyunfei"]) + "',yunfeijine='" + Convert.ToDouble(rw["yunfeijine"]) + "',kouyunfei='" + Convert.ToDouble(rw["kouyunfei"]) + "',kouhuokuan='" + Convert.ToDouble(rw["kouhuokuan"]).ToString() + "',yunfeidaxie='" + SqlText(rw["yunfeidaxie"]) + "',shijiliushui='" + SqlText(rw["shijiliushui"]) + "',fujian1='" + Convert.ToDouble(rw["fujian1"]) + "',fujian2='" + Convert.ToDouble(rw["fujian2"]) + "',fujian3='" + Convert.ToDouble(rw["fujian3"]) + "',fujian4='" + Convert.ToDouble(rw["fujian4"]) + "',fujian5='" + Convert.ToDouble(rw["fujian5"]) + "',fujian6='" + Convert.ToDouble(rw["fujian6"]) + "',";
+
+                    str += "fajian1='" + Convert.ToDouble(rw["fajian1"]) + "',fajian2='" + Convert.ToDouble(rw["fajian2"]) + "',fajian3='" + Convert.ToDouble(rw["fajian3"]) + "',fajian4='" + Convert.ToDouble(rw["fajian4"]) + "',beiyongjine='" + Convert.ToDouble(rw["beiyongjine"]) + "',tebieshu1='" + Convert.ToDouble(rw["tebieshu1"]) + "',tebieshu2='" + Convert.ToDouble(rw["tebieshu2"]) + "',tebiewenzi='" + SqlText(rw["tebiewenzi"]) + "',baoguanyijian='" + SqlText(rw["baoguanyijian"]) + "',bianhao='" + SqlText(rw["bianhao"]) + "',fuhe='" + SqlText(rw["fuhe"]) + "',cangguan='" + SqlText(rw["cangguan"]) + "',yifuhe='" + SqlText(rw["yifuhe"]) + "',liuliang='" + Convert.ToDouble(rw["liuliang"]) + "',liusunhao='" + Convert.ToDouble(rw["liusunhao"]) + "',";
+
+                    str += "beiyong1='" + Convert.ToDouble(rw["beiyong1"]) + "',beiyong2='" + Convert.ToDouble(rw["beiyong2"]) + "',zhuangxiefei='" + Convert.ToDouble(rw["zhuangxiefei"]) + "',guoqiaofei='" + Convert.ToDouble(rw["guoqiaofei"]) + "',jiayoufei='" + Convert.ToDouble(rw["jiayoufei"]) + "',xiuchefei='" + Convert.ToDouble(rw["xiuchefei"]) + "',qitafei='" + Convert.ToDouble(rw["qitafei"]) + "',tiaoma='" + SqlText(rw["tiaoma"]) + "',kahao='" + SqlText(rw["kahao"]) + "',jiesuanliushui='" + SqlText(rw["jiesuanliushui"]) + "',piciliushui='" + SqlText(rw["piciliushui"]) + "' ";
+
+                    // The update keeps the serial number itself unchanged and uses it only to pick
+                    // the row.
+                    str += " where liushuihao='" + SqlText(rw["liushuihao"]) + "'";
+                }
+                else
+                {
+                    // The column list and the value list below must stay in the same order and
+                    // have the same length. Adding a column means changing both, and the update
+                    // branch above as well.
+                    str = "INSERT INTO chengzhong(liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,wancheng,zhongliang,lingkoupinming,shijikouliang,lingkou,";
+
+                    str += "lingkou2, shizhong,danjia,bei1,feiyong2,bei2,guige,zhuangtai,zuofeishijian,fahuoyuan,fuyongshijian,zhenghao,jinedaxie,xiugaishijian,erpdouble,leijicheci,leijifang,leijizhong,leijijine,yuanfa,sunhao,yucunliushui,bei3,bei4,bei5,pizhongyichang,yichangxinxi,diqu,quhao,gongsi,zidingliushui,leixing,bei6,bei7,shangchuan,jiesuan,jiesuanriqi,jiesuanbeizhu,shangchuanshijian,jinxiaoliushui,shuifenkouzhong,yunfeidanjia,yingjieyunfei,yunfeijine,kouyunfei,kouhuokuan,yunfeidaxie,shijiliushui,fujian1,fujian2,fujian3,fujian4,fujian5,fujian6,fajian1,fajian2,fajian3,fajian4,beiyongjine,tebieshu1,tebieshu2,tebiewenzi,baoguanyijian,bianhao,fuhe,cangguan,yifuhe,liuliang,liusunhao,beiyong1,beiyong2,zhuangxiefei,guoqiaofei,jiayoufei,xiuchefei,qitafei,tiaoma,kahao,jiesuanliushui,piciliushui)values(";
+
+                    str += "'" + SqlText(rw["liushuihao"]) + "','" + SqlText(rw["chehao"]) + "','" + SqlText(rw["pinming"]) + "','" + SqlText(rw["danwei"]) + "','" + Convert.ToDouble(rw["maozhong"]) + "','" + Convert.ToDouble(rw["pizhong"]) + "','" + Convert.ToDouble(rw["jingzhong"]) + "','" + SqlText(rw["maozhongsibang"]) + "','" + SqlText(rw["pizhongsibang"]) + "',";
+
+                    str += "'" + Convert.ToDateTime(rw["maozhongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + Convert.ToDateTime(rw["pizhongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + Convert.ToDateTime(rw["riqi"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(rw["daxie"]) + "','" + SqlText(rw["zhefangxishu"]) + "','" + Convert.ToDouble(rw["fangliang"]) + "','" + Convert.ToDouble(rw["feiyong"]) + "',";
+
+                    str += "'" + SqlText(rw["wancheng"]) + "','" + SqlText(rw["zhongliang"]) + "','" + SqlText(rw["lingkoupinming"]) + "','" + Convert.ToDouble(rw["shijikouliang"]) + "','" + Convert.ToDouble(rw["lingkou"]) + "','" + Convert.ToDouble(rw["lingkou2"]) + "','" + Convert.ToDouble(rw["shizhong"]) + "','" + Convert.ToDouble(rw["danjia"]) + "','" + SqlText(rw["bei1"]) + "','" + Convert.ToDouble(rw["feiyong2"]) + "',";
+
+                    str += "'" + SqlText(rw["bei2"]) + "','" + SqlText(rw["guige"]) + "','" + SqlText(rw["zhuangtai"]) + "','" + Convert.ToDateTime(rw["zuofeishijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(rw["fahuoyuan"]) + "','" + Convert.ToDateTime(rw["fuyongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(rw["zhenghao"]) + "','" + SqlText(rw["jinedaxie"]) + "','" + Convert.ToDateTime(rw["xiugaishijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + Convert.ToDouble(rw["erpdouble"]) + "','" + Convert.ToDouble(rw["leijicheci"]) + "',";
+
+                    str += "'" + Convert.ToDouble(rw["leijifang"]) + "','" + Convert.ToDouble(rw["leijizhong"]) + "','" + Convert.ToDouble(rw["leijijine"]) + "','" + Convert.ToDouble(rw["yuanfa"]) + "','" + Convert.ToDouble(rw["sunhao"]) + "','" + SqlText(rw["yucunliushui"]) + "','" + SqlText(rw["bei3"]) + "','" + SqlText(rw["bei4"]) + "','" + SqlText(rw["bei5"]) + "','" + SqlText(rw["pizhongyichang"]) + "','" + SqlText(rw["yichangxinxi"]) + "','" + SqlText(rw["diqu"]) + "','" + SqlText(rw["quhao"]) + "',";
+                    str += "'" + SqlText(rw["gongsi"]) + "','" + SqlText(rw["zidingliushui"]) + "','" + SqlText(rw["leixing"]) + "','" + SqlText(rw["bei6"]) + "','" + SqlText(rw["bei7"]) + "','" + SqlText(rw["shangchuan"]) + "','" + SqlText(rw["jiesuan"]) + "','" + Convert.ToDateTime(rw["jiesuanriqi"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(rw["jiesuanbeizhu"]) + "','" + Convert.ToDateTime(rw["shangchuanshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlText(rw["jinxiaoliushui"]) + "','" + Convert.ToDouble(rw["shuifenkouzhong"]) + "',";
+
+                    str += "'" + Convert.ToDouble(rw["yunfeidanjia"]) + "','" + Convert.ToDouble(rw["yingjieyunfei"]) + "','" + Convert.ToDouble(rw["yunfeijine"]) + "','" + Convert.ToDouble(rw["kouyunfei"]) + "','" + Convert.ToDouble(rw["kouhuokuan"]) + "','" + SqlText(rw["yunfeidaxie"]) + "','" + SqlText(rw["shijiliushui"]) + "','" + Convert.ToDouble(rw["fujian1"]) + "','" + Convert.ToDouble(rw["fujian2"]) + "','" + Convert.ToDouble(rw["fujian3"]) + "','" + Convert.ToDouble(rw["fujian4"]) + "','" + Convert.ToDouble(rw["fujian5"]) + "','" + Convert.ToDouble(rw["fujian6"]) + "',";
+
+                    str += "'" + Convert.ToDouble(rw["fajian1"]) + "','" + Convert.ToDouble(rw["fajian2"]) + "','" + Convert.ToDouble(rw["fajian3"]) + "','" + Convert.ToDouble(rw["fajian4"]) + "','" + Convert.ToDouble(rw["beiyongjine"]) + "','" + Convert.ToDouble(rw["tebieshu1"]) + "','" + Convert.ToDouble(rw["tebieshu2"]) + "','" + SqlText(rw["tebiewenzi"]) + "','" + SqlText(rw["baoguanyijian"]) + "','" + SqlText(rw["bianhao"]) + "','" + SqlText(rw["fuhe"]) + "','" + SqlText(rw["cangguan"]) + "','" + SqlText(rw["yifuhe"]) + "','" + Convert.ToDouble(rw["liuliang"]) + "','" + Convert.ToDouble(rw["liusunhao"]) + "',";
+
+                    str += "'" + Convert.ToDouble(rw["beiyong1"]) + "','" + Convert.ToDouble(rw["beiyong2"]) + "','" + Convert.ToDouble(rw["zhuangxiefei"]) + "','" + Convert.ToDouble(rw["guoqiaofei"]) + "','" + Convert.ToDouble(rw["jiayoufei"]) + "','" + Convert.ToDouble(rw["xiuchefei"]) + "','" + Convert.ToDouble(rw["qitafei"]) + "','" + SqlText(rw["tiaoma"]) + "','" + SqlText(rw["kahao"]) + "','" + SqlText(rw["jiesuanliushui"]) + "','" + SqlText(rw["piciliushui"]) + "')";
+                }
+
+                // A Jet (Access) target runs each statement at once. Any other target collects
+                // statements and runs them in transactions of 500.
+                if (Form1denglu.main.SQL.Contains("Provider=Microsoft.Jet.OLEDB.4.0"))
+                {
+                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, str);
+                    count += 1;
+                }
+                else
+                {
+                    sqlstring.Add(str);//循环添加
+                    count += 1;
+                    // The list is cleared after every batch, so each statement runs only once.
+                    if (sqlstring.Count == 500)//满500条就执行一次  然后继续添加
+                    {
+                        ExecuteSqlTran(sqlstring, Form1denglu.main.SQL);
+                        sqlstring.Clear();
+                    }
+
+                    // This flushes the remainder that never reached 500. For example, 1234 rows
+                    // run as batches at rows 500 and 1000, then the last 234 at row 1234.
+                    if (count == daorucount)//最后条数不够500条 就再执行一次
+                    {
+                        ExecuteSqlTran(sqlstring, Form1denglu.main.SQL);
+                        sqlstring.Clear();
+                    }
+                }
+
+                // Setting a Value above Maximum throws, and the bar is then hidden instead of
+                // ending the import.
+                try
+                {
+                    // The remaining count is shown as rows read minus rows processed.
+                    label34.Text = "剩余:" + (daorucount - count).ToString();
+                    progressBar2.Value = count;
+                }
+                catch
+                {
+                    progressBar2.Visible = false;
+                }
+                // The finishing steps only run when the processed count reaches the count read
+                // earlier.
+                if (count == daorucount)//导完了执行一些操作 方便程序启动后简单判断
+                {
+                    progressBar2.Visible = false;
+
+                    string str1 = "";
+                    // sanhao is set to 99 without CRM and to 0 with it. The restarted program
+                    // reads this flag to tell that the import has finished.
+                    if (!Form1denglu.main.crm)
+                    {
+                        str1 = "update gongsi set sanhao='99'";
+                    }
+                    else
+                    {
+                        str1 = "update gongsi set sanhao='0'";
+                    }
+                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, str1);
+
+                    // TopMost is turned off first so the success message box is not covered by
+                    // this form.
+                    TopMost = false;
+                    MessageBox.Show("导入数据成功!", "操作提示!");
+                    Text = "导入数据完成!";
+                    label33.Text = "";
+                    label34.Visible = false;
+
+                    // These running flags are cleared before the restart.
+                    Form1denglu.main.bRunning = false;
+                    Form1denglu.main.bRunning2 = false;
+                    Form1denglu.main.bRunning3 = false;
+
+                    // The restart makes the program start again from the imported data.
+                    System.Windows.Forms.Application.Restart();
+                }
+            }
+            #endregion
+
+            }
+            catch
+            {
+                progressBar2.Visible = false;
+                return;
+            }
+        }
+    }
+}
