@@ -5,12 +5,11 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
 using System.Runtime.InteropServices;
-using Sharp;
 using DevComponents.DotNetBar;
 
 namespace JALBELIO
 {
-    public partial class AAzhongji : Sharp.ImeForm
+    public partial class AAzhongji : ImeForm
     {
         #region 输入符合
 

@@ -15,7 +15,7 @@ using NPOI.XSSF.UserModel;//excel2007格式
 
 namespace JALBELIO
 {
-    public partial class AAzhongji : DevComponents.DotNetBar.Metro.ImeForm
+    public partial class AAzhongji : ImeForm
     {
         #region 启用
         /// <summary>

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using JALBELIO;
-using ActiveReports3.Sample;
 using System.Drawing.Printing;
-using DevComponents.AdvTree;
-using DevComponents.DotNetBar;
 
 namespace JALBELIO
 {

@@ -1,0 +1,76 @@
+using System;
+using System.Data;
+using System.IO;
+using JALBELIO;
+using OfficeOpenXml;
+using Xunit;
+
+namespace JALBELIO.Tests
+{
+    public class HelperTests
+    {
+        [Fact]
+        public void Daxie_writes_weight_in_capitals_with_unit_from_kgdun()
+        {
+            Form1denglu.main = Form1denglu.main ?? new Form2main();
+            string kgdun = Form1denglu.main.kgdun, weishu = Form1denglu.main.zhongliangweishu;
+            try
+            {
+                Form1denglu.main.kgdun = "吨";
+                Form1denglu.main.zhongliangweishu = "2";
+                Assert.Equal("贰拾伍点叁吨", Daxie.daxie(25.3));
+                Form1denglu.main.kgdun = "kg";
+                Assert.Equal("壹萬贰仟叁佰肆拾公斤", Daxie.daxie(12340));
+            }
+            finally
+            {
+                Form1denglu.main.kgdun = kgdun;
+                Form1denglu.main.zhongliangweishu = weishu;
+            }
+        }
+
+        [Fact]
+        public void Md5DAL_digest_matches_itself_and_not_another_text()
+        {
+            string a = Md5DAL.GetMd516("123456");
+            Assert.Equal(18, a.Length);
+            Assert.True(Md5DAL.Judge(a, Md5DAL.GetMd516("123456")));
+            Assert.False(Md5DAL.Judge(a, Md5DAL.GetMd516("123457")));
+        }
+
+        [Fact]
+        public void EPCDAL_encodes_plate_and_tare_and_decodes_them_back()
+        {
+            string epc = EPCDAL.EPCData("京A12345", "8.5", "1");
+            Assert.Equal(48, epc.Length);
+            Assert.Equal(1, EPCDAL.JudgeCard(epc));
+            string[] back = EPCDAL.getepc(epc);
+            Assert.Equal("京A12345", back[0]);
+            Assert.Equal("8.5", back[1]);
+            Assert.Equal("01", back[2]);
+            Assert.Equal(0, EPCDAL.JudgeCard(epc.Substring(1)));
+        }
+
+        [Fact]
+        public void EpplusToExcel_writes_a_sheet_that_reads_back()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("chehao", typeof(string));
+            dt.Columns.Add("jingzhong", typeof(double));
+            dt.Rows.Add("京A12345", 12.5);
+            dt.Rows.Add(DBNull.Value, 3.0);
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+            EpplusToExcel.Export(dt, "过磅记录", "合计 2 车", path);
+            using (ExcelPackage p = new ExcelPackage(new FileInfo(path)))
+            {
+                ExcelWorksheet ws = p.Workbook.Worksheets[1];
+                Assert.Equal("过磅记录", ws.Cells[1, 1].Value);
+                Assert.Equal("chehao", ws.Cells[3, 1].Value);
+                Assert.Equal("京A12345", ws.Cells[4, 1].Value);
+                Assert.Equal(12.5, ws.Cells[4, 2].Value);
+                Assert.Equal("", ws.Cells[5, 1].Value);
+            }
+            File.Delete(path);
+        }
+    }
+}
