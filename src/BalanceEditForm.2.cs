@@ -648,7 +648,7 @@ namespace JALBELIO
             try
             {
                 string[] array = new string[23];
-                UnitDialog danwei = new UnitDialog(Form1denglu.main.name);
+                Danwei danwei = new Danwei(Form1denglu.main.name);
                 danwei.ShowDialog(this, ref array);
                 // An empty name keeps the current unit rather than clearing it.
                 if (array[0].Trim().Length > 0)

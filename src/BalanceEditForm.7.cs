@@ -35,7 +35,7 @@ namespace JALBELIO
 		{
 			try {
 				string beizhu="";
-				ExtraField1Form frm=new ExtraField1Form(Form1denglu.main.name);
+				bei1 frm=new bei1(Form1denglu.main.name);
 				frm.ShowDialog(this,ref beizhu);
 				// An empty pick keeps the current text. Either way the box is made editable and
 				// the caret moves to the end.
@@ -678,7 +678,7 @@ namespace JALBELIO
 		{
 			try {
 				string beizhu="";
-				SecondListDialog frm=new SecondListDialog(Form1denglu.main.name);
+				Bei2 frm=new Bei2(Form1denglu.main.name);
 				frm.ShowDialog(this,ref beizhu);
 				if(beizhu.Trim().Length>0) {
 					textBox12.Text=beizhu;
@@ -694,7 +694,7 @@ namespace JALBELIO
 		{
 			try {
 				string beizhu="";
-				Remark3Dialog frm=new Remark3Dialog(Form1denglu.main.name);
+				bei3 frm=new bei3(Form1denglu.main.name);
 				frm.ShowDialog(this,ref beizhu);
 				if(beizhu.Trim().Length>0) {
 					textBox49.Text=beizhu;

@@ -415,7 +415,7 @@ namespace JALBELIO
                 // The result comes back through the ref argument. A blank result leaves the
                 // existing text, so cancelling keeps what was there. The caret is then moved to
                 // the end.
-                RemarkDialog hm = new RemarkDialog(Form1denglu.main.name);
+                bei4 hm = new bei4(Form1denglu.main.name);
                 hm.ShowDialog(this, ref dddi);
                 if (dddi.Trim().Length > 0)
                 {
@@ -438,7 +438,7 @@ namespace JALBELIO
                 // Only the first element of the result array is used. If it is left null, Trim
                 // throws and the empty catch skips the remaining steps.
                 string[] dddi = new string[5];
-                SpecDialog hm = new SpecDialog(Form1denglu.main.name);
+                bei5 hm = new bei5(Form1denglu.main.name);
                 hm.ShowDialog(this, ref dddi);
                 if (dddi[0].Trim().Length > 0)
                 {
@@ -459,7 +459,7 @@ namespace JALBELIO
             try
             {
                 string dddi = "";
-                NoteDialog hm = new NoteDialog(Form1denglu.main.name);
+                bei6 hm = new bei6(Form1denglu.main.name);
                 hm.ShowDialog(this, ref dddi);
                 if (dddi.Trim().Length > 0)
                 {
@@ -479,7 +479,7 @@ namespace JALBELIO
             try
             {
                 string dddi = "";
-                TagDialog hm = new TagDialog(Form1denglu.main.name);
+                bei7 hm = new bei7(Form1denglu.main.name);
                 hm.ShowDialog(this, ref dddi);
                 if (dddi.Trim().Length > 0)
                 {

@@ -537,7 +537,7 @@ namespace JALBELIO
             try
             {
                 string[] value = new string[27];
-                UnitPickerForm danwei = new UnitPickerForm("mmmmmmmm");
+                Danwei danwei = new Danwei("mmmmmmmm");
                 danwei.ShowDialog(this, ref value);
                 // The balance label is cleared before the picker's result is read, and again in
                 // the outer catch. A failed pick therefore never leaves the previous customer's
@@ -1131,7 +1131,7 @@ namespace JALBELIO
                 if (this.textBox3.Text.Trim().Length > 0)
                 {
                     string text = "";
-                    ExtraField1Form bei = new ExtraField1Form("mmmmmmmm");
+                    bei1 bei = new bei1("mmmmmmmm");
                     bei.ShowDialog(this, ref text);
                     if (JALBELIO.Form1denglu.main.gaibian == "bei1")
                     {

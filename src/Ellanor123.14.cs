@@ -483,7 +483,7 @@ namespace JALBELIO
                 if (textBox3.Text.Trim().Length > 0)
                 {
                     string strtest = "";//返回值
-                    SecondListDialog bei2 = new SecondListDialog("mmmmmmmm");
+                    Bei2 bei2 = new Bei2("mmmmmmmm");
 
                     bei2.ShowDialog(this, ref strtest);
                     if (Form1denglu.main.gaibian == "bei2")
@@ -546,7 +546,7 @@ namespace JALBELIO
                 if (textBox3.Text.Trim().Length > 0)
                 {
                     string strtest = "";//定义返回值
-                    Remark3Dialog bei3 = new Remark3Dialog("mmmmmmmm");
+                    bei3 bei3 = new bei3("mmmmmmmm");
                     bei3.ShowDialog(this, ref strtest);
                     if (Form1denglu.main.gaibian == "bei3")
                     {

@@ -760,7 +760,7 @@ namespace JALBELIO
                 {
 
                     string Rrrr = "";
-                    RemarkDialog cc444 = new RemarkDialog("mmmmmmmm");
+                    bei4 cc444 = new bei4("mmmmmmmm");
 
                     cc444.ShowDialog(this, ref Rrrr);
 
@@ -829,7 +829,7 @@ namespace JALBELIO
                 if (this.textBox3.Text.Trim().Length > 0)
                 {
                     string Rrrr = "";
-                    NoteDialog cc666 = new NoteDialog("mmmmmmmm");
+                    bei6 cc666 = new bei6("mmmmmmmm");
 
                     cc666.ShowDialog(this, ref Rrrr);
 
@@ -889,7 +889,7 @@ namespace JALBELIO
                 if (this.textBox3.Text.Trim().Length > 0)
                 {
                     string Rrrr = "";
-                    TagDialog cc777 = new TagDialog("mmmmmmmm");
+                    bei7 cc777 = new bei7("mmmmmmmm");
 
                     cc777.ShowDialog(this, ref Rrrr);
 
@@ -956,16 +956,16 @@ namespace JALBELIO
                     // stay null.
                     string[] Rrrr = new string[15];
 
-                    // A one-character bei5jin opens SpecDialog. Any other length opens
-                    // SpecDialogAlt.
+                    // A one-character bei5jin opens bei5. Any other length opens
+                    // bei555.
                     if (Form1denglu.main.bei5jin.Length == 1)
                     {
-                        SpecDialog cc555 = new SpecDialog("mmmmmmmm");
+                        bei5 cc555 = new bei5("mmmmmmmm");
                         cc555.ShowDialog(this, ref Rrrr);
                     }
                     else
                     {
-                        SpecDialogAlt ccs555 = new SpecDialogAlt("mmmmmmmm");
+                        bei555 ccs555 = new bei555("mmmmmmmm");
                         ccs555.ShowDialog(this, ref Rrrr);
                     }
 

@@ -429,7 +429,7 @@ namespace JALBELIO
             try
             {
                 string ddy = "";
-                RemarkDialog sf = new RemarkDialog(Form1denglu.main.name);
+                bei4 sf = new bei4(Form1denglu.main.name);
                 sf.ShowDialog(this, ref ddy);
                 if (ddy.Trim().Length > 0)
                 {
@@ -443,7 +443,7 @@ namespace JALBELIO
 
         /// <summary>
         /// The dialog returns up to 7 fields through the ref array. [0] is the name, [1] the buy
-        /// price, [2] the sell price, and [4] and [5] the fengding limits. The array fields are
+        /// price, [2] the sell price, and [3] and [4] the fengding limits. The array fields are
         /// read only in bei5 mode (bei5jin of length 2).
         /// </summary>
         private void textBox53_DoubleClick(object sender, EventArgs e)
@@ -453,12 +453,12 @@ namespace JALBELIO
                 string[] ddy = new string[7];
                 if (Form1denglu.main.bei5jin.Length == 1)
                 {
-                    SpecDialog sf = new SpecDialog("mmmmmmmm");
+                    bei5 sf = new bei5("mmmmmmmm");
                     sf.ShowDialog(this, ref ddy);
                 }
                 else
                 {
-                    SpecDialogAlt sf = new SpecDialogAlt("mmmmmmmm");
+                    bei555 sf = new bei555("mmmmmmmm");
                     sf.ShowDialog(this, ref ddy);
                 }
                 if (ddy[0].Trim().Length > 0)
@@ -480,8 +480,8 @@ namespace JALBELIO
 
                         if (Form1denglu.main.fajianbaocun == "11")
                         {
-                            fengding = Convert.ToDouble(ddy[4]);
-                            fengding2 = Convert.ToDouble(ddy[5]);
+                            fengding = Convert.ToDouble(ddy[3]);
+                            fengding2 = Convert.ToDouble(ddy[4]);
                         }
                     }
                 }
@@ -497,7 +497,7 @@ namespace JALBELIO
             try
             {
                 string ddy = "";
-                NoteDialog sf = new NoteDialog(Form1denglu.main.name);
+                bei6 sf = new bei6(Form1denglu.main.name);
                 sf.ShowDialog(this, ref ddy);
                 if (ddy.Trim().Length > 0)
                 {
@@ -514,7 +514,7 @@ namespace JALBELIO
             try
             {
                 string ddy = "";
-                TagDialog sf = new TagDialog(Form1denglu.main.name);
+                bei7 sf = new bei7(Form1denglu.main.name);
                 sf.ShowDialog(this, ref ddy);
                 if (ddy.Trim().Length > 0)
                 {

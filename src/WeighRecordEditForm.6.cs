@@ -48,7 +48,7 @@ namespace JALBELIO
             try
             {
                 string text = "";
-                new ExtraField1Form(Form1denglu.main.name).ShowDialog(this, ref text);
+                new bei1(Form1denglu.main.name).ShowDialog(this, ref text);
                 if (text.Trim().Length > 0)
                 {
                     this.textBox4.Text = text;

@@ -847,7 +847,7 @@ namespace JALBELIO
             try
             {
                 string strValue = "";
-                RemarkDialog xz = new RemarkDialog(Form1denglu.main.name);
+                bei4 xz = new bei4(Form1denglu.main.name);
                 // The dialog returns its choice through strValue. An empty choice keeps the
                 // existing text.
                 xz.ShowDialog(this, ref strValue);
@@ -873,17 +873,17 @@ namespace JALBELIO
             try
             {
                 // The dialog fills up to seven values. Index 0 is shown; 1 and 2 are the buy and
-                // sell prices; 4 and 5 feed fengding and fengding2.
+                // sell prices; 3 and 4 feed fengding and fengding2.
                 string[] strValue = new string[7];
-                // bei5jin of length 1 picks SpecDialog; any other length picks SpecDialogAlt.
+                // bei5jin of length 1 picks bei5; any other length picks bei555.
                 if (Form1denglu.main.bei5jin.Length == 1)
                 {
-                    SpecDialog xz = new SpecDialog("mmmmmmmm");
+                    bei5 xz = new bei5("mmmmmmmm");
                     xz.ShowDialog(this, ref strValue);
                 }
                 else
                 {
-                    SpecDialogAlt xz = new SpecDialogAlt("mmmmmmmm");
+                    bei555 xz = new bei555("mmmmmmmm");
                     xz.ShowDialog(this, ref strValue);
                 }
 
@@ -922,8 +922,8 @@ namespace JALBELIO
 
                         if (Form1denglu.main.fajianbaocun == "11")
                         {
-                            fengding = Convert.ToDouble(strValue[4]);
-                            fengding2 = Convert.ToDouble(strValue[5]);
+                            fengding = Convert.ToDouble(strValue[3]);
+                            fengding2 = Convert.ToDouble(strValue[4]);
                         }
                     }
                     //以上为车牌单价和公实单价决定
@@ -945,7 +945,7 @@ namespace JALBELIO
             try
             {
                 string strValue = "";
-                NoteDialog xz = new NoteDialog(Form1denglu.main.name);
+                bei6 xz = new bei6(Form1denglu.main.name);
                 xz.ShowDialog(this, ref strValue);
 
                 //此处为从选单窗口得到一个值
@@ -965,7 +965,7 @@ namespace JALBELIO
             try
             {
                 string strValue = "";
-                TagDialog xz = new TagDialog(Form1denglu.main.name);
+                bei7 xz = new bei7(Form1denglu.main.name);
                 xz.ShowDialog(this, ref strValue);
 
                 //此处为从选单窗口得到一个值

@@ -225,7 +225,7 @@ namespace JALBELIO
                 if (this.textBox3.Text.Trim().Length > 0)
                 {
                     string param = "";
-                    new SecondListDialog("mmmmmmmm").ShowDialog(this, ref param);
+                    new Bei2("mmmmmmmm").ShowDialog(this, ref param);
                     if (Form1denglu.main.gaibian == "bei2")
                     {
                         try
@@ -289,7 +289,7 @@ namespace JALBELIO
                 if (this.textBox3.Text.Trim().Length > 0)
                 {
                     string param = "";
-                    new Remark3Dialog("mmmmmmmm").ShowDialog(this, ref param);
+                    new bei3("mmmmmmmm").ShowDialog(this, ref param);
                     if (Form1denglu.main.gaibian == "bei3")
                     {
                         try

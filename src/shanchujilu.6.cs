@@ -470,7 +470,7 @@ namespace JALBELIO
 			try
 			{
 				string[] result = new string[3];
-				UnitPickerForm unitPickerForm = new UnitPickerForm("");
+				Danwei unitPickerForm = new Danwei("");
 				unitPickerForm.ShowDialog(this, ref result);
 				textBox18.Text = result[0];
 				textBox18.Focus();
@@ -502,7 +502,7 @@ namespace JALBELIO
 			try
 			{
 				string result = "";
-				ExtraField1Form extraField1Form = new ExtraField1Form("");
+				bei1 extraField1Form = new bei1("");
 				extraField1Form.ShowDialog(this, ref result);
 				textBox16.Text = result;
 				textBox16.Focus();
@@ -518,7 +518,7 @@ namespace JALBELIO
 			try
 			{
 				string result = "";
-				SecondListDialog secondListDialog = new SecondListDialog("");
+				Bei2 secondListDialog = new Bei2("");
 				secondListDialog.ShowDialog(this, ref result);
 				textBox15.Text = result;
 				textBox15.Focus();
