@@ -8,7 +8,7 @@ namespace JALBELIO
     /// <summary>
     /// Access数据库帮助类
     /// </summary>
-    public class AccessHelper
+    public partial class AccessHelper
     {
         /// <summary>
         /// 通用读取数据
@@ -123,29 +123,6 @@ namespace JALBELIO
                 }
             }
             return j;
-        }
-
-        /// <summary>
-        /// 带参数的SQL语句，参数依次为 @p0、@p1……
-        /// </summary>
-        public static int ExecuteNonQuery(string ConnectionString, string orderSql, params object[] canshu)
-        {
-            using (IDbConnection conn = ConnectionString.Contains("Provider=Microsoft.Jet.OLEDB.4.0") ? (IDbConnection)new System.Data.OleDb.OleDbConnection(ConnectionString) : new System.Data.SqlClient.SqlConnection(ConnectionString))
-            {
-                conn.Open();
-                using (IDbCommand cmd = conn.CreateCommand())
-                {
-                    cmd.CommandText = orderSql;
-                    for (int i = 0; i < canshu.Length; i++)
-                    {
-                        IDbDataParameter p = cmd.CreateParameter();
-                        p.ParameterName = "@p" + i;
-                        p.Value = canshu[i] ?? DBNull.Value;
-                        cmd.Parameters.Add(p);
-                    }
-                    return cmd.ExecuteNonQuery();
-                }
-            }
         }
     }
 }

@@ -5,26 +5,14 @@ using System.Windows.Forms;
 namespace JALBELIO
 {
     /// <summary>
-    /// 按钮选择窗体，车号省份、数字字母、秤号共用：点一个按钮即返回它的文字，
-    /// 经 ShowDialog(this, ref string) 带回；未点而关闭时 ref 参数不变。
+    /// 按钮选择窗体，车号省份、数字字母、秤号共用：点一个按钮即关闭，
+    /// 由 ShowDialog(owner, ref string) 带回按钮的文字；未点而关闭时带回 ""。
     /// </summary>
     public partial class Anniuxuanze : ImeForm
     {
-        private string xuanzhong;
-
         public Anniuxuanze()
         {
             InitializeComponent();
-        }
-
-        public DialogResult ShowDialog(IWin32Window owner, ref string fanhui)
-        {
-            DialogResult jieguo = ShowDialog(owner);
-            if (xuanzhong != null)
-            {
-                fanhui = xuanzhong;
-            }
-            return jieguo;
         }
 
         /// <summary>
@@ -47,7 +35,7 @@ namespace JALBELIO
 
         protected virtual void anniu_Click(object sender, EventArgs e)
         {
-            xuanzhong = ((Button)sender).Text;
+            fanhui = ((Button)sender).Text;
             DialogResult = DialogResult.OK;
             Close();
         }

@@ -9,8 +9,8 @@ namespace JALBELIO
     /// <summary>
     /// 资料表选择窗体，品名、单位、规格、备注1至备注7共用：列出表中各行，输入可筛选（名称或助记符），
     /// 双击或回车选中。打开者不为空时可添加、删除，改动后 gaibian 设为表名，主窗体的下拉数组随之重建。
-    /// ShowDialog(this, ref string) 返回名称；ShowDialog(this, ref string[]) 的 [0] 为名称，
-    /// [1] 起依次为 ziduan 各列。未选而关闭时 ref 参数不变。
+    /// 选中后 ShowDialog(owner, ref string) 带回名称，ShowDialog(owner, ref string[]) 在调用者的数组里
+    /// 填 [0] 名称、[1] 起依次为 ziduan 各列（按数组长度）；未选而关闭时带回 ""，数组不变。
     /// </summary>
     public partial class Liebiaoxuanze : ImeForm
     {
@@ -25,8 +25,6 @@ namespace JALBELIO
         private Action<string[]> shezhizu;
 
         private DataTable dt = new DataTable();
-
-        private DataRow xuanzhong;
 
         /// <param name="laizi">打开者：空为只选（查询窗体），否则可添加、删除</param>
         /// <param name="biao">表名，也是改动后 gaibian 的值</param>
@@ -48,28 +46,17 @@ namespace JALBELIO
             shuaxin();
         }
 
-        public DialogResult ShowDialog(IWin32Window owner, ref string fanhui)
+        /// <summary>
+        /// 结果填进调用者的数组，只填它容得下的几项
+        /// </summary>
+        public new DialogResult ShowDialog(IWin32Window owner, ref string[] jieguo)
         {
-            DialogResult jieguo = ShowDialog(owner);
-            if (xuanzhong != null)
+            ShowDialog(owner);
+            for (int i = 0; fanhuizu != null && i < fanhuizu.Length && i < jieguo.Length; i++)
             {
-                fanhui = xuanzhong[1].ToString();
+                jieguo[i] = fanhuizu[i];
             }
-            return jieguo;
-        }
-
-        public DialogResult ShowDialog(IWin32Window owner, ref string[] fanhui)
-        {
-            DialogResult jieguo = ShowDialog(owner);
-            if (xuanzhong != null)
-            {
-                fanhui[0] = xuanzhong[1].ToString();
-                for (int i = 1; i < fanhui.Length && i <= ziduan.Length; i++)
-                {
-                    fanhui[i] = xuanzhong[i + 2].ToString();
-                }
-            }
-            return jieguo;
+            return DialogResult;
         }
 
         /// <summary>
@@ -123,6 +110,7 @@ namespace JALBELIO
         /// </summary>
         internal void xuanding()
         {
+            DataRow xuanzhong;
             if (dataGridView1.CurrentRow != null)
             {
                 xuanzhong = ((DataRowView)dataGridView1.CurrentRow.DataBoundItem).Row;
@@ -134,6 +122,13 @@ namespace JALBELIO
             else
             {
                 return;
+            }
+            fanhui = xuanzhong[1].ToString();
+            fanhuizu = new string[ziduan.Length + 1];
+            fanhuizu[0] = fanhui;
+            for (int i = 1; i <= ziduan.Length; i++)
+            {
+                fanhuizu[i] = xuanzhong[i + 2].ToString();
             }
             DialogResult = DialogResult.OK;
             Close();
