@@ -9,11 +9,6 @@ namespace JALBELIO{
 	/// </summary>
 	public partial class ReceiptReport : DataDynamics.ActiveReports.ActiveReport3
 	{
-		public ReceiptReport()
-		{
-			InitializeComponent();
-		}
-
 		/// <summary>
 		/// BeginInit runs as each control is created; EndInit waits until every control is in the
 		/// section and the section is added to the report.

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using YXU1861CSharp;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
 using System.Data.SqlClient;
@@ -7,8 +6,6 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using System.Data.OleDb;
 using System;
-using SQLDMO;
-using DevComponents.DotNetBar;
 using DataDynamics.ActiveReports;
 using DataDynamics.ActiveReports.Document;
 

@@ -10,7 +10,6 @@ namespace JALBELIO
     using System.Drawing.Printing;
     using System.Runtime.CompilerServices;
     using System.Text;
-    using System.Windows.Forms;
 
     public class qilimilingkou5 : ActiveReport3
     {

@@ -7,7 +7,7 @@ using DataDynamics.ActiveReports;
 using DataDynamics.ActiveReports.Document;
 using System.Drawing;
 using System.Drawing.Printing;
-namespace WeighSlipReports {
+namespace JALBELIO {
     /// <summary>
     /// Weighing slip report laid out as one detail section of ruled table cells. The constructor
     /// picks data fields from the settings on Form1denglu.main, and detail_Format rewrites the
