@@ -30,7 +30,7 @@ namespace JALBELIO
         private DataDynamics.ActiveReports.Viewer.Viewer viewer1;
         private Panel panel1;
         private Button button3;
-        private Label label1;
+        private System.Windows.Forms.Label label1;
         
         /// <summary>
         /// laiyuan decides the button setup in Load. yangshihuolijing is either a "yangshiN" key or
@@ -1070,7 +1070,7 @@ namespace JALBELIO
             viewer1 = new DataDynamics.ActiveReports.Viewer.Viewer();
             panel1 = new Panel();
             button3 = new Button();
-            label1 = new Label();
+            label1 = new System.Windows.Forms.Label();
             panel1.SuspendLayout();
             SuspendLayout();
             // 

@@ -1,10 +1,7 @@
-using DevComponents.DotNetBar;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using JALBELIO.BD;
 using DataDynamics.ActiveReports;
 using DataDynamics.ActiveReports.Viewer;
-using DataDynamics.ActiveReports.Design;
 namespace JALBELIO
 {
     partial class yulan

@@ -1,11 +1,10 @@
 using System;
-using YXU1861CSharp;
 using DataDynamics.ActiveReports;
 using DataDynamics.ActiveReports.Document;
 
 namespace JALBELIO
 {
-    class yulan
+    partial class yulan
     {
         /// <summary>
         /// This static field is overwritten on each print, so only the last report stays

@@ -209,17 +209,29 @@ namespace DataDynamics.ActiveReports.Document
     public class Printer : PrintDocument
     {
         private PaperSize paperSize;
+        private string printerName;
 
+        /// <summary>The printer's name; one this machine lacks is kept all the same.</summary>
         public string PrinterName
         {
-            get { return PrinterSettings.PrinterName; }
-            set { PrinterSettings.PrinterName = value; }
+            get { return printerName ?? PrinterSettings.PrinterName; }
+            set
+            {
+                printerName = value;
+                // Mono's settings throw for a name that its printing system does not know.
+                try { PrinterSettings.PrinterName = value; } catch { }
+            }
         }
 
         /// <summary>The paper, in hundredths of an inch; null until a report or caller sets it.</summary>
         public PaperSize PaperSize
         {
-            get { return paperSize ?? DefaultPageSettings.PaperSize; }
+            get
+            {
+                if (paperSize != null) return paperSize;
+                // Mono reads the paper from the printer, and throws where there is none.
+                try { return DefaultPageSettings.PaperSize; } catch { return null; }
+            }
             set { paperSize = value; DefaultPageSettings.PaperSize = value; }
         }
 
