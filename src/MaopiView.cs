@@ -163,7 +163,7 @@ namespace JALBELIO
         protected override ActiveReport3 baobiao()
         {
             dt = AccessHelper.ExecuteDataTable(Form1denglu.main.strDSNbendi, "select * from emp");
-            return yulan.zidingyi(dt);
+            return yulan.zidingyi(yulan.zidingyibangdan(), dt);
         }
 
         protected override void dayin()

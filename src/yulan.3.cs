@@ -22,7 +22,7 @@ namespace JALBELIO
                 }
                 else
                 {
-                    ActiveReport3 r = zidingyi(dt);
+                    ActiveReport3 r = zidingyi(zidingyibangdan(), dt);
                     r.Document.Print(false, false, false);
                 }
             }
@@ -32,12 +32,20 @@ namespace JALBELIO
         }
 
         /// <summary>
-        /// The custom slip layout (扩展打印自定义\&lt;bangdangeshi&gt;.rpx) run on dt.
+        /// The custom slip layout file: 扩展打印自定义\&lt;bangdangeshi&gt;.rpx.
         /// </summary>
-        public static ActiveReport3 zidingyi(DataTable dt)
+        public static string zidingyibangdan()
+        {
+            return Application.StartupPath + "\\扩展打印自定义\\" + Form1denglu.main.bangdangeshi + ".rpx";
+        }
+
+        /// <summary>
+        /// The layout file run on dt.
+        /// </summary>
+        public static ActiveReport3 zidingyi(string file, DataTable dt)
         {
             ActiveReport3 r = new ActiveReport3();
-            r.LoadLayout(Application.StartupPath + "\\扩展打印自定义\\" + Form1denglu.main.bangdangeshi + ".rpx");
+            r.LoadLayout(file);
             r.DataSource = dt;
             r.Run(false);
             return r;

@@ -22,7 +22,7 @@ namespace JALBELIO
                 DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.strDSNbendi, "select * from emp");
                 if (Form1denglu.main.qiyongxiaopiaozidingyi == "1")
                 {
-                    ActiveReport3 r = zidingyi(dt);
+                    ActiveReport3 r = yulan.zidingyi(Application.StartupPath + "\\扩展打印自定义\\打印一\\" + Form1denglu.main.xiaopiaozidingyibangdan + ".rpx", dt);
                     r.Document.Printer.DefaultPageSettings.PaperSize = zhizhang();
                     r.Document.Print(false, false, false);
                 }
@@ -43,15 +43,6 @@ namespace JALBELIO
         {
             DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.strDSNbendi, "select * from emp");
             new MaopiView("xiaopiao", bangdan, dt, liushuihao, dayincishu.ToString(), "").ShowDialog();
-        }
-
-        private static ActiveReport3 zidingyi(DataTable dt)
-        {
-            ActiveReport3 r = new ActiveReport3();
-            r.LoadLayout(Application.StartupPath + "\\扩展打印自定义\\打印一\\" + Form1denglu.main.xiaopiaozidingyibangdan + ".rpx");
-            r.DataSource = dt;
-            r.Run(false);
-            return r;
         }
 
         /// <summary>

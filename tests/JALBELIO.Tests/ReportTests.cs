@@ -90,7 +90,7 @@ namespace JALBELIO.Tests
             m.bangdangeshi = "测试磅单";
             try
             {
-                var r = yulan.zidingyi(Emp());
+                var r = yulan.zidingyi(yulan.zidingyibangdan(), Emp());
                 var texts = Assert.Single(r.Document.Pages).Texts.ToList();
                 Assert.Equal(new[] { "车号", "京A12345", "20160" }, texts);
             }
