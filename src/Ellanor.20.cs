@@ -602,8 +602,7 @@ namespace JALBELIO
 				byte[] array = new byte[30];
 				int num = 30;
 				CVRSDK.GetPeopleName(ref array[0], ref num);
-				byte[] array2 = new byte[30];
-				// The length passed here is larger than the 30-byte buffer it describes.
+				byte[] array2 = new byte[36];
 				num = 36;
 				CVRSDK.GetPeopleIDCode(ref array2[0], ref num);
 				byte[] array3 = new byte[30];
@@ -615,7 +614,7 @@ namespace JALBELIO
 				byte[] array5 = new byte[30];
 				num = 16;
 				CVRSDK.GetPeopleBirthday(ref array5[0], ref num);
-				byte[] array6 = new byte[30];
+				byte[] array6 = new byte[70];
 				num = 70;
 				CVRSDK.GetPeopleAddress(ref array6[0], ref num);
 				byte[] array7 = new byte[30];

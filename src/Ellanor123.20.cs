@@ -544,7 +544,7 @@ namespace JALBELIO
                 int nnLength = LOCALE_STIME;
                 CVRSDK.GetPeopleName(ref m_Name[0], ref nnLength);
 
-                Byte[] m_IDcode = new Byte[LOCALE_STIME];
+                Byte[] m_IDcode = new Byte[36];
                 // nnLength is passed by ref and may be changed by each call, so it is reset before
                 // every field.
                 nnLength = 36;
@@ -562,7 +562,7 @@ namespace JALBELIO
                 nnLength = 16;
                 CVRSDK.GetPeopleBirthday(ref m_Born[0], ref nnLength);
 
-                Byte[] m_Address = new Byte[LOCALE_STIME];
+                Byte[] m_Address = new Byte[70];
                 nnLength = 70;
                 CVRSDK.GetPeopleAddress(ref m_Address[0], ref nnLength);
 
