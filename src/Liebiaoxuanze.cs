@@ -275,10 +275,12 @@ namespace JALBELIO
             this.button3 = new Button();
             this.button4 = new Button();
             this.textBox1.Dock = DockStyle.Top;
+            this.textBox1.TabIndex = 0;
             this.textBox1.Font = new Font("宋体", 12F);
             this.textBox1.TextChanged += new EventHandler(this.textBox1_TextChanged);
             this.textBox1.KeyDown += new KeyEventHandler(this.textBox1_KeyDown);
             this.dataGridView1.Dock = DockStyle.Fill;
+            this.dataGridView1.TabIndex = 1;
             this.dataGridView1.ReadOnly = true;
             this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.AllowUserToDeleteRows = false;
