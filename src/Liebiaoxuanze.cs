@@ -70,14 +70,8 @@ namespace JALBELIO
                 sql += ",[" + lie + "]";
             }
             dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql + " from [" + biao + "] order by ID");
+            Column1.DataPropertyName = mingcheng;
             dataGridView1.DataSource = dt.DefaultView;
-            for (int i = 0; i < dataGridView1.Columns.Count; i++)
-            {
-                dataGridView1.Columns[i].Visible = i == 1 || i == 2;
-            }
-            dataGridView1.Columns[1].HeaderText = "名称";
-            dataGridView1.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            dataGridView1.Columns[2].HeaderText = "助记符";
             shaixuan(textBox1.Text);
         }
 
@@ -246,6 +240,10 @@ namespace JALBELIO
 
         private DataGridView dataGridView1;
 
+        private DataGridViewTextBoxColumn Column1;
+
+        private DataGridViewTextBoxColumn Column2;
+
         private Panel panel1;
 
         private Button button1;
@@ -269,6 +267,8 @@ namespace JALBELIO
         {
             this.textBox1 = new TextBox();
             this.dataGridView1 = new DataGridView();
+            this.Column1 = new DataGridViewTextBoxColumn();
+            this.Column2 = new DataGridViewTextBoxColumn();
             this.panel1 = new Panel();
             this.button1 = new Button();
             this.button2 = new Button();
@@ -279,6 +279,12 @@ namespace JALBELIO
             this.textBox1.Font = new Font("宋体", 12F);
             this.textBox1.TextChanged += new EventHandler(this.textBox1_TextChanged);
             this.textBox1.KeyDown += new KeyEventHandler(this.textBox1_KeyDown);
+            this.Column1.HeaderText = "名称";
+            this.Column1.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            this.Column2.HeaderText = "助记符";
+            this.Column2.DataPropertyName = "zhujifu";
+            this.dataGridView1.AutoGenerateColumns = false;
+            this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.Column1, this.Column2 });
             this.dataGridView1.Dock = DockStyle.Fill;
             this.dataGridView1.TabIndex = 1;
             this.dataGridView1.ReadOnly = true;
