@@ -60,7 +60,7 @@ namespace JALBELIO
         string shangcizidingliu = "";
         #endregion 判断是否是器具 和自由称重
 
-        ReportInfo2 rt2 = new ReportInfo2();
+        ReportInfo rt2 = new ReportInfo();
 
         /// <summary>
         /// The session settings are stored before InitializeComponent runs, so they are already set

@@ -8,7 +8,7 @@ namespace JALBELIO
     /// <summary>
     /// Access数据库帮助类
     /// </summary>
-    public class AccessHelper
+    public partial class AccessHelper
     {
         /// <summary>
         /// 通用读取数据

@@ -690,7 +690,7 @@ namespace JALBELIO
         /// </summary>
         private string yucunliushui = "0";
 
-        private ReportInfo2 rt2 = new ReportInfo2();
+        private ReportInfo rt2 = new ReportInfo();
 
         private string xianzhixinxi = "";
 

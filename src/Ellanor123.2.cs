@@ -71,7 +71,7 @@ namespace JALBELIO
 		private string AbnormalInfo = " ";
 		private string shangcipiliu = "";
 		private string shangcizidingliu = "";
-		private ReportInfo2 reportInfo = new ReportInfo2();
+		private ReportInfo reportInfo = new ReportInfo();
 		private DateTime lastDownTime = DateTime.Now;
 		private string name = "";
 		private string maopi = "";

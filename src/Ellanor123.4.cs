@@ -308,7 +308,7 @@ namespace JALBELIO
                             string chehaos = this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + " ";
                             string haoma = Form1denglu.main.maozhongname + ":" + this.label29.Text + " 已经存在! 尚未回皮！";
                             string shijian = "上次过磅时间:" + this.label31.Text;
-                            AlreadyExistsDialog fromyijingcunzai = new AlreadyExistsDialog(chehaos, haoma, shijian);
+                            Yijingcunzai fromyijingcunzai = new Yijingcunzai(chehaos, haoma, shijian);
                             fromyijingcunzai.ShowDialog();
                         }
 
@@ -387,7 +387,7 @@ namespace JALBELIO
                             string chehaos = this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + " ";
                             string haoma = Form1denglu.main.pizhongname + ":" + this.label29.Text + " 已经存在! 尚未过重车！";
                             string shijian = "上次过磅时间:" + this.label31.Text;
-                            AlreadyExistsDialog fromyijingcunzai = new AlreadyExistsDialog(chehaos, haoma, shijian);
+                            Yijingcunzai fromyijingcunzai = new Yijingcunzai(chehaos, haoma, shijian);
                             fromyijingcunzai.ShowDialog();
                         }
 

@@ -236,7 +236,7 @@ namespace JALBELIO
                         string sss = chehaoBox.Text.Trim() + textBox3.Text.Trim() + " ";
                         string sss1 = Form1denglu.main.maozhongname + ":" + label29.Text + " 已经存在!";
                         string sss2 = "上次过磅时间:" + label31.Text;
-                        AlreadyExistsDialog alreadyExistsDialog = new AlreadyExistsDialog(sss, sss1, sss2);
+                        Yijingcunzai alreadyExistsDialog = new Yijingcunzai(sss, sss1, sss2);
                         alreadyExistsDialog.ShowDialog();
 
                     }

@@ -136,7 +136,7 @@ namespace JALBELIO
                 if ((((Form1denglu.main.bei6jin != "11") && (Form1denglu.main.chaoemoshi != "0")) && ((Form1denglu.main.qiyongyucunkuan == "1") && (this.label23.Text.Length > 0))) && ((this.prepaidSerial.Length > 2) && ((this.PrepaidAmount < 0.0) || (double.Parse(this.textBox9.Text) > this.PrepaidAmount))))
                 {
                     double amountBalance = this.PrepaidAmount - double.Parse(this.textBox9.Text);
-                    new LeaderOpinionDialog(this.chehaoBox.Text.Trim() + this.textBox3.Text, this.comboBox3.Text, this.textBox9.Text, this.PrepaidAmount.ToString(), amountBalance.ToString("f2")).ShowDialog(this, ref this.LeaderOpinion);
+                    new Lingdaoyijian(this.chehaoBox.Text.Trim() + this.textBox3.Text, this.comboBox3.Text, this.textBox9.Text, this.PrepaidAmount.ToString(), amountBalance.ToString("f2")).ShowDialog(this, ref this.LeaderOpinion);
                     // An opinion of at least two characters approves the save and marks the record
                     // abnormal. Anything shorter sets saveState to "0", which blocks the save
                     // further down.
@@ -154,7 +154,7 @@ namespace JALBELIO
                 else if ((((Form1denglu.main.bei6jin != "11") && (Form1denglu.main.chaoemoshi != "0")) && ((Form1denglu.main.qiyongyucundun == "1") && (this.label23.Text.Length > 0))) && ((this.prepaidSerial.Length > 2) && ((this.PrepaidTonnage < 0.0) || (netTons > this.PrepaidTonnage))))
                 {
                     double tonnageBalance = this.PrepaidTonnage - netTons;
-                    new LeaderOpinionDialog(this.chehaoBox.Text.Trim() + this.textBox3.Text, this.comboBox3.Text, netTons.ToString(), this.PrepaidTonnage.ToString(), tonnageBalance.ToString("f2")).ShowDialog(this, ref this.LeaderOpinion);
+                    new Lingdaoyijian(this.chehaoBox.Text.Trim() + this.textBox3.Text, this.comboBox3.Text, netTons.ToString(), this.PrepaidTonnage.ToString(), tonnageBalance.ToString("f2")).ShowDialog(this, ref this.LeaderOpinion);
                     if (this.LeaderOpinion.Length > 1)
                     {
                         saveState = "1";

@@ -7,5 +7,24 @@ namespace JALBELIO
     /// </summary>
     public class ImeForm : Form
     {
+        /// <summary>
+        /// 对话框交给调用者的结果, 由 ShowDialog(owner, ref ...) 在窗口关闭后带回
+        /// </summary>
+        protected string fanhui = "";
+        protected string[] fanhuizu;
+
+        public DialogResult ShowDialog(IWin32Window owner, ref string jieguo)
+        {
+            ShowDialog(owner);
+            jieguo = fanhui;
+            return DialogResult;
+        }
+
+        public DialogResult ShowDialog(IWin32Window owner, ref string[] jieguo)
+        {
+            ShowDialog(owner);
+            jieguo = fanhuizu;
+            return DialogResult;
+        }
     }
 }

@@ -326,7 +326,7 @@ namespace JALBELIO
             // reloaded in this method. Example: balance 300 and fee 450 show -150 to the approver.
             if (!checkBox4.Checked && Form1denglu.main.bei6jin != "11" && Form1denglu.main.chaoemoshi != "0" && Form1denglu.main.qiyongyucunkuan == "1" && label23.Text.Length > 0 && StockSerial.Length > 2 && (advanceMoneyBalance < 0 || double.Parse(textBox9.Text) > advanceMoneyBalance))
             {
-                LeaderOpinionDialog frm = new LeaderOpinionDialog(chehaoBox.Text.Trim() + textBox3.Text, comboBox3.Text, textBox9.Text, advanceMoneyBalance.ToString(), (advanceMoneyBalance - double.Parse(textBox9.Text)).ToString());
+                Lingdaoyijian frm = new Lingdaoyijian(chehaoBox.Text.Trim() + textBox3.Text, comboBox3.Text, textBox9.Text, advanceMoneyBalance.ToString(), (advanceMoneyBalance - double.Parse(textBox9.Text)).ToString());
                 frm.ShowDialog(this, ref LeaderOpinion);
                 // Any opinion longer than one character counts as approval. The approval flags the
                 // record as abnormal and appends the opinion to AbnormalInfo.
@@ -348,7 +348,7 @@ namespace JALBELIO
                     // This is the shortfall after this load. Example: balance 20 t and load 32.5 t
                     // give -12.50.
                     double bencicunshu = advanceTonBalance - danceshidun;
-                    LeaderOpinionDialog frm = new LeaderOpinionDialog(chehaoBox.Text.Trim() + textBox3.Text, comboBox3.Text, danceshidun.ToString(), advanceTonBalance.ToString(), bencicunshu.ToString("f2"));
+                    Lingdaoyijian frm = new Lingdaoyijian(chehaoBox.Text.Trim() + textBox3.Text, comboBox3.Text, danceshidun.ToString(), advanceTonBalance.ToString(), bencicunshu.ToString("f2"));
                     frm.ShowDialog(this, ref LeaderOpinion);
                     if (LeaderOpinion.Length > 1)
                     {

@@ -46,7 +46,7 @@ namespace JALBELIO
         string AbnormalInfo = " ";
         string shangcipiliu = "";
         string shangcizidingliu = "";
-        ReportInfo2 ReportData = new ReportInfo2();
+        ReportInfo ReportData = new ReportInfo();
         System.DateTime lastDownTime = System.DateTime.Now;
         string name = "";
         string maopi = "";

@@ -1,0 +1,69 @@
+using System.Data;
+using System.Data.OleDb;
+using System.Data.SqlClient;
+
+namespace JALBELIO
+{
+    /// <summary>
+    /// 带参数的读写: canshu 依次对应语句里的 @p0, @p1 ...
+    /// </summary>
+    public partial class AccessHelper
+    {
+        public static DataTable ExecuteDataTable(string ConnectionString, string orderSql, params object[] canshu)
+        {
+            DataTable dt = new DataTable();
+            Zhixing(ConnectionString, orderSql, canshu, cmd =>
+            {
+                if (cmd is SqlCommand)
+                {
+                    new SqlDataAdapter((SqlCommand)cmd).Fill(dt);
+                }
+                else
+                {
+                    new OleDbDataAdapter((OleDbCommand)cmd).Fill(dt);
+                }
+                return null;
+            });
+            return dt;
+        }
+
+        public static object ExecuteScalar(string ConnectionString, string orderSql, params object[] canshu)
+        {
+            return Zhixing(ConnectionString, orderSql, canshu, cmd => cmd.ExecuteScalar());
+        }
+
+        public static int ExecuteNonQuery(string ConnectionString, string orderSql, params object[] canshu)
+        {
+            return (int)Zhixing(ConnectionString, orderSql, canshu, cmd => cmd.ExecuteNonQuery());
+        }
+
+        private static object Zhixing(string ConnectionString, string orderSql, object[] canshu, System.Func<IDbCommand, object> zuo)
+        {
+            IDbConnection conn;
+            if (ConnectionString.Contains("Provider=Microsoft.Jet.OLEDB.4.0"))
+            {
+                conn = new OleDbConnection(ConnectionString);
+            }
+            else
+            {
+                conn = new SqlConnection(ConnectionString);
+            }
+            using (conn)
+            {
+                conn.Open();
+                using (IDbCommand cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = orderSql;
+                    for (int i = 0; i < canshu.Length; i++)
+                    {
+                        IDbDataParameter p = cmd.CreateParameter();
+                        p.ParameterName = "@p" + i;
+                        p.Value = canshu[i] ?? System.DBNull.Value;
+                        cmd.Parameters.Add(p);
+                    }
+                    return zuo(cmd);
+                }
+            }
+        }
+    }
+}
