@@ -738,7 +738,7 @@ namespace JALBELIO
             {
                 cishusiji = 0;
                 string strtest = "";//定义返回值
-                grossRecordForm = new GrossWeightRecordDialog(maopi, -qichushijian, bangdangeshis, "qiye");
+                grossRecordForm = new maozhongjilu(maopi, -qichushijian, bangdangeshis, "qiye");
                 grossRecordForm.ShowDialog(this, ref strtest);
                 if (strtest.Length > 0)
                 {

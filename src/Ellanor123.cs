@@ -306,7 +306,7 @@ namespace JALBELIO
         private double chexingjine;
         public Jingzhong jingz;
         public pizhongjilu pizhongji;
-        public GrossRecord grossRecordForm;
+        public maozhongjilu grossRecordForm;
         private double dayincishu;
         private string bangdangeshis;
         private int xianzhishijian;

@@ -443,7 +443,7 @@ namespace JALBELIO
                 // once more.
                 cishusiji = 0;
                 string liushuihao = "";
-                maozhongji = new GrossWeightRecordDialog(maopi, -qichushijian, bangdangeshis, "qiye");
+                maozhongji = new maozhongjilu(maopi, -qichushijian, bangdangeshis, "qiye");
                 maozhongji.ShowDialog(this, ref liushuihao);
                 if (liushuihao.Length > 0)
                 {

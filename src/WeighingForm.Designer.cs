@@ -312,7 +312,7 @@ namespace JALBELIO
 
 		public pizhongjilu pizhongji;
 
-		public GrossRecord grossRecord;
+		public maozhongjilu grossRecord;
 
 		private double dayincishu;
 

@@ -22,7 +22,7 @@ namespace JALBELIO
 
         public Jingzhong jingz;
         public pizhongjilu pizhongji;
-        public GrossRecord GrossLog;
+        public maozhongjilu GrossLog;
 
 
         /// <summary>

@@ -1611,7 +1611,7 @@ namespace JALBELIO
             yanzhengmima aa = new yanzhengmima();
             if (aa.ShowDialog() == DialogResult.OK)
             {
-                zhuanzhang222 ceshi = new zhuanzhang222();
+                zhuanzhang ceshi = new zhuanzhang();
                 ceshi.ShowDialog();
                 try
                 {
