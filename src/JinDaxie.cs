@@ -1,47 +1,75 @@
+using System;
+
 namespace JALBELIO
 {
-    using System;
-
+    /// <summary>
+    /// 金额大写: an amount in Chinese capital numerals, e.g. "1203.5" → "壹仟贰佰零叁元伍角整".
+    /// </summary>
     internal class JinDaxie
     {
+        private const string shuzi = "零壹贰叁肆伍陆柒捌玖";
+        private static readonly string[] danwei = { "", "拾", "佰", "仟" };
+        private static readonly string[] jie = { "", "萬", "億", "萬億" };
+
         /// <summary>
-        /// 金额转为大写: "123.45" 为 "壹佰贰拾叁元肆角伍分", "100" 为 "壹佰元整", 负数前加"负";
-        /// 不是数字的文字返回空串。元以上的部分由 Daxie.ConvertData 读出。
+        /// Text that is no number gives "".
         /// </summary>
         public static string ConvertSum(string str)
         {
-            double jine;
-            if (!double.TryParse(str, out jine))
+            decimal jine;
+            if (!decimal.TryParse(str, out jine))
             {
                 return "";
             }
             string fu = jine < 0 ? "负" : "";
             long fen = (long)Math.Round(Math.Abs(jine) * 100, MidpointRounding.AwayFromZero);
             long yuan = fen / 100;
-            long jiao = fen / 10 % 10;
-            fen = fen % 10;
-            string str2 = Daxie.ConvertData(yuan.ToString()) + "元";
-            if (jiao == 0 && fen == 0)
+            int jiao = (int)(fen / 10 % 10), fen2 = (int)(fen % 10);
+            string s = "";
+            bool ling = false;
+            for (int j = 0; yuan > 0; j++, yuan /= 10000)
             {
-                return fu + str2 + "整";
+                int duan = (int)(yuan % 10000);
+                string d = "";
+                bool l = false;
+                for (int i = 0; i < 4; i++, duan /= 10)
+                {
+                    int n = duan % 10;
+                    if (n == 0) { l = d.Length > 0; continue; }
+                    d = shuzi[n] + danwei[i] + (l ? "零" : "") + d;
+                    l = false;
+                }
+                if (d.Length > 0)
+                {
+                    s = d + jie[j] + (ling && s.Length > 0 ? "零" : "") + s;
+                }
+                ling = yuan % 10000 < 1000;
             }
-            if (yuan == 0)
+            if (s.Length > 0)
             {
-                str2 = "";
+                s += "元";
+            }
+            if (jiao == 0 && fen2 == 0)
+            {
+                return fu + (s.Length > 0 ? s : "零元") + "整";
             }
             if (jiao > 0)
             {
-                str2 = str2 + Daxie.ConvertChinese(jiao.ToString()) + "角";
+                s += shuzi[jiao] + "角";
             }
-            else if (yuan > 0)
+            else if (s.Length > 0)
             {
-                str2 = str2 + "零";
+                s += "零";
             }
-            if (fen > 0)
+            if (fen2 > 0)
             {
-                str2 = str2 + Daxie.ConvertChinese(fen.ToString()) + "分";
+                s += shuzi[fen2] + "分";
             }
-            return fu + str2;
+            else
+            {
+                s += "整";
+            }
+            return fu + s;
         }
     }
 }
