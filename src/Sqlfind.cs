@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using SQLDMO;
-using Microsoft.Win32;
 
 namespace JALBELIO
 {
