@@ -33,8 +33,7 @@ namespace SqlServer
                     if (Login()) Serve();
                 }
             }
-            catch (IOException) { }
-            catch (SocketException) { }
+            catch (Exception) { } // the client went away, or sent what this stand-in can't read
             finally
             {
                 lock (Server.Gate)
@@ -102,10 +101,18 @@ namespace SqlServer
                 {
                     // A pooled connection handed out again starts over in its login database.
                     if ((status & 0x18) != 0) { Use(loginDb); tran = 0; }
-                    if (type == 1) t = Run(new In(m, true).Rest(), new List<KeyValuePair<string, object>>(), false);
-                    else if (type == 3) t = Rpc(new In(m, true));
-                    else if (type == 14) t = Transaction(new In(m, true));
-                    else { t = new Tokens(); t.Done(0xFD, type == 6 ? 0x20 : 0, 0, 0); }
+                    try
+                    {
+                        if (type == 1) t = Run(new In(m, true).Rest(), new List<KeyValuePair<string, object>>(), false);
+                        else if (type == 3) t = Rpc(new In(m, true));
+                        else if (type == 14) t = Transaction(new In(m, true));
+                        else { t = new Tokens(); t.Done(0xFD, type == 6 ? 0x20 : 0, 0, 0); }
+                    }
+                    catch (Exception e)
+                    {
+                        t = new Tokens();
+                        Fail(t, e, 0xFD);
+                    }
                 }
                 io.Send(t.ToArray());
             }
@@ -194,6 +201,7 @@ namespace SqlServer
             if ((x = Regex.Match(m, "^no such column: (.*)")).Success) return new SqlError(207, "Invalid column name '" + x.Groups[1].Value + "'.");
             if ((x = Regex.Match(m, "^no such table: (.*)")).Success) return new SqlError(208, "Invalid object name '" + x.Groups[1].Value + "'.");
             if ((x = Regex.Match(m, "^table (.*) already exists")).Success) return new SqlError(2714, "There is already an object named '" + x.Groups[1].Value.Trim('"', '[', ']') + "' in the database.");
+            if ((x = Regex.Match(m, "^no such function: (.*)")).Success) return new SqlError(195, "'" + x.Groups[1].Value + "' is not a recognized built-in function name.");
             if ((x = Regex.Match(m, "^near \"(.*)\": syntax error")).Success) return new SqlError(102, "Incorrect syntax near '" + x.Groups[1].Value + "'.");
             return new SqlError(50000, m);
         }
