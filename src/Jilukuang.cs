@@ -23,14 +23,28 @@ namespace JALBELIO
         }
 
         /// <summary>
-        /// biaotou 依次是各列的标题
+        /// biaotou 依次是各列的标题, 没有标题的列不显示
         /// </summary>
         protected void Tianchong(DataTable dt, params string[] biaotou)
         {
+            this.biaotou = biaotou;
             dataGridView1.DataSource = dt;
-            for (int i = 0; i < biaotou.Length && i < dataGridView1.Columns.Count; i++)
+        }
+
+        private string[] biaotou = new string[0];
+
+        private void dataGridView1_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            for (int i = 0; i < dataGridView1.Columns.Count; i++)
             {
-                dataGridView1.Columns[i].HeaderText = biaotou[i];
+                if (i < biaotou.Length)
+                {
+                    dataGridView1.Columns[i].HeaderText = biaotou[i];
+                }
+                else
+                {
+                    dataGridView1.Columns[i].Visible = false;
+                }
             }
         }
 
@@ -94,6 +108,7 @@ namespace JALBELIO
             this.dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             this.dataGridView1.Dock = DockStyle.Fill;
             this.dataGridView1.CellDoubleClick += new DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
+            this.dataGridView1.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(this.dataGridView1_DataBindingComplete);
             this.flowLayoutPanel1.Dock = DockStyle.Bottom;
             this.flowLayoutPanel1.FlowDirection = FlowDirection.RightToLeft;
             this.flowLayoutPanel1.Padding = new Padding(10, 4, 10, 4);

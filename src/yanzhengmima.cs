@@ -26,14 +26,14 @@ namespace JALBELIO
         }
 
         /// <summary>
-        /// 与 pass 表里管理员的密码比对; 密码按 Md5DAL 存放
+        /// 与 pass 表里管理员的密码比对
         /// </summary>
         internal static bool Jiancha(string mima)
         {
             try
             {
                 object pass = AccessHelper.ExecuteScalar(Form1denglu.main.SQL, "select pass from pass where name=@p0", "管理员");
-                return pass != null && Md5DAL.Judge(pass.ToString(), Md5DAL.GetMd516(mima));
+                return pass != null && pass.ToString() == mima;
             }
             catch
             {

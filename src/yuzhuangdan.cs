@@ -28,7 +28,6 @@ namespace JALBELIO
             {
                 DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, "select chehao,pinming,danwei,guige,bei1,bei2,bei3," + zhong + " as pizhong,riqi,name,ID from yuzhuang where beiyong3=0 order by riqi desc");
                 Tianchong(dt, Form1denglu.main.chehaoname, Form1denglu.main.pinmingname, Form1denglu.main.danweiname, Form1denglu.main.guigename, Form1denglu.main.bei1name, Form1denglu.main.bei2name, Form1denglu.main.bei3name, Form1denglu.main.pizhongname, "日期", "录入人");
-                dataGridView1.Columns["ID"].Visible = false;
             }
             catch
             {
