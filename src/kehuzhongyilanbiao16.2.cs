@@ -125,6 +125,7 @@ namespace JALBELIO
                     try
                     {
                         textBox82.Text = Form1denglu.main.linshipinminzu[21];
+                        textBox87.DataField = textBox92.DataField = textBox82.Text;
                     }
                     catch { }
                     textBox93.Text = "合计车数";
@@ -183,6 +184,7 @@ namespace JALBELIO
                         try
                         {
                             textBox93.Text = Form1denglu.main.linshipinminzu[22];
+                            textBox95.DataField = textBox97.DataField = textBox93.Text;
                         }
                         catch { }
                         // Shown before the freight test because at this level they carry the
@@ -240,6 +242,7 @@ namespace JALBELIO
                             try
                             {
                                 textBox94.Text = Form1denglu.main.linshipinminzu[23];
+                                textBox96.DataField = textBox98.DataField = textBox94.Text;
                             }
                             catch { }
                             textBox54.Text = "合计车数";
@@ -292,6 +295,7 @@ namespace JALBELIO
                                 try
                                 {
                                     textBox54.Text = Form1denglu.main.linshipinminzu[24];
+                                    textBox58.DataField = textBox62.DataField = textBox54.Text;
                                 }
                                 catch { }
                                 textBox63.Text = "合计车数";
@@ -341,6 +345,7 @@ namespace JALBELIO
                                     try
                                     {
                                         textBox63.Text = Form1denglu.main.linshipinminzu[25];
+                                        textBox65.DataField = textBox67.DataField = textBox63.Text;
                                     }
                                     catch { }
                                     textBox64.Text = "合计车数";
@@ -388,6 +393,7 @@ namespace JALBELIO
                                         try
                                         {
                                             textBox64.Text = Form1denglu.main.linshipinminzu[26];
+                                            textBox66.DataField = textBox68.DataField = textBox64.Text;
                                         }
                                         catch { }
                                         textBox2.Text = "合计车数";

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using DataDynamics.ActiveReports;
 using DataDynamics.ActiveReports.Document;
-using System.Data.SqlClient;
 
 namespace JALBELIO
 {

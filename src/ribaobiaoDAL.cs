@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DevComponents.DotNetBar;
 using System.Data;
 
 namespace JALBELIO

@@ -222,7 +222,10 @@ namespace DataDynamics.ActiveReports
                 foreach (ARControl c in s.Controls)
                 {
                     if (c is TextBox t && t.SummaryType != SummaryType.None)
-                        t.Bind(t.Sum);
+                    {
+                        // A summary of no field has no value.
+                        if (!string.IsNullOrEmpty(t.DataField)) t.Bind(t.Sum);
+                    }
                     else if (!string.IsNullOrEmpty(c.DataField) && current != null && current(c.DataField) != null)
                         c.Bind(Value(c.DataField));
                 }
