@@ -279,7 +279,11 @@ namespace JALBELIO
                             {
                                 g.DrawString(chehao + "  " + zhongliang + "  " + danhao + "  " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), f, Brushes.Yellow, 10, 10);
                             }
-                            tu.Save(linshi + "\\" + liushuihao + maopi + i + ".JPG", ImageFormat.Jpeg);
+                            // 经 FileStream 存，路径里的 \ 才按本机的路径处理
+                            using (FileStream fs = new FileStream(linshi + "\\" + liushuihao + maopi + i + ".JPG", FileMode.Create))
+                            {
+                                tu.Save(fs, ImageFormat.Jpeg);
+                            }
                         }
                     }
                     catch

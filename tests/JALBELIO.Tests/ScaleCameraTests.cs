@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using JALBELIO;
 using Xunit;
@@ -97,6 +100,49 @@ namespace JALBELIO.Tests
             finally
             {
                 scale.Kill();
+            }
+        }
+
+        [Fact]
+        public void Snapshots_of_both_kinds_land_where_the_weighing_forms_copy_them_from()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            Process camera = Process.Start(new ProcessStartInfo("mono", "stubs/camera/bin/Debug/net48/Camera.exe " + port + " 800x600")
+            {
+                WorkingDirectory = Root(),
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            string dir = Path.Combine(Path.GetTempPath(), "tupian" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                camera.StandardOutput.ReadLine();
+                Form2main main = new Form2main { shipin = "1", lushu = "2", yingpanip = "127.0.0.1:" + port, tongdao1 = 1, tongdao2 = 2, tupianduanfile = dir };
+                string riqi = DateTime.Now.ToString("yyyy-MM-dd"), serial = riqi + " 0000012";
+                main.zhuatupian("pi", serial, "鲁A12345", "15.32", "J1");
+                main.zhuatupian("mao", serial, "鲁A12345", "40.10", "J1");
+
+                string linshi = Path.Combine(dir, "linshi", riqi);
+                foreach (string name in new[] { "pi1", "pi2", "mao1", "mao2" })
+                {
+                    using (Image tu = Image.FromFile(Path.Combine(linshi, serial + name + ".JPG")))
+                    {
+                        Assert.Equal(new Size(800, 600), tu.Size);
+                    }
+                }
+                Assert.False(File.Exists(Path.Combine(linshi, serial + "pi3.JPG")));
+                Assert.True(Directory.Exists(Path.Combine(dir, "zhuapai", riqi)));
+            }
+            finally
+            {
+                camera.Kill();
+                if (Directory.Exists(dir))
+                {
+                    Directory.Delete(dir, true);
+                }
             }
         }
     }
