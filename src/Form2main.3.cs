@@ -111,20 +111,7 @@ namespace JALBELIO
                             canshu[s.Substring(0, i).Trim()] = Array.ConvertAll(s.Substring(i + 1).Split(','), x => int.Parse(x.Trim()));
                         }
                     }
-                    Stream liu;
-                    try
-                    {
-                        SerialPort p = new SerialPort(coms, botes > 0 ? botes : 9600);
-                        p.ReadTimeout = 500;
-                        p.Open();
-                        p.DiscardInBuffer();
-                        liu = p.BaseStream;
-                    }
-                    catch (IOException)
-                    {
-                        // Mono 的 SerialPort 打不开伪终端(设不了 DTR)，这时直接读这个 tty 文件
-                        liu = new FileStream(coms, FileMode.Open, FileAccess.Read);
-                    }
+                    Stream liu = dakaichuankou(coms, Parity.None, 8, StopBits.One, botes > 0 ? botes : 9600);
                     port = liu;
                     new Thread(() => du(liu, canshu)) { IsBackground = true }.Start();
                     // 等第一帧，最多 1.5 秒
@@ -160,11 +147,11 @@ namespace JALBELIO
                     {
                         n = p.Read(buf, 0, buf.Length);
                     }
-                    catch (TimeoutException)
-                    {
-                        continue;
-                    }
                     catch
+                    {
+                        return;
+                    }
+                    if (n <= 0)
                     {
                         return;
                     }

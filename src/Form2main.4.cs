@@ -108,10 +108,10 @@ namespace JALBELIO
             }
         }
 
-        // 9600 波特; Mono 的 SerialPort 打不开伪终端(替身设备的口), 这时把它当文件打开
-        private static Stream dakaichuankou(string duankou, Parity jiaoyan, int shujuwei, StopBits tingzhiwei)
+        // botelv 波特(默认 9600); Mono 的 SerialPort 打不开伪终端(替身设备的口), 这时把它当文件打开
+        private static Stream dakaichuankou(string duankou, Parity jiaoyan, int shujuwei, StopBits tingzhiwei, int botelv = 9600)
         {
-            SerialPort chuankou = new SerialPort(duankou, 9600, jiaoyan, shujuwei, tingzhiwei);
+            SerialPort chuankou = new SerialPort(duankou, botelv, jiaoyan, shujuwei, tingzhiwei);
             try
             {
                 chuankou.Open();
