@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using DataDynamics.ActiveReports.Document;
@@ -8,8 +10,15 @@ using Xunit;
 
 namespace JALBELIO.Tests
 {
-    public class ReportTests
+    public class ReportTests : IClassFixture<SqlServerFixture>
     {
+        private readonly SqlServerFixture sql;
+
+        public ReportTests(SqlServerFixture sql)
+        {
+            this.sql = sql;
+        }
+
         private static DataTable Emp()
         {
             var t = new DataTable("emp");
@@ -123,6 +132,29 @@ namespace JALBELIO.Tests
                 Assert.Equal(new[] { "3", "35.5", "710", "71" }, xiaoji.Skip(22));
                 Assert.Equal("3", texts[texts.IndexOf("某建材厂") + 1]);
             }
+        }
+
+        [Fact]
+        public void Dispatch_ticket_style_19_prints_the_emp_record_to_the_ticket_printer()
+        {
+            var dal = new shujukuDAL();
+            dal.creatDatabase(sql.Server, "sa", SqlServerFixture.Password);
+            dal.CreatTable(sql.Connection("db1"));
+            var m = Main();
+            m.strDSNbendi = sql.Connection("db1");
+            m.paicheyangshi = "yangshi19"; m.qiyongpaichezidingyi = "0"; m.linshiyulanpaiche = "0"; m.paichedayinji = "派车打印机";
+            using (var c = new SqlConnection(m.strDSNbendi))
+            {
+                c.Open();
+                var cmd = new SqlCommand("insert into emp (liushuihao, chehao, pinming, maozhong, pizhong, jingzhong) values (@l, @c, @p, @m, @z, @j)", c);
+                foreach (var v in new[] { "l:A1 00000123", "c:京A12345", "p:煤", "m:35260", "z:15100", "j:20160" })
+                    cmd.Parameters.AddWithValue("@" + v.Substring(0, 1), v.Substring(2));
+                cmd.ExecuteNonQuery();
+            }
+            var file = Assert.Single(Printed(() => yulan3.dayin("A1 00000123")));
+            Assert.Contains("派车打印机", file);
+            using (var page = Image.FromFile(file))
+                Assert.Equal(new Size(282, 512), page.Size);
         }
     }
 }
