@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace JALBELIO
@@ -592,7 +593,6 @@ namespace JALBELIO
         public string dangqianliushui = "";
         public string dangqianshengfen = "";
         public string dangrishi = "";
-        public string dangriziduan = "";
         public AutoCompleteStringCollection danweis = new AutoCompleteStringCollection();
         public string[] danweizu;
         public string daxiess = "";
@@ -634,8 +634,8 @@ namespace JALBELIO
         public bool kongzhiyunxing;
         public double kouleduoshao;
         public string Label_Response = "";
-        public string[] Ledneirong1;
-        public string[] Ledneirong2;
+        public string[] Ledneirong1 = Enumerable.Repeat("", 28).ToArray();
+        public string[] Ledneirong2 = Enumerable.Repeat("", 28).ToArray();
         public bool lianwangkehuduan;
         public bool lianwangliushuiceguo;
         public string linshileixing = "";

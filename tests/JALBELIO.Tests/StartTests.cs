@@ -1,0 +1,92 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using JALBELIO;
+using Xunit;
+
+namespace JALBELIO.Tests
+{
+    /// <summary>
+    /// The start: login against the SQL Server stand-in (it creates db1 and its first rows), the
+    /// main window's settings and its counters.
+    /// </summary>
+    public class StartTests : IClassFixture<SqlServerFixture>
+    {
+        private readonly Form1denglu denglu;
+
+        public StartTests(SqlServerFixture server)
+        {
+            // As at the start, no main window exists yet while the database is made (with one,
+            // chuangjian1048 would also write into the local Jet database, and Mono has no OleDb).
+            Form1denglu.main = null;
+            denglu = new Form1denglu { fuwuqi = server.Server, mima = SqlServerFixture.Password };
+            denglu.lianjie();
+        }
+
+        private Form2main Denglu()
+        {
+            Assert.True(denglu.denglu("管理员", ""));
+            return Form1denglu.main;
+        }
+
+        [Fact]
+        public void Login_refuses_a_wrong_password_and_opens_the_main_window_with_the_right_one()
+        {
+            Form1denglu.main = null;
+            Assert.False(denglu.denglu("管理员", "123"));
+            Assert.Null(Form1denglu.main);
+            Form2main main = Denglu();
+            Assert.Equal("管理员", main.name);
+            Assert.Contains("Initial Catalog=db1", main.SQL);
+        }
+
+        [Fact]
+        public void Main_window_reads_its_settings_from_Gongsi_and_Color()
+        {
+            Form2main main = Denglu();
+            Form2main.Zhixing(main.SQL, "update Gongsi set chehaoname=@p0", "车牌号");
+            Form2main.Zhixing(main.SQL, "update Color set ziR=@p0", "12");
+            main.jiazai();
+            Assert.Equal("车牌号", main.chehaoname);
+            Assert.Equal(12, main.ziR);
+        }
+
+        [Fact]
+        public void Duty_serial_is_the_latest_login_of_the_user()
+        {
+            Form2main main = Denglu();
+            Form2main.Zhixing(main.SQL, "insert into denglurizhi(name,dengluriqi) values('别人',getdate())");
+            string id = Form2main.Chaxun(main.SQL, "select max(ID) from denglurizhi where name='管理员'").Rows[0][0].ToString();
+            Assert.Equal(id, main.getzhibanliushui());
+        }
+
+        [Fact]
+        public void Waiting_vehicles_are_counted_by_the_weighing_held()
+        {
+            Form2main main = Denglu();
+            int pi = main.daibangpizhong(), mao = main.daibangmaozhong();
+            foreach (string wancheng in new[] { "0", "0", "2", "1" })
+            {
+                Form2main.Zhixing(main.SQL, "insert into chengzhong(liushuihao,chehao,wancheng,riqi) values(@p0,'鲁A12345',@p1,getdate())", "T" + wancheng, wancheng);
+            }
+            Assert.Equal(pi + 2, main.daibangpizhong());
+            Assert.Equal(mao + 1, main.daibangmaozhong());
+        }
+
+        [Fact]
+        public void Main_window_lists_todays_records_and_leaves_out_older_and_voided_ones()
+        {
+            Form2main main = Denglu();
+            foreach (var r in new[] { Tuple.Create("今天", "1", DateTime.Now), Tuple.Create("昨天", "1", DateTime.Now.AddDays(-1)), Tuple.Create("作废", "4", DateTime.Now) })
+            {
+                Form2main.Zhixing(main.SQL, "insert into chengzhong(liushuihao,chehao,wancheng,riqi) values(@p0,'鲁B1',@p1,@p2)", r.Item1, r.Item2, r.Item3.ToString("yyyy-MM-dd HH:mm:ss"));
+            }
+            main.Show();
+            var liushui = main.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToList();
+            main.Close();
+            Assert.Contains("今天", liushui);
+            Assert.DoesNotContain("昨天", liushui);
+            Assert.DoesNotContain("作废", liushui);
+        }
+    }
+}
