@@ -12,10 +12,12 @@ namespace JALBELIO.Tests
     /// </summary>
     public class StartTests : IClassFixture<SqlServerFixture>
     {
+        private readonly SqlServerFixture server;
         private readonly Form1denglu denglu;
 
         public StartTests(SqlServerFixture server)
         {
+            this.server = server;
             // As at the start, no main window exists yet while the database is made (with one,
             // chuangjian1048 would also write into the local Jet database, and Mono has no OleDb).
             Form1denglu.main = null;
@@ -87,6 +89,52 @@ namespace JALBELIO.Tests
             Assert.Contains("今天", liushui);
             Assert.DoesNotContain("昨天", liushui);
             Assert.DoesNotContain("作废", liushui);
+        }
+
+        [Fact]
+        public void Tare_list_holds_the_plates_of_the_province_that_wait_for_their_gross()
+        {
+            Form2main main = Denglu();
+            foreach (var r in new[] { Tuple.Create("鲁H1", "2"), Tuple.Create("豫H2", "2"), Tuple.Create("鲁H3", "0") })
+            {
+                Form2main.Zhixing(main.SQL, "insert into chengzhong(liushuihao,chehao,wancheng,riqi) values(@p0,@p0,@p1,getdate())", r.Item1, r.Item2);
+            }
+            main.tianpizh("鲁");
+            Assert.Contains("H1", main.pizhs.Cast<string>());
+            Assert.DoesNotContain("H2", main.pizhs.Cast<string>());
+            Assert.DoesNotContain("H3", main.pizhs.Cast<string>());
+        }
+
+        [Fact]
+        public void Backup_writes_the_database_into_the_backup_folder()
+        {
+            Form2main main = Denglu();
+            string mulu = System.IO.Path.Combine(server.DataDir, "beifen");
+            main.shujukubeifen("自动", mulu, "2026.01.02 单删");
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(mulu, "自动2026.01.02 单删.bak")));
+        }
+
+        [Fact]
+        public void Upload_sends_new_records_once_and_replaces_edited_ones_on_the_central_server()
+        {
+            Form2main main = Denglu();
+            var dal = new shujukuDAL();
+            string yuancheng = server.Connection("yuancheng");
+            AccessHelper.ExecuteNonQuery(server.Connection("master"), "CREATE DATABASE yuancheng");
+            dal.CreatTable(yuancheng);
+            Form2main.Zhixing(main.SQL, "update Color set qiyongyuancheng='1',fuwiqiip=@p0,fuwuqi='yuancheng',bangdanlujing='sa',fuwumima=@p1", server.Server, SqlServerFixture.Password);
+            Form2main.Zhixing(main.SQL, "insert into chengzhong(liushuihao,chehao,wancheng,jingzhong,gongsi,diqu,riqi) values('SC1','鲁S1','1',100,'甲','乙',getdate())");
+            main.jiazai();
+            main.pintong();
+            Assert.Equal("", main.shifoukeshangwang());
+            main.shangchuanshuju();
+            main.shangchuanshuju();
+            Assert.Equal(1, Convert.ToInt32(AccessHelper.ExecuteScalar(yuancheng, "select count(*) from chengzhong where liushuihao='SC1'")));
+            Assert.Equal("已上传", AccessHelper.ExecuteScalar(main.SQL, "select shangchuan from chengzhong where liushuihao='SC1'"));
+            Form2main.Zhixing(main.SQL, "update chengzhong set jingzhong=200,shangchuan='已上传又改过' where liushuihao='SC1'");
+            main.gaibiaozhi = true;
+            main.shangchuangaifeicun();
+            Assert.Equal(200.0, Convert.ToDouble(AccessHelper.ExecuteScalar(yuancheng, "select sum(jingzhong) from chengzhong where liushuihao='SC1'")));
         }
     }
 }
