@@ -89,7 +89,10 @@ namespace JALBELIO
             {
                 tianziduan(Chaxun(SQL, "select top 1 * from [" + biao + "]"));
             }
-            tianziduan(Chaxun(SQL, "select top 1 * from pass where name=@p0", name));
+            DataTable yonghu = Chaxun(SQL, "select top 1 * from pass where name=@p0", name);
+            tianziduan(yonghu);
+            // 有收费权 (pass.shoufei) 的操作员才看得到单价、金额
+            wuquanbuxian = yonghu.Rows.Count > 0 && yonghu.Rows[0]["shoufei"].ToString() == "1";
             strDSNbendi = SQL;
             FuwuqiSql = "server=" + fuwiqiip + ";uid=" + bangdanlujing + ";pwd=" + fuwumima + ";database=" + fuwuqi;
             try

@@ -43,7 +43,7 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
-        public void Main_window_reads_its_settings_from_Gongsi_and_Color()
+        public void Main_window_reads_its_settings_from_Gongsi_Color_and_the_users_pass_row()
         {
             Form2main main = Denglu();
             Form2main.Zhixing(main.SQL, "update Gongsi set chehaoname=@p0", "车牌号");
@@ -51,6 +51,10 @@ namespace JALBELIO.Tests
             main.jiazai();
             Assert.Equal("车牌号", main.chehaoname);
             Assert.Equal(12, main.ziR);
+            Assert.True(main.wuquanbuxian);
+            Form2main.Zhixing(main.SQL, "insert into pass(name,pass,shoufei) values('司磅员',@p0,'0')", Md5DAL.GetMd516("1"));
+            Assert.True(denglu.denglu("司磅员", "1"));
+            Assert.False(Form1denglu.main.wuquanbuxian);
         }
 
         [Fact]
