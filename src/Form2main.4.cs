@@ -16,7 +16,7 @@ namespace JALBELIO
     /// </summary>
     public partial class Form2main
     {
-        // 控制箱(kongzhiduankou)与 1、2 号 LED/语音主机(Ledneirong1[3]、Ledneirong1[16])的串口
+        // 控制箱(kongzhiduankou)与 1、2 号 LED/语音主机(Ledneirong1[3]、Ledneirong1[16]; 设置见 jinchuhuo.guigenamenei)的串口
         private Stream kongzhichuankou;
         private readonly Stream[] ledchuankou = new Stream[2];
 

@@ -94,6 +94,10 @@ namespace JALBELIO
             // 有收费权 (pass.shoufei) 的操作员才看得到单价、金额
             wuquanbuxian = yonghu.Rows.Count > 0 && yonghu.Rows[0]["shoufei"].ToString() == "1";
             strDSNbendi = SQL;
+            // LED 主机(主、副)的设置: jinchuhuo.guigenamenei / guigenamexiao 以 ^ 分隔, 各窗体见其含 ^ 才送 LED
+            string[] led1 = guigenamenei.Split('^'), led2 = guigenamexiao.Split('^');
+            Array.Copy(led1, Ledneirong1, Math.Min(led1.Length, Ledneirong1.Length));
+            Array.Copy(led2, Ledneirong2, Math.Min(led2.Length, Ledneirong2.Length));
             FuwuqiSql = "server=" + fuwiqiip + ";uid=" + bangdanlujing + ";pwd=" + fuwumima + ";database=" + fuwuqi;
             try
             {
@@ -102,7 +106,6 @@ namespace JALBELIO
             catch
             {
             }
-            morenfenbianlv = kuan;
             bangdantujing = Application.StartupPath;
             tupianduanfile = Path.Combine(Application.StartupPath, tupianlujing);
             zhixingshuzu();
