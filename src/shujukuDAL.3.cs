@@ -335,7 +335,7 @@ namespace JALBELIO
                     // dianhua is filled from bdgeshijin, not from a field named after dianhua.
                     sql7 = sql7 + "dianhua='" + QuoteSqlText(Form1denglu.main.bdgeshijin) + "',";
                     sql7 = sql7 + "gongsiname='" + QuoteSqlText(Form1denglu.main.gongsiname) + "'";
-                    AccessHelper.ExecuteNonQuery(bendiAccessSQL, sql7);
+                    AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sql7);
                 }
                 catch
                 {
