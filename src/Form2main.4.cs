@@ -16,7 +16,7 @@ namespace JALBELIO
     /// </summary>
     public partial class Form2main
     {
-        // 控制箱(kongzhiduankou)与 1、2 号 LED/语音主机(Ledneirong1[3]、Ledneirong1[16])的串口
+        // 控制箱(kongzhiduankou)与 1、2 号 LED/语音主机(Ledneirong1[3]、Ledneirong1[16]; 设置见 jinchuhuo.guigenamenei)的串口
         private Stream kongzhichuankou;
         private readonly Stream[] ledchuankou = new Stream[2];
 
@@ -108,10 +108,10 @@ namespace JALBELIO
             }
         }
 
-        // 9600 波特; Mono 的 SerialPort 打不开伪终端(替身设备的口), 这时把它当文件打开
-        private static Stream dakaichuankou(string duankou, Parity jiaoyan, int shujuwei, StopBits tingzhiwei)
+        // botelv 波特(默认 9600); Mono 的 SerialPort 打不开伪终端(替身设备的口), 这时把它当文件打开
+        private static Stream dakaichuankou(string duankou, Parity jiaoyan, int shujuwei, StopBits tingzhiwei, int botelv = 9600)
         {
-            SerialPort chuankou = new SerialPort(duankou, 9600, jiaoyan, shujuwei, tingzhiwei);
+            SerialPort chuankou = new SerialPort(duankou, botelv, jiaoyan, shujuwei, tingzhiwei);
             try
             {
                 chuankou.Open();

@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using DataDynamics.ActiveReports.Document;
@@ -8,8 +10,15 @@ using Xunit;
 
 namespace JALBELIO.Tests
 {
-    public class ReportTests
+    public class ReportTests : IClassFixture<SqlServerFixture>
     {
+        private readonly SqlServerFixture sql;
+
+        public ReportTests(SqlServerFixture sql)
+        {
+            this.sql = sql;
+        }
+
         private static DataTable Emp()
         {
             var t = new DataTable("emp");
@@ -95,6 +104,57 @@ namespace JALBELIO.Tests
                 Assert.Equal(new[] { "车号", "京A12345", "20160" }, texts);
             }
             finally { File.Delete(Path.Combine(dir, "测试磅单.rpx")); }
+        }
+
+        [Fact]
+        public void Summary_window_shows_a_customer_by_product_table_with_each_customers_subtotals()
+        {
+            var m = Main();
+            m.huizong9 = "客户一览表"; m.bei5name = "对账"; m.xianshiweizi = ""; m.qishiriqi = ""; m.jieshuriqi = "";
+            m.huizongmingcheng = "日期"; m.linshipinminzu = new[] { "煤", "沙", "石", "土", "灰" }; m.pinmingzukuan = 6;
+            m.bangfeiname = "金额"; m.qiyongyunfei = "1"; m.yunfeiname = "运费"; m.a4zhengban = "";
+            var t = new DataTable();
+            foreach (var c in "danwei 日期 煤 沙 石 土 灰 车数 合计重量 合计金额 运费".Split(' '))
+                t.Columns.Add(c);
+            t.Rows.Add("某煤矿", "03-01", "20.5", "", "", "", "", "1", "20.5", "410", "41");
+            t.Rows.Add("某煤矿", "03-02", "10", "5", "", "", "", "2", "15", "300", "30");
+            t.Rows.Add("某建材厂", "03-01", "", "8", "", "", "", "1", "8", "160", "16");
+            using (var f = new MaopiHuizong("kehu", t, ""))
+            {
+                f.Show();
+                var texts = f.Controls.OfType<DataDynamics.ActiveReports.Viewer.Viewer>().Single().Document.Pages.Single().Texts.ToList();
+                // Row number, row name, the five products, 15 empty product slots, then the totals.
+                var row = texts.Skip(texts.IndexOf("03-02") - 1).Take(26).ToList();
+                Assert.Equal(new[] { "2", "03-02", "10", "5", "", "", "" }, row.Take(7));
+                Assert.Equal(new[] { "2", "15", "300", "30" }, row.Skip(22));
+                var xiaoji = texts.Skip(texts.IndexOf("小计")).Take(26).ToList();
+                Assert.Equal(new[] { "小计", "某煤矿", "30.5", "5", "0", "0", "0" }, xiaoji.Take(7));
+                Assert.Equal(new[] { "3", "35.5", "710", "71" }, xiaoji.Skip(22));
+                Assert.Equal("3", texts[texts.IndexOf("某建材厂") + 1]);
+            }
+        }
+
+        [Fact]
+        public void Dispatch_ticket_style_19_prints_the_emp_record_to_the_ticket_printer()
+        {
+            var dal = new shujukuDAL();
+            dal.creatDatabase(sql.Server, "sa", SqlServerFixture.Password);
+            dal.CreatTable(sql.Connection("db1"));
+            var m = Main();
+            m.strDSNbendi = sql.Connection("db1");
+            m.paicheyangshi = "yangshi19"; m.qiyongpaichezidingyi = "0"; m.linshiyulanpaiche = "0"; m.paichedayinji = "派车打印机";
+            using (var c = new SqlConnection(m.strDSNbendi))
+            {
+                c.Open();
+                var cmd = new SqlCommand("insert into emp (liushuihao, chehao, pinming, maozhong, pizhong, jingzhong) values (@l, @c, @p, @m, @z, @j)", c);
+                foreach (var v in new[] { "l:A1 00000123", "c:京A12345", "p:煤", "m:35260", "z:15100", "j:20160" })
+                    cmd.Parameters.AddWithValue("@" + v.Substring(0, 1), v.Substring(2));
+                cmd.ExecuteNonQuery();
+            }
+            var file = Assert.Single(Printed(() => yulan3.dayin("A1 00000123")));
+            Assert.Contains("派车打印机", file);
+            using (var page = Image.FromFile(file))
+                Assert.Equal(new Size(282, 512), page.Size);
         }
     }
 }
