@@ -6,7 +6,7 @@ namespace JALBELIO
     public class Bei2 : Liebiaoxuanze
     {
         public Bei2(string laizi)
-            : base(laizi, "bei2", "bei2name", "选择" + Form1denglu.main.bei2name, zu => Form1denglu.main.bei2zu = zu)
+            : base(laizi, "bei2", "bei2name", "选择" + Form1denglu.main.bei2name)
         {
         }
     }

@@ -6,7 +6,7 @@ namespace JALBELIO
     public class Danwei : Liebiaoxuanze
     {
         public Danwei(string laizi)
-            : base(laizi, "danwei", "danweiname", "选择" + Form1denglu.main.danweiname, zu => Form1denglu.main.danweizu = zu, "liushui", "guige", "bei1", "bei2", "bei3", "bei4", "bei5", "hetongliang", "bennianleiji", "pin1", "dan1", "pin2", "dan2", "pin3", "dan3", "pin4", "dan4", "pin5", "dan5", "pin6", "dan6", "yukuan", "yudun")
+            : base(laizi, "danwei", "danweiname", "选择" + Form1denglu.main.danweiname, "liushui", "guige", "bei1", "bei2", "bei3", "bei4", "bei5", "hetongliang", "bennianleiji", "pin1", "dan1", "pin2", "dan2", "pin3", "dan3", "pin4", "dan4", "pin5", "dan5", "pin6", "dan6", "yukuan", "yudun")
         {
         }
     }

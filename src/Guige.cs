@@ -6,7 +6,7 @@ namespace JALBELIO
     public class Guige : Liebiaoxuanze
     {
         public Guige(string laizi)
-            : base(laizi, "guige", "name", "选择" + Form1denglu.main.guigename, zu => Form1denglu.main.guigezu = zu, "jine", "danjia", "yunfeijine")
+            : base(laizi, "guige", "name", "选择" + Form1denglu.main.guigename, "jine", "danjia", "yunfeijine")
         {
         }
     }

@@ -22,23 +22,19 @@ namespace JALBELIO
 
         private string[] ziduan;
 
-        private Action<string[]> shezhizu;
-
         private DataTable dt = new DataTable();
 
         /// <param name="laizi">打开者：空为只选（查询窗体），否则可添加、删除</param>
         /// <param name="biao">表名，也是改动后 gaibian 的值</param>
         /// <param name="mingcheng">名称列</param>
         /// <param name="biaoti">窗体标题</param>
-        /// <param name="shezhizu">改动后重建主窗体的下拉数组</param>
         /// <param name="ziduan">返回数组 [1] 起的各列</param>
-        public Liebiaoxuanze(string laizi, string biao, string mingcheng, string biaoti, Action<string[]> shezhizu, params string[] ziduan)
+        public Liebiaoxuanze(string laizi, string biao, string mingcheng, string biaoti, params string[] ziduan)
         {
             InitializeComponent();
             this.laizi = laizi ?? "";
             this.biao = biao;
             this.mingcheng = mingcheng;
-            this.shezhizu = shezhizu;
             this.ziduan = ziduan;
             this.Text = biaoti;
             button2.Visible = this.laizi.Length > 0;
@@ -154,19 +150,13 @@ namespace JALBELIO
         }
 
         /// <summary>
-        /// 表已改动：重读，通知各过磅窗体（gaibian），重建主窗体的下拉数组（末尾留一空项）
+        /// 表已改动：重读，主窗体重建下拉数组，gaibian 通知各过磅窗体重填下拉框
         /// </summary>
         private void gaibian()
         {
             shuaxin();
+            Form1denglu.main.zhixingshuzu();
             Form1denglu.main.gaibian = biao;
-            string[] zu = new string[dt.Rows.Count + 1];
-            for (int i = 0; i < dt.Rows.Count; i++)
-            {
-                zu[i] = dt.Rows[i][1].ToString();
-            }
-            zu[dt.Rows.Count] = "";
-            shezhizu(zu);
         }
 
         private void textBox1_TextChanged(object sender, EventArgs e)

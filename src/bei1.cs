@@ -6,7 +6,7 @@ namespace JALBELIO
     public class bei1 : Liebiaoxuanze
     {
         public bei1(string laizi)
-            : base(laizi, "bei1", "name", "选择" + Form1denglu.main.bei1name, zu => Form1denglu.main.bei1zu = zu)
+            : base(laizi, "bei1", "name", "选择" + Form1denglu.main.bei1name)
         {
         }
     }

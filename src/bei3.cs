@@ -6,7 +6,7 @@ namespace JALBELIO
     public class bei3 : Liebiaoxuanze
     {
         public bei3(string laizi)
-            : base(laizi, "bei3", "name", "选择" + Form1denglu.main.bei3name, zu => Form1denglu.main.bei3zu = zu)
+            : base(laizi, "bei3", "name", "选择" + Form1denglu.main.bei3name)
         {
         }
     }

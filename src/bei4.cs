@@ -6,7 +6,7 @@ namespace JALBELIO
     public class bei4 : Liebiaoxuanze
     {
         public bei4(string laizi)
-            : base(laizi, "bei4", "name", "选择" + Form1denglu.main.bei4name, zu => Form1denglu.main.bei4zu = zu)
+            : base(laizi, "bei4", "name", "选择" + Form1denglu.main.bei4name)
         {
         }
     }

@@ -6,7 +6,7 @@ namespace JALBELIO
     public class bei5 : Liebiaoxuanze
     {
         public bei5(string laizi)
-            : base(laizi, "bei5", "name", "选择" + Form1denglu.main.bei5name, zu => Form1denglu.main.bei5zu = zu)
+            : base(laizi, "bei5", "name", "选择" + Form1denglu.main.bei5name)
         {
         }
     }

@@ -6,7 +6,7 @@ namespace JALBELIO
     public class bei555 : Liebiaoxuanze
     {
         public bei555(string laizi)
-            : base(laizi, "bei5", "name", "选择" + Form1denglu.main.bei5name, zu => Form1denglu.main.bei5zu = zu, "danjia", "danjia2", "fengding", "fengding2", "maijinpizhong", "teshudanjia1", "maichupizhong", "teshudanjia2")
+            : base(laizi, "bei5", "name", "选择" + Form1denglu.main.bei5name, "danjia", "danjia2", "fengding", "fengding2", "maijinpizhong", "teshudanjia1", "maichupizhong", "teshudanjia2")
         {
         }
     }

@@ -6,7 +6,7 @@ namespace JALBELIO
     public class bei6 : Liebiaoxuanze
     {
         public bei6(string laizi)
-            : base(laizi, "bei6", "bei6name", "选择" + Form1denglu.main.bei6name, zu => Form1denglu.main.bei6zu = zu)
+            : base(laizi, "bei6", "bei6name", "选择" + Form1denglu.main.bei6name)
         {
         }
     }

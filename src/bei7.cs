@@ -6,7 +6,7 @@ namespace JALBELIO
     public class bei7 : Liebiaoxuanze
     {
         public bei7(string laizi)
-            : base(laizi, "bei7", "bei7name", "选择" + Form1denglu.main.bei7name, zu => Form1denglu.main.bei7zu = zu)
+            : base(laizi, "bei7", "bei7name", "选择" + Form1denglu.main.bei7name)
         {
         }
     }

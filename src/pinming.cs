@@ -6,7 +6,7 @@ namespace JALBELIO
     public class pinming : Liebiaoxuanze
     {
         public pinming(string laizi)
-            : base(laizi, "pinming", "pinmingname", "选择" + Form1denglu.main.pinmingname, zu => Form1denglu.main.pinmingzu = zu, "pinmingdanjia", "fangxi", "koulv")
+            : base(laizi, "pinming", "pinmingname", "选择" + Form1denglu.main.pinmingname, "pinmingdanjia", "fangxi", "koulv")
         {
         }
     }
