@@ -143,7 +143,7 @@ namespace JALBELIO
             //bei5
             try
             {
-                String s16 = "CREATE TABLE [bei5] ([ID] int identity(1,1) primary key NOT NULL,[name] nvarchar(30),[leibie] nvarchar(12),[zhujifu] nvarchar(10),[gengxinshijian] datetime default getdate(),[gongsi] nvarchar(20),[bianhao] nvarchar(2),[diqu] nvarchar(10),[jinchuleibie] nvarchar(4),[danjia] float default 0,[danjia2] float default 0,[fengding] float default 0,[fengding2] float default 0,[maijinpizhong] float default 0,[teshudanjia1] float default 0,[maichupizhong] float default 0,[teshudanjia2] float default 0)";
+                String s16 = "CREATE TABLE [bei5] ([ID] int identity(1,1) primary key NOT NULL,[name] nvarchar(30),[leibie] nvarchar(12),[zhujifu] nvarchar(10),[gengxinshijian] datetime default getdate(),[gongsi] nvarchar(20),[bianhao] nvarchar(2),[diqu] nvarchar(10),[jinchuleibie] nvarchar(4),[danjia] float default 0,[danjia2] float default 0,[fengding] float default 0,[fengding2] float default 0)";
                 AccessHelper.ExecuteNonQuery(connectstring, s16);
             }
             catch

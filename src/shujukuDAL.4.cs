@@ -102,6 +102,13 @@ namespace JALBELIO
             }
             catch (Exception e)
             { }
+            // bei5 的买进/卖出皮重与特殊单价 (各窗体按 bei5 名称读取)
+            try
+            {
+                AccessHelper.ExecuteNonQuery(connectstring, "alter table [bei5] add [maijinpizhong] float default 0,[teshudanjia1] float default 0,[maichupizhong] float default 0,[teshudanjia2] float default 0");
+            }
+            catch
+            { }
             // The column is widened to 100 before the 17-character value '0^Code_128_A^^^1^' is
             // written into it at the next step.
             try

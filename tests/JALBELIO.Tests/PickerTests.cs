@@ -25,6 +25,7 @@ namespace JALBELIO.Tests
             {
                 dal.creatDatabase(sql.Server, "sa", SqlServerFixture.Password);
                 dal.CreatTable(db1);
+                dal.kahaotiaomaziduan(db1);
             }
             jiu = Form1denglu.main;
             Form1denglu.main = new Form2main { SQL = db1, name = "张三" };
