@@ -2,7 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Data;
-using YC;
 namespace JALBELIO
 {
     public partial class BalanceEditForm : ImeForm

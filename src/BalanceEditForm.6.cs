@@ -8,7 +8,6 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using JALBELIO;
-using DevComponents.DotNetBar;
 using Microsoft.Win32;
 namespace JALBELIO {
 	public partial class BalanceEditForm:ImeForm {

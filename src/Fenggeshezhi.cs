@@ -35,6 +35,21 @@ namespace JALBELIO
 
         public Fenggeshezhi()
         {
+            Tianchong();
+        }
+
+        /// <summary>
+        /// 另一组设置 (表, 列, 说明) 用同样的勾选框
+        /// </summary>
+        protected Fenggeshezhi(string biaoti, string[][] shezhi)
+        {
+            this.shezhi = shezhi;
+            Tianchong();
+            Text = biaoti;
+        }
+
+        private void Tianchong()
+        {
             InitializeComponent();
             for (int i = 0; i < shezhi.Length; i++)
             {

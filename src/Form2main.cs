@@ -23,6 +23,7 @@ namespace JALBELIO
         // 主界面菜单打开的窗体: 每个窗体一行 (菜单文字, 建立窗体)
         static readonly (string wenzi, Func<Form> jianli)[] chuangtiliebiao =
         {
+            ("当日记录", () => new Jingzhong("qiye")),
         };
 
         private MenuStrip menuStrip1;

@@ -6,10 +6,6 @@ namespace JALBELIO
 {
 	public partial class WeighRecordEditForm : ImeForm
 	{
-		private bool shoufeijisuan=true;
-		string tishiwenzi;
-		private string originalUnit;
-		private string yuanpinming;
 
 		/// <summary>
 		/// Checks run in order and stop at the first failure. Any parse error in these checks ends

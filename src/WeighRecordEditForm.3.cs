@@ -5,18 +5,6 @@ namespace JALBELIO
 {
 	public partial class WeighRecordEditForm : ImeForm
 	{
-		private bool tanchuyichang;
-		/// <summary>
-		/// Serial of the contract the record is linked to. baocun reassigns it to whichever
-		/// contract it finds.
-		/// </summary>
-		private string DepositSerial;
-		private string tishiwenzi;
-		private bool editAllowed;
-		private string serialNumber;
-		private string originalUnit;
-		private string yuanpinming;
-		private string yuanjine;
 		/// <summary>
 		/// Saves an edited weighbridge record. Blank numeric fields become "0". The fee is checked
 		/// against the buy or sell cap, and zero weights are rejected. When the unit, product, fee

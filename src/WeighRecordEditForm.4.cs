@@ -7,7 +7,6 @@ namespace JALBELIO
 {
     public partial class WeighRecordEditForm:ImeForm
     {
-        private string originalUnit = "";
 
 
         /// <summary>

@@ -6,15 +6,6 @@ namespace JALBELIO
 
     public partial class WeighRecordEditForm : ImeForm
     {
-        /// <summary>
-        /// A length above 2 with guicinei "11" gives two-decimal amounts and no change rounding.
-        /// </summary>
-        private string DepositSerial;
-        private bool shoufeijisuan;
-        /// <summary>
-        /// Packaging weight from the last comboBox1 lookup, kept as text.
-        /// </summary>
-        private string zhongliang;
 
         /// <summary>
         /// Allows digits, '.' and backspace; everything else, including space, is rejected.

@@ -9,9 +9,6 @@ namespace JALBELIO
 {
     public partial class WeighRecordEditForm : ImeForm
     {
-        #region 私有字段
-        private string serialNumber;
-        #endregion
 
         /// <summary>
         /// Works out net weight and loss or gain from textBox10 and textBox44, then, unless
@@ -281,7 +278,7 @@ namespace JALBELIO
                                        + textBox20.Text.Trim().Replace("'", "''")
                                       + "'";
 
-                            DataAccessDAL.AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, replacestr);
+                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, replacestr);
                             
                             // Setting the status to "." and hiding button2 stops the same record
                             // being cleared twice from this form. Any failure is swallowed, with
@@ -1034,7 +1031,7 @@ namespace JALBELIO
                         string comss = "select koulv,pinmingdanjia,fangxi from pinming where pinmingname = '" + textBox7.Text.Trim().Replace("'", "''") + "' ";
                         // If several rows match, the last row wins for both the rate and the
                         // price.
-                        System.Data.DataTable dt = DataAccessDAL.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, comss);
+                        System.Data.DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, comss);
                         foreach (DataRow dr in dt.Rows)
                         {
                             //开启扣率管理在这里取值
@@ -1166,7 +1163,7 @@ namespace JALBELIO
                         {
                             //sql变量存的查询条件
                             string comssll = "select jine,yunfeijine from guige where name='" + textBox1.Text.Trim().Replace("'", "''") + "' ";
-                            System.Data.DataTable dtll = DataAccessDAL.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, comssll);
+                            System.Data.DataTable dtll = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, comssll);
                             foreach (DataRow dr in dtll.Rows)
                             {
 
@@ -1261,7 +1258,7 @@ namespace JALBELIO
                             {
                                 //sql变量存的查询条件
                                 string comssll = "select danjia from guige where name='" + textBox1.Text.Trim().Replace("'", "''") + "' ";
-                                System.Data.DataTable dtll = DataAccessDAL.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, comssll);
+                                System.Data.DataTable dtll = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, comssll);
                                 foreach (DataRow dr in dtll.Rows)
                                 {
 
@@ -1288,7 +1285,7 @@ namespace JALBELIO
                             {
                                 //sql变量存的查询条件
                                 string comssll = "select yunfeijine from guige where name='" + textBox1.Text.Trim().Replace("'", "''") + "' ";
-                                System.Data.DataTable dtll = DataAccessDAL.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, comssll);
+                                System.Data.DataTable dtll = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, comssll);
                                 foreach (DataRow dr in dtll.Rows)
                                 {
                                     double yunfeieeejia = Convert.ToDouble(dr[0].ToString());
@@ -1327,7 +1324,7 @@ namespace JALBELIO
                             {
                                 //sql变量存的查询条件
                                 string comssll = "select yunfeijine from guige where name='" + textBox1.Text.Trim().Replace("'", "''") + "' ";
-                                System.Data.DataTable dtll = DataAccessDAL.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, comssll);
+                                System.Data.DataTable dtll = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, comssll);
                                 foreach (DataRow dr in dtll.Rows)
                                 {
                                     //运费取值，车牌就那几个列，所以车牌中获取运费价格

@@ -6,7 +6,6 @@ namespace JALBELIO
 {
 	public partial class WeighRecordEditForm : ImeForm
 	{
-		private string DepositSerial;
 
 
 		private void textBox63_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)

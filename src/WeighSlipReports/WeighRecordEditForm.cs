@@ -1,15 +1,7 @@
 using System;
 using System.Windows.Forms;
-using NPOI.HSSF.UserModel;
-using NPOI.HSSF.Util;
-using System.Drawing.Printing;
-using System.DirectoryServices;
-using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Rendering;
-using System.Data.Odbc;
 
-namespace WeighSlipReports
+namespace JALBELIO
 {
     public partial class WeighRecordEditForm : ImeForm
     {
