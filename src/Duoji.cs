@@ -368,8 +368,10 @@ namespace JALBELIO
                                             try
                                             {
                                                 zongshu = reader.GetDouble(0);
-                                                shijijiezhi = reader.GetValue(1).ToString();
-                                                shijiqibu = reader.GetValue(2).ToString();
+                                                // The dates are written as yyyy-MM-dd like the defaults above, so the
+                                                // 2011-01-01 check below holds whatever the culture's date format.
+                                                shijijiezhi = reader.GetDateTime(1).ToString("yyyy-MM-dd HH:mm:ss");
+                                                shijiqibu = reader.GetDateTime(2).ToString("yyyy-MM-dd HH:mm:ss");
                                                 // Each date is cut to the length kongge returns,
                                                 // which drops the time part read from the server.
                                                 shijijiezhi = shijijiezhi.Substring(0, Form1denglu.main.kongge(shijijiezhi));

@@ -23,6 +23,7 @@ namespace JALBELIO
         // 主界面菜单打开的窗体: 每个窗体一行 (菜单文字, 建立窗体)
         static readonly (string wenzi, Func<Form> jianli)[] chuangtiliebiao =
         {
+            ("多机联网设置", () => new Duoji()),
         };
 
         private MenuStrip menuStrip1;
@@ -440,7 +441,7 @@ namespace JALBELIO
         }
 
         // 把行写入远程的同名表 (两边都有的列); chengzhong 的行写完后本地记为已上传
-        private void fasong(string biao, DataTable dt, bool tihuan)
+        internal void fasong(string biao, DataTable dt, bool tihuan)
         {
             DataTable yuancheng = Chaxun(FuwuqiSql, "select top 0 * from " + biao);
             foreach (DataRow r in dt.Rows)
