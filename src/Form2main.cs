@@ -24,6 +24,7 @@ namespace JALBELIO
         static readonly (string wenzi, Func<Form> jianli)[] chuangtiliebiao =
         {
             ("当日记录", () => new Jingzhong("qiye")),
+            ("多机联网设置", () => new Duoji()),
         };
 
         private MenuStrip menuStrip1;
@@ -441,7 +442,7 @@ namespace JALBELIO
         }
 
         // 把行写入远程的同名表 (两边都有的列); chengzhong 的行写完后本地记为已上传
-        private void fasong(string biao, DataTable dt, bool tihuan)
+        internal void fasong(string biao, DataTable dt, bool tihuan)
         {
             DataTable yuancheng = Chaxun(FuwuqiSql, "select top 0 * from " + biao);
             foreach (DataRow r in dt.Rows)
