@@ -332,7 +332,7 @@ namespace JALBELIO
                     // The text is cut at the index konggedian returns, and its last character is
                     // then replaced by "0". If the cut fails, the whole text has its last
                     // character zeroed instead.
-                    daijiewan = textBox39.Text.Trim().Substring(0, konggedian(textBox39.Text.Trim()));//这里是运费计算之后小数处理方法3；
+                    daijiewan = textBox39.Text.Trim().Substring(0, Form1denglu.main.konggedian(textBox39.Text.Trim()));//这里是运费计算之后小数处理方法3；
                     textBox39.Text = daijiewan.Substring(0, daijiewan.Length - 1) + "0";//这里把最后一位截取的字符为0
                 }
                 catch
@@ -458,7 +458,7 @@ namespace JALBELIO
                 {
                     // The text is kept up to the index konggedian returns, and nothing is added
                     // after it. If that fails, the text stays as it was.
-                    pytytr = textBox39.Text.Trim().Substring(0, konggedian(textBox39.Text.Trim()));//这里是运费计算之后小数处理方法3；
+                    pytytr = textBox39.Text.Trim().Substring(0, Form1denglu.main.konggedian(textBox39.Text.Trim()));//这里是运费计算之后小数处理方法3；
                     textBox39.Text = pytytr.Substring(0, pytytr.Length);
                 }
                 //错误时执行以下程序

@@ -4,12 +4,8 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using JALBELIO.CanReader;
-using RenZhengUSB;
 using System.Data.OleDb;
-using Evmetor;
 using System.Drawing.Imaging;
-using DevComponents.DotNetBar;
 namespace JALBELIO
 {
     public partial class AAzhongji : ImeForm

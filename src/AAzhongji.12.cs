@@ -1,12 +1,10 @@
 namespace JALBELIO
 {
-    using BalanceCtrl.Bases;
     using System;
     using System.Data;
     using System.Drawing;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using Dongato.CVR100;
     using System.IO;
 
     public partial class AAzhongji : ImeForm

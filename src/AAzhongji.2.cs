@@ -2,8 +2,6 @@
 
 namespace JALBELIO
 {
-	using ActiveReports;
-	using ActiveReports.Document;
 	using System;
 	using System.Windows.Forms;
 

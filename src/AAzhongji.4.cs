@@ -6,7 +6,7 @@ namespace JALBELIO
     using System.IO;
     using System.Windows.Forms;
 
-    public class AAzhongji : ImeForm
+    public partial class AAzhongji : ImeForm
     {
         private void baocunhanshu()
         {
@@ -488,11 +488,11 @@ namespace JALBELIO
                         {
                             if (JALBELIO.Form1denglu.main.liushuiguize == "riqi")
                             {
-                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.liushuihaol.Text.Substring(kongge(this.liushuihaol.Text)) + "',";
+                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.liushuihaol.Text.Substring(Form1denglu.main.kongge(this.liushuihaol.Text)) + "',";
                             }
                             else
                             {
-                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.zidingliushui.Text.Substring(kongge(this.zidingliushui.Text)) + "',";
+                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.zidingliushui.Text.Substring(Form1denglu.main.kongge(this.zidingliushui.Text)) + "',";
                             }
                         }
                         else if (JALBELIO.Form1denglu.main.liushuiguize == "riqi")
@@ -746,8 +746,8 @@ namespace JALBELIO
                             JALBELIO.Form1denglu.main.maopibangfei = "mao";
                             try
                             {
-                                str = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
-                                str12 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
+                                str = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
+                                str12 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
                                 try
                                 {
                                     File.Copy(str + @"\" + this.liushuihaol.Text + "mao1.JPG", str12 + @"\" + this.liushuihaol.Text + "mao1.JPG", true);
@@ -797,8 +797,8 @@ namespace JALBELIO
                             JALBELIO.Form1denglu.main.maopibangfei = "pi";
                             try
                             {
-                                str = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
-                                str12 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
+                                str = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
+                                str12 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
                                 try
                                 {
                                     File.Copy(str + @"\" + this.liushuihaol.Text + "pi1.JPG", str12 + @"\" + this.liushuihaol.Text + "pi1.JPG", true);
@@ -874,8 +874,8 @@ namespace JALBELIO
                         {
                             try
                             {
-                                str = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
-                                string str12 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
+                                str = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
+                                string str12 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
                                 try
                                 {
                                     File.Copy(str + @"\" + this.liushuihaol.Text + "pi1.JPG", str12 + @"\" + this.liushuihaol.Text + "pi1.JPG", true);
@@ -1099,7 +1099,7 @@ namespace JALBELIO
                                                     this.tiaomacode = row3["tiaoma"].ToString();
                                                     if (this.tiaomacode.Trim() == "0")
                                                     {
-                                                        string str8 = this.liushuihaol.Text.Substring(kongge(this.liushuihaol.Text));
+                                                        string str8 = this.liushuihaol.Text.Substring(Form1denglu.main.kongge(this.liushuihaol.Text));
                                                         str8 = str8.Replace(" 0", "");
                                                         this.tiaomacode = JALBELIO.Form1denglu.main.tiaomaqianzhui.Trim() + DateTime.Now.ToString("yyMMdd") + JALBELIO.Form1denglu.main.tiaomahouzhui.Trim() + str8.Trim();
                                                     }
@@ -1151,7 +1151,7 @@ namespace JALBELIO
                                     {
                                         try
                                         {
-                                            string str10 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
+                                            string str10 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
                                             string path = str10 + @"\" + this.liushuihaol.Text.Trim() + "mao1.JPG";
                                             string str12 = str10 + @"\" + this.liushuihaol.Text.Trim() + "mao2.JPG";
                                             string str13 = str10 + @"\" + this.liushuihaol.Text.Trim() + "mao3.JPG";
@@ -1174,7 +1174,7 @@ namespace JALBELIO
                                             }
                                             try
                                             {
-                                                string str11 = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
+                                                string str11 = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
                                                 try
                                                 {
                                                     File.Copy(str11 + @"\" + this.liushuihaol.Text + "mao1.JPG", str10 + @"\" + this.liushuihaol.Text + "mao1.JPG", true);
@@ -1430,11 +1430,11 @@ namespace JALBELIO
                                         {
                                             if (JALBELIO.Form1denglu.main.liushuiguize == "riqi")
                                             {
-                                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.liushuihaol.Text.Substring(kongge(this.liushuihaol.Text)) + "',";
+                                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.liushuihaol.Text.Substring(Form1denglu.main.kongge(this.liushuihaol.Text)) + "',";
                                             }
                                             else
                                             {
-                                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.zidingliushui.Text.Substring(kongge(this.zidingliushui.Text)) + "',";
+                                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.zidingliushui.Text.Substring(Form1denglu.main.kongge(this.zidingliushui.Text)) + "',";
                                             }
                                         }
                                         else if (JALBELIO.Form1denglu.main.liushuiguize == "riqi")
@@ -1613,8 +1613,8 @@ namespace JALBELIO
                                     {
                                         try
                                         {
-                                            str = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
-                                            string str12 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
+                                            str = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
+                                            string str12 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
                                             try
                                             {
                                                 File.Copy(str + @"\" + this.liushuihaol.Text + "pi1.JPG", str12 + @"\" + this.liushuihaol.Text + "pi1.JPG", true);
@@ -1712,7 +1712,7 @@ namespace JALBELIO
                                             this.button6.BackColor = Color.PaleGreen;
                                             if (JALBELIO.Form1denglu.main.shipin == "1")
                                             {
-                                                string str12 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
+                                                string str12 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
                                                 string str20 = str12 + @"\" + this.liushuihaol.Text.Trim() + "pi1.JPG";
                                                 string str21 = str12 + @"\" + this.liushuihaol.Text.Trim() + "pi2.JPG";
                                                 string str22 = str12 + @"\" + this.liushuihaol.Text.Trim() + "pi3.JPG";
@@ -1735,8 +1735,8 @@ namespace JALBELIO
                                                 }
                                                 try
                                                 {
-                                                    string srcPath = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
-                                                    string destPath = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
+                                                    string srcPath = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
+                                                    string destPath = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
                                                     try
                                                     {
                                                         File.Copy(srcPath + @"\" + this.liushuihaol.Text + "pi1.JPG", destPath + @"\" + this.liushuihaol.Text + "pi1.JPG", true);
@@ -1813,7 +1813,7 @@ namespace JALBELIO
                                             this.tiaomacode = row6["tiaoma"].ToString();
                                             if (this.tiaomacode.Trim() == "0")
                                             {
-                                                str18 = this.liushuihaol.Text.Substring(kongge(this.liushuihaol.Text));
+                                                str18 = this.liushuihaol.Text.Substring(Form1denglu.main.kongge(this.liushuihaol.Text));
                                                 str18 = str18.Replace(" 0", "");
                                                 this.tiaomacode = JALBELIO.Form1denglu.main.tiaomaqianzhui.Trim() + DateTime.Now.ToString("yyMMdd") + JALBELIO.Form1denglu.main.tiaomahouzhui.Trim() + str18.Trim();
                                             }
@@ -1849,7 +1849,7 @@ namespace JALBELIO
                                         {
                                             JALBELIO.Form1denglu.main.zhuatupian("pi", this.liushuihaol.Text, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim(), this.textBox1.Text, this.jinxiaoneil.Text);
                                             JALBELIO.Form1denglu.main.maopibangfei = "pi";
-                                            string str19 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
+                                            string str19 = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
                                             string str24 = str19 + @"\" + this.liushuihaol.Text.Trim() + "pi1.JPG";
                                             string str25 = str19 + @"\" + this.liushuihaol.Text.Trim() + "pi2.JPG";
                                             string str26 = str19 + @"\" + this.liushuihaol.Text.Trim() + "pi3.JPG";
@@ -1878,8 +1878,8 @@ namespace JALBELIO
                                             }
                                             try
                                             {
-                                                string srcPath = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
-                                                string destPath = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, kongge(this.liushuihaol.Text));
+                                                string srcPath = JALBELIO.Form1denglu.main.tupianduanfile + @"\linshi\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
+                                                string destPath = JALBELIO.Form1denglu.main.tupianduanfile + @"\zhuapai\" + this.liushuihaol.Text.Substring(0, Form1denglu.main.kongge(this.liushuihaol.Text));
                                                 try
                                                 {
                                                     File.Copy(srcPath + @"\" + this.liushuihaol.Text + "pi1.JPG", destPath + @"\" + this.liushuihaol.Text + "pi1.JPG", true);
@@ -1960,11 +1960,11 @@ namespace JALBELIO
                                 {
                                     if (JALBELIO.Form1denglu.main.liushuiguize == "riqi")
                                     {
-                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.liushuihaol.Text.Substring(kongge(this.liushuihaol.Text)) + "',";
+                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.liushuihaol.Text.Substring(Form1denglu.main.kongge(this.liushuihaol.Text)) + "',";
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.zidingliushui.Text.Substring(kongge(this.zidingliushui.Text)) + "',";
+                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.zidingliushui.Text.Substring(Form1denglu.main.kongge(this.zidingliushui.Text)) + "',";
                                     }
                                 }
                                 else if (JALBELIO.Form1denglu.main.liushuiguize == "riqi")

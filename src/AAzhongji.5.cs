@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
-using ZITX.Core;
 
 namespace JALBELIO
 {

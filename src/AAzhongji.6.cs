@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Net.Sockets;
 using System.IO.Ports;
 using System.Drawing.Printing;
-using DevComponents.DotNetBar;
 using System.Media;
 
 namespace JALBELIO
@@ -198,23 +197,24 @@ namespace JALBELIO
                 if (!Form1denglu.main.lianwangkehuduan && Form1denglu.main.beijingshezhi != "√")
                 {
                     strSQL = "";
+                    string riqifu = Form1denglu.main.SQL.Contains("Provider=Microsoft.Jet.OLEDB.4.0") ? "#" : "'";
                     // Unfinished weighings (wancheng='2') are kept and marked finished when fees
                     // are charged on the total weight, or in fee mode "2". Otherwise they are
                     // deleted.
                     if ((Form1denglu.main.qiyongdanjia == "1" && Form1denglu.main.zongzhongshoufei == "1")
                         || (Form1denglu.main.kaiqishoufei != "0" && Form1denglu.main.shoufeimoshi2 == "2"))
                     {
-                        // The cutoff is the date qichushijian days back, as a #yyyy-MM-dd# date
-                        // literal compared with <=. For example, qichushijian = 3 catches every
-                        // tare time on or before the date three days ago. The time of day is not
-                        // used.
-                        strSQL = "update chengzhong set wancheng='1' where  wancheng='2' and  pizhongshijian  <= #" + DateTime.Now.AddDays(-qichushijian).ToString("yyyy-MM-dd") + "#   ";
+                        // The cutoff is the date qichushijian days back, as a yyyy-MM-dd date
+                        // literal (#…# on Jet, quoted elsewhere) compared with <=. For example,
+                        // qichushijian = 3 catches every tare time on or before the date three
+                        // days ago. The time of day is not used.
+                        strSQL = "update chengzhong set wancheng='1' where  wancheng='2' and  pizhongshijian  <= " + riqifu + DateTime.Now.AddDays(-qichushijian).ToString("yyyy-MM-dd") + riqifu + "   ";
                     }
                     else
                     {
                         // Deletion cannot be undone. It uses the same cutoff and the same
                         // wancheng='2' filter as the update above.
-                        strSQL = "delete from chengzhong where wancheng='2' and  pizhongshijian  <= #" + DateTime.Now.AddDays(-qichushijian).ToString("yyyy-MM-dd") + "#   ";
+                        strSQL = "delete from chengzhong where wancheng='2' and  pizhongshijian  <= " + riqifu + DateTime.Now.AddDays(-qichushijian).ToString("yyyy-MM-dd") + riqifu + "   ";
                     }
                     AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, strSQL);
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
 using System.Runtime.InteropServices;
-using DevComponents.DotNetBar;
 
 namespace JALBELIO
 {

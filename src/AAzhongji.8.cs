@@ -9,14 +9,8 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 
 using System.Data.SqlClient;
-using NPOI.HSSF.UserModel;
-using NPOI.HSSF.Util;
 
 
-using NPOI.HSSF.Model;
-using NPOI.POIFS.FileSystem;
-using NPOI.Util;
-using NPOI.HSSF.Record;
 
 namespace JALBELIO
 {

@@ -1,16 +1,11 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-using NPOI.HSSF.UserModel;
-using NPOI.POIFS.FileSystem;
-using DevComponents.DotNetBar;
-using System.DirectoryServices;
 using System.Data.SqlClient;
 
 using System.IO.Ports;
 using System.Media;
 
-using NPOI.XSSF.UserModel;//excel2007格式
 
 
 namespace JALBELIO

@@ -447,7 +447,7 @@ namespace JALBELIO
                                     tiaomacode = p["tiaoma"].ToString();
                                     if (tiaomacode.Trim() == "0")
                                     {
-                                        string jiebaohao = liushuihaol.Text.Substring(kongge(liushuihaol.Text));
+                                        string jiebaohao = liushuihaol.Text.Substring(Form1denglu.main.kongge(liushuihaol.Text));
                                         jiebaohao = jiebaohao.Replace(" 0", "");
                                         tiaomacode = Form1denglu.main.tiaomaqianzhui.Trim() + System.DateTime.Now.ToString("yyMMdd") + Form1denglu.main.tiaomahouzhui.Trim() + jiebaohao.Trim();
                                     }
@@ -1537,7 +1537,7 @@ namespace JALBELIO
                                 tiaomacode = p["tiaoma"].ToString();
                                 if (tiaomacode.Trim() == "0")
                                 {
-                                    string jiebaohao = liushuihaol.Text.Substring(kongge(liushuihaol.Text));
+                                    string jiebaohao = liushuihaol.Text.Substring(Form1denglu.main.kongge(liushuihaol.Text));
                                     jiebaohao = jiebaohao.Replace(" 0", "");
                                     tiaomacode = Form1denglu.main.tiaomaqianzhui.Trim() + System.DateTime.Now.ToString("yyMMdd") + Form1denglu.main.tiaomahouzhui.Trim() + jiebaohao.Trim();
                                 }

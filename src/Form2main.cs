@@ -25,7 +25,28 @@ namespace JALBELIO
         {
             ("当日记录", () => new Jingzhong("qiye")),
             ("多机联网设置", () => new Duoji()),
+            ("毛重过磅 (AAzhongji)", () => Form1denglu.main.Zhongjichuangkou("mz")),
+            ("皮重过磅 (AAzhongji)", () => Form1denglu.main.Zhongjichuangkou("pz")),
         };
+
+        /// <summary>
+        /// 称重窗口 AAzhongji: 操作员、毛/皮、设置里的毛重/皮重颜色 (Color 表 R、G、B 列) 与磅单设置
+        /// </summary>
+        internal AAzhongji Zhongjichuangkou(string maopi)
+        {
+            return new AAzhongji(name, maopi, Yanse(maozhongR, maozhongG, maozhongB), Yanse(pizhongR, pizhongG, pizhongB),
+                bangdangeshi, xianzhishijian, qichushijian, zidongbaocun, beijingshezhi, morenbangdan, "");
+        }
+
+        // 没设颜色 (空或不是数字) 时窗体用默认底色
+        static System.Drawing.Color Yanse(string r, string g, string b)
+        {
+            if (int.TryParse(r, out int hong) && int.TryParse(g, out int lv) && int.TryParse(b, out int lan))
+            {
+                return System.Drawing.Color.FromArgb(hong, lv, lan);
+            }
+            return System.Drawing.Color.Empty;
+        }
 
         private MenuStrip menuStrip1;
         private ToolStripMenuItem xitongMenu;
@@ -349,6 +370,14 @@ namespace JALBELIO
         public int kongge(string sss)
         {
             return sss.IndexOf(" ");
+        }
+
+        /// <summary>
+        /// 返回字符串中第一个小数点的位置
+        /// </summary>
+        public int konggedian(string sss)
+        {
+            return sss.IndexOf(".");
         }
 
         /// <summary>
