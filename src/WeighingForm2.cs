@@ -477,7 +477,7 @@ namespace JALBELIO
             this.label2.Text = "过磅单";
             this.label2.TextAlign = ContentAlignment.MiddleLeft;
             this.chehaoBox.Name = "chehaoBox"; this.chehaoBox.Location = new Point(89, 69); this.chehaoBox.Size = new Size(44, 29);
-            this.liushuihaol.Name = "liushuihaol"; this.liushuihaol.Location = new Point(62, 8); this.liushuihaol.Size = new Size(220, 20);
+            this.liushuihaol.Name = "liushuihaol"; this.liushuihaol.Location = new Point(62, 8); this.liushuihaol.Size = new Size(150, 20);
             this.liushuihaol.TextAlign = ContentAlignment.MiddleLeft;
             this.label28.Name = "label28"; this.label28.Location = new Point(13, 10); this.label28.Size = new Size(48, 18);
             this.label28.Text = "流水号";
