@@ -9,6 +9,12 @@ namespace JALBELIO
     /// </summary>
     public partial class AccessHelper
     {
+        /// <summary>
+        /// 本机能否读写 Access (Jet OLE DB) 文件: Mono 没有 OleDb, 建立 OleDbConnection 就抛出异常, 它的终结器还会使程序退出
+        /// </summary>
+        public static readonly bool JetKeyong = System.Type.GetType("Mono.Runtime") == null;
+        public const string JetTishi = "本机没有 Access 数据库引擎 (Jet OLE DB), 不能读写 .mdb 文件!";
+
         public static DataTable ExecuteDataTable(string ConnectionString, string orderSql, params object[] canshu)
         {
             DataTable dt = new DataTable();

@@ -4,8 +4,6 @@ using System.Data;
 using System.Media;//播放声音
 using System.Reflection; //通过程序集和模块找到程序集
 using System.IO.Ports;
-using DevComponents.Editors;
-using DevComponents.DotNetBar;
 namespace JALBELIO
 {
     public partial class Daochutaozhang : JALBELIO.ImeForm

@@ -3,13 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using System.Data.Odbc;
-using NPOI.HSSF.UserModel;
-using NPOI.HPSF;
-using NPOI.HSSF.Util;
-using NPOI.POIFS.FileSystem;
-using NPOI.SS.Util;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
 
 namespace JALBELIO
 {
@@ -17,7 +10,7 @@ namespace JALBELIO
     /// Form that copies each local table from Form1denglu.main.SQL into the database at
     /// lianjiestring, one INSERT per row, and reports progress on progressBar1 and label29.
     /// </summary>
-    public class Daochutaozhang : ImeForm
+    public partial class Daochutaozhang : ImeForm
     {
         private ProgressBar progressBar1;
         private Label label29;
@@ -27,11 +20,6 @@ namespace JALBELIO
         /// stopped.
         /// </summary>
         private int jindu;
-        /// <summary>
-        /// Connection string of the destination database. Every INSERT and the DELETE on pass go
-        /// here, while every SELECT reads from Form1denglu.main.SQL.
-        /// </summary>
-        private string lianjiestring;//连接
 
         /// <summary>
         /// 转义SQL字符串中的单引号

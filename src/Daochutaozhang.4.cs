@@ -598,6 +598,11 @@ namespace JALBELIO
                         return;
                     }
                 }
+                if (!AccessHelper.JetKeyong)
+                {
+                    MessageBox.Show(AccessHelper.JetTishi, "提示!");
+                    return;
+                }
 
 
                 if (MessageBox.Show("确实要将时间范围是" + ksTime.ToString("yyyy-MM-dd HH:mm:ss") + "到" + jsTime.ToString("yyyy-MM-dd HH:mm:ss") + "的记录导出吗? 共[" + SumCount.ToString() + "]条", "询问!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -781,6 +786,11 @@ namespace JALBELIO
 
         private void button4_Click(object sender, System.EventArgs e)
         {
+            if (!AccessHelper.JetKeyong)
+            {
+                MessageBox.Show(AccessHelper.JetTishi, "提示!");
+                return;
+            }
 
             try
             {

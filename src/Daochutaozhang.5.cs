@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using DevComponents.DotNetBar;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
 using System.Drawing.Imaging;
 
 namespace JALBELIO

@@ -7,15 +7,6 @@ namespace JALBELIO
     public partial class Daochutaozhang : ImeForm
     {
 
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a SQL string literal, for example O'Neil
-        /// becomes O''Neil. A null or DBNull becomes an empty string.
-        /// </summary>
-        private static string zhuanyi(object zhi)
-        {
-            return Convert.ToString(zhi).Replace("'", "''");
-        }
-
        /// <summary>
        /// Upserts the bei7 reference list from the source connection lianjie into the current
        /// database, keyed on bei7name. Errors are swallowed without any message, unlike most of the

@@ -13,15 +13,6 @@ namespace JALBELIO
         private Label label33;
         private Label label34;
         private int daorucount;
-        private List<string> sqlstringyucunkuan;
-        private List<string> sqlstring;
-
-        private static string SqlText(object value)
-        {
-            // Doubling each single quote lets the value sit inside a '...' SQL literal. A DBNull
-            // field turns into an empty string here.
-            return value.ToString().Replace("'", "''");
-        }
 
         public void daorushuju()
         {

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.Data.SqlClient;
+using System.Threading;
 using System.Windows.Forms;
 namespace JALBELIO
 {
@@ -48,6 +51,10 @@ namespace JALBELIO
         }
         public void chushidongzuo()
         {
+            if (!AccessHelper.JetKeyong)
+            {
+                return;
+            }
 
             #region 初始化模板当中的数据
             try
@@ -684,6 +691,92 @@ AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sss);
             }
             catch { }
 
+        }
+
+        // 导出的条数 (先为范围内的过磅记录数); 导出的文件名标识 (如 "2024年05月"); 导入进度
+        private int SumCount;
+        private string daochubiaoshi = "";
+        private int daorujindu;
+
+        /// <summary>
+        /// 导出公司设置: Gongsi 表的各行各列 (ID 除外) 写进导出文件
+        /// </summary>
+        private void daochuGongsi()
+        {
+            label29.Text = "正在导出公司设置...";
+            DataTable biao = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, "select * from Gongsi");
+            foreach (DataRow dr in biao.Rows)
+            {
+                List<string> lie = new List<string>();
+                List<object> zhi = new List<object>();
+                foreach (DataColumn c in biao.Columns)
+                {
+                    if (c.ColumnName != "ID")
+                    {
+                        lie.Add("[" + c.ColumnName + "]");
+                        zhi.Add(dr[c]);
+                    }
+                }
+                ExecuteLocalInsert("INSERT INTO Gongsi(" + string.Join(",", lie) + ")", zhi.ToArray());
+            }
+        }
+
+        /// <summary>
+        /// 要导入的文件里有没有公司表 Gongsi (没有就不是导出的套账)
+        /// </summary>
+        private static bool GetTables(OleDbConnection conn)
+        {
+            DataTable biao = conn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
+            foreach (DataRow dr in biao.Rows)
+            {
+                if (string.Equals(dr["TABLE_NAME"].ToString(), "Gongsi", StringComparison.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 在一个事务里依次执行 sqls; 有一条失败则全部不生效并抛出异常
+        /// </summary>
+        private static void ExecuteSqlTran(List<string> sqls, string lianjie)
+        {
+            using (SqlConnection conn = new SqlConnection(lianjie))
+            {
+                conn.Open();
+                using (SqlTransaction shiwu = conn.BeginTransaction())
+                {
+                    foreach (string sql in sqls)
+                    {
+                        using (SqlCommand cmd = new SqlCommand(sql, conn, shiwu))
+                        {
+                            cmd.ExecuteNonQuery();
+                        }
+                    }
+                    shiwu.Commit();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 改变时间范围后重新统计
+        /// </summary>
+        private void dateTimePicker1_ValueChanged(object sender, EventArgs e)
+        {
+            jiance();
+        }
+
+        /// <summary>
+        /// 导入所选套账 (后台进行, 完成后程序重启)
+        /// </summary>
+        private void button5_Click(object sender, EventArgs e)
+        {
+            button5.Enabled = false;
+            TopMost = true;
+            Thread daoru = new Thread(new ThreadStart(daorushuju));
+            daoru.IsBackground = true;
+            daoru.Start();
         }
     }
 }

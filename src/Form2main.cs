@@ -23,6 +23,8 @@ namespace JALBELIO
         // 主界面菜单打开的窗体: 每个窗体一行 (菜单文字, 建立窗体)
         static readonly (string wenzi, Func<Form> jianli)[] chuangtiliebiao =
         {
+            ("记录删除", () => { var f = new shanchujilu(); f.Load += (s, e) => f.runshanchu(); return f; }),
+            ("导出导入套账", () => new Daochutaozhang()),
         };
 
         private MenuStrip menuStrip1;

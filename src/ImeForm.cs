@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace JALBELIO
@@ -25,6 +26,16 @@ namespace JALBELIO
             ShowDialog(owner);
             jieguo = fanhuizu;
             return DialogResult;
+        }
+
+        /// <summary>
+        /// 界面布局用: 把控件 c 放到 fu 的 (x, y) 处, 宽 kuan
+        /// </summary>
+        protected static void Fang(Control fu, Control c, int x, int y, int kuan)
+        {
+            c.Location = new Point(x, y);
+            c.Width = kuan;
+            fu.Controls.Add(c);
         }
     }
 }

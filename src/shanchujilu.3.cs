@@ -6,11 +6,7 @@ using System.IO.Ports;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using EAccess;
-using ExcelCela;
 using System.Linq;
-using static JALBELIO.ScreenAll;
-using static JALBELIO.GZIC;
 using System.Data.SqlClient;
 namespace JALBELIO
 {

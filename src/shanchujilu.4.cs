@@ -902,7 +902,7 @@ namespace JALBELIO
 
                     if (Form1denglu.main.suodingmaopi == "1" && dataGridView1[13, dataGridView1.CurrentCell.RowIndex].Value.ToString().Trim() != "0")
                     {
-                        if (dataGridView1[2, dataGridView1.CurrentCell.RowIndex].Value.ToString().Contains(DateTime.Now.ToString("yy-MM-dd")))
+                        if (Convert.ToDateTime(dataGridView1[2, dataGridView1.CurrentCell.RowIndex].Value).ToString("yyyy-MM-dd").Contains(DateTime.Now.ToString("yy-MM-dd")))
                         {
                             MessageBox.Show("因为启用了当日累计编码流水，所以不允许删除当日净重数据！可隔日后再删除！", "删除失败！");
                         }
@@ -975,7 +975,7 @@ namespace JALBELIO
                 {
                     if (MessageBox.Show("您确定要彻底删除本条数据吗？", "删除:" + dataGridView1[4, dataGridView1.CurrentCell.RowIndex].Value.ToString() + " 数据！款项不能退回原客户！", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                     {
-                        zuofeishuju();
+                        zuofei();
                     }
                 }
                 else
@@ -991,7 +991,7 @@ namespace JALBELIO
                     {
                         if (MessageBox.Show("您确定要彻底删除本条数据吗？", "删除:" + dataGridView1[4, dataGridView1.CurrentCell.RowIndex].Value.ToString() + " 数据！款项不能退回原客户！", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                         {
-                            zuofeishuju();
+                            zuofei();
                         }
                     }
                 }

@@ -9,7 +9,6 @@ using System.IO.Ports;
 using System.Runtime;
 using System.Diagnostics;
 
-using ALVIVEX;
 
 namespace JALBELIO
 {

@@ -1,4 +1,3 @@
-using GZ001111;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -1,6 +1,7 @@
 namespace JALBELIO
 {
     using System;
+    using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
 
@@ -731,6 +732,135 @@ namespace JALBELIO
 
         private void bdtianchong()
         {
+        }
+
+        private DataTable dtInfo = new DataTable();
+        private DataTable dtInfo2 = new DataTable();
+        // 已作废数据的查询条件 (where 之后的部分), 打开时列出全部作废数据
+        private string zonghetiaojian = " wancheng='4' order by riqi desc";
+        // 全部数据的查询条件 (含 where), 由 data2 生成, 查询后删除时沿用
+        private string comss = "";
+        // 本窗口已做过删除前的自动备份
+        private bool yijingbeifen;
+        private int pageSize = 20;
+        private int pageCount;
+        private int pageCurrent;
+        private int nCurrent;
+        private int pageSize2 = 20;
+        private int pageCount2;
+        private int pageCurrent2;
+        private int nCurrent2;
+
+        /// <summary>
+        /// dtInfo 分页 (每页 pageSize 条), 显示第一页
+        /// </summary>
+        private void InitDataSet()
+        {
+            pageCount = (dtInfo.Rows.Count + pageSize - 1) / pageSize;
+            pageCurrent = 1;
+            nCurrent = 0;
+            LoadData();
+        }
+
+        /// <summary>
+        /// 把 dtInfo 自 nCurrent 起的一页放进 dgvInfo
+        /// </summary>
+        private void LoadData()
+        {
+            lblPageCount.Text = pageCount.ToString();
+            txtCurrentPage.Text = pageCurrent.ToString();
+            nCurrent = yiye(dgvInfo, dtInfo, nCurrent, pageSize);
+        }
+
+        private void InitDataSet2()
+        {
+            pageCount2 = (dtInfo2.Rows.Count + pageSize2 - 1) / pageSize2;
+            pageCurrent2 = 1;
+            nCurrent2 = 0;
+            LoadData2();
+        }
+
+        private void LoadData2()
+        {
+            toolStripLabel9.Text = pageCount2.ToString();
+            toolStripTextBox2.Text = pageCurrent2.ToString();
+            nCurrent2 = yiye(dataGridView1, dtInfo2, nCurrent2, pageSize2);
+        }
+
+        /// <summary>
+        /// 把 quanbu 自第 qishi 行起的一页 (至多 meiye 行) 交给表格, 各列的标题、宽度和显示与换页前相同;
+        /// 返回下一页的起始行
+        /// </summary>
+        private static int yiye(DataGridView biaoge, DataTable quanbu, int qishi, int meiye)
+        {
+            DataTable ye = quanbu.Clone();
+            int jieshu = Math.Min(qishi + meiye, quanbu.Rows.Count);
+            for (int i = qishi; i < jieshu; i++)
+            {
+                ye.ImportRow(quanbu.Rows[i]);
+            }
+            // Mono 换数据源时重新生成各列, 先记下各列的设置, 换后放回
+            DataGridViewColumn[] jiu = new DataGridViewColumn[biaoge.Columns.Count];
+            biaoge.Columns.CopyTo(jiu, 0);
+            biaoge.DataSource = ye;
+            for (int i = 0; i < jiu.Length && i < biaoge.Columns.Count; i++)
+            {
+                biaoge.Columns[i].HeaderText = jiu[i].HeaderText;
+                biaoge.Columns[i].Width = jiu[i].Width;
+                biaoge.Columns[i].Visible = jiu[i].Visible;
+            }
+            return jieshu;
+        }
+
+        /// <summary>
+        /// 彻底删除作废列表中选中的一条 (删除前每个窗口自动备份一次数据库); 查账流水时其后的记录重新编号
+        /// </summary>
+        private void shanchu1()
+        {
+            int hang = dgvInfo.CurrentCell.RowIndex;
+            string liushui = dgvInfo[0, hang].Value.ToString().Trim();
+            if (MessageBox.Show("您确定要彻底删除本条作废数据吗？不可恢复!", "删除:" + liushui, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
+            {
+                if (Form1denglu.main.lianwangkehuduan == false && yijingbeifen == false)
+                {
+                    try
+                    {
+                        yijingbeifen = true;
+                        Form1denglu.main.shujukubeifen("自动", Form1denglu.main.beifenlujing, DateTime.Now.ToString("yyyy.MM.dd 单删"));
+                    }
+                    catch
+                    {
+                    }
+                }
+                AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, "delete from chengzhong where liushuihao=@p0", liushui);
+                if (Form1denglu.main.liushuiguize == "chazhang")
+                {
+                    zidongpaixu(dgvInfo[2, hang].Value.ToString(), dgvInfo[1, hang].Value.ToString().Trim(), "zuofei");
+                }
+                data();
+                MessageBox.Show("本条数据已彻底删除!");
+            }
+        }
+
+        /// <summary>
+        /// 查账流水 (tebiewenzi, 6 位连续编号, 计数在 liushuihao.zuidashi) 删除记录后重排: 从删掉的最早一条的
+        /// 日期 riqi 与编号 bianhao 起, 之后的记录按日期依次重新编号, 计数记为最后一个编号
+        /// </summary>
+        private void zidongpaixu(string riqi, string bianhao, string laiyuan)
+        {
+            int hao;
+            DateTime qishi;
+            if (!int.TryParse(bianhao, out hao) || !DateTime.TryParse(riqi, out qishi))
+            {
+                return;
+            }
+            DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, "select liushuihao from chengzhong where riqi >= @p0 order by riqi asc", qishi);
+            foreach (DataRow row in dt.Rows)
+            {
+                AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, "UPDATE chengzhong set tebiewenzi=@p0 where liushuihao=@p1", hao.ToString().PadLeft(6, '0'), row[0].ToString());
+                hao++;
+            }
+            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, "UPDATE liushuihao set zuidashi=@p0", (hao - 1).ToString());
         }
     }
 }
