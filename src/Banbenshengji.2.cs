@@ -8,14 +8,7 @@ using System.Net.NetworkInformation;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using ActiveReports;
-using DataDynamics.ActiveReports;
-using DataDynamics.ActiveReports.Document;
-using DevComponents.DotNetBar;
 using Microsoft.Win32;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
-using RelWuliao;
 
 namespace JALBELIO
 {
@@ -25,6 +18,11 @@ namespace JALBELIO
 
         private void button4_Click(object sender, System.EventArgs e)
         {
+            if (!AccessHelper.JetKeyong)
+            {
+                MessageBox.Show(AccessHelper.JetTishi, "提示!");
+                return;
+            }
             try
             {
                 try

@@ -25,6 +25,7 @@ namespace JALBELIO
         {
             ("记录删除", () => { var f = new shanchujilu(); f.Load += (s, e) => f.runshanchu(); return f; }),
             ("导出导入套账", () => new Daochutaozhang()),
+            ("版本升级", () => new Banbenshengji("", "")),
             ("当日记录", () => new Jingzhong("qiye")),
             ("多机联网设置", () => new Duoji()),
         };

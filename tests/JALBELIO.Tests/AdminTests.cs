@@ -278,6 +278,13 @@ namespace JALBELIO.Tests
             Ziduan<TabControl>(f, "tabControl1").SelectedIndex = 1;
             Anniu(f, "button4");
             Assert.Equal(new[] { "提示!|" + AccessHelper.JetTishi }, xiaoxi.ToArray());
+
+            // an old Access database put in place is upgraded as the upgrade window opens
+            var shengji = new Banbenshengji(@"D:\旧数据\db1.mdb", "");
+            chuangti.Add(shengji);
+            shengji.Show();
+            Application.DoEvents();
+            Assert.Equal(new[] { "提示!|" + AccessHelper.JetTishi, "提示!|" + AccessHelper.JetTishi }, xiaoxi.ToArray());
         }
     }
 }
