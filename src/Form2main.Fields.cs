@@ -628,7 +628,7 @@ namespace JALBELIO
         public bool jiesuandayin;
         public string jiness = "";
         public bool jinjixiugai;
-        public string jinzu = "";
+        public string[] jinzu = { "" };
         public string keyA = "";
         public bool kongxianflg;
         public bool kongzhiyunxing;

@@ -24,6 +24,7 @@ namespace JALBELIO
         static readonly (string wenzi, Func<Form> jianli)[] chuangtiliebiao =
         {
             ("多机联网设置", () => new Duoji()),
+            ("智能报表", () => new Baobiaozhineng()),
         };
 
         private MenuStrip menuStrip1;
@@ -254,6 +255,8 @@ namespace JALBELIO
             bei4zujin = mingchengzu("bei4", "name", null, "进货");
             bei4zunei = mingchengzu("bei4", "name", null, "内倒");
             bei4zuxiao = mingchengzu("bei4", "name", null, "销售");
+            // 智能报表的显示列 (Color.zhinengziduannames, 以逗号结尾, 末项为空)
+            jinzu = zhinengziduannames.Split(',');
         }
 
         /// <summary>

@@ -82,6 +82,8 @@ namespace JALBELIO
                 }
             }
 
+            // Mono maps the backslash path for FileStream but not in the callers' Directory.CreateDirectory
+            Directory.CreateDirectory(Path.GetDirectoryName(lujing));
             using (FileStream fs = new FileStream(lujing, FileMode.Create, FileAccess.Write))
             {
                 workbook.Write(fs);

@@ -21,18 +21,10 @@ namespace JALBELIO.Tests
         public DuojiTests(SqlServerFixture sql)
         {
             this.sql = sql;
-            db1 = sql.Connection("db1");
+            db1 = Db1(sql);
             ku = "yc" + Guid.NewGuid().ToString("N").Substring(0, 8);
             yuancheng = "server=" + sql.Server + ";uid=sa;pwd=" + SqlServerFixture.Password + ";database=" + ku;
             jiu = Form1denglu.main;
-            var dal = new shujukuDAL();
-            if (!dal.Judgedb1(sql.Server, "sa", SqlServerFixture.Password))
-            {
-                dal.creatDatabase(sql.Server, "sa", SqlServerFixture.Password);
-                dal.CreatTable(db1);
-                Form1denglu.main = null;
-                dal.chuangjian1048(db1, "denglu");
-            }
             // each test has its own central database, and this site starts unregistered
             AccessHelper.ExecuteNonQuery(sql.Connection("master"), "CREATE DATABASE " + ku);
             AccessHelper.ExecuteNonQuery(db1, "UPDATE Color set gongsi='未设置',diqu='未设置',quhao='未设置',qiyongyuancheng='0'");

@@ -78,6 +78,24 @@ namespace JALBELIO.Tests
             return l;
         }
 
+        // db1 on the stand-in, made as the login makes it (tables, first rows, column upgrades)
+        public static string Db1(SqlServerFixture sql)
+        {
+            string db1 = sql.Connection("db1");
+            var dal = new shujukuDAL();
+            if (!dal.Judgedb1(sql.Server, "sa", SqlServerFixture.Password))
+            {
+                Form2main m = Form1denglu.main;
+                Form1denglu.main = null;
+                dal.creatDatabase(sql.Server, "sa", SqlServerFixture.Password);
+                dal.CreatTable(db1);
+                dal.chuangjian1048(db1, "denglu");
+                dal.kahaotiaomaziduan(db1);
+                Form1denglu.main = m;
+            }
+            return db1;
+        }
+
         // A private member of a form: a control or field by name, or a handler run with empty event args.
         public static T Kong<T>(object f, string name)
         {
