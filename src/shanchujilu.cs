@@ -813,6 +813,14 @@ namespace JALBELIO
         }
 
         /// <summary>
+        /// 已作废数据导出到 Excel
+        /// </summary>
+        private void 导出ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            daochu1();
+        }
+
+        /// <summary>
         /// 彻底删除作废列表中选中的一条 (删除前每个窗口自动备份一次数据库); 查账流水时其后的记录重新编号
         /// </summary>
         private void shanchu1()

@@ -11,20 +11,17 @@ using Xunit;
 namespace JALBELIO.Tests
 {
     /// <summary>
-    /// The record-deletion window (shanchujilu) and the books export/import window (Daochutaozhang),
-    /// opened after a login against the SQL Server stand-in and driven through their buttons and
-    /// menus; the message boxes they show are answered (Yes unless a test queues other answers)
-    /// and noted as "caption|text".
+    /// The record-deletion window (shanchujilu), the books export/import window (Daochutaozhang) and
+    /// the upgrade window (Banbenshengji), opened after a login against the SQL Server stand-in and
+    /// driven through their buttons and menus; their message boxes are answered Yes and noted.
     /// </summary>
     public class AdminTests : IClassFixture<SqlServerFixture>, IDisposable
     {
         readonly Form2main main;
         readonly string beifen = Path.Combine(Path.GetTempPath(), "jalbelio-beifen-" + Guid.NewGuid().ToString("N"));
-        readonly List<string> xiaoxi = new List<string>();
-        readonly Queue<DialogResult> daan = new Queue<DialogResult>();
-        readonly Timer dawen = new Timer { Interval = 50 };
+        readonly Tanchuang tanchuang = new Tanchuang();
+        readonly List<string> xiaoxi;
         readonly List<Form> chuangti = new List<Form>();
-        static readonly string jintian = DateTime.Now.ToString("yyyy-MM-dd");
 
         public AdminTests(SqlServerFixture sql)
         {
@@ -36,28 +33,18 @@ namespace JALBELIO.Tests
             main.beifenlujing = beifen;
             Form2main.Zhixing(main.SQL, "delete from chengzhong");
             Form2main.Zhixing(main.SQL, "delete from yucunkuan");
-            dawen.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-                {
-                    xiaoxi.Add(f.Text + "|" + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                    f.DialogResult = daan.Count > 0 ? daan.Dequeue() : DialogResult.Yes;
-                }
-            };
-            dawen.Start();
+            xiaoxi = tanchuang.Xiaoxi;
         }
 
         public void Dispose()
         {
-            dawen.Dispose();
+            tanchuang.Dispose();
             foreach (Form f in chuangti)
             {
                 f.Dispose();
             }
-            if (Directory.Exists(beifen))
-            {
-                Directory.Delete(beifen, true);
-            }
+            // rm, since the export also leaves a folder named with backslashes, which Mono's Directory.Delete can't reach
+            System.Diagnostics.Process.Start("rm", "-rf \"" + beifen + "\"").WaitForExit();
         }
 
         // A weighing as the weighing forms save it (a gross or tare alone has no net); a voided one
@@ -87,7 +74,7 @@ namespace JALBELIO.Tests
 
         static T Ziduan<T>(Form f, string ming)
         {
-            return (T)f.GetType().GetField(ming, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            return Tanchuang.Kong<T>(f, ming);
         }
 
         static void Anniu(Form f, string ming)
@@ -254,6 +241,36 @@ namespace JALBELIO.Tests
 
             Caidan(f, "dgvInfo", 0, "彻底删除本条");
             Assert.Equal(new[] { "D-1" }, Zhuangtai().Keys.ToArray());
+        }
+
+        [Fact]
+        public void Voided_weighings_are_exported_to_an_Excel_sheet_with_a_totals_row()
+        {
+            Jilu("E-1", "4", DateTime.Now.AddHours(-2));
+            Jilu("E-2", "4", DateTime.Now.AddHours(-1), 42000, 15000);
+            Jilu("E-3", "1", DateTime.Now.AddHours(-1));
+            // the column names a user gives in the settings (the first rows leave them empty)
+            foreach (string ming in "guigename bei1name bei2name bei3name bei4name bei5name danjianame danweinamexiao koukuanname bangfeiname kouliangname lingkou2name shizhongname yuanfaname sunhaoname yundanjianame yunfeiname kouyunfeiname fangliangxishuname fangliangname maozhongsibangname pizhongsibangname maoshijianname pishijianname".Split(' '))
+            {
+                typeof(Form2main).GetField(ming).SetValue(main, "列" + ming);
+            }
+            string jiu = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Directory.CreateDirectory(beifen).FullName;
+            try
+            {
+                Caidan(Shanchu(), "dgvInfo", -1, "导出到Excel");
+                string wenjian = Directory.GetFiles(Path.GetDirectoryName("D:\\地磅软件导出EXCEL\\作废数据导出\\x.xls"), "作废导出*.xls").Single();
+                using (var liu = File.OpenRead(wenjian))
+                {
+                    var biao = new NPOI.HSSF.UserModel.HSSFWorkbook(liu).GetSheetAt(0);
+                    Assert.Equal("作废数据", biao.GetRow(0).GetCell(0).StringCellValue.Trim());
+                    Assert.Equal(new[] { "E-1", "E-2", "合计: 2 条" }, Enumerable.Range(3, 3).Select(i => biao.GetRow(i).GetCell(0).StringCellValue).ToArray());
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = jiu;
+            }
         }
 
         [Fact]
