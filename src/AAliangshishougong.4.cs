@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Security.Cryptography;
-using YXU1861CSharp;
 using System.Runtime.InteropServices;
 using System.Data.OleDb;
 namespace JALBELIO
@@ -541,7 +540,8 @@ namespace JALBELIO
             try
             {
                 // The JPEG is written from the image currently shown in pictureBox1.
-                pictureBox1.Image.Save(yasuolujing, System.Drawing.Imaging.ImageFormat.Jpeg);
+                // Through a stream: Image.Save(path) does not follow MONO_IOMAP
+                using (System.IO.FileStream fs = new System.IO.FileStream(yasuolujing, System.IO.FileMode.Create)) pictureBox1.Image.Save(fs, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
             catch
             { }

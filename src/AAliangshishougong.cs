@@ -376,7 +376,7 @@ namespace JALBELIO
 									// If tupian is DBNull, mytupian is still "" here. FromFile
 									// then throws, the empty catch swallows it, and pictureBox1
 									// keeps its previous image.
-									showPicture = Image.FromFile(mytupian);        // 根据文件创建Image对象
+									showPicture = Image.FromStream(new System.IO.FileStream(mytupian, System.IO.FileMode.Open, System.IO.FileAccess.Read));        // 根据文件创建Image对象
 									pictureBox1.Image = showPicture;               // 在PictureBox1中显示Image对象
 									pictureBox1.Visible = true;
 								}

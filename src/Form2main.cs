@@ -25,6 +25,8 @@ namespace JALBELIO
         {
             ("当日记录", () => new Jingzhong("qiye")),
             ("多机联网设置", () => new Duoji()),
+            ("手工录单", () => new Shougongludan()),
+            ("粮食手工录单", () => new AAliangshishougong()),
         };
 
         private MenuStrip menuStrip1;

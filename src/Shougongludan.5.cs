@@ -514,7 +514,8 @@ namespace JALBELIO
             catch { }
             try
             {
-                pictureBox1.Image.Save(yasuolujing, ImageFormat.Jpeg);
+                // Through a stream: Image.Save(path) does not follow MONO_IOMAP
+                using (FileStream fs = new FileStream(yasuolujing, FileMode.Create)) pictureBox1.Image.Save(fs, ImageFormat.Jpeg);
             }
             catch { }
         }

@@ -352,7 +352,7 @@ namespace JALBELIO
                                         // This runs even when tupian is DBNull. In that case s is
                                         // empty, FromFile throws, and the catch leaves the picture
                                         // unchanged.
-                                        this.showPicture = Image.FromFile(s);
+                                        this.showPicture = Image.FromStream(new FileStream(s, FileMode.Open, FileAccess.Read));
                                         this.pictureBox1.Image = this.showPicture;
                                         this.pictureBox1.Visible = true;
                                     }

@@ -1,0 +1,151 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DataDynamics.ActiveReports.Document;
+using JALBELIO;
+using Xunit;
+
+namespace JALBELIO.Tests
+{
+    /// <summary>
+    /// The slips entered by hand: 手工录单 (Shougongludan), 粮食手工录单 (AAliangshishougong, which
+    /// also registers the ID-card holder with the vehicle) and 假磅单 (Jiabangdan), opened from the
+    /// main window's menu after a login on the SQL Server stand-in.
+    /// </summary>
+    public class ManualEntryTests : IClassFixture<SqlServerFixture>, IDisposable
+    {
+        readonly Form1denglu denglu;
+        readonly Form2main jiu = Form1denglu.main;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "jalbelio-manual-" + Guid.NewGuid().ToString("N"));
+
+        public ManualEntryTests(SqlServerFixture server)
+        {
+            Form1denglu.main = null;
+            denglu = new Form1denglu { fuwuqi = server.Server, mima = SqlServerFixture.Password };
+            denglu.lianjie();
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("JALBELIO_IDCARD", null);
+            Form1denglu.main = jiu;
+            Directory.Delete(dir, true);
+        }
+
+        Form2main Denglu()
+        {
+            Assert.True(denglu.denglu("管理员", ""));
+            return Form1denglu.main;
+        }
+
+        // The form as the main window's 窗口 menu makes it.
+        static Form Chuangti(string wenzi)
+        {
+            var liebiao = (ValueTuple<string, Func<Form>>[])typeof(Form2main).GetField("chuangtiliebiao", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return liebiao.Single(x => x.Item1 == wenzi).Item2();
+        }
+
+        static void Tian(Form f, string kong, string zhi)
+        {
+            Tanchuang.Kong<Control>(f, kong).Text = zhi;
+        }
+
+        // The plate typed into the plate box, key by key as the form reads it.
+        static void Chepai(Form f, string chepai)
+        {
+            Tian(f, "textBox3", chepai);
+            f.GetType().GetMethod("textBox3_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, new KeyEventArgs(Keys.D5) });
+        }
+
+        // A slip typed in: plate, gross, tare and net, then 确定 and 保存.
+        static void Luru(Form f, string chepai, string mao, string pi, string jing, Action qita = null)
+        {
+            Chepai(f, chepai);
+            qita?.Invoke();
+            Tian(f, "textBox6", mao);
+            Tian(f, "textBox7", pi);
+            Tian(f, "textBox8", jing);
+            Tanchuang.Yun(f, "button4_Click");
+            Tanchuang.Yun(f, "button5_Click");
+        }
+
+        static DataRow Jilu(Form2main main, string biao, string liushuihao)
+        {
+            return Form2main.Chaxun(main.SQL, "select * from " + biao + " where liushuihao=@p0", liushuihao).Rows.Cast<DataRow>().Single();
+        }
+
+        static int Zuida(Form2main main)
+        {
+            return Convert.ToInt32(Form2main.Chaxun(main.SQL, "select zuida from liushuihao").Rows[0][0]);
+        }
+
+        [Fact]
+        public void Manual_entry_saves_a_finished_record_under_the_next_serial_and_prints_its_slip()
+        {
+            Form2main main = Denglu();
+            main.morenbangdan = "WeighSlipReport2";
+            main.bangdangeshi = "不使用自定义磅单";
+            // The slip shows the whole running serial.
+            main.suodingmaopi = "0";
+            main.liushuiyangshi = "1";
+            main.liushuiguize = "riqi";
+            int zuida = Zuida(main);
+            using (new Tanchuang())
+            using (Form f = Chuangti("手工录单"))
+            {
+                f.Show();
+                Luru(f, "A12345", "30000", "10000", "20000");
+                string liushui = Tanchuang.Kong<Label>(f, "liushuihaol").Text;
+                Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd ") + main.liushuijihao + (zuida + 1).ToString().PadLeft(6, '0'), liushui);
+                Assert.Equal(zuida + 1, Zuida(main));
+                DataRow r = Jilu(main, "chengzhong", liushui);
+                Assert.Equal("A12345", r["chehao"]);
+                Assert.Equal(new[] { 30000.0, 10000.0, 20000.0 }, new[] { r["maozhong"], r["pizhong"], r["jingzhong"] }.Select(Convert.ToDouble));
+                Assert.Equal("1", r["wancheng"]);
+                Assert.Equal("手工录单", r["zhuangtai"]);
+                DataRow emp = Form2main.Chaxun(main.strDSNbendi, "select liushuihao,jingzhong from emp").Rows.Cast<DataRow>().Single();
+                Assert.Equal(liushui, emp["liushuihao"]);
+
+                string[] qian = Directory.Exists(Document.PrintFolder) ? Directory.GetFiles(Document.PrintFolder) : new string[0];
+                Tanchuang.Yun(f, "button6_Click");
+                Assert.True(Tanchuang.Kong<Thread>(f, "thread1").Join(20000));
+                string ye = Assert.Single(Directory.GetFiles(Document.PrintFolder).Except(qian));
+                Assert.EndsWith(".png", ye);
+            }
+        }
+
+        [Fact]
+        public void Grain_entry_registers_the_ID_card_holder_and_photo_with_the_plate_when_saving()
+        {
+            using (Bitmap photo = new Bitmap(8, 10)) photo.Save(Path.Combine(dir, "photo.bmp"));
+            File.WriteAllLines(Path.Combine(dir, "id.txt"), new[] { "name=李四", "sex=男", "nation=汉", "birth=19790203",
+                "address=山东省济南市历下区某路2号", "id=370102197902030012", "issuer=济南市公安局", "photo=photo.bmp" });
+            Environment.SetEnvironmentVariable("JALBELIO_IDCARD", Path.Combine(dir, "id.txt"));
+            Form2main main = Denglu();
+            main.qiyongneidao = "33";
+            using (new Tanchuang())
+            using (Form f = Chuangti("粮食手工录单"))
+            {
+                f.Show();
+                Tanchuang.Yun(f, "button17_Click");
+                Assert.Equal("370102197902030012", Tanchuang.Kong<Label>(f, "lab_kahao").Text);
+                Luru(f, "B54321", "40000", "15000", "25000", () => Tian(f, "textBox66", "12.5"));
+                DataRow che = Form2main.Chaxun(main.SQL, "select * from chechehao where kahao=@p0", "370102197902030012").Rows.Cast<DataRow>().Single();
+                Assert.Equal("B54321", che["chehao"]);
+                Assert.Equal("李四", che["xingming"]);
+                Assert.Equal("山东省济南市历下区某路2号", che["dizhi"]);
+                using (Image zhao = Image.FromStream(new MemoryStream((byte[])che["tupian"])))
+                    Assert.Equal(10, zhao.Height);
+                DataRow r = Jilu(main, "chengzhong", Tanchuang.Kong<Label>(f, "liushuihaol").Text);
+                Assert.Equal("B54321", r["chehao"]);
+                Assert.Equal(12.5, Convert.ToDouble(r["fujian1"]));
+            }
+        }
+    }
+}
