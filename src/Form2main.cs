@@ -23,10 +23,13 @@ namespace JALBELIO
         // 主界面菜单打开的窗体: 每个窗体一行 (菜单文字, 建立窗体)
         static readonly (string wenzi, Func<Form> jianli)[] chuangtiliebiao =
         {
+            ("记录删除", () => { var f = new shanchujilu(); f.Load += (s, e) => f.runshanchu(); return f; }),
+            ("导出导入套账", () => new Daochutaozhang()),
             ("当日记录", () => new Jingzhong("qiye")),
             ("多机联网设置", () => new Duoji()),
             ("手工录单", () => new Shougongludan()),
             ("粮食手工录单", () => new AAliangshishougong()),
+            ("智能报表", () => new Baobiaozhineng()),
         };
 
         private MenuStrip menuStrip1;
@@ -257,6 +260,8 @@ namespace JALBELIO
             bei4zujin = mingchengzu("bei4", "name", null, "进货");
             bei4zunei = mingchengzu("bei4", "name", null, "内倒");
             bei4zuxiao = mingchengzu("bei4", "name", null, "销售");
+            // 智能报表的显示列 (Color.zhinengziduannames, 以逗号结尾, 末项为空)
+            jinzu = zhinengziduannames.Split(',');
         }
 
         /// <summary>
