@@ -113,7 +113,7 @@ namespace JALBELIO
                 c.Text = "";
             }
             textBox41.Text = "";
-            textBox22.Text = Form1denglu.main.danjianame;
+            textBox22.Text = Shougongludan.Biaoti(Form1denglu.main.danjianame, "单价");
             textBox22.ForeColor = Color.Black;
             liushuihaol.Text = "";
             zidingliushui.Text = "";
@@ -510,7 +510,7 @@ namespace JALBELIO
                 return;
             }
             textBox22.ForeColor = Color.Black;
-            textBox22.Text = Form1denglu.main.danjianame;
+            textBox22.Text = Shougongludan.Biaoti(Form1denglu.main.danjianame, "单价");
             if (comboBox6.Text.Trim() == "代磅收费")
             {
                 textBox10.Text = Form1denglu.main.bilishoufei.ToString();
@@ -758,7 +758,7 @@ namespace JALBELIO
                         }
                         else {
                             textBox22.ForeColor = Color.Black;
-                            textBox22.Text = Form1denglu.main.danjianame;
+                            textBox22.Text = Shougongludan.Biaoti(Form1denglu.main.danjianame, "单价");
                             // No match: the default label comes back, and jiancepinpin runs for
                             // the standard product price.
                             ff = "aas";

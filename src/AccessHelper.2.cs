@@ -33,15 +33,6 @@ namespace JALBELIO
             return dt;
         }
 
-        /// <summary>
-        /// OleDb 式的 ? 参数, 值在 OleDbParameter 里: 依次换成 @p0, @p1 ... 执行
-        /// </summary>
-        public static DataTable ExecuteDataTable(string ConnectionString, string orderSql, params OleDbParameter[] canshu)
-        {
-            int i = 0;
-            return ExecuteDataTable(ConnectionString, System.Text.RegularExpressions.Regex.Replace(orderSql, @"\?", m => "@p" + i++), System.Array.ConvertAll(canshu, p => p.Value));
-        }
-
         public static object ExecuteScalar(string ConnectionString, string orderSql, params object[] canshu)
         {
             return Zhixing(ConnectionString, orderSql, canshu, cmd => cmd.ExecuteScalar());

@@ -514,42 +514,42 @@ namespace JALBELIO
             this.Controls.Add(this.button1);
             this.Controls.Add(this.button17);
             this.Controls.Add(this.button18);
-            this.Controls.Add(new Label { Text = Form1denglu.main.chehaoname, Location = new Point(10, 15), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.chehaoname, "车号"), Location = new Point(10, 15), AutoSize = true });
             this.Controls.Add(new Label { Text = "流水号", Location = new Point(10, 46), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.pinmingname, Location = new Point(10, 84), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.danweiname, Location = new Point(10, 118), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.guigename, Location = new Point(10, 152), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.bei1name, Location = new Point(10, 186), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.bei2name, Location = new Point(10, 220), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.bei3name, Location = new Point(10, 254), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.bei4name, Location = new Point(10, 288), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.bei5name, Location = new Point(10, 322), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.bei6name, Location = new Point(10, 356), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.bei7name, Location = new Point(10, 390), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.pinmingname, "品名"), Location = new Point(10, 84), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.danweiname, "单位"), Location = new Point(10, 118), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.guigename, "规格"), Location = new Point(10, 152), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.bei1name, "备注1"), Location = new Point(10, 186), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.bei2name, "备注2"), Location = new Point(10, 220), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.bei3name, "备注3"), Location = new Point(10, 254), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.bei4name, "备注4"), Location = new Point(10, 288), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.bei5name, "备注5"), Location = new Point(10, 322), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.bei6name, "备注6"), Location = new Point(10, 356), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.bei7name, "备注7"), Location = new Point(10, 390), AutoSize = true });
             this.Controls.Add(new Label { Text = "化验单", Location = new Point(10, 424), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.maozhongname, Location = new Point(290, 84), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.pizhongname, Location = new Point(290, 118), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.jingzhongname, Location = new Point(290, 152), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.kouliangname, Location = new Point(290, 186), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.lingkou2name, Location = new Point(290, 220), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.shizhongname, Location = new Point(290, 254), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.bangfeiname, Location = new Point(290, 322), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.maozhongname, "毛重"), Location = new Point(290, 84), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.pizhongname, "皮重"), Location = new Point(290, 118), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.jingzhongname, "净重"), Location = new Point(290, 152), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.kouliangname, "扣量"), Location = new Point(290, 186), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.lingkou2name, "扣量2"), Location = new Point(290, 220), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.shizhongname, "实重"), Location = new Point(290, 254), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.bangfeiname, "金额"), Location = new Point(290, 322), AutoSize = true });
             this.Controls.Add(new Label { Text = "票面", Location = new Point(290, 356), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.maoshijianname, Location = new Point(570, 84), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.maoshijianname, "毛重时间"), Location = new Point(570, 84), AutoSize = true });
             this.Controls.Add(new Label { Text = "毛重司磅", Location = new Point(570, 118), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.pishijianname, Location = new Point(570, 152), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.pishijianname, "皮重时间"), Location = new Point(570, 152), AutoSize = true });
             this.Controls.Add(new Label { Text = "皮重司磅", Location = new Point(570, 186), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.yuanfaname, Location = new Point(570, 220), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.sunhaoname, Location = new Point(570, 254), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.fangliangxishuname, Location = new Point(570, 288), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.fangliangname, Location = new Point(570, 322), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.yuanfaname, "原发"), Location = new Point(570, 220), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.sunhaoname, "损耗"), Location = new Point(570, 254), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.fangliangxishuname, "折方系数"), Location = new Point(570, 288), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.fangliangname, "方量"), Location = new Point(570, 322), AutoSize = true });
             this.Controls.Add(new Label { Text = "其他费用", Location = new Point(570, 356), AutoSize = true });
             this.Controls.Add(new Label { Text = "装卸费", Location = new Point(570, 390), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.yundanjianame, Location = new Point(860, 226), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.yundanjianame, "运费单价"), Location = new Point(860, 226), AutoSize = true });
             this.Controls.Add(new Label { Text = "应结运费", Location = new Point(860, 260), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.kouyunfeiname, Location = new Point(860, 294), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.yunfeiname, Location = new Point(860, 328), AutoSize = true });
-            this.Controls.Add(new Label { Text = Form1denglu.main.koukuanname, Location = new Point(860, 362), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.kouyunfeiname, "扣运费"), Location = new Point(860, 294), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.yunfeiname, "运费"), Location = new Point(860, 328), AutoSize = true });
+            this.Controls.Add(new Label { Text = Biaoti(Form1denglu.main.koukuanname, "扣款"), Location = new Point(860, 362), AutoSize = true });
             this.ClientSize = new Size(1010, 509);
             this.Font = new Font("宋体", 11F);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -560,5 +560,10 @@ namespace JALBELIO
             this.PerformLayout();
         }
 
+        // 标题: 设置里的名称, 没设置时用默认的
+        internal static string Biaoti(string mingcheng, string moren)
+        {
+            return string.IsNullOrWhiteSpace(mingcheng) ? moren : mingcheng.Trim();
+        }
     }
 }

@@ -2,7 +2,6 @@ namespace JALBELIO
 {
     using System;
     using System.Data;
-    using System.Data.OleDb;
     using System.Drawing;
     using System.IO;
     using System.Windows.Forms;
@@ -126,17 +125,17 @@ namespace JALBELIO
                         // Only lab records that are not yet weighed and that were created in the
                         // last two days are matched. For example, at 10:00 today the window starts
                         // at 10:00 two days earlier.
-                        object[] objArray1 = new object[] { "select * from huayan where chehao=? and biaoji='未过磅' and riqi between #", now.AddDays((double) -2.0), "# and #", now, "#" };
+                        object[] objArray1 = new object[] { "select * from huayan where chehao=@p0 and biaoji='未过磅' and riqi between #", now.AddDays((double) -2.0), "# and #", now, "#" };
                         selectCommandText = string.Concat(objArray1);
                     }
                     else
                     {
-                        object[] objArray2 = new object[] { "select * from huayan where chehao=? and biaoji='未过磅' and riqi between '", now.AddDays((double) -2.0), "' and '", now, "'" };
+                        object[] objArray2 = new object[] { "select * from huayan where chehao=@p0 and biaoji='未过磅' and riqi between '", now.AddDays((double) -2.0), "' and '", now, "'" };
                         selectCommandText = string.Concat(objArray2);
                     }
                     try
                     {
-                        DataTable table = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, selectCommandText, new OleDbParameter("@chehao", this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()));
+                        DataTable table = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, selectCommandText, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim());
                         // If several lab records match, each row overwrites the fields in turn, so
                         // the last row returned wins.
                         foreach (DataRow row in table.Rows)
@@ -196,10 +195,10 @@ namespace JALBELIO
                     // lookup at the end of the method.
                     if (Form1denglu.main.bei5jin.Length == 1)
                     {
-                        string str4 = "select * from chechehao where chehao =?";
+                        string str4 = "select * from chechehao where chehao =@p0";
                         try
                         {
-                            foreach (DataRow row2 in AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str4, new OleDbParameter("@chehao", str2.Trim())).Rows)
+                            foreach (DataRow row2 in AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str4, str2.Trim()).Rows)
                             {
                                 if ((Form1denglu.main.pinmingxiala == "1") && (row2["pinming"].ToString().Trim().Length > 0))
                                 {
@@ -380,15 +379,15 @@ namespace JALBELIO
                         // the WHERE clause as a further filter.
                         if (Form1denglu.main.beijingshezhi != "√")
                         {
-                            cmdText = cmdText + "where chehao =? and wancheng='2'";
+                            cmdText = cmdText + "where chehao =@p0 and wancheng='2'";
                         }
                         else
                         {
-                            cmdText = cmdText + "where " + Form1denglu.main.dangriziduan + " and chehao =? and wancheng='2'";
+                            cmdText = cmdText + "where " + Form1denglu.main.dangriziduan + " and chehao =@p0 and wancheng='2'";
                         }
                         try
                         {
-                            foreach (DataRow row3 in AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, cmdText, new OleDbParameter("@chehao", str2.Trim())).Rows)
+                            foreach (DataRow row3 in AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, cmdText, str2.Trim()).Rows)
                             {
                                 // "pi" marks this weighing as the second one, completing a
                                 // tare-first record.
@@ -686,13 +685,13 @@ namespace JALBELIO
                     string str6 = "select liushuihao,pinming,danwei,maozhong,maozhongshijian,maozhongsibang,danjia,bei1,feiyong,guige,bei2,erpdouble,zhefangxishu,fangliang,lingkou2,bei3,bei4,bei5,zidingliushui,bei6,bei7,yunfeidanjia,leixing,jinxiaoliushui,tebiewenzi,tebieshu1,tebieshu2,lingkou,tiaoma from chengzhong ";
                     if (Form1denglu.main.beijingshezhi != "√")
                     {
-                        str6 = str6 + " where chehao = ? and wancheng='0' ";
+                        str6 = str6 + " where chehao = @p0 and wancheng='0' ";
                     }
                     else
                     {
-                        str6 = str6 + " where " + Form1denglu.main.dangriziduan + " and chehao = ? and wancheng='0' ";
+                        str6 = str6 + " where " + Form1denglu.main.dangriziduan + " and chehao = @p0 and wancheng='0' ";
                     }
-                    DataTable table2 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str6, new OleDbParameter("@chehao", str2.Trim()));
+                    DataTable table2 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str6, str2.Trim());
                     foreach (DataRow row4 in table2.Rows)
                     {
                         // wancheng='0' is a gross-first record waiting for its tare, and "mao"
@@ -957,8 +956,8 @@ namespace JALBELIO
                             string str8 = "select top 1 liushuihao,pinming,danwei,maozhong,maozhongshijian,maozhongsibang,danjia,bei1,feiyong,guige,bei2,erpdouble,zhefangxishu,fangliang,lingkou2,bei3,bei4,bei5,zidingliushui,bei6,bei7,yunfeidanjia,leixing from chengzhong ";
                             // Only completed records (wancheng='1') with a positive net weight are
                             // considered, and "top 1 ... order by riqi desc" picks the newest one.
-                            string str9 = str8 + "where chehao = ? and wancheng='1' and jingzhong > 0 order by riqi desc";
-                            DataTable table3 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str9, new OleDbParameter("@chehao", this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()));
+                            string str9 = str8 + "where chehao = @p0 and wancheng='1' and jingzhong > 0 order by riqi desc";
+                            DataTable table3 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str9, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim());
                             foreach (DataRow row5 in table3.Rows)
                             {
                                 this.maopibb = "wu";
@@ -1149,10 +1148,10 @@ namespace JALBELIO
             // record, and this happens after all other lookups.
             if (Form1denglu.main.bei5jin.Length == 2)
             {
-                string str12 = "select bei5 from chechehao where chehao =?";
+                string str12 = "select bei5 from chechehao where chehao =@p0";
                 try
                 {
-                    foreach (DataRow row6 in AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str12, new OleDbParameter("@chehao", this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim())).Rows)
+                    foreach (DataRow row6 in AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str12, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()).Rows)
                     {
                         if ((Form1denglu.main.bei5xiala == "1") && (row6["bei5"].ToString().Trim().Length > 0))
                         {

@@ -147,5 +147,77 @@ namespace JALBELIO.Tests
                 Assert.Equal(12.5, Convert.ToDouble(r["fujian1"]));
             }
         }
+
+        [Fact]
+        public void Deduction_price_and_the_customers_prepayment_go_into_the_saved_record()
+        {
+            Form2main main = Denglu();
+            main.qiyonglingkou = "1";
+            main.gongshikouzhong = "相加";
+            main.qiyongdanjia = "1";
+            main.qiyongyucunkuan = "1";
+            Form2main.Zhixing(main.SQL, "insert into yucunkuan(danwei,yukuan,yudun,bencicunkuan,yucunliushui,biaozhi) values('甲公司',1000,0,1000,'Y1','正在执行')");
+            Form2main.Zhixing(main.SQL, "insert into danwei(danweiname,yukuan) values('甲公司',1000)");
+            using (new Tanchuang())
+            using (Form f = Chuangti("手工录单"))
+            {
+                f.Show();
+                Luru(f, "D10001", "30000", "10000", "20000", () =>
+                {
+                    Tian(f, "comboBox5", "甲公司");
+                    Tian(f, "textBox10", "10");
+                    Tian(f, "textBox5", "500");
+                });
+                DataRow r = Jilu(main, "chengzhong", Tanchuang.Kong<Label>(f, "liushuihaol").Text);
+                // 500 kg off 20000 leaves 19500; 19.5 t at 10 a tonne is 195, taken off the 1000 paid in.
+                Assert.Equal(new[] { 19500.0, 500.0, 195.0, 805.0 }, new[] { r["shizhong"], r["shijikouliang"], r["feiyong"], r["shuifenkouzhong"] }.Select(Convert.ToDouble));
+            }
+            Assert.Equal(805.0, Convert.ToDouble(Form2main.Chaxun(main.SQL, "select yukuan from yucunkuan where danwei='甲公司'").Rows[0][0]));
+            Assert.Equal(805.0, Convert.ToDouble(Form2main.Chaxun(main.SQL, "select yukuan from danwei where danweiname='甲公司'").Rows[0][0]));
+        }
+
+        [Fact]
+        public void Plate_with_a_preset_tare_fills_it_in_and_a_slip_without_net_is_not_saved()
+        {
+            Form2main main = Denglu();
+            main.bei5jin = "0";
+            Form2main.Zhixing(main.SQL, "insert into chechehao(name,chehao,pizhong,pizhongshijian,pizhongsibang,pinming,danwei) values('E20002','E20002',15000,@p0,'张三','黄沙','乙公司')", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            using (var t = new Tanchuang())
+            using (Form f = Chuangti("手工录单"))
+            {
+                f.Show();
+                Luru(f, "E20002", "35000", "", "0", () =>
+                {
+                    Assert.Equal("15000", Tanchuang.Kong<TextBox>(f, "textBox7").Text);
+                    Assert.Equal("黄沙", Tanchuang.Kong<ComboBox>(f, "comboBox4").Text);
+                });
+                Assert.Contains(t.Xiaoxi, x => x.Contains("即可出单"));
+            }
+            Assert.Empty(Form2main.Chaxun(main.SQL, "select * from chengzhong where chehao='E20002'").Rows);
+        }
+
+        [Fact]
+        public void Card_of_a_registered_holder_brings_back_the_plate_and_is_not_registered_twice()
+        {
+            File.WriteAllLines(Path.Combine(dir, "id.txt"), new[] { "name=王五", "id=370102198101010033", "address=某地" });
+            Environment.SetEnvironmentVariable("JALBELIO_IDCARD", Path.Combine(dir, "id.txt"));
+            Form2main main = Denglu();
+            main.qiyongneidao = "33";
+            Form2main.Zhixing(main.SQL, "insert into chechehao(name,chehao,kahao,xingming) values('F30003','F30003','370102198101010033','王五')");
+            using (new Tanchuang())
+            using (Form f = Chuangti("粮食手工录单"))
+            {
+                f.Show();
+                Tanchuang.Yun(f, "button17_Click");
+                Assert.Equal("F30003", Tanchuang.Kong<TextBox>(f, "textBox3").Text);
+                Tian(f, "textBox6", "30000");
+                Tian(f, "textBox7", "12000");
+                Tian(f, "textBox8", "18000");
+                Tanchuang.Yun(f, "button4_Click");
+                Tanchuang.Yun(f, "button5_Click");
+                Assert.Equal("F30003", Jilu(main, "chengzhong", Tanchuang.Kong<Label>(f, "liushuihaol").Text)["chehao"]);
+            }
+            Assert.Single(Form2main.Chaxun(main.SQL, "select * from chechehao where kahao='370102198101010033'").Rows);
+        }
     }
 }

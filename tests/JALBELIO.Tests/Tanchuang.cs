@@ -43,9 +43,10 @@ namespace JALBELIO.Tests
                     Xiaoxi.Add(text);
                     var buttons = (Button[])f.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                     DialogResult r = huida(text);
+                    // Mono's buttons carry their result in their text (its No button says Cancel).
                     foreach (Button b in buttons)
                     {
-                        if (b != null && (r == DialogResult.None || b.DialogResult == r))
+                        if (b != null && (r == DialogResult.None || b.DialogResult == r || b.Text.Replace("&", "") == r.ToString()))
                         {
                             b.PerformClick();
                             return;
