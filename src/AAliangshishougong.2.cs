@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace JALBELIO
 {
-    public partial class AAliangshishougong : ImeForm
+    public partial class AAliangshishougong : Shougongjichu
     {
         private static string sqlzhuanyi(string zhi)
         {

@@ -12,7 +12,7 @@ using System.Linq;
 
 namespace JALBELIO
 {
-	public partial class AAliangshishougong : ImeForm
+	public partial class AAliangshishougong : Shougongjichu
 	{
         /// <summary>
         /// Doubles single quotes so the value can sit inside a quoted SQL literal; null becomes an
@@ -37,7 +37,7 @@ namespace JALBELIO
             }
             catch { }
         }
-        private void chuliyucun()
+        protected override void chuliyucun()
         {
             try
             {
@@ -649,7 +649,7 @@ namespace JALBELIO
         /// (textBox6), gross plus tare (textBox7 then textBox6), net after deduction (textBox9), or
         /// net (textBox8).
         /// </summary>
-        private void shoufeipanduan()//cc
+        protected override void shoufeipanduan()//cc
         {
             if (shoufeijisuan)
             {

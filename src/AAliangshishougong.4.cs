@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 using System.Data.OleDb;
 namespace JALBELIO
 {
-    public partial class AAliangshishougong : ImeForm
+    public partial class AAliangshishougong : Shougongjichu
     {
         /// <summary>
         /// 转义SQL字符串中的单引号

@@ -10,7 +10,7 @@ using System.IO;
 using JALBELIO;
 namespace JALBELIO
 {
-	public partial class AAliangshishougong : ImeForm
+	public partial class AAliangshishougong : Shougongjichu
 	{
 		/// <summary>
 		/// Handles a typed vehicle plate. If the plate is long enough, it unlocks the entry fields

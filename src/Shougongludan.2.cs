@@ -5,7 +5,7 @@ namespace JALBELIO
     using System.Drawing;
     using System.Windows.Forms;
 
-    public partial class Shougongludan : ImeForm
+    public partial class Shougongludan : Shougongjichu
     {
         private static string SqlEscape(string value)
         {

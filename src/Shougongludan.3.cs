@@ -13,7 +13,7 @@ using System.Data.OleDb;
 
 namespace JALBELIO
 {
-    public partial class Shougongludan : ImeForm
+    public partial class Shougongludan : Shougongjichu
     {
         /// <summary>
         /// Doubles single quotes so typed text can sit inside a quoted SQL literal; null becomes an
@@ -43,7 +43,7 @@ namespace JALBELIO
         /// tonnage balance or both, and shows what is left. Reading errors are swallowed; the
         /// fields then keep the values from the previous call.
         /// </summary>
-        private void chuliyucun()
+        protected override void chuliyucun()
         {
             try
             {
@@ -753,7 +753,7 @@ namespace JALBELIO
         /// Picks which weight the fee is charged on and passes it to shoufei. When the vehicle-type
         /// fee is set (chexingjine not zero), no weight-based fee is charged.
         /// </summary>
-        private void shoufeipanduan()
+        protected override void shoufeipanduan()
         {
             if (shoufeijisuan)
             {

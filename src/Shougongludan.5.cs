@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace JALBELIO
 {
-    public partial class Shougongludan : ImeForm
+    public partial class Shougongludan : Shougongjichu
     {
         private static string EscapeSql(string value)
         {

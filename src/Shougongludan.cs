@@ -6,7 +6,7 @@ namespace JALBELIO
     using System.IO;
     using System.Windows.Forms;
 
-    public partial class Shougongludan : ImeForm
+    public partial class Shougongludan : Shougongjichu
     {
         /// <summary>
         /// Handles a completed plate entry. It clears the form, then loads in order the pending lab
