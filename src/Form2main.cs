@@ -27,6 +27,7 @@ namespace JALBELIO
             ("导出导入套账", () => new Daochutaozhang()),
             ("当日记录", () => new Jingzhong("qiye")),
             ("多机联网设置", () => new Duoji()),
+            ("假磅单", () => new Jiabangdan(Form1denglu.main.dataGridView1.CurrentRow?.Cells[0].Value?.ToString() ?? "")),
             ("手工录单", () => new Shougongludan()),
             ("粮食手工录单", () => new AAliangshishougong()),
             ("智能报表", () => new Baobiaozhineng()),

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using dhnetsdk;
 using System.Net.Sockets;
-using DevComponents.DotNetBar;
 using System.Runtime.InteropServices;
 
 namespace JALBELIO

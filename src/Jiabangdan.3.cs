@@ -3,8 +3,6 @@ using System.Data;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.IO.Ports;
-using Huitong;
-using Decebal.Windows.Forms;
 using Microsoft.Win32;
 
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
-using YXU1861CSharp;
 namespace JALBELIO
 {
 public partial class Jiabangdan : ImeForm

@@ -219,5 +219,67 @@ namespace JALBELIO.Tests
             }
             Assert.Single(Form2main.Chaxun(main.SQL, "select * from chechehao where kahao='370102198101010033'").Rows);
         }
+
+        // A finished record in today's list of the main window, selected there.
+        static Form2main Xuanzhong(Form2main main, string liushuihao)
+        {
+            Form2main.Zhixing(main.SQL, "insert into chengzhong(liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,shizhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,wancheng,feiyong) values(@p0,'C67890','石子','某公司',35000,15000,20000,20000,'管理员','管理员',@p1,@p1,@p1,'1',0)",
+                liushuihao, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            main.Show();
+            DataGridView grid = main.Controls.OfType<DataGridView>().Single();
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == liushuihao).Cells[0];
+            return main;
+        }
+
+        // 假磅单 on the selected record, with a new net, saved; the message boxes answered with huida.
+        // Gives the serials that the list of fake slips shown after the save holds.
+        static string[] Jiabangdan(Form2main main, string jing, Func<string, DialogResult> huida = null)
+        {
+            string[] liebiao = null;
+            using (new Tanchuang(huida).Dang<jiajilu>(j =>
+            {
+                liebiao = j.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToArray();
+                j.Close();
+            }))
+            {
+                Form f = Chuangti("假磅单");
+                f.Show();
+                Tian(f, "textBox10", jing);
+                Tian(f, "textBox15", jing);
+                Tanchuang.Yun(f, "button1_Click");
+                f.Close();
+            }
+            return liebiao;
+        }
+
+        [Fact]
+        public void Fake_slip_saves_an_altered_copy_in_chengzhong3_with_the_originals_logged_and_counts_it_unlicensed()
+        {
+            Form2main main = Xuanzhong(Denglu(), "JIA-1");
+            int jiluR = int.Parse(main.jiluR);
+            Assert.Equal(new[] { "JIA-1" }, Jiabangdan(main, "21000"));
+            main.Close();
+            DataRow r = Jilu(main, "chengzhong3", "JIA-1");
+            Assert.Equal("假磅单", r["zhuangtai"]);
+            Assert.Equal(21000.0, Convert.ToDouble(r["jingzhong"]));
+            Assert.Equal(35000.0, Convert.ToDouble(r["maozhong"]));
+            Assert.Equal("C67890", r["chehao"]);
+            Assert.StartsWith("造假磅单! ", r["yichangxinxi"].ToString());
+            Assert.Contains("原" + main.jingzhongname + ":20000 ", r["yichangxinxi"].ToString());
+            Assert.Equal(20000.0, Convert.ToDouble(Jilu(main, "chengzhong", "JIA-1")["jingzhong"]));
+            Assert.Equal((jiluR + 2).ToString(), Form2main.Chaxun(main.SQL, "select jiluR from Color").Rows[0][0]);
+        }
+
+        [Fact]
+        public void Fake_slip_of_a_serial_that_has_one_keeps_it_unless_the_user_agrees_to_replace_it()
+        {
+            Form2main main = Xuanzhong(Denglu(), "JIA-2");
+            Jiabangdan(main, "21000");
+            Jiabangdan(main, "22000", s => s.Contains("已经修改过") ? DialogResult.No : DialogResult.None);
+            Assert.Equal(21000.0, Convert.ToDouble(Jilu(main, "chengzhong3", "JIA-2")["jingzhong"]));
+            Jiabangdan(main, "22000", s => s.Contains("已经修改过") ? DialogResult.Yes : DialogResult.None);
+            main.Close();
+            Assert.Equal(22000.0, Convert.ToDouble(Jilu(main, "chengzhong3", "JIA-2")["jingzhong"]));
+        }
     }
 }

@@ -14,7 +14,7 @@ namespace JALBELIO.Tests
         public DatabaseCreationTests(SqlServerFixture sql) { this.sql = sql; }
 
         [Fact]
-        public void creatDatabase_and_CreatTable_leave_db1_with_its_48_tables_and_DeleteDatabase_drops_it()
+        public void creatDatabase_and_CreatTable_leave_db1_with_its_49_tables_and_DeleteDatabase_drops_it()
         {
             var dal = new shujukuDAL();
             Assert.False(dal.Judgedb1(sql.Server, "sa", SqlServerFixture.Password));
@@ -23,7 +23,7 @@ namespace JALBELIO.Tests
             Assert.True(dal.panduandb1(sql.Server, "sa", SqlServerFixture.Password));
 
             dal.CreatTable(sql.Connection("db1"));
-            Assert.Equal(48, dal.GetAllTableName(sql.Connection("db1")).Rows.Count);
+            Assert.Equal(49, dal.GetAllTableName(sql.Connection("db1")).Rows.Count);
             Assert.True(dal.wanzhengyanzheng(sql.Connection("db1")));
             Assert.True(File.Exists(Path.Combine(sql.DataDir, "db1.db")));
 
