@@ -23,7 +23,15 @@ namespace JALBELIO
         // 主界面菜单打开的窗体: 每个窗体一行 (菜单文字, 建立窗体)
         static readonly (string wenzi, Func<Form> jianli)[] chuangtiliebiao =
         {
+            ("毛重", () => new WeighingForm(Form1denglu.main.name, "mz", yanse(Form1denglu.main.maozhongR, Form1denglu.main.maozhongG, Form1denglu.main.maozhongB), yanse(Form1denglu.main.pizhongR, Form1denglu.main.pizhongG, Form1denglu.main.pizhongB), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("皮重", () => new WeighingForm(Form1denglu.main.name, "pz", yanse(Form1denglu.main.maozhongR, Form1denglu.main.maozhongG, Form1denglu.main.maozhongB), yanse(Form1denglu.main.pizhongR, Form1denglu.main.pizhongG, Form1denglu.main.pizhongB), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
         };
+
+        // 称重窗体的毛重、皮重底色: Color 表的 maozhongR/G/B、pizhongR/G/B
+        static System.Drawing.Color yanse(string r, string g, string b)
+        {
+            return System.Drawing.Color.FromArgb(int.Parse(r), int.Parse(g), int.Parse(b));
+        }
 
         private MenuStrip menuStrip1;
         private ToolStripMenuItem xitongMenu;

@@ -1,6 +1,5 @@
 namespace JALBELIO
 {
-    using DevComponents.DotNetBar;
     using System;
     using System.Data;
     using System.Drawing;

@@ -8,7 +8,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using Microsoft.Win32;
 using System.Text;
-using DevComponents.DotNetBar;
 
 namespace JALBELIO
 {
@@ -667,15 +666,6 @@ namespace JALBELIO
                 pictureBox2.Image.Save(yasuolujing, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
             catch { }
-        }
-
-        /// <summary>
-        /// Doubles single quotes so a value fits inside a quoted SQL literal, and turns null into
-        /// an empty string. For example, a'b becomes a''b.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
         }
 
         /// <summary>

@@ -9,14 +9,6 @@ using System.IO.Ports;
 using System.Net.Sockets;
 using System.Linq;
 using System.Windows.Forms;
-using DevComponents.DotNetBar;
-using ArhcControl;
-using BLL;
-using DataSwitch;
-using Helper;
-using DataDynamics.ActiveReports;
-using Model;
-using WindowsApplication;
 
 namespace JALBELIO
 {
@@ -132,11 +124,11 @@ namespace JALBELIO
                             {
                                 // In kg mode the stored shangxian is scaled by 1000, so 49 becomes
                                 // 49000.
-                                chaoxianzhong = double.Parse(Helper.AccessHelper.ExecuteScalar(Form1denglu.main.SQL, sqlc).ToString()) * 1000;
+                                chaoxianzhong = double.Parse(AccessHelper.ExecuteScalar(Form1denglu.main.SQL, sqlc).ToString()) * 1000;
                             }
                             else
                             {
-                                chaoxianzhong = double.Parse(Helper.AccessHelper.ExecuteScalar(Form1denglu.main.SQL, sqlc).ToString());
+                                chaoxianzhong = double.Parse(AccessHelper.ExecuteScalar(Form1denglu.main.SQL, sqlc).ToString());
                             }
                         }
                         catch { }
@@ -160,7 +152,7 @@ namespace JALBELIO
                         }
                         try
                         {
-                            DataTable dt = Helper.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql);
+                            DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql);
                             // huayan values overwrite the lists and fields without the empty check
                             // used by the later sources. If several rows match, the last row read
                             // wins.
@@ -208,7 +200,7 @@ namespace JALBELIO
                             // its fields is used only where huayan left the matching list empty.
                             string sqlqp = "select pinming,danwei,guige,bei1,bei2,bei3,pizhong,riqi,name from yuzhuang ";
                             sqlqp = sqlqp + " where chehao ='" + SqlQuote(chehao.Trim()) + "' and beiyong3 = 0";
-                            DataTable dtqp = Helper.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sqlqp);
+                            DataTable dtqp = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sqlqp);
                             foreach (DataRow row in dtqp.Rows)
                             {
                                 if (this.comboBox2.Text.Trim().Length == 0)
@@ -320,7 +312,7 @@ namespace JALBELIO
                         }
                         try
                         {
-                            DataTable dt = Helper.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql4444);
+                            DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql4444);
                             // Any exception inside this loop lands in the empty catch below. That
                             // stops filling at the failing field and keeps what was already set,
                             // and later rows are not read.
@@ -632,7 +624,7 @@ namespace JALBELIO
                                     if (cheka2.Trim().Length > 4)
                                     {
                                         string sql66 = "select xingming,dizhi,tupian from chechehao where kahao='" + SqlQuote(cheka2) + "'";
-                                        DataTable dt66 = Helper.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql66);
+                                        DataTable dt66 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql66);
                                         foreach (DataRow row66 in dt66.Rows)
                                         {
                                             if (Form1denglu.main.qiyongneidao == "33" || Form1denglu.main.qiyongneidao == "44" ||
@@ -705,7 +697,7 @@ namespace JALBELIO
                         if (SerialNumberLabel.Text.Trim().Length == 0)
                         {
                             string sql = "select * from chechehao where chehao = '" + SqlQuote(chehao.Trim()) + "' ";
-                            DataTable dt = Helper.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql);
+                            DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql);
                             try
                             {
                                 foreach (DataRow row in dt.Rows)
@@ -949,7 +941,7 @@ namespace JALBELIO
                             string skltpc = "select top 1 maozhong,maozhongshijian,danjia,danwei,guige,bei1,bei2,pinming,liushuihao,zidingliushui,bei3,zhefangxishu,leijicheci";
                             skltpc = skltpc + " from chengzhong where chehao= '" + SqlQuote(this.chehaoBox.Text.Trim() + textBox3.Text.Trim()) + "'  ";
                             skltpc = skltpc + " order by maozhongshijian desc ";
-                            DataTable dtc = Helper.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, skltpc);
+                            DataTable dtc = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, skltpc);
                             foreach (DataRow row1 in dtc.Rows)
                             {
                                 if (Form1denglu.main.kgdun == "kg")
@@ -1166,11 +1158,11 @@ namespace JALBELIO
                             string sqlc = "select shangxian from chaoxianxinxi where chehao= '" + SqlQuote(this.chehaoBox.Text.Trim() + textBox3.Text.Trim()) + "'"; ;
                             if (Form1denglu.main.kgdun == "kg")
                             {
-                                chaoxianzhong = double.Parse(Helper.AccessHelper.ExecuteScalar(Form1denglu.main.SQL, sqlc).ToString()) * 1000;
+                                chaoxianzhong = double.Parse(AccessHelper.ExecuteScalar(Form1denglu.main.SQL, sqlc).ToString()) * 1000;
                             }
                             else
                             {
-                                chaoxianzhong = double.Parse(Helper.AccessHelper.ExecuteScalar(Form1denglu.main.SQL, sqlc).ToString());
+                                chaoxianzhong = double.Parse(AccessHelper.ExecuteScalar(Form1denglu.main.SQL, sqlc).ToString());
                             }
                         }
                         catch { }
@@ -1190,7 +1182,7 @@ namespace JALBELIO
                         }
                         try
                         {
-                            DataTable dt = Helper.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql9);
+                            DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql9);
                             foreach (DataRow row in dt.Rows)
                             {
                                 this.comboBox2.Text = row["pinming"].ToString();
@@ -1236,7 +1228,7 @@ namespace JALBELIO
                             skltpc = skltpc + " from chengzhong where chehao= '" + SqlQuote(this.chehaoBox.Text.Trim() + textBox3.Text.Trim()) + "' and wancheng <> '4' and wancheng <> '0' ";
 
                             skltpc = skltpc + " order by pizhongshijian desc ";
-                            DataTable dtc = Helper.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, skltpc);
+                            DataTable dtc = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, skltpc);
                             foreach (DataRow row1 in dtc.Rows)
                             {
                                 if (Form1denglu.main.kgdun == "kg")
@@ -1364,7 +1356,7 @@ namespace JALBELIO
                     {
                         try
                         {
-                            DataTable dt = Helper.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql4666);
+                            DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql4666);
                             foreach (DataRow row in dt.Rows)
                             {
                                 DateTime nawdata;//当前系统时间  
@@ -1614,7 +1606,7 @@ namespace JALBELIO
                                     if (cheka2.Trim().Length > 4)
                                     {
                                         string sql66 = "select xingming,dizhi,tupian from chechehao where kahao='" + SqlQuote(cheka2) + "'";
-                                        DataTable dt66 = Helper.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql66);
+                                        DataTable dt66 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql66);
                                         foreach (DataRow row66 in dt66.Rows)
                                         {
                                             if (Form1denglu.main.qiyongneidao == "33" || Form1denglu.main.qiyongneidao == "44" ||
@@ -1681,7 +1673,7 @@ namespace JALBELIO
                     {
                         //上次参数
                         string skltpc = "select * from chechehao where chehao = '" + SqlQuote(chehao.Trim()) + "'";
-                        DataTable dtc = Helper.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, skltpc);
+                        DataTable dtc = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, skltpc);
                         try
                         {
                             foreach (DataRow row in dtc.Rows)

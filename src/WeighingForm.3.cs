@@ -4,15 +4,8 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Timers;
 using JALBELIO;
-using DH.DA;
-using ToukuiController;
 using System.Data.SqlClient;
 using System.Runtime.InteropServices.ComTypes;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
-using NPOI.HSSF.Util;
-using NPOI.XSSF.UserModel; //引用该命名空间
-using DevComponents.DotNetBar;
 
 namespace JALBELIO
 {

@@ -8,7 +8,7 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using System.IO;
 
-namespace WeighSlipReports
+namespace JALBELIO
 {
     public partial class WeighingForm : ImeForm
     {

@@ -23,7 +23,7 @@ namespace JALBELIO.Tests
         }
 
         // Starts stubs/scale and returns it; its first line is the tty path.
-        static Process Scale(string args, out string path)
+        internal static Process Scale(string args, out string path)
         {
             Process p = Process.Start(new ProcessStartInfo("python3", "stubs/scale/scale.py " + args)
             {
@@ -37,7 +37,7 @@ namespace JALBELIO.Tests
         }
 
         // Polls until the condition holds (the indicator sends ten frames a second).
-        static bool Until(Func<bool> ok)
+        internal static bool Until(Func<bool> ok)
         {
             for (int i = 0; i < 60 && !ok(); i++)
             {
