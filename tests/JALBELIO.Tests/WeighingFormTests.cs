@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -16,7 +18,7 @@ namespace JALBELIO.Tests
     /// The weighing form WeighingForm, opened as the main window's menu opens it after a login, on
     /// the SQL Server stand-in and the indicator stand-in (stubs/scale) on a pseudo-terminal.
     /// </summary>
-    public class WeighingFormTests : IClassFixture<SqlServerFixture>, IClassFixture<WeighingFormTests.Indicator>, IDisposable
+    public class WeighingFormTests : IClassFixture<SqlServerFixture>, IClassFixture<WeighingFormTests.Indicator>, IClassFixture<DeviceTests.BoardsStandIn>, IDisposable
     {
         public sealed class Indicator : IDisposable
         {
@@ -42,12 +44,14 @@ namespace JALBELIO.Tests
         }
 
         readonly Indicator indicator;
+        readonly DeviceTests.BoardsStandIn board;
         readonly Form2main main;
         readonly List<Form> forms = new List<Form>();
 
-        public WeighingFormTests(SqlServerFixture sql, Indicator indicator)
+        public WeighingFormTests(SqlServerFixture sql, Indicator indicator, DeviceTests.BoardsStandIn board)
         {
             this.indicator = indicator;
+            this.board = board;
             Form1denglu.main = null;
             Form1denglu denglu = new Form1denglu { fuwuqi = sql.Server, mima = SqlServerFixture.Password };
             denglu.lianjie();
@@ -61,6 +65,7 @@ namespace JALBELIO.Tests
 
         public void Dispose()
         {
+            Environment.SetEnvironmentVariable("JALBELIO_M1CARD", null);
             foreach (Form f in forms) f.Dispose();
         }
 
@@ -90,17 +95,22 @@ namespace JALBELIO.Tests
             m.Invoke(f, m.GetParameters().Length == 0 ? null : new object[] { f, e ?? EventArgs.Empty });
         }
 
-        // Runs act and answers each message box it shows with the button of that result; returns their texts.
-        static List<string> Tishi(Action act, DialogResult answer = DialogResult.OK)
+        // Runs act and answers each window it opens (a message box with the result answer, a dialog
+        // with its button of that text, else closes it); returns their texts.
+        static List<string> Tishi(Action act, DialogResult answer = DialogResult.OK, string anniu = "")
         {
             var texts = new List<string>();
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
                 {
-                    texts.Add(box.Text + "|" + string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)));
-                    box.DialogResult = answer;
+                    FieldInfo neirong = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    texts.Add(box.Text + "|" + (neirong != null ? neirong.GetValue(box) : Wenzi(box)));
+                    Button b = Anniu(box, anniu);
+                    if (box.GetType().Name == "MessageBoxForm") box.DialogResult = answer;
+                    else if (b != null) b.PerformClick();
+                    else box.Close();
                 }
             };
             timer.Start();
@@ -113,6 +123,21 @@ namespace JALBELIO.Tests
                 timer.Dispose();
             }
             return texts;
+        }
+
+        static string Wenzi(Control c)
+        {
+            return string.Join(" ", c.Controls.Cast<Control>().Select(k => k.Text + " " + Wenzi(k)));
+        }
+
+        static Button Anniu(Control c, string text)
+        {
+            foreach (Control k in c.Controls)
+            {
+                Button b = k as Button != null && k.Text == text ? (Button)k : Anniu(k, text);
+                if (b != null) return b;
+            }
+            return null;
         }
 
         // Types a plate into the plate box of f and takes the reading of the indicator.
@@ -154,6 +179,195 @@ namespace JALBELIO.Tests
             Assert.Equal("1", r["wancheng"]);
             Assert.Equal(10200.0, r["pizhong"]);
             Assert.Equal(15160.0, r["jingzhong"]);
+        }
+        // Gross 25360 kg saved on the gross form; the tare form then takes 10200 kg for the same plate.
+        WeighingForm Huipi(string chehao)
+        {
+            indicator.Set("25360");
+            WeighingForm mz = Caidan("毛重");
+            Chengzhong(mz, chehao);
+            Do(mz, "button5_Click");
+            indicator.Set("10200");
+            WeighingForm pz = Caidan("皮重");
+            Chengzhong(pz, chehao);
+            return pz;
+        }
+
+        [Fact]
+        public void Printing_a_completed_record_fills_emp_and_prints_the_slip()
+        {
+            WeighingForm pz = Huipi("B22222");
+            Do(pz, "button5_Click");
+            string printed = Path.Combine(Application.StartupPath, "printed");
+            int before = Directory.Exists(printed) ? Directory.GetFiles(printed).Length : 0;
+            Do(pz, "button6_Click");
+            Assert.True(ScaleTests.Until(() => Directory.Exists(printed) && Directory.GetFiles(printed).Length > before));
+            DataRow emp = AccessHelper.ExecuteDataTable(main.SQL, "select * from emp").Rows[0];
+            Assert.Equal("B22222", emp["chehao"]);
+            Assert.Equal("25360", emp["maozhong"].ToString());
+            Assert.Equal("10200", emp["pizhong"].ToString());
+            Assert.Equal("15160", emp["jingzhong"].ToString());
+            Assert.Equal("000001", emp["liushuihao"].ToString().Trim());
+        }
+
+        [Fact]
+        public void Net_less_the_percent_deduction_is_charged_at_the_price_per_tonne()
+        {
+            main.qiyonglingkou = "1";
+            main.gongshikouzhong = "%";
+            main.qiyongdanjia = "1";
+            main.zhijiedanjia = "0";
+            main.morendanjia = 50;
+            WeighingForm pz = Huipi("C33333");
+            Kongjian<TextBox>(pz, "textBox5").Text = "2";
+            Do(pz, "textBox5_KeyUp", new KeyEventArgs(Keys.D2));
+            Assert.Equal("15160", Wenzi(pz, "label23"));
+            Assert.Equal("14856.80", Wenzi(pz, "label38"));
+            Assert.Equal("743", Wenzi(pz, "textBox9"));
+            Do(pz, "button5_Click");
+            DataRow r = Jilu("C33333");
+            Assert.Equal(14856.8, r["shizhong"]);
+            Assert.Equal(743.0, Convert.ToDouble(r["feiyong"]));
+            Assert.Equal(50.0, Convert.ToDouble(r["danjia"]));
+        }
+
+        [Fact]
+        public void Tare_within_the_re_weighing_interval_is_refused()
+        {
+            main.xianzhishijian = 30;
+            WeighingForm pz = null;
+            List<string> tishi = Tishi(() => pz = Huipi("D44444"));
+            Assert.Contains(tishi, t => t.Contains("30分钟内不允许二次称重"));
+            Assert.Equal("", Wenzi(pz, "textBox1"));
+            Assert.False(Kongjian<Button>(pz, "button5").Enabled);
+        }
+
+        [Fact]
+        public void A_second_gross_for_a_truck_still_on_a_gross_record_is_refused_or_replaces_it()
+        {
+            indicator.Set("25360");
+            WeighingForm mz = Caidan("毛重");
+            Chengzhong(mz, "E55555");
+            Do(mz, "button5_Click");
+            indicator.Set("26000");
+            main.chongfu = "4";
+            WeighingForm zai = Caidan("毛重");
+            Tishi(() => Chengzhong(zai, "E55555"), anniu: "继续过磅");
+            Assert.Contains(Tishi(() => Do(zai, "button5_Click")), t => t.Contains("已经存在"));
+            Assert.Equal(25360.0, Jilu("E55555")["maozhong"]);
+
+            main.chongfu = "1";
+            zai = Caidan("毛重");
+            Tishi(() => Chengzhong(zai, "E55555"), anniu: "继续过磅");
+            Tishi(() => Do(zai, "button5_Click"), DialogResult.Yes);
+            DataRow r = Jilu("E55555");
+            Assert.Equal(26000.0, r["maozhong"]);
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd ") + "000002", r["liushuihao"]);
+        }
+
+        [Fact]
+        public void A_zero_reading_takes_no_weight()
+        {
+            indicator.Set("0");
+            WeighingForm mz = Caidan("毛重");
+            Kongjian<TextBox>(mz, "textBox3").Text = "F66666";
+            Do(mz, "textBox3_KeyUp", new KeyEventArgs(Keys.D6));
+            Assert.Contains(Tishi(() => Do(mz, "button4_Click")), t => t.Contains("0 值为无效数值"));
+            Assert.Equal("", Wenzi(mz, "textBox8"));
+        }
+        [Fact]
+        public void Snapshots_taken_at_each_reading_are_kept_under_the_serial()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            Process camera = Process.Start(new ProcessStartInfo("mono", "stubs/camera/bin/Debug/net48/Camera.exe " + port + " 704x576")
+            {
+                WorkingDirectory = ScaleTests.Root(),
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            string dir = Path.Combine(Path.GetTempPath(), "jb-wf-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                camera.StandardOutput.ReadLine();
+                main.shipin = "1";
+                main.lushu = "1";
+                main.yingpanip = "127.0.0.1:" + port;
+                main.tongdao1 = 1;
+                main.maopiriqi = "11";
+                main.tupianduanfile = dir;
+                Do(Huipi("H88888"), "button5_Click");
+                string serial = Jilu("H88888")["liushuihao"].ToString();
+                string zhuapai = Path.Combine(dir, "zhuapai", DateTime.Now.ToString("yyyy-MM-dd"));
+                Assert.True(File.Exists(Path.Combine(zhuapai, serial + "mao1.JPG")));
+                Assert.True(File.Exists(Path.Combine(zhuapai, serial + "pi1.JPG")));
+                DataRow tu = AccessHelper.ExecuteDataTable(main.SQL, "select * from tupian where liushuihao=@p0", serial).Rows[0];
+                Assert.Equal(File.ReadAllBytes(Path.Combine(zhuapai, serial + "pi1.JPG")), (byte[])tu["pi1"]);
+            }
+            finally
+            {
+                camera.Kill();
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void A_saved_weighing_is_shown_on_the_LED_and_announced()
+        {
+            main.guigenamenei = "11^2";
+            main.Ledneirong1 = new string[28];
+            main.Ledneirong1[0] = "11";
+            main.Ledneirong1[1] = "2";
+            main.Ledneirong1[3] = board.Led1;
+            main.Ledneirong1[6] = "ch";
+            main.Ledneirong1[7] = "jz";
+            main.Ledneirong1[10] = "1";
+            Func<string[]> rizhi = () => File.Exists(board.Log) ? File.ReadAllLines(board.Log) : new string[0];
+            WeighingForm pz = Huipi("J99999");
+            Assert.True(ScaleTests.Until(() => rizhi().Any(l => l.Contains(" led1 V:"))));
+            int before = rizhi().Length;
+            Do(pz, "button5_Click");
+            Assert.True(ScaleTests.Until(() => rizhi().Skip(before).Any(l => l.Contains(" led1 V:"))));
+            string[] log = rizhi().Skip(before).Where(l => l.Contains(" led1 ")).Select(l => l.Substring(l.IndexOf(" led1 ") + 6)).ToArray();
+            Assert.Equal("0:J99999", log[0]);
+            Assert.StartsWith("1:", log[1]);
+            Assert.Contains("15160", log[1]);
+            Assert.StartsWith("V:", log[2]);
+        }
+
+        [Fact]
+        public void An_M1_card_on_the_reader_brings_up_its_truck()
+        {
+            main.qiyongneidao = "22";
+            main.keyA = "FFFFFFFFFFFF";
+            main.shanqu = 3;
+            main.M1miyao = "12345678";
+            string file = Path.Combine(Path.GetTempPath(), "jb-wf-m1-" + Guid.NewGuid().ToString("N"));
+            File.WriteAllText(file, "uid 1A2B3C4D\n");
+            Environment.SetEnvironmentVariable("JALBELIO_M1CARD", file);
+            try
+            {
+                mycard card = new mycard();
+                card.Connect();
+                card.SeekCard();
+                card.Auth(main.keyA, 3);
+                card.WriteData(card.jiamishuju(main.M1miyao, "AA" + "123456789012345678" + "000000000000"), 12);
+                card.Disconnect();
+                Form2main.Zhixing(main.SQL, "insert into chechehao(chehao,kahao) values('K10101','123456789012345678')");
+                indicator.Set("25360");
+                WeighingForm mz = Caidan("毛重");
+                Do(mz, "button17_Click");
+                Assert.Equal("123456789012345678", Wenzi(mz, "CardNumberLabel"));
+                Assert.Equal("K10101", Wenzi(mz, "textBox3"));
+                Do(mz, "button4_Click");
+                Assert.Equal("25360", Wenzi(mz, "textBox8"));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }
