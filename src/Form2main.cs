@@ -25,6 +25,11 @@ namespace JALBELIO
         {
             ("毛重", () => new WeighingForm(Form1denglu.main.name, "mz", yanse(Form1denglu.main.maozhongR, Form1denglu.main.maozhongG, Form1denglu.main.maozhongB), yanse(Form1denglu.main.pizhongR, Form1denglu.main.pizhongG, Form1denglu.main.pizhongB), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
             ("皮重", () => new WeighingForm(Form1denglu.main.name, "pz", yanse(Form1denglu.main.maozhongR, Form1denglu.main.maozhongG, Form1denglu.main.maozhongB), yanse(Form1denglu.main.pizhongR, Form1denglu.main.pizhongG, Form1denglu.main.pizhongB), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("记录删除", () => { var f = new shanchujilu(); f.Load += (s, e) => f.runshanchu(); return f; }),
+            ("导出导入套账", () => new Daochutaozhang()),
+            ("当日记录", () => new Jingzhong("qiye")),
+            ("多机联网设置", () => new Duoji()),
+            ("智能报表", () => new Baobiaozhineng()),
         };
 
         // 称重窗体的毛重、皮重底色: Color 表的 maozhongR/G/B、pizhongR/G/B
@@ -261,6 +266,8 @@ namespace JALBELIO
             bei4zujin = mingchengzu("bei4", "name", null, "进货");
             bei4zunei = mingchengzu("bei4", "name", null, "内倒");
             bei4zuxiao = mingchengzu("bei4", "name", null, "销售");
+            // 智能报表的显示列 (Color.zhinengziduannames, 以逗号结尾, 末项为空)
+            jinzu = zhinengziduannames.Split(',');
         }
 
         /// <summary>
@@ -448,7 +455,7 @@ namespace JALBELIO
         }
 
         // 把行写入远程的同名表 (两边都有的列); chengzhong 的行写完后本地记为已上传
-        private void fasong(string biao, DataTable dt, bool tihuan)
+        internal void fasong(string biao, DataTable dt, bool tihuan)
         {
             DataTable yuancheng = Chaxun(FuwuqiSql, "select top 0 * from " + biao);
             foreach (DataRow r in dt.Rows)
