@@ -13,6 +13,15 @@ namespace JALBELIO
     {
         private void dianji2()//取第二侧重量
         {
+            dianji(button22, button21, "取车尾重");
+        }
+
+        /// <summary>
+        /// 取一侧重量: the reading goes into qu, the other side is ling; tishi is qu's caption while it
+        /// holds no reading.
+        /// </summary>
+        private void dianji(Button qu, Button ling, string tishi)
+        {
             // Both indicators returning "000000" is treated as no serial link, and the form
             // closes. Other zero forms such as "0.0" get past this string test and are caught by
             // the numeric test below.
@@ -60,20 +69,20 @@ namespace JALBELIO
                     textBox10.Text = "1号秤";
                     if (Form1denglu.main.xiaoshuweis != "1")
                     {
-                        button22.Text = double.Parse(Form1denglu.main.getshuju().Trim()).ToString();
+                        qu.Text = double.Parse(Form1denglu.main.getshuju().Trim()).ToString();
                     }
                     else
                     {
                         if (Form1denglu.main.kgdun == "kg")
                         {
-                            button22.Text = double.Parse(Form1denglu.main.getshuju().Trim()).ToString();
+                            qu.Text = double.Parse(Form1denglu.main.getshuju().Trim()).ToString();
                         } 
                         else
                         {
                             // In tonne mode the kg reading is divided by 1000 and given
                             // zhongliangweishu decimals. For example, 25340 with "2" decimals
                             // shows "25.34".
-                            button22.Text = (double.Parse(Form1denglu.main.getshuju().Trim()) / 1000).ToString("F" + Form1denglu.main.zhongliangweishu);
+                            qu.Text = (double.Parse(Form1denglu.main.getshuju().Trim()) / 1000).ToString("F" + Form1denglu.main.zhongliangweishu);
                         }
                     }
                     if (Form1denglu.main.xiaoshuweis != "1")
@@ -86,15 +95,15 @@ namespace JALBELIO
                     {
                         quzhong = double.Parse(Form1denglu.main.getshuju().Trim());
                     }
-                    button22.ForeColor = Color.Blue;
+                    qu.ForeColor = Color.Blue;
                     // Identical text on both buttons is taken as the same axle group being weighed
                     // twice. The button is reset to its prompt and the method returns before qiuhe
                     // is recomputed. quzhong keeps the value assigned above.
-                    if (button22.Text == button21.Text)
+                    if (qu.Text == ling.Text)
                     {
                         MessageBox.Show("不允许连续取重！请车辆移动位置！再取第二部分重量！", "提示警告！两次取重相同！！");
-                        button22.Text = "取车尾重";
-                        button22.ForeColor = Color.DimGray;
+                        qu.Text = tishi;
+                        qu.ForeColor = Color.DimGray;
                         return;
                     }
                 }
@@ -103,18 +112,18 @@ namespace JALBELIO
                     textBox10.Text = "2号秤";
                     if (Form1denglu.main.xiaoshuweis != "1")
                     {
-                        button22.Text = double.Parse(Form1denglu.main.getshuju2().Trim()).ToString();
+                        qu.Text = double.Parse(Form1denglu.main.getshuju2().Trim()).ToString();
                     }
                     else
                     {
                         if (Form1denglu.main.kgdun == "kg")
                         {
-                            button22.Text = double.Parse(Form1denglu.main.getshuju2().Trim()).ToString();
+                            qu.Text = double.Parse(Form1denglu.main.getshuju2().Trim()).ToString();
 
                         }
                         else
                         {
-                            button22.Text = (double.Parse(Form1denglu.main.getshuju2().Trim()) / 1000).ToString("F" + Form1denglu.main.zhongliangweishu);
+                            qu.Text = (double.Parse(Form1denglu.main.getshuju2().Trim()) / 1000).ToString("F" + Form1denglu.main.zhongliangweishu);
                         }
                     }
                     // For scale 2 the scaling of quzhong follows xiaoshuweis2, while the display
@@ -127,12 +136,12 @@ namespace JALBELIO
                     {
                         quzhong = double.Parse(Form1denglu.main.getshuju2().Trim());
                     }
-                    button22.ForeColor = Color.Blue;
-                    if (button22.Text == button21.Text)
+                    qu.ForeColor = Color.Blue;
+                    if (qu.Text == ling.Text)
                     {
                         MessageBox.Show("不允许连续取重！请车辆移动位置！再取第二部分重量！", "提示警告！两次取重相同！！");
-                        button22.Text = "取车尾重";
-                        button22.ForeColor = Color.DimGray;
+                        qu.Text = tishi;
+                        qu.ForeColor = Color.DimGray;
                         return;
                     }
                 }
@@ -140,17 +149,17 @@ namespace JALBELIO
                 {
                     if (Form1denglu.main.xiaoshuweis != "1")
                     {
-                        button22.Text = double.Parse(Form1denglu.main.getshuju().Trim()).ToString();
+                        qu.Text = double.Parse(Form1denglu.main.getshuju().Trim()).ToString();
                     }
                     else
                     {
                         if (Form1denglu.main.kgdun == "kg")
                         {
-                            button22.Text = double.Parse(Form1denglu.main.getshuju().Trim()).ToString();
+                            qu.Text = double.Parse(Form1denglu.main.getshuju().Trim()).ToString();
                         }
                         else
                         {
-                            button22.Text = (double.Parse(Form1denglu.main.getshuju().Trim()) / 1000).ToString("F" + Form1denglu.main.zhongliangweishu);
+                            qu.Text = (double.Parse(Form1denglu.main.getshuju().Trim()) / 1000).ToString("F" + Form1denglu.main.zhongliangweishu);
                         }
                     }
                     if (Form1denglu.main.xiaoshuweis != "1")
@@ -161,12 +170,12 @@ namespace JALBELIO
                     {
                         quzhong = double.Parse(Form1denglu.main.getshuju().Trim());
                     }
-                    button22.ForeColor = Color.Blue;
-                    if (button22.Text == button21.Text)
+                    qu.ForeColor = Color.Blue;
+                    if (qu.Text == ling.Text)
                     {
                         MessageBox.Show("不允许连续取重！请车辆移动位置！再取第二部分重量！", "提示警告！两次取重相同！！");
-                        button22.Text = "取车尾重";
-                        button22.ForeColor = Color.DimGray;
+                        qu.Text = tishi;
+                        qu.ForeColor = Color.DimGray;
                         return;
                     }
                 }
@@ -174,17 +183,17 @@ namespace JALBELIO
                 {
                     if (Form1denglu.main.xiaoshuweis != "1")
                     {
-                        button22.Text = double.Parse(Form1denglu.main.getshuju2().Trim()).ToString();
+                        qu.Text = double.Parse(Form1denglu.main.getshuju2().Trim()).ToString();
                     }
                     else
                     {
                         if (Form1denglu.main.kgdun == "kg")
                         {
-                            button22.Text = double.Parse(Form1denglu.main.getshuju2().Trim()).ToString();
+                            qu.Text = double.Parse(Form1denglu.main.getshuju2().Trim()).ToString();
                         }
                         else
                         {
-                            button22.Text = (double.Parse(Form1denglu.main.getshuju2().Trim()) / 1000).ToString("F" + Form1denglu.main.zhongliangweishu);
+                            qu.Text = (double.Parse(Form1denglu.main.getshuju2().Trim()) / 1000).ToString("F" + Form1denglu.main.zhongliangweishu);
                         }
                     }
                     if (Form1denglu.main.xiaoshuweis2 != "1")
@@ -195,21 +204,21 @@ namespace JALBELIO
                     {
                         quzhong = double.Parse(Form1denglu.main.getshuju2().Trim());
                     }
-                    button22.ForeColor = Color.Blue;
-                    if (button22.Text == button21.Text)
+                    qu.ForeColor = Color.Blue;
+                    if (qu.Text == ling.Text)
                     {
                         MessageBox.Show("不允许连续取重！请车辆移动位置！再取第二部分重量！", "提示警告！两次取重相同！！");
-                        button22.Text = "取车尾重";
-                        button22.ForeColor = Color.DimGray;
+                        qu.Text = tishi;
+                        qu.ForeColor = Color.DimGray;
                         return;
                     }
                 }
-                if (button21.Text.Contains("取") == false && button22.Text.Contains("取") == false)
+                if (ling.Text.Contains("取") == false && qu.Text.Contains("取") == false)
                 {
-                    qiuhe = Convert.ToDouble(button21.Text) + Convert.ToDouble(button22.Text);
+                    qiuhe = Convert.ToDouble(ling.Text) + Convert.ToDouble(qu.Text);
 
                 }
-                else if (button21.Text.Contains("取") == true || button22.Text.Contains("取") == true)
+                else if (ling.Text.Contains("取") == true || qu.Text.Contains("取") == true)
                 {
                     qiuhe = -100;
                 }

@@ -232,6 +232,23 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Axle_weighing_sums_the_head_and_the_tail_and_needs_both()
+        {
+            indicator.Set("14000");
+            WeighingForm mz = Caidan("毛重");
+            Kongjian<TextBox>(mz, "textBox3").Text = "L20202";
+            Do(mz, "textBox3_KeyUp", new KeyEventArgs(Keys.D2));
+            Do(mz, "button21_Click");
+            Assert.Equal("14000", Wenzi(mz, "button21"));
+            Assert.Contains(Tishi(() => Do(mz, "button4_Click")), t => t.Contains("取完 车头 车尾"));
+            Assert.Equal("", Wenzi(mz, "textBox8"));
+            indicator.Set("11360");
+            Do(mz, "button22_Click");
+            Do(mz, "button4_Click");
+            Assert.Equal("25360", Wenzi(mz, "textBox8"));
+        }
+
+        [Fact]
         public void Tare_within_the_re_weighing_interval_is_refused()
         {
             main.xianzhishijian = 30;
