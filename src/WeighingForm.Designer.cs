@@ -473,7 +473,7 @@ namespace JALBELIO
             // label2
             //
             this.label2.Location = new Point(215, 12);
-            this.label2.Size = new Size(330, 30);
+            this.label2.Size = new Size(400, 38);
             this.label2.Text = "过磅单";
             this.label2.Font = new Font("宋体", 18F);
             //
@@ -800,12 +800,14 @@ namespace JALBELIO
             //
             this.jinxiaoneil.Location = new Point(364, 190);
             this.jinxiaoneil.Size = new Size(120, 20);
+            this.jinxiaoneil.Visible = false;
             this.panel1.Controls.Add(this.jinxiaoneil);
             //
             // chazhangliushui
             //
             this.chazhangliushui.Location = new Point(488, 190);
             this.chazhangliushui.Size = new Size(116, 20);
+            this.chazhangliushui.Visible = false;
             this.panel1.Controls.Add(this.chazhangliushui);
             //
             // panel6

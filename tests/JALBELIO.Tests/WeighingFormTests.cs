@@ -194,6 +194,18 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void A_registered_truck_brings_its_goods_and_customer()
+        {
+            Form2main.Zhixing(main.SQL, "insert into chechehao(chehao,pinming,danwei,guige,pizhongshijian) values('M30303','煤','甲厂','大车','2024-01-02 08:00:00')");
+            WeighingForm mz = Caidan("毛重");
+            Kongjian<TextBox>(mz, "textBox3").Text = "M30303";
+            Do(mz, "textBox3_KeyUp", new KeyEventArgs(Keys.D3));
+            Assert.Equal("煤", Wenzi(mz, "comboBox2"));
+            Assert.Equal("甲厂", Wenzi(mz, "comboBox3"));
+            Assert.Equal("大车", Wenzi(mz, "comboBox4"));
+        }
+
+        [Fact]
         public void Printing_a_completed_record_fills_emp_and_prints_the_slip()
         {
             WeighingForm pz = Huipi("B22222");
