@@ -27,6 +27,7 @@ namespace JALBELIO
             ("皮重", () => new WeighingForm(Form1denglu.main.name, "pz", yanse(Form1denglu.main.maozhongR, Form1denglu.main.maozhongG, Form1denglu.main.maozhongB), yanse(Form1denglu.main.pizhongR, Form1denglu.main.pizhongG, Form1denglu.main.pizhongB), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
             ("记录删除", () => { var f = new shanchujilu(); f.Load += (s, e) => f.runshanchu(); return f; }),
             ("导出导入套账", () => new Daochutaozhang()),
+            ("版本升级", () => new Banbenshengji("", "")),
             ("当日记录", () => new Jingzhong("qiye")),
             ("多机联网设置", () => new Duoji()),
             ("智能报表", () => new Baobiaozhineng()),
