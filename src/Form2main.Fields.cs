@@ -696,6 +696,8 @@ namespace JALBELIO
         public bool youcaozuo;
         public string yuandanname = "";
         public bool yuncangflg;
+        // 从菜单打开的合同客户管理窗口 (各对话框改了合同后刷新它)
+        public Yucunkuan yu;
         public string zhichuankehu = "";
         public string zhuanzhang = "";
         public string zidongliushui1 = "";

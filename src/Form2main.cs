@@ -26,6 +26,7 @@ namespace JALBELIO
             ("当日记录", () => new Jingzhong("qiye")),
             ("多机联网设置", () => new Duoji()),
             ("智能报表", () => new Baobiaozhineng()),
+            ("合同客户管理", () => Form1denglu.main.yu = new Yucunkuan()),
         };
 
         private MenuStrip menuStrip1;

@@ -1518,7 +1518,7 @@ namespace JALBELIO
                 }
                 else
                 {
-                    tiaojian = " and danwei like '%" + EscapeSql(toolStripComboBox1.Text) + "%' ";
+                    tiaojian = " where danwei like '%" + EscapeSql(toolStripComboBox1.Text) + "%' ";
                 }
                 data();
             }

@@ -73,6 +73,8 @@ namespace JALBELIO
                 case "qilimilingkou5": r = new qilimilingkou5(); break;
                 case "qilimishoufei1": r = new qilimishoufei1(); break;
                 case "Lingkouheng17": r = new Lingkouheng17(); break;
+                case "Yucunkuandan1": r = new Yucunkuandan1(); break;
+                case "Yucunkuandan33": r = new Yucunkuandan33(); break;
                 default: return null;
             }
             if (dt != null) { r.DataSource = dt; }
@@ -100,6 +102,7 @@ namespace JALBELIO
             else if (r is qilimilingkou5) ((qilimilingkou5)r).bangdaninit();
             else if (r is qilimishoufei1) ((qilimishoufei1)r).bangdaninit();
             else if (r is Lingkouheng17) ((Lingkouheng17)r).bangdaninit();
+            else if (r != null) r.Document.Print(false, false, false);
         }
     }
 }

@@ -57,15 +57,20 @@ namespace JALBELIO.Tests
                 if (f.Visible && !chuliguo.Contains(f) && chuli.ContainsKey(f.GetType()))
                 {
                     chuliguo.Add(f);
-                    try
+                    // run from the message loop, not inside this tick, so that the boxes it
+                    // opens are answered by the next ticks
+                    f.BeginInvoke((Action)(() =>
                     {
-                        chuli[f.GetType()](f);
-                    }
-                    catch (Exception ex)
-                    {
-                        Cuowu = Cuowu ?? ex;
-                        f.Close();
-                    }
+                        try
+                        {
+                            chuli[f.GetType()](f);
+                        }
+                        catch (Exception ex)
+                        {
+                            Cuowu = Cuowu ?? ex;
+                            f.Close();
+                        }
+                    }));
                     return;
                 }
             }
@@ -111,6 +116,11 @@ namespace JALBELIO.Tests
         {
             timer.Stop();
             timer.Dispose();
+            // a closed dialog left to the finalizer makes Mono's Form.Dispose throw at exit
+            foreach (Form f in chuliguo)
+            {
+                f.Dispose();
+            }
             if (Cuowu != null) throw Cuowu;
         }
     }

@@ -1,0 +1,187 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using JALBELIO;
+using Xunit;
+using static JALBELIO.Tests.Tanchuang;
+
+namespace JALBELIO.Tests
+{
+    /// <summary>
+    /// The contract (prepaid) customers window, opened as the menu opens it, and its dialogs, on the
+    /// SQL Server stand-in.
+    /// </summary>
+    public class YucunkuanTests : IClassFixture<SqlServerFixture>, IDisposable
+    {
+        readonly SqlServerFixture sql;
+        readonly string db1;
+        readonly Form2main jiu;
+        Yucunkuan yu;
+
+        public YucunkuanTests(SqlServerFixture sql)
+        {
+            this.sql = sql;
+            db1 = Db1(sql);
+            jiu = Form1denglu.main;
+            foreach (string biao in new[] { "yucunkuan", "danwei", "chengzhong" })
+            {
+                AccessHelper.ExecuteNonQuery(db1, "delete from " + biao);
+            }
+            Form1denglu.main = new Form2main { SQL = db1, name = "管理员" };
+            Form1denglu.main.jiazai();
+            Form1denglu.main.qiyongyucunkuan = "1";
+            Form1denglu.main.qiyongyucundun = "0";
+        }
+
+        public void Dispose()
+        {
+            yu?.Close();
+            Form1denglu.main = jiu;
+        }
+
+        // The window as the menu opens it (main.yu is set to it), shown.
+        Yucunkuan Dakai()
+        {
+            yu = Form1denglu.main.yu = new Yucunkuan();
+            yu.Show();
+            return yu;
+        }
+
+        static void Xuan(Yucunkuan f, string pici)
+        {
+            DataGridView g = Kong<DataGridView>(f, "dgvInfo");
+            g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[12].Value.ToString() == pici).Cells[0];
+        }
+
+        // 增加 (toolStripButton2) with the dialog's own fields and 保存.
+        static void Cun(Yucunkuan f, string kehu, string jine, string beizhu = "")
+        {
+            using (var t = new Tanchuang().Dang<Zengjiayucunkuan>(z =>
+            {
+                var kuang = z.Controls.OfType<Control>().ToList();
+                kuang.OfType<ComboBox>().First().Text = kehu;
+                kuang.OfType<TextBox>().First().Text = jine;
+                kuang.OfType<Button>().Single(b => b.Text == "保存").PerformClick();
+            }))
+            {
+                Yun(f, "toolStripButton2_Click");
+                Assert.Contains("保存成功", t.Xiaoxi.Single());
+            }
+        }
+
+        DataRow Hetong(string pici)
+        {
+            return AccessHelper.ExecuteDataTable(db1, "select * from yucunkuan where yucunliushui=@p0", pici).Rows[0];
+        }
+
+        [Fact]
+        public void A_deposit_opens_a_contract_and_the_next_carries_over_what_a_weighing_left()
+        {
+            Yucunkuan f = Dakai();
+            Cun(f, "甲公司", "1000");
+            DataGridView g = Kong<DataGridView>(f, "dgvInfo");
+            DataGridViewRow hang = g.Rows.Cast<DataGridViewRow>().Single();
+            string pici = hang.Cells[12].Value.ToString();
+            Assert.Equal("甲公司|1000|1000|正在执行", string.Join("|", hang.Cells[0].Value, hang.Cells[6].Value, hang.Cells[7].Value, hang.Cells[9].Value));
+            Assert.Equal(1000.0, Convert.ToDouble(AccessHelper.ExecuteScalar(db1, "select yukuan from danwei where danweiname='甲公司'")));
+
+            // a weighing of 18 t at 20 yuan charged to the contract, as the weighing forms book it
+            AccessHelper.ExecuteNonQuery(db1, "INSERT INTO chengzhong(liushuihao,chehao,danwei,pinming,jingzhong,danjia,feiyong,yucunliushui,wancheng,riqi)values('W-1','鲁W1','甲公司','黄沙',18000,20,360,@p0,'1',@p1)", pici, DateTime.Now);
+            AccessHelper.ExecuteNonQuery(db1, "UPDATE yucunkuan set yukuan='640' where danwei='甲公司' and biaozhi='正在执行'");
+            AccessHelper.ExecuteNonQuery(db1, "UPDATE Danwei set yukuan='640' where danweiname='甲公司'");
+            Assert.EndsWith("1 车  净重 18000  金额 360", new Zhichumingxi("甲公司", pici).Text);
+
+            Cun(f, "甲公司", "500");
+            hang = g.Rows.Cast<DataGridViewRow>().Single();
+            Assert.NotEqual(pici, hang.Cells[12].Value.ToString());
+            Assert.Equal("500|1140|1140", string.Join("|", hang.Cells[5].Value, hang.Cells[6].Value, hang.Cells[7].Value));
+            Assert.Equal("历史", Hetong(pici)["biaozhi"]);
+            Assert.Equal(1140.0, Convert.ToDouble(AccessHelper.ExecuteScalar(db1, "select yukuan from danwei where danweiname='甲公司'")));
+        }
+
+        [Fact]
+        public void Editing_a_contract_adds_to_its_balance_and_the_customers_and_keeps_a_snapshot()
+        {
+            Yucunkuan f = Dakai();
+            Cun(f, "乙公司", "800");
+            string pici = Kong<DataGridView>(f, "dgvInfo").Rows[0].Cells[12].Value.ToString();
+            Xuan(f, pici);
+            using (var t = new Tanchuang().Dang<a1111buchong>(a =>
+            {
+                var kuang = a.Controls.OfType<TextBox>().ToList();
+                kuang[0].Text = "-300";
+                kuang[1].Text = "退款";
+                a.Controls.OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+            }))
+            {
+                Yun(f, "修改磅单ToolStripMenuItem_Click");
+                Assert.Equal("|修改执行完毕!", t.Xiaoxi.Single());
+            }
+            Assert.Equal(500.0, Convert.ToDouble(Hetong(pici)["yukuan"]));
+            Assert.Equal("退款", Hetong(pici)["beizhu"]);
+            Assert.Equal(500.0, Convert.ToDouble(AccessHelper.ExecuteScalar(db1, "select yukuan from danwei where danweiname='乙公司'")));
+            Assert.Equal(800.0, Convert.ToDouble(AccessHelper.ExecuteScalar(db1, "select yukuan from yucunkuanlinshi where yucunliushui=@p0", pici)));
+            Assert.Equal("500", Kong<DataGridView>(f, "dgvInfo").Rows[0].Cells[7].Value.ToString());
+        }
+
+        [Fact]
+        public void A_past_contract_is_reactivated_only_while_the_customer_has_no_running_one()
+        {
+            Yucunkuan f = Dakai();
+            Cun(f, "丙公司", "100");
+            Cun(f, "丙公司", "100");
+            string[] pici = AccessHelper.ExecuteDataTable(db1, "select yucunliushui from yucunkuan order by yucunliushui").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
+            using (var t = new Tanchuang().Dang<Yucunkuanchaxun>(c => c.AcceptButton.PerformClick()))
+            {
+                Yun(f, "toolStripMenuItem1_Click");
+            }
+            Assert.Equal(2, Kong<DataGridView>(f, "dgvInfo").Rows.Count);
+            Xuan(f, pici[0]);
+            using (var t = new Tanchuang())
+            {
+                Yun(f, "toolStripMenuItem4_Click");
+                Assert.Contains("已有正在执行的合同", t.Xiaoxi.Single());
+            }
+            Cunkuanmingxi.Shanchu("丙公司", pici[1]);
+            using (var t = new Tanchuang())
+            {
+                Yun(f, "toolStripMenuItem4_Click");
+                Assert.Contains("执行完毕", t.Xiaoxi.Single());
+            }
+            Assert.Equal("正在执行", Hetong(pici[0])["biaozhi"]);
+        }
+
+        [Fact]
+        public void Only_contracts_below_a_fifth_of_their_amount_are_listed_for_topping_up()
+        {
+            Yucunkuan f = Dakai();
+            Cun(f, "丁公司", "1000");
+            Cun(f, "戊公司", "1000");
+            AccessHelper.ExecuteNonQuery(db1, "UPDATE yucunkuan set yukuan=199 where danwei='丁公司'");
+            AccessHelper.ExecuteNonQuery(db1, "UPDATE yucunkuan set yukuan=200 where danwei='戊公司'");
+            Assert.Equal("丁公司", Tixingchongzhi.Chaxun().Rows.Cast<DataRow>().Single()["danwei"]);
+        }
+
+        [Fact]
+        public void The_title_asks_for_the_custom_dongle_and_a_query_point_may_not_add_or_change_contracts()
+        {
+            Yucunkuan f = Dakai();
+            Assert.Contains("本功能需要【订制版】加密狗", f.Text);
+            Assert.True(Kong<ToolStripButton>(f, "toolStripButton2").Enabled);
+            f.Close();
+
+            Form1denglu.main.sanhao = "99";
+            f = Dakai();
+            Assert.Equal("合同客户管理-------已开通授权", f.Text);
+            foreach (string x in new[] { "toolStripButton2", "toolStripButton8" })
+            {
+                Assert.False(Kong<ToolStripButton>(f, x).Enabled);
+            }
+            foreach (string x in new[] { "修改磅单ToolStripMenuItem", "存款明细ToolStripMenuItem" })
+            {
+                Assert.False(Kong<ToolStripMenuItem>(f, x).Enabled);
+            }
+        }
+    }
+}
