@@ -34,6 +34,7 @@ namespace JALBELIO
             ("手工录单", () => new Shougongludan()),
             ("粮食手工录单", () => new AAliangshishougong()),
             ("智能报表", () => new Baobiaozhineng()),
+            ("合同客户管理", () => Form1denglu.main.yu = new Yucunkuan()),
         };
 
         // 称重窗体的毛重、皮重底色: Color 表的 maozhongR/G/B、pizhongR/G/B
