@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using YXU1861CSharp;
 using System.IO;
 using System.IO.Ports;
 using System.Threading;

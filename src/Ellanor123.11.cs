@@ -8,10 +8,7 @@ using System.Data.OleDb;
 
 
 
-using NPOI.HSSF.UserModel;
 
-using NPOI.SS.UserModel;
-using DevComponents.Editors.DateTimeAdv;
 
 
 

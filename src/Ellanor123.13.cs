@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using DevComponents.DotNetBar;
 
 
 namespace JALBELIO
@@ -20,16 +19,16 @@ namespace JALBELIO
         {
             label8.Visible = false;
             qingshenfenzheng();
-            Ellanor123.leijidianji++;
+            this.leijidianji++;
             this.label41.Text = "";
             // Every sixth click (the counter passes 5) sets both refresh flags and restarts the
             // count. The next switch into "pz" then calls tianmaozh, because maobaocun is true,
             // and clears the flag again.
-            if (Ellanor123.leijidianji > 5)
+            if (this.leijidianji > 5)
             {
                 JALBELIO.Form1denglu.main.pibaocun = true;
                 JALBELIO.Form1denglu.main.maobaocun = true;
-                Ellanor123.leijidianji = 0;
+                this.leijidianji = 0;
             }
             this.shougongxiala = false;
             this.checkBox1.Checked = false;

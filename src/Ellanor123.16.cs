@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Media;
 
-using AccessHelper_NameSpace;
-using DevComponents.DotNetBar;
 
 namespace JALBELIO
 {
@@ -35,7 +33,7 @@ namespace JALBELIO
                             // Single quotes are doubled so the typed code stays inside the SQL
                             // literal.
                             string ssss = "select name,yunfeijine,jine from guige where zhujifu ='" + this.comboBox4.Text.Trim().Replace("'", "''") + "' ";
-                            DataTable ttt = AccessHelper_NameSpace.AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, ssss);
+                            DataTable ttt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, ssss);
                             // With no matching row, the text stays as typed and nothing else
                             // changes. With several rows, each is applied in turn and the last one
                             // wins.

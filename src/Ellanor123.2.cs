@@ -3,11 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
-using ZFPrinting;
-using ActiveReports.Design.Actions;
-using DHNetSDK;
  
-using CsharpHttpHelper;
  
  
 using System.Net.Mail;
@@ -20,13 +16,8 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
  
 using System.Net.Sockets;
-using NPOI.XSSF.UserModel;
-using NPOI.HSSF.UserModel;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 using System.IO.Compression;
-using ActiveReports;
-using LedDLLNet;
-using NPOI.OpenXmlFormats.Dml;
  
 
 namespace JALBELIO

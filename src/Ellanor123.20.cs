@@ -8,8 +8,6 @@ using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using DevComponents.DotNetBar;
-using GongYongLei;
 
 namespace JALBELIO
 {
@@ -734,10 +732,11 @@ namespace JALBELIO
                                         // Jet connection strings go through OleDb and all others
                                         // through SqlClient. OleDb binds parameters by position,
                                         // so the single @images marker still lines up.
+                                        byte[] content;
                                         if (Form1denglu.main.SQL.Contains("Provider=Microsoft.Jet.OLEDB.4.0"))
                                         {
                                             string sql = "UPDATE chechehao set tupian=@images where chehao='" + EscapeSqlLiteral(str_names) + "'";
-                                            byte[] content = new byte[240];
+                                            content = new byte[240];
                                             if (File.Exists(xiaoci))
                                             {
                                                 FileStream fsolds = File.OpenRead(xiaoci);

@@ -8,8 +8,6 @@ using System.IO;
 using System.Data.Odbc;
 using Microsoft.Win32;
 using System.Net.Mail;
-using ActiveReports;
-using YXU1861;
 using System.Media;
 
 

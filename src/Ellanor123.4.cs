@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using JALBELIO;
 using System.Media;
-using DevComponents.DotNetBar.Rendering;
 
 namespace JALBELIO
 {

@@ -7,15 +7,9 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Windows;
 using System.Data.SqlClient;
-using GZ001.模拟称重;
 using COAError = System.Int32;
 using System.Security.Policy;
 using Microsoft.Win32;
-using 地磅.NPOI操作db类;
-using NPOI.HSSF.UserModel;
-using 函数依赖;
-using 通信协议;
-using GZ001.Properties;
 
 namespace JALBELIO
 {

@@ -10,7 +10,6 @@ namespace JALBELIO
     using System.Text;
     using System.Threading;
     using System.Windows.Forms;
-    using YXU1861CSharp;
 
     public partial class Ellanor123 : ImeForm
     {
@@ -47,12 +46,12 @@ namespace JALBELIO
         private Label label14;
         private Label label13;
         private Label label12;
-        private Label yuel;
+        private Label MonthLabel;
         private Label label16;
         private Label nianl;
         private Label label21;
         private Label label20;
-        private Label ril;
+        private Label DayLabel;
         private Label label18;
         private Label label23;
         private Label label22;
@@ -63,7 +62,7 @@ namespace JALBELIO
         private Label pizhongshijianl;
         private Label maozhongshijianl;
         private Label pizhongsibangl;
-        private Label liushuihaol;
+        private Label serialNumberLabel;
         public ComboBox chehaoBox;
         private Button button5;
         private Label label15;
@@ -214,7 +213,7 @@ namespace JALBELIO
         private ToolStripMenuItem toolStripMenuItem4;
         private CheckBox checkBox3;
         private Button button23;
-        private Label lab_kahao;
+        private Label CardNumberLabel;
         private PictureBox pictureBox2;
         private ToolTip toolTip1;
         private Label label8;
@@ -254,22 +253,22 @@ namespace JALBELIO
         private bool duisheledxianshiguo;
         private Image showPicture;
         private Image image;
-        private Image aa;
+        private Image PhotoImage;
         private string shenfenname;
         private double yukuantixing;
         private double yuduntixing;
         private double fengding2;
         private double chalv;
         private double fengding;
-        private double qiuhe;
+        private double TotalWeight;
         private int cishusiji;
         private int leijichecc;
-        private double em;
-        private double dun;
+        private double depositRemaining;
+        private double creditRemaining;
         private double hetongyue;
         private double bencicunshu;
-        private double leijifahuo;
-        private bool yucunyichulu;
+        private double CumulativeShipment;
+        private bool depositProcessed;
         private bool teshufenbian;
         private int leijidianji;
         private Thread thread1;
@@ -279,8 +278,8 @@ namespace JALBELIO
         private double tebieshu2;
         private double dingxingjine;
         private double dingxingyufei;
-        private double yukuan1;
-        private double yudun1;
+        private double PrepaidAmount;
+        private double PrepaidTonnage;
         private bool kezhixing;
         private bool pinminggai;
         private bool chexingxuan;
@@ -289,13 +288,13 @@ namespace JALBELIO
         private int qiehuanjinchu;
         private int youce;
         private double quzhong;
-        private int maoi;
-        private int pii;
+        private int PendingGrossCount;
+        private int PendingTareCount;
         private double hetongliang;
-        private double bennianleiji;
+        private double YearToDateTotal;
         private bool shougongxiala;
         private bool tihuanguo;
-        private bool zhuanhuanguo;
+        private bool isSwapped;
         private bool tongyi;
         private bool tishiyunxu;
         private bool danweiyixiala;
@@ -312,7 +311,7 @@ namespace JALBELIO
         private int xianzhishijian;
         private int qichushijian;
         private Color maoc;
-        private Color pic;
+        private Color pictureColor;
         private string beijingshezhi;
 
         [DllImport("kernel32.dll")]

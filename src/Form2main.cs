@@ -23,12 +23,28 @@ namespace JALBELIO
         // 主界面菜单打开的窗体: 每个窗体一行 (菜单文字, 建立窗体)
         static readonly (string wenzi, Func<Form> jianli)[] chuangtiliebiao =
         {
+            ("毛重过磅 Ellanor123", () => new Ellanor123(Form1denglu.main.name, "mz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("皮重过磅 Ellanor123", () => new Ellanor123(Form1denglu.main.name, "pz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
             ("记录删除", () => { var f = new shanchujilu(); f.Load += (s, e) => f.runshanchu(); return f; }),
             ("导出导入套账", () => new Daochutaozhang()),
             ("当日记录", () => new Jingzhong("qiye")),
             ("多机联网设置", () => new Duoji()),
             ("智能报表", () => new Baobiaozhineng()),
         };
+
+        /// <summary>
+        /// 过磅窗体的底色: "mz" 取 Color 表的 maozhongR/G/B, "pz" 取 pizhongR/G/B; 未设时为窗体的默认底色
+        /// </summary>
+        internal System.Drawing.Color chengzhongse(string maopi)
+        {
+            string[] rgb = maopi == "mz" ? new[] { maozhongR, maozhongG, maozhongB } : new[] { pizhongR, pizhongG, pizhongB };
+            int r, g, b;
+            if (int.TryParse(rgb[0], out r) && int.TryParse(rgb[1], out g) && int.TryParse(rgb[2], out b))
+            {
+                return System.Drawing.Color.FromArgb(r, g, b);
+            }
+            return System.Drawing.SystemColors.Control;
+        }
 
         private MenuStrip menuStrip1;
         private ToolStripMenuItem xitongMenu;

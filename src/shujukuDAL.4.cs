@@ -176,6 +176,15 @@ namespace JALBELIO
             {
             }
 
+            // 过磅窗体保存时把这几项也写进打印用的 emp 行
+            try
+            {
+                AccessHelper.ExecuteNonQuery(connectstring, "alter table [emp] add [danjia2] nvarchar(20),[jine2] nvarchar(20),[danjia3] nvarchar(20),[jine3] nvarchar(20),[kou3] nvarchar(20),[kou4] nvarchar(20)");
+            }
+            catch (Exception e)
+            {
+            }
+
             ///颜色列表
             try
             {

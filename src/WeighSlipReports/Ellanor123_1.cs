@@ -8,9 +8,8 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Drawing.Imaging;
-using YXU1861CSharp;
 
-namespace WeighSlipReports
+namespace JALBELIO
 {
     public partial class Ellanor123 : ImeForm
     {
@@ -2458,14 +2457,5 @@ namespace WeighSlipReports
             }
         }
 
-        /// <summary>
-        /// Doubles every single quote so the value can sit inside a quoted SQL literal; for
-        /// example, A'B becomes A''B. A null gives an empty string, and no other character is
-        /// changed.
-        /// </summary>
-        private static string EscapeSql(string zhi)
-        {
-            return zhi == null ? "" : zhi.Replace("'", "''");
-        }
     }
 }
