@@ -23,8 +23,10 @@ namespace JALBELIO
         // 主界面菜单打开的窗体: 每个窗体一行 (菜单文字, 建立窗体)
         static readonly (string wenzi, Func<Form> jianli)[] chuangtiliebiao =
         {
-            ("毛重", () => new WeighingForm(Form1denglu.main.name, "mz", yanse(Form1denglu.main.maozhongR, Form1denglu.main.maozhongG, Form1denglu.main.maozhongB), yanse(Form1denglu.main.pizhongR, Form1denglu.main.pizhongG, Form1denglu.main.pizhongB), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
-            ("皮重", () => new WeighingForm(Form1denglu.main.name, "pz", yanse(Form1denglu.main.maozhongR, Form1denglu.main.maozhongG, Form1denglu.main.maozhongB), yanse(Form1denglu.main.pizhongR, Form1denglu.main.pizhongG, Form1denglu.main.pizhongB), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("毛重", () => new WeighingForm(Form1denglu.main.name, "mz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("皮重", () => new WeighingForm(Form1denglu.main.name, "pz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("毛重过磅 Ellanor123", () => new Ellanor123(Form1denglu.main.name, "mz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("皮重过磅 Ellanor123", () => new Ellanor123(Form1denglu.main.name, "pz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
             ("记录删除", () => { var f = new shanchujilu(); f.Load += (s, e) => f.runshanchu(); return f; }),
             ("导出导入套账", () => new Daochutaozhang()),
             ("版本升级", () => new Banbenshengji("", "")),
@@ -37,10 +39,18 @@ namespace JALBELIO
             ("合同客户管理", () => Form1denglu.main.yu = new Yucunkuan()),
         };
 
-        // 称重窗体的毛重、皮重底色: Color 表的 maozhongR/G/B、pizhongR/G/B
-        static System.Drawing.Color yanse(string r, string g, string b)
+        /// <summary>
+        /// 过磅窗体的底色: "mz" 取 Color 表的 maozhongR/G/B, "pz" 取 pizhongR/G/B; 未设时为窗体的默认底色
+        /// </summary>
+        internal System.Drawing.Color chengzhongse(string maopi)
         {
-            return System.Drawing.Color.FromArgb(int.Parse(r), int.Parse(g), int.Parse(b));
+            string[] rgb = maopi == "mz" ? new[] { maozhongR, maozhongG, maozhongB } : new[] { pizhongR, pizhongG, pizhongB };
+            int r, g, b;
+            if (int.TryParse(rgb[0], out r) && int.TryParse(rgb[1], out g) && int.TryParse(rgb[2], out b))
+            {
+                return System.Drawing.Color.FromArgb(r, g, b);
+            }
+            return System.Drawing.SystemColors.Control;
         }
 
         private MenuStrip menuStrip1;
