@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
-using DataDynamics.ActiveReports.ToolBoxItems;
 using System.Drawing.Imaging;
 
 
@@ -15,10 +14,6 @@ namespace JALBELIO
 {
     public partial class Ellanor : ImeForm
     {
-        private System.Windows.Forms.TextBox textBox3;
-        private string xianjinleixing;
-        private bool shoufeijisuan;
-        private string maopi;
 
         /// <summary>
         /// Doubles every single quote so the value can sit inside a quoted SQL literal, e.g. O'Neil

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using YXU1861;
-using GZ001.Util;
 
 namespace JALBELIO
 {

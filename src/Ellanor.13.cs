@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
-using DevComponents.DotNetBar;
 
 
 
@@ -10,14 +9,6 @@ namespace JALBELIO
 {
     public partial class Ellanor : ImeForm
     {
-        /// <summary>
-        /// SQL字符串转义
-        /// </summary>
-        private static string sqlzhuanyi(string zhi)
-        {
-            return zhi == null ? zhi : zhi.Replace("'", "''");
-        }
-
         /// <summary>
         /// 计算预存罐余额
         /// </summary>

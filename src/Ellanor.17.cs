@@ -6,7 +6,6 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.IO.Ports;
 using System.Drawing.Printing;
-using DevComponents.DotNetBar.SuperGrid;
 using System.Data.OleDb;
 using System.Resources;
 namespace JALBELIO

@@ -1,6 +1,5 @@
 namespace JALBELIO
 {
-    using DevComponents.DotNetBar;
     using Microsoft.Win32;
     using System;
     using System.Data.OleDb;
@@ -11,7 +10,6 @@ namespace JALBELIO
     using System.Security.Cryptography;
     using System.Windows.Forms;
     using System.Xml.XPath;
-    using YXUOpenSDK;
 
     public partial class Ellanor : ImeForm
     {

@@ -308,8 +308,7 @@ namespace JALBELIO
                         else
                         {
                             num32 = num16;
-                            num22 = Form1denglu.main.zhongliangweishu;
-                            label38.Text = num32.ToString("F" + num22);
+                            label38.Text = num32.ToString("F" + Form1denglu.main.zhongliangweishu);
                         }
                     }
                     else
@@ -321,14 +320,12 @@ namespace JALBELIO
                         if (Form1denglu.main.kgdun == "kg")
                         {
                             num32 = num16;
-                            num21 = Form1denglu.main.baoliuweishu;
-                            label38.Text = num32.ToString("F" + num21);
+                            label38.Text = num32.ToString("F" + Form1denglu.main.baoliuweishu);
                         }
                         else
                         {
                             num32 = num16;
-                            num22 = Form1denglu.main.zhongliangweishu;
-                            label38.Text = num32.ToString("F" + num22);
+                            label38.Text = num32.ToString("F" + Form1denglu.main.zhongliangweishu);
                         }
                     }
                 }

@@ -5,8 +5,6 @@ using System.Drawing.Imaging;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Net.Sockets;
-using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Controls;
 using JALBELIO;
 
 

@@ -2,9 +2,6 @@ using System;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using NPOI.HSSF.UserModel;
-using NPOI.XSSF.UserModel;
-using NPOI.SS.UserModel;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 
@@ -12,8 +9,6 @@ namespace JALBELIO
 {
     public partial class Ellanor : ImeForm
     {
-        private double dingxingjine;
-
         /// <summary>
         /// Rounds the weighing fee in textBox9 by the change-rounding rule in renqing (or
         /// renqing11), and also rounds textBox51 whenever qiyongkouhuokuan is not "0". When

@@ -4,16 +4,9 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.IO;
 using System.Data.OleDb;
-using DevComponents.DotNetBar;
 using System.Data.SqlClient;
 using System.IO.Ports;
 using Microsoft.Win32;
-using DevComponents.DotNetBar.Controls;
-using ECard;//右侧输出卡模块  
-using YXU1861CSharp;//使用身份证模块
-using NPOI.HSSF.UserModel;
-using NPOI.POIFS.FileSystem;
-using DotNet.Utilities;
 
 
 namespace JALBELIO

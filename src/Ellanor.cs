@@ -6,9 +6,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Security;
-using ToolEx;
-using GZ001ex;
 
 namespace JALBELIO
 {

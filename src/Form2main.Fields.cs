@@ -360,6 +360,7 @@ namespace JALBELIO
         public double qian55;
         public double qian66;
         public string qiangzhicoms = "";
+        public int qichushijian;
         public string qiehuan = "";
         public string qijiakou = "";
         public string qijiankou = "";
@@ -537,6 +538,7 @@ namespace JALBELIO
         public string zhuomianlujing = "";
         public int ziB;
         public string zidingliushui = "";
+        public string zidongbaocun = "";
         public string zidongjiyi = "";
         public string zidongyunxing = "";
         public int ziG;

@@ -24,7 +24,23 @@ namespace JALBELIO
         static readonly (string wenzi, Func<Form> jianli)[] chuangtiliebiao =
         {
             ("当日记录", () => new Jingzhong("qiye")),
+            ("毛重过磅 (Ellanor)", () => new Ellanor(Form1denglu.main.name, "mz", Form1denglu.main.maoyanse, Form1denglu.main.piyanse, Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("皮重过磅 (Ellanor)", () => new Ellanor(Form1denglu.main.name, "pz", Form1denglu.main.maoyanse, Form1denglu.main.piyanse, Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
         };
+
+        // 毛重、皮重过磅窗体的底色: Color 表的 maozhongR/G/B、pizhongR/G/B (未设时为窗体默认色)
+        public System.Drawing.Color maoyanse => yanse(maozhongR, maozhongG, maozhongB);
+        public System.Drawing.Color piyanse => yanse(pizhongR, pizhongG, pizhongB);
+
+        static System.Drawing.Color yanse(string r, string g, string b)
+        {
+            int hong, lv, lan;
+            if (int.TryParse(r, out hong) && int.TryParse(g, out lv) && int.TryParse(b, out lan))
+            {
+                return System.Drawing.Color.FromArgb(hong, lv, lan);
+            }
+            return System.Drawing.SystemColors.Control;
+        }
 
         private MenuStrip menuStrip1;
         private ToolStripMenuItem xitongMenu;

@@ -12,12 +12,6 @@ using System.Net.NetworkInformation;
 using System.Data.SqlClient;
 using Microsoft.Win32;
 using System.Drawing.Imaging;
-using DHNetSDKCS;
-using YXU1861CSharp;
-using NPOI.SS.UserModel;
-using NPOI.Util;
-using NPOI.XSSF.UserModel;
-using NPOI.HSSF.UserModel;
 
 namespace JALBELIO
 {
