@@ -2228,6 +2228,13 @@ namespace JALBELIO
                     {
                     }
                 }
+                // 小磅预存: 预存款未处理时, 磅费从余额扣除并提示核对
+                if (Form1denglu.main.bei6jin == "11" && !yucunyichulu && double.Parse(textBox9.Text.Trim()) > 0)
+                {
+                    chuliweikoukuan();
+                    Koukuanweichenggong koukuan = new Koukuanweichenggong();
+                    koukuan.ShowDialog();
+                }
                 if (!button5.Enabled)
                 {
                     if (yucunyichulu)
