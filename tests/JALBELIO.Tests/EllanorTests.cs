@@ -140,5 +140,98 @@ namespace JALBELIO.Tests
             Assert.Equal("13360", AccessHelper.ExecuteScalar(main.SQL, "select jingzhong from emp"));
             Assert.Single(Directory.GetFiles(dayin).Except(qian));
         }
+        [Fact]
+        public void Tare_pass_deducts_a_percentage_and_charges_the_price_per_tonne_of_the_rest()
+        {
+            main.qiyonglingkou = "1";
+            main.qiyongdanjia = "1";
+            main.zhijiedanjia = "0";
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "B22222");
+                Chengzhong(f, 30000);
+            });
+            Xianshi(Caidan("皮重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "B22222");
+                K<TextBox>(f, "textBox4").Text = "50";
+                K<TextBox>(f, "textBox5").Text = "2";
+                Bang(12000);
+                Dian(f, "button4_Click");
+                Assert.Equal("18000", K<Label>(f, "label23").Text);
+                Assert.Equal("17640", K<Label>(f, "label38").Text);
+                Assert.Equal("882", K<TextBox>(f, "textBox9").Text);
+                Dian(f, "button5_Click");
+            });
+            DataRow r = Jilu("B22222");
+            Assert.Equal(18000.0, r["jingzhong"]);
+            Assert.Equal(360.0, Convert.ToDouble(r["shijikouliang"]));
+            Assert.Equal(17640.0, r["shizhong"]);
+            Assert.Equal(50.0, Convert.ToDouble(r["danjia"]));
+            Assert.Equal(882.0, Convert.ToDouble(r["feiyong"]));
+        }
+        [Fact]
+        public void Daily_rule_numbers_each_days_weighings_from_one_beside_the_running_serial()
+        {
+            main.liushuiguize = "dangri";
+            AccessHelper.ExecuteNonQuery(main.SQL, "update liushuihao set zuida=41");
+            string jintian = DateTime.Now.ToString("yyyy-MM-dd");
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "C33333");
+                Chengzhong(f, 20000);
+                Dian(f, "button7_Click");
+                Chehao(f, "D44444");
+                Chengzhong(f, 21000);
+            });
+            DataRow c = Jilu("C33333"), d = Jilu("D44444");
+            Assert.Equal(jintian + " 000042", c["liushuihao"]);
+            Assert.Equal(jintian + " 0001", c["zidingliushui"]);
+            Assert.Equal(jintian + " 000043", d["liushuihao"]);
+            Assert.Equal(jintian + " 0002", d["zidingliushui"]);
+            DataRow l = AccessHelper.ExecuteDataTable(main.SQL, "select zuida,pingzhengbianhao,xitongshijian from liushuihao").Rows[0];
+            Assert.Equal(new object[] { "43", "2", jintian }, new object[] { l[0].ToString(), l[1].ToString(), l[2].ToString() });
+        }
+        [Fact]
+        public void Gross_pass_snaps_the_cameras_and_keeps_the_pictures_under_the_saved_serial()
+        {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            Process camera = Process.Start(new ProcessStartInfo("mono", "stubs/camera/bin/Debug/net48/Camera.exe " + port + " 640x480")
+            {
+                WorkingDirectory = ScaleTests.Root(),
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            string dir = Path.Combine(Path.GetTempPath(), "el-tupian" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                camera.StandardOutput.ReadLine();
+                main.shipin = "1";
+                main.lushu = "2";
+                main.yingpanip = "127.0.0.1:" + port;
+                main.tongdao1 = 1;
+                main.tongdao2 = 2;
+                main.tupianduanfile = dir;
+                main.maopiriqi = "11";
+                string serial = DateTime.Now.ToString("yyyy-MM-dd ") + "000001";
+                Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+                {
+                    Chehao(f, "E55555");
+                    Chengzhong(f, 26000);
+                    Assert.Equal(serial, K<Label>(f, "liushuihaol").Text);
+                });
+                string zhuapai = Path.Combine(dir, "zhuapai", DateTime.Now.ToString("yyyy-MM-dd"));
+                Assert.Equal(new[] { serial + "mao1.JPG", serial + "mao2.JPG" }, Directory.GetFiles(zhuapai).Select(Path.GetFileName).OrderBy(x => x));
+                Assert.Equal(1, Convert.ToInt32(AccessHelper.ExecuteScalar(main.SQL, "select count(*) from tupian where liushuihao=@p0", serial)));
+            }
+            finally
+            {
+                camera.Kill();
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            }
+        }
     }
 }
