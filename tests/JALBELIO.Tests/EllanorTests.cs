@@ -233,5 +233,94 @@ namespace JALBELIO.Tests
                 if (Directory.Exists(dir)) Directory.Delete(dir, true);
             }
         }
+        [Fact]
+        public void Completed_weighing_is_shown_and_spoken_on_the_LED_host()
+        {
+            using (var board = new DeviceTests.BoardsStandIn())
+            {
+                main.guigenamenei = "11^2^0^" + board.Led1;
+                string[] led = main.guigenamenei.Split('^');
+                Array.Copy(led, main.Ledneirong1, led.Length);
+                main.Ledneirong1[6] = "ch";
+                main.Ledneirong1[7] = "jz";
+                main.Ledneirong1[10] = "1";
+                Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+                {
+                    Chehao(f, "F66666");
+                    Chengzhong(f, 25000);
+                });
+                Xianshi(Caidan("皮重过磅 (Ellanor)"), f =>
+                {
+                    Chehao(f, "F66666");
+                    Chengzhong(f, 12000);
+                });
+                string[] log = null;
+                for (int i = 0; i < 50 && (log = File.ReadAllLines(board.Log)).Length < 6; i++) Thread.Sleep(100);
+                log = log.Select(l => l.Substring(l.IndexOf(" led1 ") + 1)).ToArray();
+                // the gross pass shows the plate, the tare pass the plate and the net; each is spoken
+                Assert.Equal(new[] { "led1 0:F66666", "led1 1: ", "led1 V:[s4]车号F六六六六六" }, log.Take(3));
+                Assert.Equal(new[] { "led1 0:F66666", "led1 1:净重13000kg" }, log.Skip(3).Take(2));
+                Assert.StartsWith("led1 V:[s4]车号F六六六六六[s3]毛重25000kg皮重12000kg净重13000kg", log[5]);
+            }
+        }
+        [Fact]
+        public void Swiped_vehicle_card_fills_the_plate_and_its_number_goes_into_the_record()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "el-m1-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, "uid 1A2B3C4D\n");
+            Environment.SetEnvironmentVariable("JALBELIO_M1CARD", file);
+            try
+            {
+                // the card as it is issued: sector 3, key A, the number encrypted with M1miyao
+                mycard ka = new mycard();
+                ka.Connect();
+                ka.SeekCard();
+                ka.Auth("FFFFFFFFFFFF", 3);
+                ka.WriteData(ka.jiamishuju("12345678", "AA" + "123456789012345678" + "000000000000"), 12);
+                ka.Disconnect();
+                AccessHelper.ExecuteNonQuery(main.SQL, "insert into chechehao(name,chehao,kahao) values('G77777','G77777','123456789012345678')");
+                main.qiyongneidao = "22";
+                main.keyA = "FFFFFFFFFFFF";
+                main.shanqu = 3;
+                main.M1miyao = "12345678";
+                Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+                {
+                    Dian(f, "button23_Click");
+                    Assert.Equal("G77777", K<TextBox>(f, "textBox3").Text);
+                    Chengzhong(f, 28000);
+                });
+                Assert.Equal("123456789012345678", Jilu("G77777")["kahao"]);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("JALBELIO_M1CARD", null);
+                File.Delete(file);
+            }
+        }
+        [Fact]
+        public void Fee_of_a_prepaid_customer_comes_off_the_running_deposit()
+        {
+            main.qiyongdanjia = "1";
+            main.zhijiedanjia = "0";
+            main.qiyongyucunkuan = "1";
+            AccessHelper.ExecuteNonQuery(main.SQL, "insert into yucunkuan(danwei,yukuan,yudun,bencicunkuan,biaozhi,yucunliushui) values('甲公司',1000,0,1000,'正在执行','0000001')");
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "H88888");
+                Chengzhong(f, 22000);
+            });
+            Xianshi(Caidan("皮重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "H88888");
+                K<ComboBox>(f, "comboBox3").Text = "甲公司";
+                K<TextBox>(f, "textBox4").Text = "50";
+                Chengzhong(f, 12000);
+                Assert.Equal("余额:500", K<Label>(f, "label37").Text);
+            });
+            Assert.Equal(500.0, AccessHelper.ExecuteScalar(main.SQL, "select yukuan from yucunkuan where danwei='甲公司'"));
+            DataRow r = Jilu("H88888");
+            Assert.Equal(500.0, Convert.ToDouble(r["feiyong"]));
+            Assert.Equal(500.0, Convert.ToDouble(r["shuifenkouzhong"]));
+        }
     }
 }
