@@ -33,7 +33,7 @@ namespace JALBELIO.Tests
             {
                 AccessHelper.ExecuteNonQuery(main.SQL, "delete from " + biao);
             }
-            AccessHelper.ExecuteNonQuery(main.SQL, "update liushuihao set zuida=0,zuidashi=0");
+            AccessHelper.ExecuteNonQuery(main.SQL, "update liushuihao set zuida=0,zuidashi=0,yucunliushui=0");
             scale = Process.Start(new ProcessStartInfo("python3", "stubs/scale/scale.py --weight 0")
             {
                 WorkingDirectory = ScaleTests.Root(),
@@ -86,6 +86,39 @@ namespace JALBELIO.Tests
         static void Dian(Form f, string handler, EventArgs e = null)
         {
             f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(f, new object[] { null, e ?? EventArgs.Empty });
+        }
+
+        // Answers the next dialog of type T with its button of that caption.
+        static void Huida<T>(string anniu, Action<T> xian = null) where T : Form
+        {
+            Huida(f => f is T, anniu, f => xian?.Invoke((T)f));
+        }
+
+        // Answers the next dialog that shi picks (a message box: its type MessageBoxForm) with its
+        // button of that caption.
+        static void Huida(Func<Form, bool> shi, string anniu, Action<Form> xian = null)
+        {
+            var shizhong = new System.Windows.Forms.Timer { Interval = 100 };
+            shizhong.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(shi);
+                if (f != null)
+                {
+                    shizhong.Stop();
+                    xian?.Invoke(f);
+                    Anniu(f).First(b => b.Text == anniu).PerformClick();
+                }
+            };
+            shizhong.Start();
+        }
+
+        static IEnumerable<Button> Anniu(Control c)
+        {
+            foreach (Control x in c.Controls)
+            {
+                if (x is Button) yield return (Button)x;
+                foreach (Button b in Anniu(x)) yield return b;
+            }
         }
 
         // Types the plate as the operator does: the plate box's key-up looks the vehicle up.
@@ -321,6 +354,47 @@ namespace JALBELIO.Tests
             DataRow r = Jilu("H88888");
             Assert.Equal(500.0, Convert.ToDouble(r["feiyong"]));
             Assert.Equal(500.0, Convert.ToDouble(r["shuifenkouzhong"]));
+        }
+        [Fact]
+        public void Prestored_tare_is_looked_up_by_plate_and_completes_the_gross_pass_at_once()
+        {
+            Xianshi(Caidan("皮重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "J99999");
+                K<CheckBox>(f, "checkBox1").Checked = true;
+                Huida<yucuntishi>("确定");
+                Huida(x => x.GetType().Name == "MessageBoxForm", "OK");
+                Bang(11000);
+                Dian(f, "button4_Click");
+                Dian(f, "button5_Click");
+            });
+            DataRow che = AccessHelper.ExecuteDataTable(main.SQL, "select pizhong,liushuihao from chechehao where chehao='J99999'").Rows[0];
+            Assert.Equal(11000.0, che["pizhong"]);
+            Assert.Equal(DateTime.Now.ToString("yy-MM-dd") + "预存 00001", che["liushuihao"]);
+            Assert.Equal(0, Convert.ToInt32(AccessHelper.ExecuteScalar(main.SQL, "select count(*) from chengzhong")));
+
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "J99999");
+                Assert.Equal("11000", K<TextBox>(f, "textBox1").Text);
+                Chengzhong(f, 31000);
+            });
+            DataRow r = Jilu("J99999");
+            Assert.Equal("1", r["wancheng"]);
+            Assert.Equal(new object[] { 31000.0, 11000.0, 20000.0 }, new[] { r["maozhong"], r["pizhong"], r["jingzhong"] });
+        }
+        [Fact]
+        public void Style_settings_from_the_form_menu_are_stored_and_applied_to_the_form()
+        {
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Assert.True(K<Button>(f, "button8").Visible);
+                Huida<Fenggeshezhi>("保存", d => d.xuanxiang.Single(x => x.Text.StartsWith("隐藏")).Checked = true);
+                Dian(f, "toolStripMenuItem2_Click");
+                Assert.False(K<Button>(f, "button8").Visible);
+            });
+            Assert.Equal("1", main.qiehuan);
+            Assert.Equal("1", AccessHelper.ExecuteScalar(main.SQL, "select qiehuan from Gongsi"));
         }
     }
 }
