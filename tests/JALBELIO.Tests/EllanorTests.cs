@@ -174,9 +174,10 @@ namespace JALBELIO.Tests
             Assert.Single(Directory.GetFiles(dayin).Except(qian));
         }
         [Fact]
-        public void Tare_pass_deducts_a_percentage_and_charges_the_price_per_tonne_of_the_rest()
+        public void Tare_pass_deducts_a_percentage_and_charges_price_and_freight_per_tonne_of_the_rest()
         {
             main.qiyonglingkou = "1";
+            main.qiyongyunfei = "1";
             main.qiyongdanjia = "1";
             main.zhijiedanjia = "0";
             Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
@@ -189,11 +190,13 @@ namespace JALBELIO.Tests
                 Chehao(f, "B22222");
                 K<TextBox>(f, "textBox4").Text = "50";
                 K<TextBox>(f, "textBox5").Text = "2";
+                K<TextBox>(f, "textBox37").Text = "20";
                 Bang(12000);
                 Dian(f, "button4_Click");
                 Assert.Equal("18000", K<Label>(f, "label23").Text);
                 Assert.Equal("17640", K<Label>(f, "label38").Text);
                 Assert.Equal("882", K<TextBox>(f, "textBox9").Text);
+                Assert.Equal("352.80", K<TextBox>(f, "textBox48").Text);
                 Dian(f, "button5_Click");
             });
             DataRow r = Jilu("B22222");
@@ -202,6 +205,7 @@ namespace JALBELIO.Tests
             Assert.Equal(17640.0, r["shizhong"]);
             Assert.Equal(50.0, Convert.ToDouble(r["danjia"]));
             Assert.Equal(882.0, Convert.ToDouble(r["feiyong"]));
+            Assert.Equal(new[] { 20.0, 352.8, 352.8 }, new[] { "yunfeidanjia", "yingjieyunfei", "yunfeijine" }.Select(c => Convert.ToDouble(r[c])));
         }
         [Fact]
         public void Daily_rule_numbers_each_days_weighings_from_one_beside_the_running_serial()
@@ -395,6 +399,101 @@ namespace JALBELIO.Tests
             });
             Assert.Equal("1", main.qiehuan);
             Assert.Equal("1", AccessHelper.ExecuteScalar(main.SQL, "select qiehuan from Gongsi"));
+        }
+        [Fact]
+        public void Repeat_gross_under_the_replace_rule_rewrites_the_open_record_and_keeps_its_serial()
+        {
+            main.chongfu = "3";
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "K10101");
+                Chengzhong(f, 25000);
+            });
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "K10101");
+                Huida<Chongfuguobang>("继续过磅");
+                Huida(x => x.GetType().Name == "MessageBoxForm", "Yes");
+                Chengzhong(f, 26000);
+            });
+            DataRow r = Jilu("K10101");
+            Assert.Equal(26000.0, r["maozhong"]);
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd ") + "000001", r["liushuihao"]);
+            Assert.Equal("0", r["wancheng"]);
+        }
+
+        [Fact]
+        public void Indicator_without_communication_closes_the_form_without_weighing()
+        {
+            main.coms = "";
+            Ellanor form = Caidan("毛重过磅 (Ellanor)");
+            Xianshi(form, f =>
+            {
+                Chehao(f, "L20202");
+                Huida(x => x.GetType().Name == "MessageBoxForm", "OK");
+                Dian(f, "button4_Click");
+                Assert.True(f.IsDisposed || !f.Visible);
+                Assert.Equal("", K<Label>(f, "label21").Text);
+            });
+            Assert.Equal(0, Convert.ToInt32(AccessHelper.ExecuteScalar(main.SQL, "select count(*) from chengzhong")));
+        }
+        [Fact]
+        public void Tare_first_waits_for_the_gross_which_completes_it()
+        {
+            Xianshi(Caidan("皮重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "M30303");
+                Chengzhong(f, 9000);
+            });
+            Assert.Equal("2", Jilu("M30303")["wancheng"]);
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "M30303");
+                Assert.Equal("9000", K<Label>(f, "label22").Text);
+                Chengzhong(f, 24000);
+            });
+            DataRow r = Jilu("M30303");
+            Assert.Equal("1", r["wancheng"]);
+            Assert.Equal(new object[] { 24000.0, 9000.0, 15000.0 }, new[] { r["maozhong"], r["pizhong"], r["jingzhong"] });
+        }
+        [Fact]
+        public void Opening_the_form_drops_tare_records_left_open_longer_than_the_set_days()
+        {
+            main.qichushijian = 3;
+            foreach (var (chehao, tian) in new[] { ("N1", -5), ("N2", -1) })
+            {
+                AccessHelper.ExecuteNonQuery(main.SQL, "INSERT INTO chengzhong(liushuihao,chehao,pizhong,pizhongshijian,riqi,wancheng) values(@p0,@p1,9000,@p2,@p2,'2')",
+                    chehao, chehao, DateTime.Now.AddDays(tian));
+            }
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f => { });
+            Assert.Equal(new[] { "N2" }, AccessHelper.ExecuteDataTable(main.SQL, "select chehao from chengzhong").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+
+            // where the fee is charged on the whole weight, such records are closed instead
+            main.qiyongdanjia = "1";
+            main.zongzhongshoufei = "1";
+            main.qichushijian = 0;
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f => { });
+            Assert.Equal("1", Jilu("N2")["wancheng"]);
+        }
+        [Fact]
+        public void Weighing_again_within_the_set_minutes_is_saved_only_when_confirmed()
+        {
+            main.xianzhishijian = 30;
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f => { Chehao(f, "P40404"); Chengzhong(f, 25000); });
+            Xianshi(Caidan("皮重过磅 (Ellanor)"), f => { Chehao(f, "P40404"); Chengzhong(f, 10000); });
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "P40404");
+                Huida<Tishixianzhishijian>("取消");
+                Chengzhong(f, 26000);
+                Assert.True(K<Button>(f, "button5").Enabled);
+                Huida<Tishixianzhishijian>("继续保存");
+                Dian(f, "button5_Click");
+            });
+            DataTable dt = AccessHelper.ExecuteDataTable(main.SQL, "select maozhong,wancheng from chengzhong where chehao='P40404' order by ID");
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal(26000.0, dt.Rows[1]["maozhong"]);
+            Assert.Equal("0", dt.Rows[1]["wancheng"]);
         }
     }
 }
