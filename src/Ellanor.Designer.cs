@@ -848,7 +848,7 @@ namespace JALBELIO
             label7.Location = new Point(480, 443);
             label7.Size = new Size(44, 26);
             label7.Name = "label7";
-            label7.Text = "kg";
+            label7.Text = "元";
             label7.TextAlign = ContentAlignment.MiddleLeft;
             textBox42.Location = new Point(314, 445);
             textBox42.Size = new Size(74, 24);
@@ -861,7 +861,7 @@ namespace JALBELIO
             label6.Location = new Point(480, 443);
             label6.Size = new Size(44, 26);
             label6.Name = "label6";
-            label6.Text = "kg";
+            label6.Text = "元";
             label6.TextAlign = ContentAlignment.MiddleLeft;
             textBox43.Location = new Point(392, 440);
             textBox43.Size = new Size(84, 29);
@@ -870,7 +870,7 @@ namespace JALBELIO
             label5.Location = new Point(480, 443);
             label5.Size = new Size(44, 26);
             label5.Name = "label5";
-            label5.Text = "kg";
+            label5.Text = "元";
             label5.TextAlign = ContentAlignment.MiddleLeft;
             textBox40.Location = new Point(314, 445);
             textBox40.Size = new Size(74, 24);
@@ -883,7 +883,7 @@ namespace JALBELIO
             label1.Location = new Point(480, 443);
             label1.Size = new Size(44, 26);
             label1.Name = "label1";
-            label1.Text = "kg";
+            label1.Text = "元/吨";
             label1.TextAlign = ContentAlignment.MiddleLeft;
             textBox41.Location = new Point(392, 440);
             textBox41.Size = new Size(84, 29);
@@ -900,7 +900,7 @@ namespace JALBELIO
             label10.Location = new Point(480, 443);
             label10.Size = new Size(44, 26);
             label10.Name = "label10";
-            label10.Text = "kg";
+            label10.Text = "元";
             label10.TextAlign = ContentAlignment.MiddleLeft;
             textBox39.Location = new Point(392, 440);
             textBox39.Size = new Size(84, 29);
@@ -946,7 +946,7 @@ namespace JALBELIO
             label24.Location = new Point(480, 443);
             label24.Size = new Size(44, 26);
             label24.Name = "label24";
-            label24.Text = "kg";
+            label24.Text = "元";
             label24.TextAlign = ContentAlignment.MiddleLeft;
             textBox45.Location = new Point(314, 445);
             textBox45.Size = new Size(74, 24);
@@ -1047,7 +1047,7 @@ namespace JALBELIO
             label46.Location = new Point(480, 443);
             label46.Size = new Size(44, 26);
             label46.Name = "label46";
-            label46.Text = "kg";
+            label46.Text = "元";
             label46.TextAlign = ContentAlignment.MiddleLeft;
             textBox46.Location = new Point(392, 440);
             textBox46.Size = new Size(84, 29);
@@ -1095,7 +1095,7 @@ namespace JALBELIO
             label47.Location = new Point(480, 443);
             label47.Size = new Size(44, 26);
             label47.Name = "label47";
-            label47.Text = "kg";
+            label47.Text = "";
             label47.TextAlign = ContentAlignment.MiddleLeft;
             textBox53.Location = new Point(392, 440);
             textBox53.Size = new Size(84, 29);
