@@ -23,23 +23,25 @@ namespace JALBELIO
         // 主界面菜单打开的窗体: 每个窗体一行 (菜单文字, 建立窗体)
         static readonly (string wenzi, Func<Form> jianli)[] chuangtiliebiao =
         {
+            ("毛重", () => new WeighingForm(Form1denglu.main.name, "mz", yanse(Form1denglu.main.maozhongR, Form1denglu.main.maozhongG, Form1denglu.main.maozhongB), yanse(Form1denglu.main.pizhongR, Form1denglu.main.pizhongG, Form1denglu.main.pizhongB), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("皮重", () => new WeighingForm(Form1denglu.main.name, "pz", yanse(Form1denglu.main.maozhongR, Form1denglu.main.maozhongG, Form1denglu.main.maozhongB), yanse(Form1denglu.main.pizhongR, Form1denglu.main.pizhongG, Form1denglu.main.pizhongB), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("记录删除", () => { var f = new shanchujilu(); f.Load += (s, e) => f.runshanchu(); return f; }),
+            ("导出导入套账", () => new Daochutaozhang()),
+            ("版本升级", () => new Banbenshengji("", "")),
             ("当日记录", () => new Jingzhong("qiye")),
-            ("毛重过磅 (Ellanor)", () => new Ellanor(Form1denglu.main.name, "mz", Form1denglu.main.maoyanse, Form1denglu.main.piyanse, Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
-            ("皮重过磅 (Ellanor)", () => new Ellanor(Form1denglu.main.name, "pz", Form1denglu.main.maoyanse, Form1denglu.main.piyanse, Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("多机联网设置", () => new Duoji()),
+            ("假磅单", () => new Jiabangdan(Form1denglu.main.dataGridView1.CurrentRow?.Cells[0].Value?.ToString() ?? "")),
+            ("手工录单", () => new Shougongludan()),
+            ("粮食手工录单", () => new AAliangshishougong()),
+            ("智能报表", () => new Baobiaozhineng()),
+            ("毛重过磅 (Ellanor)", () => new Ellanor(Form1denglu.main.name, "mz", yanse(Form1denglu.main.maozhongR, Form1denglu.main.maozhongG, Form1denglu.main.maozhongB), yanse(Form1denglu.main.pizhongR, Form1denglu.main.pizhongG, Form1denglu.main.pizhongB), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("皮重过磅 (Ellanor)", () => new Ellanor(Form1denglu.main.name, "pz", yanse(Form1denglu.main.maozhongR, Form1denglu.main.maozhongG, Form1denglu.main.maozhongB), yanse(Form1denglu.main.pizhongR, Form1denglu.main.pizhongG, Form1denglu.main.pizhongB), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
         };
 
-        // 毛重、皮重过磅窗体的底色: Color 表的 maozhongR/G/B、pizhongR/G/B (未设时为窗体默认色)
-        public System.Drawing.Color maoyanse => yanse(maozhongR, maozhongG, maozhongB);
-        public System.Drawing.Color piyanse => yanse(pizhongR, pizhongG, pizhongB);
-
+        // 称重窗体的毛重、皮重底色: Color 表的 maozhongR/G/B、pizhongR/G/B
         static System.Drawing.Color yanse(string r, string g, string b)
         {
-            int hong, lv, lan;
-            if (int.TryParse(r, out hong) && int.TryParse(g, out lv) && int.TryParse(b, out lan))
-            {
-                return System.Drawing.Color.FromArgb(hong, lv, lan);
-            }
-            return System.Drawing.SystemColors.Control;
+            return System.Drawing.Color.FromArgb(int.Parse(r), int.Parse(g), int.Parse(b));
         }
 
         private MenuStrip menuStrip1;
@@ -270,6 +272,8 @@ namespace JALBELIO
             bei4zujin = mingchengzu("bei4", "name", null, "进货");
             bei4zunei = mingchengzu("bei4", "name", null, "内倒");
             bei4zuxiao = mingchengzu("bei4", "name", null, "销售");
+            // 智能报表的显示列 (Color.zhinengziduannames, 以逗号结尾, 末项为空)
+            jinzu = zhinengziduannames.Split(',');
         }
 
         /// <summary>
@@ -457,7 +461,7 @@ namespace JALBELIO
         }
 
         // 把行写入远程的同名表 (两边都有的列); chengzhong 的行写完后本地记为已上传
-        private void fasong(string biao, DataTable dt, bool tihuan)
+        internal void fasong(string biao, DataTable dt, bool tihuan)
         {
             DataTable yuancheng = Chaxun(FuwuqiSql, "select top 0 * from " + biao);
             foreach (DataRow r in dt.Rows)
