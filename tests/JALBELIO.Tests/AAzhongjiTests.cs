@@ -70,7 +70,8 @@ namespace JALBELIO.Tests
         // Opens the window as the menu does and runs zuo once it is shown, then closes it.
         void Chuangkou(string maopi, Action<AAzhongji> zuo)
         {
-            using (AAzhongji f = main.Zhongjichuangkou(maopi))
+            var caidan = (ValueTuple<string, Func<Form>>[])typeof(Form2main).GetField("chuangtiliebiao", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            using (AAzhongji f = (AAzhongji)caidan.Single(x => x.Item1 == (maopi == "mz" ? "毛重过磅 (AAzhongji)" : "皮重过磅 (AAzhongji)")).Item2())
             {
                 f.Shown += (s, e) =>
                 {
