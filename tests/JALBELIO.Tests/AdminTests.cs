@@ -224,9 +224,9 @@ namespace JALBELIO.Tests
         [Fact]
         public void Deleting_one_weighing_or_one_voided_weighing_and_todays_net_weighing_is_kept_under_daily_numbering()
         {
-            Jilu("D-1", "1", DateTime.Now.AddMinutes(-30));
-            Jilu("D-2", "1", DateTime.Now.AddMinutes(-20));
-            Jilu("D-3", "4", DateTime.Now.AddMinutes(-10));
+            Jilu("D-1", "1", DateTime.Today.AddSeconds(1));
+            Jilu("D-2", "1", DateTime.Today.AddSeconds(2));
+            Jilu("D-3", "4", DateTime.Today.AddSeconds(3));
             main.suodingmaopi = "1";
             var f = Shanchu();
             Caidan(f, "dataGridView1", 1, "彻底删除本条");

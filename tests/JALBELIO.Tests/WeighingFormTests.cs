@@ -230,6 +230,7 @@ namespace JALBELIO.Tests
             main.qiyongdanjia = "1";
             main.zhijiedanjia = "0";
             main.morendanjia = 50;
+            main.baoliuweishu = "2";
             WeighingForm pz = Huipi("C33333");
             Kongjian<TextBox>(pz, "textBox5").Text = "2";
             Do(pz, "textBox5_KeyUp", new KeyEventArgs(Keys.D2));
