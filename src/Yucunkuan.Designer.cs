@@ -130,7 +130,8 @@ namespace JALBELIO
             this.dgvInfo.ReadOnly = true;
             dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             this.dgvInfo.RowsDefaultCellStyle = dataGridViewCellStyle4;
-            this.dgvInfo.RowTemplate.Height = 23;
+            // Mono draws no text in a cell lower than the 12pt font's line height
+            this.dgvInfo.RowTemplate.Height = 30;
             this.dgvInfo.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvInfo.Size = new System.Drawing.Size(1045, 541);
             this.dgvInfo.TabIndex = 81;

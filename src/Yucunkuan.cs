@@ -825,9 +825,19 @@ namespace JALBELIO
             // The grid is rebound to the page only, so grid row indexes and the painted row
             // numbers restart at 1 on every page. Every handler that reads dgvInfo[col,
             // CurrentCell.RowIndex] therefore sees page-relative rows.
+            // Mono makes the generated columns anew for a new data source; their headings, widths
+            // and visibility from data() are put back on them.
+            DataGridViewColumn[] lie = new DataGridViewColumn[dgvInfo.Columns.Count];
+            dgvInfo.Columns.CopyTo(lie, 0);
             bdsInfo.DataSource = dtTemp;
             bdnInfo.BindingSource = bdsInfo;
             dgvInfo.DataSource = bdsInfo;
+            for (int i = 0; i < lie.Length && i < dgvInfo.Columns.Count; i++)
+            {
+                dgvInfo.Columns[i].HeaderText = lie[i].HeaderText;
+                dgvInfo.Columns[i].Width = lie[i].Width;
+                dgvInfo.Columns[i].Visible = lie[i].Visible;
+            }
         }
 
         private void toolStripButton2_Click(object sender, EventArgs e)
