@@ -98,8 +98,8 @@ namespace JALBELIO
             groupBox1 = new GroupBox { Text = "本机在远程服务器上的名称", Location = new Point(12, 40), Size = new Size(320, 130) };
             groupBox3 = new GroupBox { Text = "远程服务器", Location = new Point(12, 176), Size = new Size(320, 250) };
             groupBox4 = new GroupBox { Text = "上传", Location = new Point(344, 40), Size = new Size(320, 130) };
-            groupBox5 = new GroupBox { Text = "远程图片服务器", Location = new Point(344, 176), Size = new Size(320, 160) };
-            groupBox6 = new GroupBox { Text = "服务器限额", Location = new Point(344, 342), Size = new Size(320, 130) };
+            groupBox5 = new GroupBox { Text = "远程图片服务器", Location = new Point(344, 176), Size = new Size(320, 176) };
+            groupBox6 = new GroupBox { Text = "服务器限额", Location = new Point(344, 358), Size = new Size(320, 130) };
             groupBox2 = new GroupBox { Text = "流水号", Location = new Point(12, 432), Size = new Size(320, 90), Visible = false };
 
             Hang(groupBox1, 0, "公司简称", textBox37);
@@ -164,9 +164,9 @@ namespace JALBELIO
             label15 = Hang(groupBox2, 1, "本机流水号", textBox19);
             label30 = new Label { Location = new Point(12, 440), AutoSize = true };
 
-            button2 = new Button { Text = "button2", Location = new Point(344, 480), Size = new Size(72, 28), Visible = false };
-            button15 = new Button { Text = "button15", Location = new Point(424, 480), Size = new Size(72, 28), Visible = false };
-            button16 = new Button { Text = "button16", Location = new Point(504, 480), Size = new Size(72, 28), Visible = false };
+            button2 = new Button { Text = "button2", Location = new Point(344, 494), Size = new Size(72, 28), Visible = false };
+            button15 = new Button { Text = "button15", Location = new Point(424, 494), Size = new Size(72, 28), Visible = false };
+            button16 = new Button { Text = "button16", Location = new Point(504, 494), Size = new Size(72, 28), Visible = false };
             treeView1 = new TreeView { Location = new Point(676, 48), Size = new Size(180, 470), Visible = false };
             progressBar1 = new ProgressBar { Location = new Point(12, 530), Size = new Size(844, 20), Visible = false };
 

@@ -29,6 +29,18 @@ namespace JALBELIO
         }
 
         /// <summary>
+        /// 没有释放的窗体由终结器回收时什么也不做: Mono 的 Form 在那里还要让它的所有者重新布局,
+        /// 所有者的字体若已先被回收, 整个程序就崩溃
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                base.Dispose(disposing);
+            }
+        }
+
+        /// <summary>
         /// 界面布局用: 把控件 c 放到 fu 的 (x, y) 处, 宽 kuan
         /// </summary>
         protected static void Fang(Control fu, Control c, int x, int y, int kuan)
