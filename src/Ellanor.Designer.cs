@@ -883,7 +883,7 @@ namespace JALBELIO
             label1.Location = new Point(480, 443);
             label1.Size = new Size(44, 26);
             label1.Name = "label1";
-            label1.Text = "元/吨";
+            label1.Text = "元";
             label1.TextAlign = ContentAlignment.MiddleLeft;
             textBox41.Location = new Point(392, 440);
             textBox41.Size = new Size(84, 29);
