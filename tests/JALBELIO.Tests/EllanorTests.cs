@@ -362,9 +362,11 @@ namespace JALBELIO.Tests
         [Fact]
         public void Prestored_tare_is_looked_up_by_plate_and_completes_the_gross_pass_at_once()
         {
+            main.yunxuyucun = "1";
             Xianshi(Caidan("皮重过磅 (Ellanor)"), f =>
             {
                 Chehao(f, "J99999");
+                Assert.True(K<CheckBox>(f, "checkBox1").Visible);
                 K<CheckBox>(f, "checkBox1").Checked = true;
                 Huida<yucuntishi>("确定");
                 Huida(x => x.GetType().Name == "MessageBoxForm", "OK");
