@@ -497,5 +497,25 @@ namespace JALBELIO.Tests
             Assert.Equal(26000.0, dt.Rows[1]["maozhong"]);
             Assert.Equal("0", dt.Rows[1]["wancheng"]);
         }
+        [Fact]
+        public void Gross_over_the_vehicles_limit_is_dropped_or_saved_at_the_limit_as_answered()
+        {
+            main.qiyongchaoxian = "1";
+            main.chaoxianbaocun = "3";
+            AccessHelper.ExecuteNonQuery(main.SQL, "insert into chaoxianxinxi(chehao,shangxian) values('R50505',49)");
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "R50505");
+                Huida<Chaoxianle>("取消过磅");
+                Bang(52000);
+                Dian(f, "button4_Click");
+                Assert.Equal("", K<TextBox>(f, "textBox3").Text);
+
+                Chehao(f, "R50505");
+                Huida<Chaoxianle>("继续");
+                Chengzhong(f, 52000);
+            });
+            Assert.Equal(49000.0, Jilu("R50505")["maozhong"]);
+        }
     }
 }
