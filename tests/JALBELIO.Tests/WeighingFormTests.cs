@@ -157,7 +157,7 @@ namespace JALBELIO.Tests
         public void Gross_then_tare_of_a_truck_is_saved_as_one_record_with_the_days_serial()
         {
             indicator.Set("25360");
-            WeighingForm mz = Caidan("毛重");
+            WeighingForm mz = Caidan("毛重过磅 (WeighingForm)");
             Chengzhong(mz, "A12345");
             Assert.Equal("25360", Wenzi(mz, "textBox8"));
             Do(mz, "button5_Click");
@@ -169,7 +169,7 @@ namespace JALBELIO.Tests
             Assert.Equal(25360.0, r["maozhong"]);
 
             indicator.Set("10200");
-            WeighingForm pz = Caidan("皮重");
+            WeighingForm pz = Caidan("皮重过磅 (WeighingForm)");
             Chengzhong(pz, "A12345");
             Assert.Equal(serial, Wenzi(pz, "SerialNumberLabel"));
             Assert.Equal("25360", Wenzi(pz, "textBox8"));
@@ -184,11 +184,11 @@ namespace JALBELIO.Tests
         WeighingForm Huipi(string chehao)
         {
             indicator.Set("25360");
-            WeighingForm mz = Caidan("毛重");
+            WeighingForm mz = Caidan("毛重过磅 (WeighingForm)");
             Chengzhong(mz, chehao);
             Do(mz, "button5_Click");
             indicator.Set("10200");
-            WeighingForm pz = Caidan("皮重");
+            WeighingForm pz = Caidan("皮重过磅 (WeighingForm)");
             Chengzhong(pz, chehao);
             return pz;
         }
@@ -197,7 +197,7 @@ namespace JALBELIO.Tests
         public void A_registered_truck_brings_its_goods_and_customer()
         {
             Form2main.Zhixing(main.SQL, "insert into chechehao(chehao,pinming,danwei,guige,pizhongshijian) values('M30303','煤','甲厂','大车','2024-01-02 08:00:00')");
-            WeighingForm mz = Caidan("毛重");
+            WeighingForm mz = Caidan("毛重过磅 (WeighingForm)");
             Kongjian<TextBox>(mz, "textBox3").Text = "M30303";
             Do(mz, "textBox3_KeyUp", new KeyEventArgs(Keys.D3));
             Assert.Equal("煤", Wenzi(mz, "comboBox2"));
@@ -247,7 +247,7 @@ namespace JALBELIO.Tests
         public void Axle_weighing_sums_the_head_and_the_tail_and_needs_both()
         {
             indicator.Set("14000");
-            WeighingForm mz = Caidan("毛重");
+            WeighingForm mz = Caidan("毛重过磅 (WeighingForm)");
             Kongjian<TextBox>(mz, "textBox3").Text = "L20202";
             Do(mz, "textBox3_KeyUp", new KeyEventArgs(Keys.D2));
             Do(mz, "button21_Click");
@@ -275,18 +275,18 @@ namespace JALBELIO.Tests
         public void A_second_gross_for_a_truck_still_on_a_gross_record_is_refused_or_replaces_it()
         {
             indicator.Set("25360");
-            WeighingForm mz = Caidan("毛重");
+            WeighingForm mz = Caidan("毛重过磅 (WeighingForm)");
             Chengzhong(mz, "E55555");
             Do(mz, "button5_Click");
             indicator.Set("26000");
             main.chongfu = "4";
-            WeighingForm zai = Caidan("毛重");
+            WeighingForm zai = Caidan("毛重过磅 (WeighingForm)");
             Tishi(() => Chengzhong(zai, "E55555"), anniu: "继续过磅");
             Assert.Contains(Tishi(() => Do(zai, "button5_Click")), t => t.Contains("已经存在"));
             Assert.Equal(25360.0, Jilu("E55555")["maozhong"]);
 
             main.chongfu = "1";
-            zai = Caidan("毛重");
+            zai = Caidan("毛重过磅 (WeighingForm)");
             Tishi(() => Chengzhong(zai, "E55555"), anniu: "继续过磅");
             Tishi(() => Do(zai, "button5_Click"), DialogResult.Yes);
             DataRow r = Jilu("E55555");
@@ -298,7 +298,7 @@ namespace JALBELIO.Tests
         public void A_zero_reading_takes_no_weight()
         {
             indicator.Set("0");
-            WeighingForm mz = Caidan("毛重");
+            WeighingForm mz = Caidan("毛重过磅 (WeighingForm)");
             Kongjian<TextBox>(mz, "textBox3").Text = "F66666";
             Do(mz, "textBox3_KeyUp", new KeyEventArgs(Keys.D6));
             Assert.Contains(Tishi(() => Do(mz, "button4_Click")), t => t.Contains("0 值为无效数值"));
@@ -386,7 +386,7 @@ namespace JALBELIO.Tests
                 card.Disconnect();
                 Form2main.Zhixing(main.SQL, "insert into chechehao(chehao,kahao) values('K10101','123456789012345678')");
                 indicator.Set("25360");
-                WeighingForm mz = Caidan("毛重");
+                WeighingForm mz = Caidan("毛重过磅 (WeighingForm)");
                 Do(mz, "button17_Click");
                 Assert.Equal("123456789012345678", Wenzi(mz, "CardNumberLabel"));
                 Assert.Equal("K10101", Wenzi(mz, "textBox3"));
