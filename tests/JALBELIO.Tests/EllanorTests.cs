@@ -178,6 +178,7 @@ namespace JALBELIO.Tests
         {
             main.qiyonglingkou = "1";
             main.qiyongyunfei = "1";
+            main.baoliuweishu = "0";
             main.qiyongdanjia = "1";
             main.zhijiedanjia = "0";
             Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
@@ -194,7 +195,7 @@ namespace JALBELIO.Tests
                 Bang(12000);
                 Dian(f, "button4_Click");
                 Assert.Equal("18000", K<Label>(f, "label23").Text);
-                Assert.Equal("17640.00", K<Label>(f, "label38").Text);
+                Assert.Equal("17640", K<Label>(f, "label38").Text);
                 Assert.Equal("882", K<TextBox>(f, "textBox9").Text);
                 Assert.Equal("352.80", K<TextBox>(f, "textBox48").Text);
                 Dian(f, "button5_Click");
