@@ -39,6 +39,8 @@ namespace JALBELIO
             ("合同客户管理", () => Form1denglu.main.yu = new Yucunkuan()),
             ("毛重过磅 (Ellanor)", () => new Ellanor(Form1denglu.main.name, "mz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
             ("皮重过磅 (Ellanor)", () => new Ellanor(Form1denglu.main.name, "pz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("毛重过磅 (AAzhongji)", () => new AAzhongji(Form1denglu.main.name, "mz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, Form1denglu.main.morenbangdan, "")),
+            ("皮重过磅 (AAzhongji)", () => new AAzhongji(Form1denglu.main.name, "pz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, Form1denglu.main.morenbangdan, "")),
         };
 
         /// <summary>
@@ -379,6 +381,14 @@ namespace JALBELIO
         public int kongge(string sss)
         {
             return sss.IndexOf(" ");
+        }
+
+        /// <summary>
+        /// 返回字符串中第一个小数点的位置
+        /// </summary>
+        public int konggedian(string sss)
+        {
+            return sss.IndexOf(".");
         }
 
         /// <summary>
