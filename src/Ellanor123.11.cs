@@ -115,24 +115,24 @@ namespace JALBELIO
             {
                 // If the date did not parse, shijiancha stays 0. Minutes is only the minute part
                 // of the span, so 1 h 5 min stores 5.
-                string sql = "UPDATE chengzhong2 set shangchuan='未上传',zhuangtai='正常',beiyong1 = '" + EscapeSqlText(serialNumberLabel.Text) + "'";
+                string sql = "UPDATE chengzhong2 set shangchuan='未上传',zhuangtai='正常',beiyong1 = '" + EscapeSql(serialNumberLabel.Text) + "'";
 
                 // The "dangri" rule takes the serial from zidingliushui; any other rule uses the
                 // trimmed jinxiaoneil text.
                 if (Form1denglu.main.liushuiguize == "dangri")
                 {
-                    sql += ",jinxiaoliushui='" + EscapeSqlText(zidingliushui.Text) + "'";
+                    sql += ",jinxiaoliushui='" + EscapeSql(zidingliushui.Text) + "'";
                 }
                 else
                 {
-                    sql += ",jinxiaoliushui='" + EscapeSqlText(jinxiaoneil.Text.Trim()) + "'";
+                    sql += ",jinxiaoliushui='" + EscapeSql(jinxiaoneil.Text.Trim()) + "'";
                 }
                 // The f2 round trip keeps two decimals, e.g. 1234.567 becomes 1234.57. Numbers are
                 // formatted with the current culture.
                 sql += ",baocunzhong='" + quzhong + "',bangcha='" + Convert.ToDouble(danbiaocha.ToString("f2")) + "',baocunshijian='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',shijiancha='" + shijiancha + "' ";
                 // The auto-loading fields below are cleared only if this update returns without
                 // throwing; otherwise they stay set for the next call.
-                sql += " where liushuihao='" + EscapeSqlText(Form1denglu.main.zidongliushui2) + "'";
+                sql += " where liushuihao='" + EscapeSql(Form1denglu.main.zidongliushui2) + "'";
 
                 //更新数据
                 AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
@@ -203,21 +203,21 @@ namespace JALBELIO
                     // positive difference, so 119.9 kg passes and 120 kg does not.
                     try
                     {
-                        string sql = "UPDATE chengzhong1 set shangchuan='未上传',zhuangtai='正常',beiyong1 = '" + EscapeSqlText(serialNumberLabel.Text) + "',beiyong2='" + EscapeSqlText(comboBox10.Text) + "'";
+                        string sql = "UPDATE chengzhong1 set shangchuan='未上传',zhuangtai='正常',beiyong1 = '" + EscapeSql(serialNumberLabel.Text) + "',beiyong2='" + EscapeSql(comboBox10.Text) + "'";
 
                         sql += ",baocunzhong='" + quzhong + "',bangcha='" + Convert.ToDouble(danbiaocha.ToString("f2")) + "',baocunshijian='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',shijiancha='" + fenshicha + "' ";
 
                         if (Form1denglu.main.liushuiguize == "dangri")
                         {
-                            sql += ",jinxiaoliushui='" + EscapeSqlText(zidingliushui.Text) + "'";
+                            sql += ",jinxiaoliushui='" + EscapeSql(zidingliushui.Text) + "'";
                         }
                         else
                         {
-                            sql += ",jinxiaoliushui='" + EscapeSqlText(jinxiaoneil.Text.Trim()) + "'";
+                            sql += ",jinxiaoliushui='" + EscapeSql(jinxiaoneil.Text.Trim()) + "'";
                         }
 
                         //更新数据时候记录，【退出自动装车】的说法
-                        sql += " where liushuihao='" + EscapeSqlText(Form1denglu.main.zdliushui1) + "' and zhuangtai <> '正常'";
+                        sql += " where liushuihao='" + EscapeSql(Form1denglu.main.zdliushui1) + "' and zhuangtai <> '正常'";
 
                         //写sql语句
                         AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
@@ -308,17 +308,17 @@ namespace JALBELIO
 
                     try
                     {
-                        string sql = "UPDATE chengzhong2 set shangchuan='未上传',beiyong1 = '" + EscapeSqlText(serialNumberLabel.Text) + "',beiyong2='" + EscapeSqlText(comboBox10.Text) + "'";
+                        string sql = "UPDATE chengzhong2 set shangchuan='未上传',beiyong1 = '" + EscapeSql(serialNumberLabel.Text) + "',beiyong2='" + EscapeSql(comboBox10.Text) + "'";
 
                         sql += ",baocunzhong='" + quzhong + "',bangcha='" + Convert.ToDouble(danbiaocha.ToString("f2")) + "',baocunshijian='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',shijiancha='" + fenshicha + "'";
 
                         if (Form1denglu.main.liushuiguize == "dangri")
                         {
-                            sql += ",jinxiaoliushui='" + EscapeSqlText(zidingliushui.Text) + "'";
+                            sql += ",jinxiaoliushui='" + EscapeSql(zidingliushui.Text) + "'";
                         }
                         else
                         {
-                            sql += ",jinxiaoliushui='" + EscapeSqlText(jinxiaoneil.Text.Trim()) + "'";
+                            sql += ",jinxiaoliushui='" + EscapeSql(jinxiaoneil.Text.Trim()) + "'";
                         }
 
                         // A difference of more than 200 kg in either direction flags the record,
@@ -333,7 +333,7 @@ namespace JALBELIO
                         }
 
                         //更新数据时候记录，【退出自动装车】的说法
-                        sql += " where liushuihao='" + EscapeSqlText(Form1denglu.main.zdliushui2) + "' and zhuangtai <> '正常'";
+                        sql += " where liushuihao='" + EscapeSql(Form1denglu.main.zdliushui2) + "' and zhuangtai <> '正常'";
 
                         AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
 
@@ -423,15 +423,15 @@ namespace JALBELIO
             {
                 // No zhuangtai guard here: the row with serial zidongliushui1 is always
                 // overwritten.
-                string sql = "UPDATE chengzhong1 set shangchuan='未上传',beiyong1 = '" + EscapeSqlText(serialNumberLabel.Text) + "'";
+                string sql = "UPDATE chengzhong1 set shangchuan='未上传',beiyong1 = '" + EscapeSql(serialNumberLabel.Text) + "'";
 
                 if (Form1denglu.main.liushuiguize == "dangri")
                 {
-                    sql += ",jinxiaoliushui='" + EscapeSqlText(zidingliushui.Text) + "'";
+                    sql += ",jinxiaoliushui='" + EscapeSql(zidingliushui.Text) + "'";
                 }
                 else
                 {
-                    sql += ",jinxiaoliushui='" + EscapeSqlText(jinxiaoneil.Text.Trim()) + "'";
+                    sql += ",jinxiaoliushui='" + EscapeSql(jinxiaoneil.Text.Trim()) + "'";
                 }
 
 
@@ -454,7 +454,7 @@ namespace JALBELIO
                 sql += ",baocunzhong='" + quzhong + "',bangcha='" + Convert.ToDouble(danbiaocha.ToString("f2")) + "',baocunshijian='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',shijiancha='" + shijiancha + "' ";
 
 
-                sql += " where liushuihao='" + EscapeSqlText(Form1denglu.main.zidongliushui1) + "'";
+                sql += " where liushuihao='" + EscapeSql(Form1denglu.main.zidongliushui1) + "'";
 
                 // A failed update skips the clearing below, so the pending weighing is tried again
                 // on the next call.

@@ -20,10 +20,10 @@ namespace JALBELIO
             try
             {
                 #region 统一享有预存
-                string s1 = "select yukuan,yudun,yucunliushui,bencicundun,bencicunkuan,yuduntixing,yukuantixing from yucunkuan where danwei='" + SqlText(comboBox3.Text.Trim()) + "' and biaozhi= '正在执行' ";
+                string s1 = "select yukuan,yudun,yucunliushui,bencicundun,bencicunkuan,yuduntixing,yukuantixing from yucunkuan where danwei='" + EscapeSql(comboBox3.Text.Trim()) + "' and biaozhi= '正在执行' ";
                 if (Form1denglu.main.qiyongyucundun == "1")
                 {
-                    s1 += " and pinming='" + SqlText(comboBox2.Text.Trim()) + "'";
+                    s1 += " and pinming='" + EscapeSql(comboBox2.Text.Trim()) + "'";
                 }
                 DataTable dt1 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, s1);
                 foreach (DataRow dr1 in dt1.Rows)
@@ -71,22 +71,22 @@ namespace JALBELIO
                     sql1 = ""; sql2 = "";
                     if (depositAmount != 0.044 && yudundun == 0.044)
                     {
-                        sql1 = "UPDATE Danwei set  yukuan= '" + depositRemaining + "'  where danweiname='" + SqlText(comboBox3.Text.Trim()) + "'";
-                        sql2 = "UPDATE yucunkuan set  yukuan= '" + depositRemaining + "'  where danwei='" + SqlText(comboBox3.Text.Trim()) + "' and biaozhi = '正在执行' ";
+                        sql1 = "UPDATE Danwei set  yukuan= '" + depositRemaining + "'  where danweiname='" + EscapeSql(comboBox3.Text.Trim()) + "'";
+                        sql2 = "UPDATE yucunkuan set  yukuan= '" + depositRemaining + "'  where danwei='" + EscapeSql(comboBox3.Text.Trim()) + "' and biaozhi = '正在执行' ";
                     }
                     else if (yudundun != 0.044 && depositAmount == 0.044)
                     {
-                        sql1 = "UPDATE Danwei set  yudun = '" + creditRemaining.ToString("f2").Replace(".00", "") + "'  where danweiname='" + SqlText(comboBox3.Text.Trim()) + "'";
-                        sql2 = "UPDATE yucunkuan set yudun= '" + creditRemaining.ToString("f2").Replace(".00", "") + "'  where danwei='" + SqlText(comboBox3.Text.Trim()) + "' and biaozhi = '正在执行' ";
+                        sql1 = "UPDATE Danwei set  yudun = '" + creditRemaining.ToString("f2").Replace(".00", "") + "'  where danweiname='" + EscapeSql(comboBox3.Text.Trim()) + "'";
+                        sql2 = "UPDATE yucunkuan set yudun= '" + creditRemaining.ToString("f2").Replace(".00", "") + "'  where danwei='" + EscapeSql(comboBox3.Text.Trim()) + "' and biaozhi = '正在执行' ";
                     }
                     else if (depositAmount != 0.044 && yudundun != 0.044)
                     {
-                        sql1 = "UPDATE Danwei set yukuan= '" + depositRemaining + "',yudun = '" + creditRemaining.ToString("f2").Replace(".00", "") + "' where danweiname='" + SqlText(comboBox3.Text.Trim()) + "'";
-                        sql2 = "UPDATE yucunkuan set yukuan= '" + depositRemaining + "',yudun = '" + creditRemaining.ToString("f2").Replace(".00", "") + "' where danwei='" + SqlText(comboBox3.Text.Trim()) + "' and biaozhi = '正在执行' ";
+                        sql1 = "UPDATE Danwei set yukuan= '" + depositRemaining + "',yudun = '" + creditRemaining.ToString("f2").Replace(".00", "") + "' where danweiname='" + EscapeSql(comboBox3.Text.Trim()) + "'";
+                        sql2 = "UPDATE yucunkuan set yukuan= '" + depositRemaining + "',yudun = '" + creditRemaining.ToString("f2").Replace(".00", "") + "' where danwei='" + EscapeSql(comboBox3.Text.Trim()) + "' and biaozhi = '正在执行' ";
                     }
                     if (Form1denglu.main.qiyongyucundun == "1")
                     {
-                        sql2 += " and pinming='" + SqlText(comboBox2.Text.Trim()) + "'";
+                        sql2 += " and pinming='" + EscapeSql(comboBox2.Text.Trim()) + "'";
                         AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql2);
                     }
                     else
@@ -160,7 +160,7 @@ namespace JALBELIO
             double em = 0;
             try
             {
-                string s1 = "select yukuan from yucunkuan where danwei='" + SqlText(comboBox3.Text.Trim()) + "' and biaozhi= '正在执行' ";
+                string s1 = "select yukuan from yucunkuan where danwei='" + EscapeSql(comboBox3.Text.Trim()) + "' and biaozhi= '正在执行' ";
                 DataTable dt1 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, s1);
                 foreach (DataRow dr1 in dt1.Rows)
                 {
@@ -186,8 +186,8 @@ namespace JALBELIO
                     sql1 = ""; sql2 = "";
                     if (ccd != 0.044)
                     {
-                        sql1 = "UPDATE Danwei set yukuan= '" + em + "' where danweiname='" + SqlText(comboBox3.Text.Trim()) + "'";
-                        sql2 = "UPDATE yucunkuan set yukuan= '" + em + "' where danwei='" + SqlText(comboBox3.Text.Trim()) + "' and biaozhi = '正在执行' ";
+                        sql1 = "UPDATE Danwei set yukuan= '" + em + "' where danweiname='" + EscapeSql(comboBox3.Text.Trim()) + "'";
+                        sql2 = "UPDATE yucunkuan set yukuan= '" + em + "' where danwei='" + EscapeSql(comboBox3.Text.Trim()) + "' and biaozhi = '正在执行' ";
 
                     }
                     try
@@ -210,7 +210,7 @@ namespace JALBELIO
                         //20161128 这里进行违约扣款
                         string  addweiyu = "UPDATE chengzhong set " +
                                "shuifenkouzhong='" + em + "' " +
-                               "where liushuihao = '" + SqlText(this.serialNumberLabel.Text) + "'";
+                               "where liushuihao = '" + EscapeSql(this.serialNumberLabel.Text) + "'";
                         AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, addweiyu);
                     }
                     catch
@@ -745,7 +745,7 @@ namespace JALBELIO
 
                     try
                     {
-                        string sql1 = "select chehao from chengzhong where liushuihao= '" + SqlText(strtest) + "'";
+                        string sql1 = "select chehao from chengzhong where liushuihao= '" + EscapeSql(strtest) + "'";
                         string s1 = "";
                         s1 = AccessHelper.ExecuteScalar(Form1denglu.main.SQL, sql1).ToString();
                         if (Form1denglu.main.qiyongshengfenzimu == "1")

@@ -70,7 +70,7 @@ namespace JALBELIO
                             {
                                 try
                                 {
-                                    string str = "select chehao from chechehao where kahao='" + EscapeSqlLiteral(CardNumberLabel.Text.Trim()) + "'";
+                                    string str = "select chehao from chechehao where kahao='" + EscapeSql(CardNumberLabel.Text.Trim()) + "'";
                                     var dtn = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str);
                                     // When several rows match, each one overwrites the plate
                                     // fields and may call shuruchehao again, so the last row's
@@ -164,7 +164,7 @@ namespace JALBELIO
                                         this.label8.Visible = true;
                                         try
                                         {
-                                            string str = "select chehao from chechehao where kahao='" + EscapeSqlLiteral(CardNumberLabel.Text.Trim()) + "'";
+                                            string str = "select chehao from chechehao where kahao='" + EscapeSql(CardNumberLabel.Text.Trim()) + "'";
                                             var dtn = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str);
                                             foreach (DataRow dr7 in dtn.Rows)
                                             {
@@ -299,7 +299,7 @@ namespace JALBELIO
                                         CardNumberLabel.Text = id;
                                         try
                                         {
-                                            string str = "select chehao from chechehao where kahao='" + EscapeSqlLiteral(CardNumberLabel.Text.Trim()) + "'";
+                                            string str = "select chehao from chechehao where kahao='" + EscapeSql(CardNumberLabel.Text.Trim()) + "'";
                                             var dtn = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str);
                                             foreach (DataRow dr7 in dtn.Rows)
                                             {
@@ -390,7 +390,7 @@ namespace JALBELIO
                                 this.label8.Visible = true;
                                 try
                                 {
-                                    string str = "select chehao from chechehao where kahao='" + EscapeSqlLiteral(CardNumberLabel.Text.Trim()) + "'";
+                                    string str = "select chehao from chechehao where kahao='" + EscapeSql(CardNumberLabel.Text.Trim()) + "'";
                                     var dtn = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str);
                                     foreach (DataRow dr7 in dtn.Rows)
                                     {
@@ -643,7 +643,7 @@ namespace JALBELIO
                 if (cardID.Trim().Length > 4)
                 {
                     string str_names = "";
-                    string ss = "select count(*) from chechehao where kahao='" + EscapeSqlLiteral(cardID) + "'";
+                    string ss = "select count(*) from chechehao where kahao='" + EscapeSql(cardID) + "'";
                     int v_return = 0;
 
 
@@ -672,7 +672,7 @@ namespace JALBELIO
                             {
                                 str_names = textBox3.Text;
                             }
-                            string sss = "select count(*) from chechehao where chehao='" + EscapeSqlLiteral(str_names) + "'";
+                            string sss = "select count(*) from chechehao where chehao='" + EscapeSql(str_names) + "'";
                             int v_returns = 0;
                             try
                             {
@@ -688,7 +688,7 @@ namespace JALBELIO
                                 s += "pizhong,zhefangxishu,";
                                 s += "pinming,danwei,guige,bei1,bei2,bei3,";
                                 s += "pizhongshijian,pizhongsibang,zhenghao,bei4,bei5,kahao,xingming,dizhi)values(";
-                                s += "'" + EscapeSqlLiteral(str_names) + "','常用车号','_','" + EscapeSqlLiteral(Form1denglu.main.gongsi) + "','" + EscapeSqlLiteral(Form1denglu.main.diqu) + "','" + EscapeSqlLiteral(str_names) + "','" + liushuihao + "','0','0',";
+                                s += "'" + EscapeSql(str_names) + "','常用车号','_','" + EscapeSql(Form1denglu.main.gongsi) + "','" + EscapeSql(Form1denglu.main.diqu) + "','" + EscapeSql(str_names) + "','" + liushuihao + "','0','0',";
                                 string dingdianxinghao = comboBox2.Text.Trim();
                                 string leixing = comboBox3.Text.Trim();
                                 string ms = comboBox4.Text.Trim();
@@ -699,8 +699,8 @@ namespace JALBELIO
                                 string nhaoma = "";
 
                                 string nzhenghao = textBox3.Text;
-                                s += "'" + EscapeSqlLiteral(dingdianxinghao) + "','" + EscapeSqlLiteral(leixing) + "','" + EscapeSqlLiteral(ms) + "','" + EscapeSqlLiteral(caiji) + "','" + EscapeSqlLiteral(gengxinmima) + "','" + EscapeSqlLiteral(beihuovueshu) + "',";
-                                s += "'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + EscapeSqlLiteral(Form1denglu.main.name) + "','" + EscapeSqlLiteral(nzhenghao) + "','" + beichezhunhao + "','" + nhaoma + "','" + EscapeSqlLiteral(cardID) + "','" + EscapeSqlLiteral(shenfenname) + "','" + EscapeSqlLiteral(Address) + "')";
+                                s += "'" + EscapeSql(dingdianxinghao) + "','" + EscapeSql(leixing) + "','" + EscapeSql(ms) + "','" + EscapeSql(caiji) + "','" + EscapeSql(gengxinmima) + "','" + EscapeSql(beihuovueshu) + "',";
+                                s += "'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + EscapeSql(Form1denglu.main.name) + "','" + EscapeSql(nzhenghao) + "','" + beichezhunhao + "','" + nhaoma + "','" + EscapeSql(cardID) + "','" + EscapeSql(shenfenname) + "','" + EscapeSql(Address) + "')";
                                 try
                                 {
                                     AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, s);
@@ -735,7 +735,7 @@ namespace JALBELIO
                                         byte[] content;
                                         if (Form1denglu.main.SQL.Contains("Provider=Microsoft.Jet.OLEDB.4.0"))
                                         {
-                                            string sql = "UPDATE chechehao set tupian=@images where chehao='" + EscapeSqlLiteral(str_names) + "'";
+                                            string sql = "UPDATE chechehao set tupian=@images where chehao='" + EscapeSql(str_names) + "'";
                                             content = new byte[240];
                                             if (File.Exists(xiaoci))
                                             {
@@ -770,7 +770,7 @@ namespace JALBELIO
                                         }
                                         // From here str_names holds the UPDATE text, not the
                                         // plate; the plate is embedded in it.
-                                        str_names = "UPDATE chechehao set tupian=@images where chehao='" + EscapeSqlLiteral(str_names) + "'";
+                                        str_names = "UPDATE chechehao set tupian=@images where chehao='" + EscapeSql(str_names) + "'";
                                         content = new byte[240];
                                         if (File.Exists(xiaoci))
                                         {
@@ -849,7 +849,7 @@ namespace JALBELIO
                 try
                 {
                     string danjia1 = textBox4.Text;
-                    string str = "select danjia,danjia2,fengding,fengding2,maijinpizhong,teshudanjia1,maichupizhong,teshudanjia2 from bei5 where name = '" + EscapeSqlLiteral(comboBox9.Text.Trim()) + "'";
+                    string str = "select danjia,danjia2,fengding,fengding2,maijinpizhong,teshudanjia1,maichupizhong,teshudanjia2 from bei5 where name = '" + EscapeSql(comboBox9.Text.Trim()) + "'";
                     var dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str);
                     foreach (DataRow dr3 in dt.Rows)
                     {

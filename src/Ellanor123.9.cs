@@ -87,7 +87,7 @@ namespace JALBELIO
                             }
                             else if (this.comboBox2.Text.Trim().Length > 0)
                             {
-                                strSQL = "select yucunliushui,yudun,bencicundun from yucunkuan where danwei='" + QuoteSqlText(this.comboBox3.Text) + "' and pinming = '" + QuoteSqlText(this.comboBox2.Text) + "'";
+                                strSQL = "select yucunliushui,yudun,bencicundun from yucunkuan where danwei='" + EscapeSql(this.comboBox3.Text) + "' and pinming = '" + EscapeSql(this.comboBox2.Text) + "'";
                                 DataTable prepaidTable = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, strSQL);
                                 // When several rows match, the values of the last row remain.
                                 foreach (DataRow current in prepaidTable.Rows)
@@ -230,7 +230,7 @@ namespace JALBELIO
                         // If several rows match, the last one wins. A value that fails to parse
                         // throws before contractFound is set, so the customer is then treated as
                         // not found and the user is asked to confirm.
-                        strSQL = "select hetongliang,bennianleiji from danwei where danweiname = '" + QuoteSqlText(this.comboBox3.Text.Trim()) + "' ";
+                        strSQL = "select hetongliang,bennianleiji from danwei where danweiname = '" + EscapeSql(this.comboBox3.Text.Trim()) + "' ";
                         DataTable contractTable = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, strSQL);
                         foreach (DataRow row in contractTable.Rows)
                         {
@@ -442,7 +442,7 @@ namespace JALBELIO
                     this.textBox2.Text = "0";
                 }
                 string tareTime = "";
-                string strSQL = "select pizhong,pizhongshijian,liushuihao from chechehao where chehao= '" + QuoteSqlText(plate) + "' ";
+                string strSQL = "select pizhong,pizhongshijian,liushuihao from chechehao where chehao= '" + EscapeSql(plate) + "' ";
                 double tare = 0.0;
                 DataTable table = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, strSQL);
                 // If the plate matches several rows, the values from the last row are used.
@@ -477,7 +477,7 @@ namespace JALBELIO
                             string insertSql = "INSERT INTO chechehao(name,leibie,beizhu,gongsi,diqu,chehao,liushuihao,kahaoepc,";
                             insertSql = insertSql + "pizhong,zhefangxishu,pinming,danwei,guige,bei1,bei2,bei3,";
                             insertSql = insertSql + "pizhongshijian,pizhongsibang,zhenghao,bei4,bei5)values(";
-                            insertSql = string.Concat(new object[] { insertSql, "'", QuoteSqlText(plate), "','常用车号','_','", QuoteSqlText(Form1denglu.main.gongsi), "','", QuoteSqlText(Form1denglu.main.diqu), "','", QuoteSqlText(plate), "','", QuoteSqlText(serial), "',' '," });
+                            insertSql = string.Concat(new object[] { insertSql, "'", EscapeSql(plate), "','常用车号','_','", EscapeSql(Form1denglu.main.gongsi), "','", EscapeSql(Form1denglu.main.diqu), "','", EscapeSql(plate), "','", EscapeSql(serial), "',' '," });
                             // pizhong is always stored in kilograms. A tonne entry of 15.2 is
                             // written as 15200.
                             if (Form1denglu.main.kgdun == "kg")
@@ -488,8 +488,8 @@ namespace JALBELIO
                             {
                                 insertSql = string.Concat(new object[] { insertSql, "'", double.Parse(this.textBox1.Text.Trim()) * 1000.0, "','0'," });
                             }
-                            insertSql = string.Concat(new object[] { insertSql, "'", QuoteSqlText(this.comboBox2.Text), "','", QuoteSqlText(this.comboBox3.Text), "','", QuoteSqlText(this.comboBox4.Text), "','", QuoteSqlText(this.comboBox5.Text), "','", QuoteSqlText(this.comboBox6.Text), "','", QuoteSqlText(this.comboBox7.Text), "'," });
-                            insertSql = insertSql + string.Concat(new string[] { "'", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "','", QuoteSqlText(Form1denglu.main.name), "','", QuoteSqlText(this.textBox3.Text), "','", QuoteSqlText(this.comboBox8.Text), "','", QuoteSqlText(this.comboBox9.Text), "')" });
+                            insertSql = string.Concat(new object[] { insertSql, "'", EscapeSql(this.comboBox2.Text), "','", EscapeSql(this.comboBox3.Text), "','", EscapeSql(this.comboBox4.Text), "','", EscapeSql(this.comboBox5.Text), "','", EscapeSql(this.comboBox6.Text), "','", EscapeSql(this.comboBox7.Text), "'," });
+                            insertSql = insertSql + string.Concat(new string[] { "'", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "','", EscapeSql(Form1denglu.main.name), "','", EscapeSql(this.textBox3.Text), "','", EscapeSql(this.comboBox8.Text), "','", EscapeSql(this.comboBox9.Text), "')" });
                             AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, insertSql);
                             this.zidongzhuangtai();
                             if (Form1denglu.main.shipin == "1")
@@ -604,7 +604,7 @@ namespace JALBELIO
                     {
                         try
                         {
-                            string updateSql = string.Concat(new object[] { "UPDATE chechehao set diqu = '", QuoteSqlText(Form1denglu.main.diqu), "',gongsi = '", QuoteSqlText(Form1denglu.main.gongsi), "',pinming='", QuoteSqlText(this.comboBox2.Text.Trim()), "',danwei='", QuoteSqlText(this.comboBox3.Text.Trim()), "',guige='", QuoteSqlText(this.comboBox4.Text.Trim()), "',bei1='", QuoteSqlText(this.comboBox5.Text.Trim()), "',bei2='", QuoteSqlText(this.comboBox6.Text.Trim()), "',bei3='", QuoteSqlText(this.comboBox7.Text.Trim()), "'," });
+                            string updateSql = string.Concat(new object[] { "UPDATE chechehao set diqu = '", EscapeSql(Form1denglu.main.diqu), "',gongsi = '", EscapeSql(Form1denglu.main.gongsi), "',pinming='", EscapeSql(this.comboBox2.Text.Trim()), "',danwei='", EscapeSql(this.comboBox3.Text.Trim()), "',guige='", EscapeSql(this.comboBox4.Text.Trim()), "',bei1='", EscapeSql(this.comboBox5.Text.Trim()), "',bei2='", EscapeSql(this.comboBox6.Text.Trim()), "',bei3='", EscapeSql(this.comboBox7.Text.Trim()), "'," });
                             if (Form1denglu.main.kgdun == "kg")
                             {
                                 updateSql = string.Concat(new object[] { updateSql, "pizhong='", double.Parse(this.textBox1.Text.Trim()), "'," });
@@ -613,7 +613,7 @@ namespace JALBELIO
                             {
                                 updateSql = string.Concat(new object[] { updateSql, "pizhong='", double.Parse(this.textBox1.Text.Trim()) * 1000.0, "'," });
                             }
-                            updateSql = string.Concat(new string[] { updateSql, "pizhongsibang='", QuoteSqlText(Form1denglu.main.name), "',pizhongshijian='", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "' where chehao='", QuoteSqlText(plate), "'" });
+                            updateSql = string.Concat(new string[] { updateSql, "pizhongsibang='", EscapeSql(Form1denglu.main.name), "',pizhongshijian='", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "' where chehao='", EscapeSql(plate), "'" });
                             AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, updateSql);
                             if (Form1denglu.main.shipin == "1")
                             {
