@@ -132,13 +132,16 @@ namespace JALBELIO.Tests
             return Wenzi(f, "serialNumberLabel");
         }
 
-        string Guobang(string maopi, string chehao, string zhong)
+        // The indicator at zhong, the weighing window opened and the plate typed.
+        Ellanor123 Shang(string maopi, string chehao, string zhong)
         {
             Zhong(zhong);
             Ellanor123 f = Kai(maopi);
             Chehao(f, chehao);
-            return Queding(f);
+            return f;
         }
+
+        string Guobang(string maopi, string chehao, string zhong) => Queding(Shang(maopi, chehao, zhong));
 
         DataRow Jilu(string liushui)
         {
@@ -154,9 +157,7 @@ namespace JALBELIO.Tests
             Assert.Equal("0", mao["wancheng"]);
             Assert.Equal(25360.0, mao["maozhong"]);
 
-            Zhong("8000");
-            Ellanor123 f = Kai("pz");
-            Chehao(f, "A12345");
+            Ellanor123 f = Shang("pz", "A12345", "8000");
             Assert.Equal("25360", Wenzi(f, "label21"));
             Assert.Equal(liushui, Queding(f));
             Assert.Equal("17360", Wenzi(f, "label23"));
@@ -174,9 +175,7 @@ namespace JALBELIO.Tests
             main.qiyonglingkou = "1";
             main.gongshikouzhong = "相加";
             string liushui = Guobang("mz", "A44444", "25360");
-            Zhong("8000");
-            Ellanor123 f = Kai("pz");
-            Chehao(f, "A44444");
+            Ellanor123 f = Shang("pz", "A44444", "8000");
             Kong<TextBox>(f, "textBox4").Text = "10";
             Kong<TextBox>(f, "textBox5").Text = "360";
             Queding(f);
@@ -199,9 +198,7 @@ namespace JALBELIO.Tests
         Ellanor123 YucunPizhong(string chehao, string danwei, string danjia)
         {
             Guobang("mz", chehao, "25360");
-            Zhong("8000");
-            Ellanor123 f = Kai("pz");
-            Chehao(f, chehao);
+            Ellanor123 f = Shang("pz", chehao, "8000");
             tanchuang.Dang<Danwei>(d => { d.shaixuan(danwei); d.xuanding(); });
             Yun(f, "button11_Click_1");
             Kong<TextBox>(f, "textBox4").Text = danjia;
@@ -296,9 +293,7 @@ namespace JALBELIO.Tests
             main.Ledneirong1[10] = "1";
             Guobang("mz", "A88888", "25360");
             int qian = BoardLog().Length;
-            Zhong("8000");
-            Ellanor123 f = Kai("pz");
-            Chehao(f, "A88888");
+            Ellanor123 f = Shang("pz", "A88888", "8000");
             Queding(f);
             string[] led = Board("led1", qian, "V:");
             Assert.Equal(new[] { "0:A88888", "1:净重17360kg" }, led.Take(2));
@@ -329,9 +324,7 @@ namespace JALBELIO.Tests
             main.zhixingPLCzhiling("@00KSCIO 000000");
             bool tishi = false;
             tanchuang.Dang<Duisheyinchang>(d => { tishi = true; d.Close(); });
-            Zhong("25360");
-            Ellanor123 f = Kai("mz");
-            Chehao(f, "B11111");
+            Ellanor123 f = Shang("mz", "B11111", "25360");
             Yun(f, "button4_Click");
             main.zhixingPLCzhiling("@00KRCIO 000000");
             Assert.True(tishi);
@@ -369,9 +362,7 @@ namespace JALBELIO.Tests
         [Fact]
         public void A_zero_weight_or_a_missing_plate_is_not_taken()
         {
-            Zhong("0");
-            Ellanor123 f = Kai("mz");
-            Chehao(f, "B22222");
+            Ellanor123 f = Shang("mz", "B22222", "0");
             Yun(f, "button4_Click");
             Zhong("25360");
             Chehao(f, "");
@@ -384,9 +375,7 @@ namespace JALBELIO.Tests
         public void A_gross_lighter_than_its_tare_is_swapped_when_the_operator_agrees()
         {
             string liushui = Guobang("mz", "B33333", "8000");
-            Zhong("25360");
-            Ellanor123 f = Kai("pz");
-            Chehao(f, "B33333");
+            Ellanor123 f = Shang("pz", "B33333", "25360");
             Queding(f);
             Assert.Contains(tanchuang.Xiaoxi, x => x.Contains("置换"));
             DataRow r = Jilu(liushui);
@@ -419,9 +408,7 @@ namespace JALBELIO.Tests
             Form2main.Zhixing(main.SQL, "insert into chaoxianxinxi(chehao,shangxian) values('B55555',20)");
             bool chaoxian = false;
             tanchuang.Dang<Chaoxianle>(d => { chaoxian = true; d.Close(); });
-            Zhong("25360");
-            Ellanor123 f = Kai("mz");
-            Chehao(f, "B55555");
+            Ellanor123 f = Shang("mz", "B55555", "25360");
             Yun(f, "button4_Click");
             Assert.True(chaoxian);
             Assert.False(Kong<Button>(f, "button5").Enabled);
@@ -433,18 +420,14 @@ namespace JALBELIO.Tests
             main.yunxuyucun = "1";
             Form2main.Zhixing(main.SQL, "delete from chechehao");
             tanchuang.Dang<yucuntishi>(d => Anniu(d, "确定").PerformClick());
-            Zhong("8000");
-            Ellanor123 f = Kai("pz");
-            Chehao(f, "D12345");
+            Ellanor123 f = Shang("pz", "D12345", "8000");
             Kong<CheckBox>(f, "checkBox1").Checked = true;
             Queding(f);
             DataRow che = Form2main.Chaxun(main.SQL, "select pizhong,liushuihao from chechehao where chehao='D12345'").Rows.Cast<DataRow>().Single();
             Assert.Equal(8000.0, che["pizhong"]);
             Assert.Matches("^" + DateTime.Now.ToString("yy-MM-dd") + "预存 \\d{5}$", che["liushuihao"].ToString());
             Assert.Equal(0, Convert.ToInt32(Form2main.Chaxun(main.SQL, "select count(*) from chengzhong").Rows[0][0]));
-            Zhong("25360");
-            Ellanor123 g = Kai("mz");
-            Chehao(g, "D12345");
+            Ellanor123 g = Shang("mz", "D12345", "25360");
             string liushui = Queding(g);
             DataRow r = Jilu(liushui);
             Assert.Equal(new object[] { 25360.0, 8000.0, 17360.0, "1" }, new[] { r["maozhong"], r["pizhong"], r["jingzhong"], r["wancheng"] });
@@ -486,9 +469,7 @@ namespace JALBELIO.Tests
             main.bangdangeshi = "不使用自定义磅单";
             main.morenbangdan = "WeighSlipReport2";
             Guobang("mz", "A22222", "30000");
-            Zhong("10000");
-            Ellanor123 f = Kai("pz");
-            Chehao(f, "A22222");
+            Ellanor123 f = Shang("pz", "A22222", "10000");
             Queding(f);
             string[] qian = Directory.Exists(DataDynamics.ActiveReports.Document.Document.PrintFolder) ? Directory.GetFiles(DataDynamics.ActiveReports.Document.Document.PrintFolder) : new string[0];
             Yun(f, "button6_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
