@@ -23,14 +23,22 @@ namespace JALBELIO
         // 主界面菜单打开的窗体: 每个窗体一行 (菜单文字, 建立窗体)
         static readonly (string wenzi, Func<Form> jianli)[] chuangtiliebiao =
         {
-            ("毛重过磅 Ellanor123", () => new Ellanor123(Form1denglu.main.name, "mz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
-            ("皮重过磅 Ellanor123", () => new Ellanor123(Form1denglu.main.name, "pz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("毛重过磅 (WeighingForm)", () => new WeighingForm(Form1denglu.main.name, "mz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("皮重过磅 (WeighingForm)", () => new WeighingForm(Form1denglu.main.name, "pz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("毛重过磅 (Ellanor123)", () => new Ellanor123(Form1denglu.main.name, "mz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("皮重过磅 (Ellanor123)", () => new Ellanor123(Form1denglu.main.name, "pz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
             ("记录删除", () => { var f = new shanchujilu(); f.Load += (s, e) => f.runshanchu(); return f; }),
             ("导出导入套账", () => new Daochutaozhang()),
             ("版本升级", () => new Banbenshengji("", "")),
             ("当日记录", () => new Jingzhong("qiye")),
             ("多机联网设置", () => new Duoji()),
+            ("假磅单", () => new Jiabangdan(Form1denglu.main.dataGridView1.CurrentRow?.Cells[0].Value?.ToString() ?? "")),
+            ("手工录单", () => new Shougongludan()),
+            ("粮食手工录单", () => new AAliangshishougong()),
             ("智能报表", () => new Baobiaozhineng()),
+            ("合同客户管理", () => Form1denglu.main.yu = new Yucunkuan()),
+            ("毛重过磅 (Ellanor)", () => new Ellanor(Form1denglu.main.name, "mz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("皮重过磅 (Ellanor)", () => new Ellanor(Form1denglu.main.name, "pz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
         };
 
         /// <summary>
