@@ -7,6 +7,11 @@ namespace JALBELIO
     public partial class Ellanor123 : ImeForm
     {
         /// <summary>
+        /// 窗体、重量大字、标题、大写重量的字体: 各窗口共用 (Mono 的 libgdiplus 在终结线程里释放字体时会与界面线程冲突)
+        /// </summary>
+        private static readonly Font[] zitizu = { new Font("宋体", 10.5F), new Font("宋体", 14F, FontStyle.Bold), new Font("宋体", 12F, FontStyle.Bold), new Font("宋体", 9F) };
+
+        /// <summary>
         /// 把控件放到容器上的给定位置, 有文字时一并设上
         /// </summary>
         private static T fang<T>(Control rongqi, T kongjian, int x, int y, int kuan, int gao, string wenzi = null) where T : Control
@@ -34,8 +39,8 @@ namespace JALBELIO
         private void InitializeComponent()
         {
             components = new Container();
-            Font = new Font("宋体", 10.5F);
-            Font da = new Font("宋体", 14F, FontStyle.Bold);
+            Font = zitizu[0];
+            Font da = zitizu[1];
             // 行的纵坐标: 每行 31
             int[] h = new int[16];
             for (int i = 0; i < h.Length; i++)
@@ -50,7 +55,7 @@ namespace JALBELIO
             zidingliushui = fang(panel1, new Label(), 56, 21, 152, 20, "");
             chazhangliushui = fang(panel1, new Label(), 56, 21, 152, 20, "");
             jinxiaoneil = fang(panel1, new Label(), 56, 21, 152, 20, "");
-            label2 = fang(panel1, new Label { Font = new Font("宋体", 12F, FontStyle.Bold) }, 210, 19, 170, 22, "过磅单");
+            label2 = fang(panel1, new Label { Font = zitizu[2] }, 210, 19, 170, 22, "过磅单");
             checkBox1 = fang(panel1, new CheckBox { Visible = false }, 384, 4, 150, 20, "预存皮重");
             checkBox2 = fang(panel1, new CheckBox { Visible = false }, 384, 24, 150, 20, "作为下次皮重");
             nianl = fang(panel1, new Label { TextAlign = ContentAlignment.TopRight }, 600, 21, 40, 20);
@@ -70,7 +75,7 @@ namespace JALBELIO
             button23 = fang(this, new Button(), 278, h[0], 28, 24, "卡");
             textBox10 = fang(this, new TextBox(), 10, h[1], 74, 24);
             CardNumberLabel = fang(this, new Label(), 88, h[1] + 3, 110, 20, "");
-            label25 = fang(this, new Label { Visible = false, Font = new Font("宋体", 9F) }, 200, h[1] + 7, 106, 24, "");
+            label25 = fang(this, new Label { Visible = false, Font = zitizu[3] }, 200, h[1] + 7, 106, 24, "");
             textBox17 = lanmu(10, h[2], 74, "品名");
             comboBox2 = fang(this, new ComboBox(), 88, h[2], 186, 24);
             button10 = fang(this, new Button(), 278, h[2], 28, 24, "…");

@@ -86,7 +86,7 @@ namespace JALBELIO.Tests
         Ellanor123 Kai(string maopi)
         {
             var lie = (ValueTuple<string, Func<Form>>[])typeof(Form2main).GetField("chuangtiliebiao", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            var f = (Ellanor123)lie.Single(x => x.Item1 == (maopi == "mz" ? "毛重过磅 Ellanor123" : "皮重过磅 Ellanor123")).Item2();
+            var f = (Ellanor123)lie.Single(x => x.Item1 == (maopi == "mz" ? "毛重过磅 (Ellanor123)" : "皮重过磅 (Ellanor123)")).Item2();
             chuangti.Add(f);
             f.Show();
             return f;
@@ -480,6 +480,7 @@ namespace JALBELIO.Tests
                 xin = Directory.Exists(DataDynamics.ActiveReports.Document.Document.PrintFolder) ? Directory.GetFiles(DataDynamics.ActiveReports.Document.Document.PrintFolder).Except(qian).ToArray() : xin;
             }
             Assert.EndsWith(".png", Assert.Single(xin));
+            Kong<Thread>(f, "thread1").Join();
         }
 
         [Fact]
