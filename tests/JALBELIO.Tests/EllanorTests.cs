@@ -178,6 +178,7 @@ namespace JALBELIO.Tests
         {
             main.qiyonglingkou = "1";
             main.qiyongyunfei = "1";
+            main.baoliuweishu = "0";
             main.qiyongdanjia = "1";
             main.zhijiedanjia = "0";
             Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
@@ -362,9 +363,11 @@ namespace JALBELIO.Tests
         [Fact]
         public void Prestored_tare_is_looked_up_by_plate_and_completes_the_gross_pass_at_once()
         {
+            main.yunxuyucun = "1";
             Xianshi(Caidan("皮重过磅 (Ellanor)"), f =>
             {
                 Chehao(f, "J99999");
+                Assert.True(K<CheckBox>(f, "checkBox1").Visible);
                 K<CheckBox>(f, "checkBox1").Checked = true;
                 Huida<yucuntishi>("确定");
                 Huida(x => x.GetType().Name == "MessageBoxForm", "OK");
@@ -494,6 +497,26 @@ namespace JALBELIO.Tests
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal(26000.0, dt.Rows[1]["maozhong"]);
             Assert.Equal("0", dt.Rows[1]["wancheng"]);
+        }
+        [Fact]
+        public void Gross_over_the_vehicles_limit_is_dropped_or_saved_at_the_limit_as_answered()
+        {
+            main.qiyongchaoxian = "1";
+            main.chaoxianbaocun = "3";
+            AccessHelper.ExecuteNonQuery(main.SQL, "insert into chaoxianxinxi(chehao,shangxian) values('R50505',49)");
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "R50505");
+                Huida<Chaoxianle>("取消过磅");
+                Bang(52000);
+                Dian(f, "button4_Click");
+                Assert.Equal("", K<TextBox>(f, "textBox3").Text);
+
+                Chehao(f, "R50505");
+                Huida<Chaoxianle>("继续");
+                Chengzhong(f, 52000);
+            });
+            Assert.Equal(49000.0, Jilu("R50505")["maozhong"]);
         }
     }
 }
