@@ -284,7 +284,7 @@ namespace JALBELIO
             this.关闭窗口ToolStripMenuItem.Text = "关闭窗口";
             this.contextMenuStrip1.Items.Add(this.关闭窗口ToolStripMenuItem);
             Label biaoti1 = new Label();
-            biaoti1.Bounds = new Rectangle(8, 31, 60, 20);
+            biaoti1.Bounds = new Rectangle(8, 30, 60, 24);
             biaoti1.Text = "流水号";
             this.Controls.Add(biaoti1);
             this.textBox20.Name = "textBox20";
@@ -301,6 +301,7 @@ namespace JALBELIO
             this.textBox40.Location = new Point(70, 28);
             this.textBox40.Width = 220;
             this.textBox40.ReadOnly = true;
+            this.textBox40.Visible = false;
             this.Controls.Add(this.textBox40);
             this.textBox71.Name = "textBox71";
             this.textBox71.Location = new Point(70, 28);
@@ -474,7 +475,7 @@ namespace JALBELIO
             this.textBox11.Width = 96;
             this.groupBox3.Controls.Add(this.textBox11);
             this.label26.Name = "label26";
-            this.label26.Bounds = new Rectangle(426, 31, 34, 20);
+            this.label26.Bounds = new Rectangle(426, 28, 34, 24);
             this.label26.Text = "";
             this.groupBox3.Controls.Add(this.label26);
             this.textBox29.Name = "textBox29";
@@ -490,7 +491,7 @@ namespace JALBELIO
             this.textBox5.Width = 96;
             this.groupBox3.Controls.Add(this.textBox5);
             this.label27.Name = "label27";
-            this.label27.Bounds = new Rectangle(426, 83, 34, 20);
+            this.label27.Bounds = new Rectangle(426, 80, 34, 24);
             this.label27.Text = "";
             this.groupBox3.Controls.Add(this.label27);
             this.textBox30.Name = "textBox30";
@@ -506,7 +507,7 @@ namespace JALBELIO
             this.textBox10.Width = 96;
             this.groupBox3.Controls.Add(this.textBox10);
             this.label28.Name = "label28";
-            this.label28.Bounds = new Rectangle(426, 135, 34, 20);
+            this.label28.Bounds = new Rectangle(426, 132, 34, 24);
             this.label28.Text = "";
             this.groupBox3.Controls.Add(this.label28);
             this.textBox31.Name = "textBox31";
@@ -526,7 +527,7 @@ namespace JALBELIO
             this.comboBox1.Width = 50;
             this.groupBox3.Controls.Add(this.comboBox1);
             this.label23.Name = "label23";
-            this.label23.Bounds = new Rectangle(428, 187, 34, 20);
+            this.label23.Bounds = new Rectangle(428, 184, 34, 24);
             this.label23.Text = "";
             this.groupBox3.Controls.Add(this.label23);
             this.textBox25.Name = "textBox25";
@@ -542,7 +543,7 @@ namespace JALBELIO
             this.textBox42.Width = 96;
             this.groupBox3.Controls.Add(this.textBox42);
             this.label1.Name = "label1";
-            this.label1.Bounds = new Rectangle(426, 235, 34, 20);
+            this.label1.Bounds = new Rectangle(426, 232, 34, 24);
             this.label1.Text = "";
             this.groupBox3.Controls.Add(this.label1);
             this.textBox32.Name = "textBox32";
@@ -558,7 +559,7 @@ namespace JALBELIO
             this.textBox15.Width = 96;
             this.groupBox3.Controls.Add(this.textBox15);
             this.label24.Name = "label24";
-            this.label24.Bounds = new Rectangle(426, 283, 34, 20);
+            this.label24.Bounds = new Rectangle(426, 280, 34, 24);
             this.label24.Text = "";
             this.groupBox3.Controls.Add(this.label24);
             this.textBox33.Name = "textBox33";
@@ -611,7 +612,7 @@ namespace JALBELIO
             this.textBox19.Width = 96;
             this.groupBox3.Controls.Add(this.textBox19);
             Label biaoti2 = new Label();
-            biaoti2.Bounds = new Rectangle(250, 514, 80, 20);
+            biaoti2.Bounds = new Rectangle(250, 512, 80, 24);
             biaoti2.Text = "大写";
             this.groupBox3.Controls.Add(biaoti2);
             this.textBox17.Name = "textBox17";
@@ -658,7 +659,7 @@ namespace JALBELIO
             this.dateTimePicker6.ShowUpDown = true;
             this.groupBox3.Controls.Add(this.dateTimePicker6);
             Label biaoti3 = new Label();
-            biaoti3.Bounds = new Rectangle(465, 134, 80, 20);
+            biaoti3.Bounds = new Rectangle(465, 132, 80, 24);
             biaoti3.Text = "毛重司磅";
             this.groupBox3.Controls.Add(biaoti3);
             this.comboBox3.Name = "comboBox3";
@@ -666,7 +667,7 @@ namespace JALBELIO
             this.comboBox3.Width = 86;
             this.groupBox3.Controls.Add(this.comboBox3);
             Label biaoti4 = new Label();
-            biaoti4.Bounds = new Rectangle(465, 186, 80, 20);
+            biaoti4.Bounds = new Rectangle(465, 184, 80, 24);
             biaoti4.Text = "皮重司磅";
             this.groupBox3.Controls.Add(biaoti4);
             this.comboBox2.Name = "comboBox2";
@@ -686,7 +687,7 @@ namespace JALBELIO
             this.textBox44.Width = 60;
             this.groupBox3.Controls.Add(this.textBox44);
             this.label3.Name = "label3";
-            this.label3.Bounds = new Rectangle(612, 235, 28, 20);
+            this.label3.Bounds = new Rectangle(612, 232, 28, 24);
             this.label3.Text = "";
             this.groupBox3.Controls.Add(this.label3);
             this.textBox45.Name = "textBox45";
@@ -739,7 +740,7 @@ namespace JALBELIO
             this.textBox9.Width = 60;
             this.groupBox3.Controls.Add(this.textBox9);
             this.label30.Name = "label30";
-            this.label30.Bounds = new Rectangle(612, 415, 28, 20);
+            this.label30.Bounds = new Rectangle(612, 412, 28, 24);
             this.label30.Text = "";
             this.groupBox3.Controls.Add(this.label30);
             this.textBox73.Name = "textBox73";
@@ -756,7 +757,7 @@ namespace JALBELIO
             this.textBox72.Width = 60;
             this.groupBox3.Controls.Add(this.textBox72);
             this.label4.Name = "label4";
-            this.label4.Bounds = new Rectangle(612, 462, 28, 20);
+            this.label4.Bounds = new Rectangle(612, 459, 28, 24);
             this.label4.Text = "";
             this.groupBox3.Controls.Add(this.label4);
             this.textBox68.Name = "textBox68";
@@ -809,7 +810,7 @@ namespace JALBELIO
             this.textBox56.Width = 96;
             this.groupBox3.Controls.Add(this.textBox56);
             Label biaoti5 = new Label();
-            biaoti5.Bounds = new Rectangle(641, 369, 80, 20);
+            biaoti5.Bounds = new Rectangle(641, 367, 80, 24);
             biaoti5.Text = "上传";
             this.groupBox3.Controls.Add(biaoti5);
             this.textBox54.Name = "textBox54";
@@ -833,7 +834,7 @@ namespace JALBELIO
             this.textBox84.Width = 58;
             this.panel4.Controls.Add(this.textBox84);
             this.label2.Name = "label2";
-            this.label2.Bounds = new Rectangle(131, 8, 16, 20);
+            this.label2.Bounds = new Rectangle(131, 4, 16, 24);
             this.label2.Text = "";
             this.panel4.Controls.Add(this.label2);
             this.textBox76.Name = "textBox76";
@@ -841,7 +842,7 @@ namespace JALBELIO
             this.textBox76.Width = 58;
             this.panel4.Controls.Add(this.textBox76);
             this.label33.Name = "label33";
-            this.label33.Bounds = new Rectangle(244, 8, 100, 20);
+            this.label33.Bounds = new Rectangle(244, 4, 100, 24);
             this.label33.Text = "";
             this.panel4.Controls.Add(this.label33);
             this.textBox81.Name = "textBox81";
@@ -857,11 +858,11 @@ namespace JALBELIO
             this.textBox82.Width = 58;
             this.panel4.Controls.Add(this.textBox82);
             this.label37.Name = "label37";
-            this.label37.Bounds = new Rectangle(131, 42, 16, 20);
+            this.label37.Bounds = new Rectangle(131, 38, 16, 24);
             this.label37.Text = "";
             this.panel4.Controls.Add(this.label37);
             this.label41.Name = "label41";
-            this.label41.Bounds = new Rectangle(147, 42, 34, 20);
+            this.label41.Bounds = new Rectangle(147, 38, 34, 24);
             this.label41.Text = "→";
             this.panel4.Controls.Add(this.label41);
             this.textBox75.Name = "textBox75";
@@ -869,7 +870,7 @@ namespace JALBELIO
             this.textBox75.Width = 58;
             this.panel4.Controls.Add(this.textBox75);
             this.label36.Name = "label36";
-            this.label36.Bounds = new Rectangle(244, 42, 100, 20);
+            this.label36.Bounds = new Rectangle(244, 38, 100, 24);
             this.label36.Text = "";
             this.panel4.Controls.Add(this.label36);
             this.textBox79.Name = "textBox79";
@@ -885,11 +886,11 @@ namespace JALBELIO
             this.textBox80.Width = 58;
             this.panel4.Controls.Add(this.textBox80);
             this.label46.Name = "label46";
-            this.label46.Bounds = new Rectangle(131, 76, 16, 20);
+            this.label46.Bounds = new Rectangle(131, 72, 16, 24);
             this.label46.Text = "";
             this.panel4.Controls.Add(this.label46);
             this.label47.Name = "label47";
-            this.label47.Bounds = new Rectangle(147, 76, 34, 20);
+            this.label47.Bounds = new Rectangle(147, 72, 34, 24);
             this.label47.Text = "→";
             this.panel4.Controls.Add(this.label47);
             this.textBox74.Name = "textBox74";
@@ -897,7 +898,7 @@ namespace JALBELIO
             this.textBox74.Width = 58;
             this.panel4.Controls.Add(this.textBox74);
             this.label42.Name = "label42";
-            this.label42.Bounds = new Rectangle(244, 76, 100, 20);
+            this.label42.Bounds = new Rectangle(244, 72, 100, 24);
             this.label42.Text = "";
             this.panel4.Controls.Add(this.label42);
             this.textBox78.Name = "textBox78";
@@ -992,7 +993,7 @@ namespace JALBELIO
             this.txt_fujian6.ReadOnly = true;
             this.groupBox3.Controls.Add(this.txt_fujian6);
             Label biaoti6 = new Label();
-            biaoti6.Bounds = new Rectangle(860, 414, 80, 20);
+            biaoti6.Bounds = new Rectangle(860, 412, 80, 24);
             biaoti6.Text = "流量秤重";
             this.groupBox3.Controls.Add(biaoti6);
             this.textBox87.Name = "textBox87";
@@ -1000,11 +1001,11 @@ namespace JALBELIO
             this.textBox87.Width = 80;
             this.groupBox3.Controls.Add(this.textBox87);
             this.label5.Name = "label5";
-            this.label5.Bounds = new Rectangle(1024, 415, 34, 20);
+            this.label5.Bounds = new Rectangle(1024, 412, 34, 24);
             this.label5.Text = "kg";
             this.groupBox3.Controls.Add(this.label5);
             Label biaoti7 = new Label();
-            biaoti7.Bounds = new Rectangle(860, 461, 80, 20);
+            biaoti7.Bounds = new Rectangle(860, 459, 80, 24);
             biaoti7.Text = "流量损耗";
             this.groupBox3.Controls.Add(biaoti7);
             this.textBox89.Name = "textBox89";
@@ -1012,7 +1013,7 @@ namespace JALBELIO
             this.textBox89.Width = 80;
             this.groupBox3.Controls.Add(this.textBox89);
             this.label6.Name = "label6";
-            this.label6.Bounds = new Rectangle(1024, 462, 34, 20);
+            this.label6.Bounds = new Rectangle(1024, 459, 34, 24);
             this.label6.Text = "kg";
             this.groupBox3.Controls.Add(this.label6);
             this.button2.Name = "button2";

@@ -13,6 +13,19 @@ namespace JALBELIO
         protected string fanhui = "";
         protected string[] fanhuizu;
 
+        /// <summary>
+        /// Mono: 关闭的窗体仍是它弹出过的提示框、对话框的 Owner, 这些框被回收时 (终结器里) 会去动它的控件,
+        /// 而它的字体那时可能已被回收, 整个程序便崩溃; 关闭时先解开
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            foreach (Form f in OwnedForms)
+            {
+                f.Owner = null;
+            }
+            base.OnFormClosed(e);
+        }
+
         public DialogResult ShowDialog(IWin32Window owner, ref string jieguo)
         {
             ShowDialog(owner);

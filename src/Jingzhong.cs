@@ -228,6 +228,16 @@ namespace JALBELIO
 					this.dtInfo = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, this.tableName + this.tiaojian);
 					// The full table is bound first so that all columns exist while headers and
 					// widths are set. InitDataSet then rebinds the grid to the current page only.
+					// Mono rebuilds generated columns at each rebinding (headers, widths and hiding
+					// are lost on every page), so the columns are declared once from the table.
+					if (this.dgvInfo.Columns.Count == 0)
+					{
+						this.dgvInfo.AutoGenerateColumns = false;
+						foreach (DataColumn lie in this.dtInfo.Columns)
+						{
+							this.dgvInfo.Columns.Add(new DataGridViewTextBoxColumn { Name = lie.ColumnName, DataPropertyName = lie.ColumnName, HeaderText = lie.ColumnName });
+						}
+					}
 					this.dgvInfo.DataSource = this.dtInfo;
 					this.dgvInfo.Columns[0].Width = 170;
 					this.dgvInfo.Columns[1].Width = 170;
@@ -1098,7 +1108,7 @@ namespace JALBELIO
 											this.data();
 											Form1denglu.main.data();
 											Form1denglu.main.gaibiancunkuan = "yuncunkuangai";
-											if (this.dgvInfo[38, this.dgvInfo.CurrentCell.RowIndex].Value.ToString().Trim() == "已上传")
+											if (uploadState.Trim() == "已上传")
 											{
 												Form1denglu.main.feibiaozhi = true;
 												Form1denglu.main.shangchuangaifeicun();
@@ -1195,7 +1205,7 @@ namespace JALBELIO
 						this.data();
 						Form1denglu.main.data();
 						MessageBox.Show("作废成功!");
-						if (this.dgvInfo[38, this.dgvInfo.CurrentCell.RowIndex].Value.ToString().Trim() == "已上传")
+						if (uploadState.Trim() == "已上传")
 						{
 							Form1denglu.main.feibiaozhi = true;
 							Form1denglu.main.shangchuangaifeicun();
@@ -1866,11 +1876,13 @@ namespace JALBELIO
 		}
 
 		/// <summary>
-		/// Sets baoliu for the next data() call, which changes only the window title.
+		/// Shows only the day's records without net weight (jingzhong &lt;= 0), under the explanatory
+		/// title that baoliu sets for the next data() call.
 		/// </summary>
 		private void toolStripMenuItem1_Click(object sender, EventArgs e)
 		{
 			this.baoliu = true;
+			this.tiaojian = " and jingzhong <= 0";
 			this.data();
 		}
 
@@ -2363,7 +2375,8 @@ namespace JALBELIO
 			this.dgvInfo.RowHeadersDefaultCellStyle = dataGridViewCellStyle4;
 			dataGridViewCellStyle5.Alignment = DataGridViewContentAlignment.MiddleLeft;
 			this.dgvInfo.RowsDefaultCellStyle = dataGridViewCellStyle5;
-			this.dgvInfo.RowTemplate.Height = 23;
+			// 25: Mono draws no text in a row too low for the 12pt font
+			this.dgvInfo.RowTemplate.Height = 25;
 			this.dgvInfo.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.dgvInfo.Size = new Size(969, 526);
 			this.dgvInfo.TabIndex = 0;

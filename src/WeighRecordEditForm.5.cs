@@ -781,7 +781,7 @@ namespace JALBELIO
                                     {
                                         liushuiqueren = checi.ToString().PadLeft(4, '0');
                                     }
-                                conn += ",jinxiaoliushui='" + liushuiqueren + "'";
+                                AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, "UPDATE chengzhong set jinxiaoliushui=@p0 where liushuihao=@p1", liushuiqueren, textBox20.Text.Trim());
                                 textBox41.Text = liushuiqueren;
                             }
                         }

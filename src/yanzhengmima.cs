@@ -26,14 +26,14 @@ namespace JALBELIO
         }
 
         /// <summary>
-        /// 与 pass 表里管理员的密码比对
+        /// 与 pass 表里管理员的密码比对 (存的是 Md5DAL.GetMd516 的值, 与登录相同)
         /// </summary>
         internal static bool Jiancha(string mima)
         {
             try
             {
                 object pass = AccessHelper.ExecuteScalar(Form1denglu.main.SQL, "select pass from pass where name=@p0", "管理员");
-                return pass != null && pass.ToString() == mima;
+                return pass != null && Md5DAL.Judge(Md5DAL.GetMd516(mima), pass.ToString());
             }
             catch
             {

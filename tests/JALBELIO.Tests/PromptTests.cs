@@ -120,7 +120,7 @@ namespace JALBELIO.Tests
         [Fact]
         public void Admin_password_is_checked_against_the_pass_table()
         {
-            AccessHelper.ExecuteNonQuery(db1, "UPDATE pass set pass=@p0 where name=@p1", "8888", "管理员");
+            AccessHelper.ExecuteNonQuery(db1, "UPDATE pass set pass=@p0 where name=@p1", Md5DAL.GetMd516("8888"), "管理员");
             Assert.True(yanzhengmima.Jiancha("8888"));
             Assert.False(yanzhengmima.Jiancha("1234"));
         }

@@ -45,7 +45,8 @@ namespace JALBELIO.Tests
                     DialogResult r = huida(text);
                     foreach (Button b in buttons)
                     {
-                        if (b != null && (r == DialogResult.None || b.DialogResult == r))
+                        // Mono's message box buttons carry no DialogResult, only their text ("Yes", "No" ...)
+                        if (b != null && (r == DialogResult.None || b.DialogResult == r || b.Text == r.ToString()))
                         {
                             b.PerformClick();
                             return;
