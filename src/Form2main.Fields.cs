@@ -360,6 +360,7 @@ namespace JALBELIO
         public double qian55;
         public double qian66;
         public string qiangzhicoms = "";
+        public int qichushijian;
         public string qiehuan = "";
         public string qijiakou = "";
         public string qijiankou = "";
@@ -537,6 +538,7 @@ namespace JALBELIO
         public string zhuomianlujing = "";
         public int ziB;
         public string zidingliushui = "";
+        public string zidongbaocun = "";
         public string zidongjiyi = "";
         public string zidongyunxing = "";
         public int ziG;
@@ -628,7 +630,7 @@ namespace JALBELIO
         public bool jiesuandayin;
         public string jiness = "";
         public bool jinjixiugai;
-        public string jinzu = "";
+        public string[] jinzu = { "" };
         public string keyA = "";
         public bool kongxianflg;
         public bool kongzhiyunxing;
@@ -696,6 +698,8 @@ namespace JALBELIO
         public bool youcaozuo;
         public string yuandanname = "";
         public bool yuncangflg;
+        // 从菜单打开的合同客户管理窗口 (各对话框改了合同后刷新它)
+        public Yucunkuan yu;
         public string zhichuankehu = "";
         public string zhuanzhang = "";
         public string zidongliushui1 = "";

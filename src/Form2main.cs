@@ -23,9 +23,39 @@ namespace JALBELIO
         // 主界面菜单打开的窗体: 每个窗体一行 (菜单文字, 建立窗体)
         static readonly (string wenzi, Func<Form> jianli)[] chuangtiliebiao =
         {
+            ("毛重过磅 (WeighingForm)", () => new WeighingForm(Form1denglu.main.name, "mz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("皮重过磅 (WeighingForm)", () => new WeighingForm(Form1denglu.main.name, "pz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("毛重过磅 (Ellanor123)", () => new Ellanor123(Form1denglu.main.name, "mz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("皮重过磅 (Ellanor123)", () => new Ellanor123(Form1denglu.main.name, "pz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("记录删除", () => { var f = new shanchujilu(); f.Load += (s, e) => f.runshanchu(); return f; }),
+            ("导出导入套账", () => new Daochutaozhang()),
+            ("版本升级", () => new Banbenshengji("", "")),
             ("当日记录", () => new Jingzhong("qiye")),
             ("多机联网设置", () => new Duoji()),
+            ("假磅单", () => new Jiabangdan(Form1denglu.main.dataGridView1.CurrentRow?.Cells[0].Value?.ToString() ?? "")),
+            ("手工录单", () => new Shougongludan()),
+            ("粮食手工录单", () => new AAliangshishougong()),
+            ("智能报表", () => new Baobiaozhineng()),
+            ("合同客户管理", () => Form1denglu.main.yu = new Yucunkuan()),
+            ("毛重过磅 (Ellanor)", () => new Ellanor(Form1denglu.main.name, "mz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("皮重过磅 (Ellanor)", () => new Ellanor(Form1denglu.main.name, "pz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, "")),
+            ("毛重过磅 (AAzhongji)", () => new AAzhongji(Form1denglu.main.name, "mz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, Form1denglu.main.morenbangdan, "")),
+            ("皮重过磅 (AAzhongji)", () => new AAzhongji(Form1denglu.main.name, "pz", Form1denglu.main.chengzhongse("mz"), Form1denglu.main.chengzhongse("pz"), Form1denglu.main.bangdangeshi, Form1denglu.main.xianzhishijian, Form1denglu.main.qichushijian, Form1denglu.main.zidongbaocun, Form1denglu.main.beijingshezhi, Form1denglu.main.morenbangdan, "")),
         };
+
+        /// <summary>
+        /// 过磅窗体的底色: "mz" 取 Color 表的 maozhongR/G/B, "pz" 取 pizhongR/G/B; 未设时为窗体的默认底色
+        /// </summary>
+        internal System.Drawing.Color chengzhongse(string maopi)
+        {
+            string[] rgb = maopi == "mz" ? new[] { maozhongR, maozhongG, maozhongB } : new[] { pizhongR, pizhongG, pizhongB };
+            int r, g, b;
+            if (int.TryParse(rgb[0], out r) && int.TryParse(rgb[1], out g) && int.TryParse(rgb[2], out b))
+            {
+                return System.Drawing.Color.FromArgb(r, g, b);
+            }
+            return System.Drawing.SystemColors.Control;
+        }
 
         private MenuStrip menuStrip1;
         private ToolStripMenuItem xitongMenu;
@@ -255,6 +285,8 @@ namespace JALBELIO
             bei4zujin = mingchengzu("bei4", "name", null, "进货");
             bei4zunei = mingchengzu("bei4", "name", null, "内倒");
             bei4zuxiao = mingchengzu("bei4", "name", null, "销售");
+            // 智能报表的显示列 (Color.zhinengziduannames, 以逗号结尾, 末项为空)
+            jinzu = zhinengziduannames.Split(',');
         }
 
         /// <summary>
@@ -349,6 +381,14 @@ namespace JALBELIO
         public int kongge(string sss)
         {
             return sss.IndexOf(" ");
+        }
+
+        /// <summary>
+        /// 返回字符串中第一个小数点的位置
+        /// </summary>
+        public int konggedian(string sss)
+        {
+            return sss.IndexOf(".");
         }
 
         /// <summary>

@@ -43,10 +43,10 @@ namespace JALBELIO.Tests
                     Xiaoxi.Add(text);
                     var buttons = (Button[])f.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                     DialogResult r = huida(text);
+                    // Mono's buttons carry their result in their text (its No button says Cancel).
                     foreach (Button b in buttons)
                     {
-                        // Mono's message box buttons carry no DialogResult, only their text ("Yes", "No" ...)
-                        if (b != null && (r == DialogResult.None || b.DialogResult == r || b.Text == r.ToString()))
+                        if (b != null && (r == DialogResult.None || b.DialogResult == r || b.Text.Replace("&", "") == r.ToString()))
                         {
                             b.PerformClick();
                             return;
@@ -58,15 +58,20 @@ namespace JALBELIO.Tests
                 if (f.Visible && !chuliguo.Contains(f) && chuli.ContainsKey(f.GetType()))
                 {
                     chuliguo.Add(f);
-                    try
+                    // run from the message loop, not inside this tick, so that the boxes it
+                    // opens are answered by the next ticks
+                    f.BeginInvoke((Action)(() =>
                     {
-                        chuli[f.GetType()](f);
-                    }
-                    catch (Exception ex)
-                    {
-                        Cuowu = Cuowu ?? ex;
-                        f.Close();
-                    }
+                        try
+                        {
+                            chuli[f.GetType()](f);
+                        }
+                        catch (Exception ex)
+                        {
+                            Cuowu = Cuowu ?? ex;
+                            f.Close();
+                        }
+                    }));
                     return;
                 }
             }
@@ -77,6 +82,24 @@ namespace JALBELIO.Tests
             var l = new List<Form>();
             foreach (Form f in Application.OpenForms) l.Add(f);
             return l;
+        }
+
+        // db1 on the stand-in, made as the login makes it (tables, first rows, column upgrades)
+        public static string Db1(SqlServerFixture sql)
+        {
+            string db1 = sql.Connection("db1");
+            var dal = new shujukuDAL();
+            if (!dal.Judgedb1(sql.Server, "sa", SqlServerFixture.Password))
+            {
+                Form2main m = Form1denglu.main;
+                Form1denglu.main = null;
+                dal.creatDatabase(sql.Server, "sa", SqlServerFixture.Password);
+                dal.CreatTable(db1);
+                dal.chuangjian1048(db1, "denglu");
+                dal.kahaotiaomaziduan(db1);
+                Form1denglu.main = m;
+            }
+            return db1;
         }
 
         // A private member of a form: a control or field by name, or a handler run with empty event args.
@@ -94,6 +117,11 @@ namespace JALBELIO.Tests
         {
             timer.Stop();
             timer.Dispose();
+            // a closed dialog left to the finalizer makes Mono's Form.Dispose throw at exit
+            foreach (Form f in chuliguo)
+            {
+                f.Dispose();
+            }
             if (Cuowu != null) throw Cuowu;
         }
     }
