@@ -62,5 +62,16 @@ namespace JALBELIO
             c.Width = kuan;
             fu.Controls.Add(c);
         }
+
+        /// <summary>
+        /// 界面布局用: 作标题的文本框 (程序在里面写设置里的名称), 无边框、只读、不停留
+        /// </summary>
+        protected static void Biaoti(TextBox t)
+        {
+            t.BorderStyle = BorderStyle.None;
+            t.ReadOnly = true;
+            t.TabStop = false;
+            t.BackColor = SystemColors.Control;
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace JALBELIO
         {
             InitializeComponent();
             Text = "录像回放";
-            textBox1.Text = Neirong(maokaishi, pikaishi, maojieshu, pijieshu, maoxinxi, pixinxi);
+            label1.Text = Neirong(maokaishi, pikaishi, maojieshu, pijieshu, maoxinxi, pixinxi);
         }
 
         /// <summary>
@@ -36,16 +36,15 @@ namespace JALBELIO
             return s;
         }
 
-        internal TextBox textBox1;
+        internal Label label1;
 
         private void InitializeComponent()
         {
-            this.textBox1 = new TextBox();
+            this.label1 = new Label();
             this.SuspendLayout();
-            this.textBox1.Dock = DockStyle.Fill;
-            this.textBox1.Multiline = true;
-            this.textBox1.ReadOnly = true;
-            this.Controls.Add(this.textBox1);
+            this.label1.Dock = DockStyle.Fill;
+            this.label1.Padding = new Padding(10);
+            this.Controls.Add(this.label1);
             this.ClientSize = new Size(640, 300);
             this.Font = new Font("宋体", 12F);
             this.MaximizeBox = false;

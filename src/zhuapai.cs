@@ -109,32 +109,32 @@ namespace JALBELIO
             for (int h = 0; h < 2; h++)
             {
                 Label label = new Label();
-                label.Bounds = new Rectangle(8, 12 + h * 262, 60, 24);
+                label.Bounds = new Rectangle(8, 12 + h * 230, 60, 24);
                 label.Text = biaoti[h].Trim().Replace(":", "");
                 this.Controls.Add(label);
                 for (int i = 0; i < lushu; i++)
                 {
                     this.tupian[h, i] = new PictureBox();
-                    this.tupian[h, i].Bounds = new Rectangle(70 + i * 326, 8 + h * 262, 320, 256);
+                    this.tupian[h, i].Bounds = new Rectangle(70 + i * 302, 8 + h * 230, 296, 222);
                     this.tupian[h, i].BorderStyle = BorderStyle.FixedSingle;
                     this.tupian[h, i].SizeMode = PictureBoxSizeMode.Zoom;
                     this.Controls.Add(this.tupian[h, i]);
                 }
             }
-            int kuan = 76 + lushu * 326;
-            this.button1.Bounds = new Rectangle(kuan - 330, 536, 100, 32);
+            int kuan = 76 + lushu * 302;
+            this.button1.Bounds = new Rectangle(kuan - 330, 470, 100, 32);
             this.button1.Text = "上一条";
             this.button1.Click += new EventHandler(this.button1_Click);
-            this.button2.Bounds = new Rectangle(kuan - 220, 536, 100, 32);
+            this.button2.Bounds = new Rectangle(kuan - 220, 470, 100, 32);
             this.button2.Text = "下一条";
             this.button2.Click += new EventHandler(this.button2_Click);
-            this.button3.Bounds = new Rectangle(kuan - 110, 536, 100, 32);
+            this.button3.Bounds = new Rectangle(kuan - 110, 470, 100, 32);
             this.button3.Text = "关闭";
             this.button3.Click += new EventHandler(this.button3_Click);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.button2);
             this.Controls.Add(this.button3);
-            this.ClientSize = new Size(Math.Max(kuan, 420), 578);
+            this.ClientSize = new Size(Math.Max(kuan, 420), 512);
             this.Font = new Font("宋体", 12F);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
