@@ -1268,5 +1268,10 @@ namespace JALBELIO
 			}
 
 		}
+
+        private void textBox4_DoubleClick(object sender, EventArgs e)
+        {
+            tanchubei1();
+        }
     }
 }

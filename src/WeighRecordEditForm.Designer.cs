@@ -525,6 +525,7 @@ namespace JALBELIO
             this.textBox46.KeyUp += new KeyEventHandler(this.textBox46_KeyUp);
             this.textBox46.TextChanged += new EventHandler(this.textBox46_TextChanged);
             this.textBox49.DoubleClick += new EventHandler(this.textBox49_DoubleClick);
+            this.textBox4.DoubleClick += new EventHandler(this.textBox4_DoubleClick);
             this.textBox51.DoubleClick += new EventHandler(this.textBox51_DoubleClick);
             this.textBox53.DoubleClick += new EventHandler(this.textBox53_DoubleClick);
             this.textBox53.TextChanged += new EventHandler(this.textBox53_TextChanged);
