@@ -14,6 +14,19 @@ namespace JALBELIO
         protected string fanhui = "";
         protected string[] fanhuizu;
 
+        /// <summary>
+        /// Mono: 关闭的窗体仍是它弹出过的提示框、对话框的 Owner, 这些框被回收时 (终结器里) 会去动它的控件,
+        /// 而它的字体那时可能已被回收, 整个程序便崩溃; 关闭时先解开
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            foreach (Form f in OwnedForms)
+            {
+                f.Owner = null;
+            }
+            base.OnFormClosed(e);
+        }
+
         public DialogResult ShowDialog(IWin32Window owner, ref string jieguo)
         {
             ShowDialog(owner);
@@ -48,6 +61,17 @@ namespace JALBELIO
             c.Location = new Point(x, y);
             c.Width = kuan;
             fu.Controls.Add(c);
+        }
+
+        /// <summary>
+        /// 界面布局用: 作标题的文本框 (程序在里面写设置里的名称), 无边框、只读、不停留
+        /// </summary>
+        protected static void Biaoti(TextBox t)
+        {
+            t.BorderStyle = BorderStyle.None;
+            t.ReadOnly = true;
+            t.TabStop = false;
+            t.BackColor = SystemColors.Control;
         }
     }
 }
