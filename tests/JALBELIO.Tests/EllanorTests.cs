@@ -163,7 +163,7 @@ namespace JALBELIO.Tests
                 Assert.Equal("25360", K<Label>(f, "label21").Text);
                 Chengzhong(f, 12000);
                 Dian(f, "button6_Click");
-                for (int i = 0; i < 100 && Directory.GetFiles(dayin).Length == qian.Length; i++) Thread.Sleep(100);
+                for (int i = 0; i < 100 && (!Directory.Exists(dayin) || Directory.GetFiles(dayin).Length == qian.Length); i++) Thread.Sleep(100);
             });
             r = Jilu("A12345");
             Assert.Equal("1", r["wancheng"]);

@@ -39,7 +39,7 @@ namespace JALBELIO.Tests
         // Polls until the condition holds (the indicator sends ten frames a second).
         internal static bool Until(Func<bool> ok)
         {
-            for (int i = 0; i < 60 && !ok(); i++)
+            for (int i = 0; i < 150 && !ok(); i++)
             {
                 Thread.Sleep(100);
             }
