@@ -152,7 +152,7 @@ namespace JALBELIO.Tests
         public void Plate_entry_brings_up_the_pending_gross_of_that_plate()
         {
             string liushuihao = DateTime.Now.ToString("yyyy-MM-dd") + " 000007";
-            Maozhong(liushuihao, "B777", 30000, DateTime.Now.AddMinutes(-20));
+            Maozhong(liushuihao, "B777", 30000, DateTime.Today.AddSeconds(80));
             using (new Tanchuang())
             {
                 Chuangkou("pz", f =>
@@ -172,7 +172,7 @@ namespace JALBELIO.Tests
             main.gongshikouzhong = "相加";
             main.qiyongdanjia = "1";
             main.zhijiedanjia = "0";
-            Maozhong(DateTime.Now.ToString("yyyy-MM-dd") + " 000001", "C100", 25360, DateTime.Now.AddMinutes(-20));
+            Maozhong(DateTime.Now.ToString("yyyy-MM-dd") + " 000001", "C100", 25360, DateTime.Today.AddSeconds(80));
             using (new Tanchuang())
             {
                 Zhongliang("15320");
@@ -375,7 +375,7 @@ namespace JALBELIO.Tests
         public void Second_gross_of_a_plate_follows_the_repeat_rule()
         {
             string liushuihao = DateTime.Now.ToString("yyyy-MM-dd") + " 000009";
-            Maozhong(liushuihao, "M1", 20000, DateTime.Now.AddHours(-1));
+            Maozhong(liushuihao, "M1", 20000, DateTime.Today.AddSeconds(90));
             using (new Tanchuang().Dang<Chongfuguobang>(d => Anniu(d, "继续过磅").PerformClick()))
             {
                 Zhongliang("25360");

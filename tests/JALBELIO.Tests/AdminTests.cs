@@ -96,8 +96,8 @@ namespace JALBELIO.Tests
         [Fact]
         public void Restoring_a_voided_weighing_gives_back_the_state_its_weights_imply()
         {
-            Jilu("R-1", "4", DateTime.Now.AddHours(-2));
-            Jilu("R-2", "4", DateTime.Now.AddHours(-1), 30000, 0);
+            Jilu("R-1", "4", DateTime.Today.AddSeconds(80));
+            Jilu("R-2", "4", DateTime.Today.AddSeconds(90), 30000, 0);
             var f = Shanchu();
             DataGridView zuofei = Ziduan<DataGridView>(f, "dgvInfo");
             Assert.Equal("R-2", zuofei[0, 0].Value);
@@ -117,7 +117,7 @@ namespace JALBELIO.Tests
         {
             main.qiyongyucunkuan = "1";
             Form2main.Zhixing(main.SQL, "insert into yucunkuan(danwei,yukuan) values('甲公司','500')");
-            Jilu("Y-1", "4", DateTime.Now.AddHours(-1));
+            Jilu("Y-1", "4", DateTime.Today.AddSeconds(90));
             var f = Shanchu();
             Caidan(f, "dgvInfo", 0, "恢复全部已作废数据");
             Anniu(f, "button1");
@@ -126,7 +126,7 @@ namespace JALBELIO.Tests
             Assert.Contains(xiaoxi, x => x.StartsWith("恢复失败！！！不允许恢复！|"));
 
             main.qiyongyucunkuan = "0";
-            Jilu("Y-2", "4", DateTime.Now.AddHours(-2), 30000, 0);
+            Jilu("Y-2", "4", DateTime.Today.AddSeconds(80), 30000, 0);
             Caidan(f, "dgvInfo", -1, "恢复全部已作废数据");
             Assert.Equal("1", Zhuangtai()["Y-1"]);
             Assert.Equal("4", Zhuangtai()["Y-2"]);
@@ -136,7 +136,7 @@ namespace JALBELIO.Tests
         public void Purging_voided_weighings_backs_the_database_up_first_and_keeps_the_rest()
         {
             Jilu("P-1", "4", DateTime.Now.AddDays(-3));
-            Jilu("P-2", "1", DateTime.Now.AddHours(-1));
+            Jilu("P-2", "1", DateTime.Today.AddSeconds(90));
             var f = Shanchu();
             Caidan(f, "dgvInfo", -1, "彻底删除全部已作废数据");
             Assert.Equal(new[] { "P-2" }, Zhuangtai().Keys.ToArray());
@@ -152,7 +152,7 @@ namespace JALBELIO.Tests
             Jilu("S-1", "4", DateTime.Now.AddDays(-3));
             Jilu("S-2", "4", DateTime.Now);
             Jilu("S-3", "4", DateTime.Now, 30000, 0);
-            Jilu("S-4", "1", DateTime.Now.AddHours(-1));
+            Jilu("S-4", "1", DateTime.Today.AddSeconds(90));
             var f = Shanchu();
             Caidan(f, "dgvInfo", -1, "彻底删除全部已作废数据");
             Assert.Equal(new[] { "S-2", "S-4" }, Zhuangtai().Keys.OrderBy(k => k).ToArray());
@@ -246,9 +246,9 @@ namespace JALBELIO.Tests
         [Fact]
         public void Voided_weighings_are_exported_to_an_Excel_sheet_with_a_totals_row()
         {
-            Jilu("E-1", "4", DateTime.Now.AddHours(-2));
-            Jilu("E-2", "4", DateTime.Now.AddHours(-1), 42000, 15000);
-            Jilu("E-3", "1", DateTime.Now.AddHours(-1));
+            Jilu("E-1", "4", DateTime.Today.AddSeconds(80));
+            Jilu("E-2", "4", DateTime.Today.AddSeconds(90), 42000, 15000);
+            Jilu("E-3", "1", DateTime.Today.AddSeconds(90));
             // the column names a user gives in the settings (the first rows leave them empty)
             foreach (string ming in "guigename bei1name bei2name bei3name bei4name bei5name danjianame danweinamexiao koukuanname bangfeiname kouliangname lingkou2name shizhongname yuanfaname sunhaoname yundanjianame yunfeiname kouyunfeiname fangliangxishuname fangliangname maozhongsibangname pizhongsibangname maoshijianname pishijianname".Split(' '))
             {

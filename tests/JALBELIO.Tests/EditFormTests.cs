@@ -37,7 +37,7 @@ namespace JALBELIO.Tests
 
         string Jilu(string xuhao, double mao, double pi, string jiesuan = "_", double jing = -1)
         {
-            DateTime t = DateTime.Now.AddMinutes(-30);
+            DateTime t = DateTime.Today.AddSeconds(70);
             string liushuihao = jintian + " " + xuhao;
             AccessHelper.ExecuteNonQuery(main.SQL, "INSERT INTO chengzhong(liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,shizhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,wancheng,feiyong,danjia,lingkou,lingkou2,jiesuan) values(@p0,'鲁A12345','黄沙','甲公司',@p1,@p2,@p3,@p3,'管理员','管理员',@p4,@p5,@p5,'1',0,0,0,0,@p6)",
                 liushuihao, mao, pi, jing < 0 ? mao - pi : jing, t, t.AddMinutes(10), jiesuan);

@@ -89,8 +89,8 @@ namespace JALBELIO.Tests
         [Fact]
         public void Record_lists_hand_back_the_chosen_pending_record()
         {
-            Chengzhong("M-1", "鲁M1", "0", DateTime.Now.AddHours(-1));
-            Chengzhong("M-2", "鲁M2", "0", DateTime.Now.AddHours(-2));
+            Chengzhong("M-1", "鲁M1", "0", DateTime.Today.AddSeconds(90));
+            Chengzhong("M-2", "鲁M2", "0", DateTime.Today.AddSeconds(80));
             Chengzhong("M-3", "鲁M3", "0", DateTime.Now.AddDays(-5));
             Chengzhong("M-4", "鲁M4", "1", DateTime.Now);
             Chengzhong("P-1", "鲁P1", "2", DateTime.Now);
