@@ -15,7 +15,7 @@ namespace JALBELIO.Tests
         // The boards stand-in (stubs/boards) with the control box and the LED host 1 on pseudo-terminals.
         public class BoardsStandIn : IDisposable
         {
-            public readonly string Dir = Path.Combine(Path.GetTempPath(), "jb-boards-" + Process.GetCurrentProcess().Id);
+            public readonly string Dir = Path.Combine(Path.GetTempPath(), "jb-boards-" + Guid.NewGuid().ToString("N"));
             public string Log => Path.Combine(Dir, "boards.log");
             public string Plc => Path.Combine(Dir, "plc");
             public string Led1 => Path.Combine(Dir, "led1");
