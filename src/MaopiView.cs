@@ -76,6 +76,7 @@ namespace JALBELIO
             try
             {
                 dayin();
+                yulan.jicishu(liushuihao, dt);
             }
             catch
             {

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Windows.Forms;
 using DataDynamics.ActiveReports;
@@ -25,10 +26,20 @@ namespace JALBELIO
                     ActiveReport3 r = zidingyi(zidingyibangdan(), dt);
                     r.Document.Print(false, false, false);
                 }
+                jicishu(liushuihao, dt);
             }
             catch
             {
             }
+        }
+
+        /// <summary>
+        /// Keeps the print count the printed slip shows (emp's dayincishu, which the callers fill
+        /// with erpdouble + 1) as the record's erpdouble, so that its next print shows one more.
+        /// </summary>
+        public static void jicishu(string liushuihao, DataTable dt)
+        {
+            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, "UPDATE chengzhong set erpdouble=@p0 where liushuihao=@p1", Convert.ToDouble(dt.Rows[0]["dayincishu"]), liushuihao);
         }
 
         /// <summary>

@@ -30,6 +30,7 @@ namespace JALBELIO
                 {
                     yulan.neizhi(Form1denglu.main.xpbangdan, dt);
                 }
+                yulan.jicishu(liushuihao, dt);
             }
             catch
             {

@@ -182,6 +182,30 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Reprinting_a_slip_keeps_its_print_count_so_the_next_reprint_shows_one_more()
+        {
+            Sitiao();
+            var cishu = new System.Collections.Generic.List<string>();
+            using (new Tanchuang().Dang<MaopiView>(v =>
+            {
+                cishu.Add(Kong<DataDynamics.ActiveReports.Viewer.Viewer>(v, "viewer1").Document.Pages[0].Texts.Single(x => x.EndsWith("次打印")));
+                v.Controls.OfType<Button>().Single(b => b.Text == "打 印").PerformClick();
+                v.Close();
+            }))
+            {
+                Dangri(f =>
+                {
+                    Xuan(f, "鲁A12345");
+                    Yun(f, "button3_Click");
+                    Yun(f, "button3_Click");
+                });
+            }
+            Assert.Equal(new[] { "第1次打印", "第2次打印" }, cishu);
+            Assert.Equal(2.0, Convert.ToDouble(Zhi("erpdouble", jintian + " 0001")));
+            Assert.Equal(0.0, Convert.ToDouble(Zhi("erpdouble", jintian + " 0002")));
+        }
+
+        [Fact]
         public void Edit_opens_the_attachment_form_for_setting_44_and_the_general_form_otherwise()
         {
             Sitiao();
