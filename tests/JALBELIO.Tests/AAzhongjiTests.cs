@@ -318,6 +318,26 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void ID_card_on_the_xinzhongxin_reader_brings_up_its_number_photo_and_plate()
+        {
+            using (Bitmap photo = new Bitmap(4, 5)) photo.Save(Path.Combine(linshi, "photo.bmp"));
+            File.WriteAllLines(Path.Combine(linshi, "id.txt"), new[] { "name=李四", "address=北京市东城区某街2号", "id=110101198001020022", "photo=photo.bmp" });
+            Environment.SetEnvironmentVariable("JALBELIO_IDCARD", Path.Combine(linshi, "id.txt"));
+            main.qiyongneidao = "44";
+            AccessHelper.ExecuteNonQuery(main.SQL, "insert into chechehao(name,chehao,kahao) values('H900','H900','110101198001020022')");
+            using (new Tanchuang())
+            {
+                Chuangkou("pz", f =>
+                {
+                    K<Button>(f, "button24").PerformClick();
+                    Assert.Equal("110101198001020022", K<Label>(f, "lab_kaohao").Text);
+                    Assert.Equal(5, K<PictureBox>(f, "pictureBox2").Image.Height);
+                    Assert.Equal("H900", K<TextBox>(f, "textBox3").Text);
+                });
+            }
+        }
+
+        [Fact]
         public void Without_indicator_data_the_window_closes_and_nothing_is_saved()
         {
             main.coms = Path.Combine(linshi, "nothing");

@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DataDynamics.ActiveReports.Document;
 using JALBELIO;
 using Xunit;
 
@@ -260,6 +262,38 @@ namespace JALBELIO.Tests
             }
         }
 
+        [Fact]
+        public void A_gross_brought_up_for_its_tare_writes_its_snapshots_back_from_tupian()
+        {
+            TcpListenerPort(out int port);
+            Process camera = Process.Start(new ProcessStartInfo("mono", "stubs/camera/bin/Debug/net48/Camera.exe " + port + " 640x480")
+            {
+                WorkingDirectory = ScaleTests.Root(),
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            try
+            {
+                camera.StandardOutput.ReadLine();
+                main.shipin = "1";
+                main.lushu = "1";
+                main.yingpanip = "127.0.0.1:" + port;
+                main.tongdao1 = 1;
+                main.tupianduanfile = dir;
+                main.maopiriqi = "11";
+                string liushui = Guobang("mz", "A76543", "25360");
+                string tu = Path.Combine(dir, "zhuapai", riqi, liushui + "mao1.JPG");
+                byte[] pai = File.ReadAllBytes(tu);
+                File.Delete(tu);
+                Shang("pz", "A76543", "8000");
+                Assert.Equal(pai, File.ReadAllBytes(tu));
+            }
+            finally
+            {
+                camera.Kill();
+            }
+        }
+
         static void TcpListenerPort(out int port)
         {
             var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
@@ -464,23 +498,29 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
-        public void Print_after_the_tare_writes_the_slip_of_the_weighing_as_a_page()
+        public void Print_after_the_tare_prints_the_slip_of_the_weighing_from_the_print_row()
         {
             main.bangdangeshi = "不使用自定义磅单";
             main.morenbangdan = "WeighSlipReport2";
             Guobang("mz", "A22222", "30000");
             Ellanor123 f = Shang("pz", "A22222", "10000");
-            Queding(f);
-            string[] qian = Directory.Exists(DataDynamics.ActiveReports.Document.Document.PrintFolder) ? Directory.GetFiles(DataDynamics.ActiveReports.Document.Document.PrintFolder) : new string[0];
+            string liushui = Queding(f);
+            string[] qian = Directory.Exists(Document.PrintFolder) ? Directory.GetFiles(Document.PrintFolder) : new string[0];
             Yun(f, "button6_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            string[] xin = new string[0];
-            for (int i = 0; i < 100 && xin.Length == 0; i++)
+            Assert.True(Kong<Thread>(f, "thread1").Join(20000));
+            string ye = Assert.Single(Directory.GetFiles(Document.PrintFolder).Except(qian));
+
+            // The slip is run on the print row emp, which holds this weighing; the page printed is that slip's page.
+            DataTable emp = Form2main.Chaxun(main.SQL, "select * from emp");
+            Assert.Equal(new object[] { "A22222", "30000", "10000", "20000", liushui }, new[] { "chehao", "maozhong", "pizhong", "jingzhong", "zidingliushui" }.Select(c => emp.Rows[0][c]));
+            var slip = yulan.xinbangdan("WeighSlipReport2", emp);
+            Assert.Contains("A22222", slip.Document.Pages.Single().Texts);
+            using (Bitmap yuqi = slip.Document.Pages.Single().ToBitmap(100f))
+            using (MemoryStream png = new MemoryStream())
             {
-                Thread.Sleep(100);
-                xin = Directory.Exists(DataDynamics.ActiveReports.Document.Document.PrintFolder) ? Directory.GetFiles(DataDynamics.ActiveReports.Document.Document.PrintFolder).Except(qian).ToArray() : xin;
+                yuqi.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                Assert.Equal(png.ToArray(), File.ReadAllBytes(ye));
             }
-            Assert.EndsWith(".png", Assert.Single(xin));
-            Kong<Thread>(f, "thread1").Join();
         }
 
         [Fact]

@@ -30,12 +30,10 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
-        public void Md5DAL_digest_matches_itself_and_not_another_text()
+        public void Md5DAL_digest_is_the_middle_of_the_standard_MD5_with_two_characters_put_in()
         {
-            string a = Md5DAL.GetMd516("123456");
-            Assert.Equal(18, a.Length);
-            Assert.True(Md5DAL.Judge(a, Md5DAL.GetMd516("123456")));
-            Assert.False(Md5DAL.Judge(a, Md5DAL.GetMd516("123457")));
+            // MD5("abc") = 900150983cd24fb0d6963f7d28e17f72: its bytes 4 to 11, with a digit and a letter after the tenth character.
+            Assert.Matches("^3cd24fb0d6[0-9][a-z]963f7d$", Md5DAL.GetMd516("abc"));
         }
 
         [Fact]

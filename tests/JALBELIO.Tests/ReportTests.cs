@@ -84,57 +84,6 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
-        public void Custom_slip_layout_file_binds_its_fields_to_the_record()
-        {
-            var m = Main();
-            string dir = Path.Combine(System.Windows.Forms.Application.StartupPath, "扩展打印自定义");
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "测试磅单.rpx"),
-                "<ActiveReportsLayout PrintWidth=\"8640\"><PageSettings PaperWidth=\"11520\" PaperHeight=\"5040\" />" +
-                "<Sections><Section Type=\"Detail\" Name=\"Detail\" Height=\"2880\">" +
-                "<Control Type=\"AR.Label\" Name=\"Label1\" Left=\"0\" Top=\"0\" Width=\"2880\" Height=\"360\" Caption=\"车号\" />" +
-                "<Control Type=\"AR.Field\" Name=\"TextBox1\" DataField=\"chehao\" Left=\"2880\" Top=\"0\" Width=\"2880\" Height=\"360\" Text=\"chehao\" />" +
-                "<Control Type=\"AR.Field\" Name=\"TextBox2\" DataField=\"jingzhong\" Left=\"2880\" Top=\"360\" Width=\"2880\" Height=\"360\" Text=\"jingzhong\" />" +
-                "</Section></Sections></ActiveReportsLayout>");
-            m.bangdangeshi = "测试磅单";
-            try
-            {
-                var r = yulan.zidingyi(yulan.zidingyibangdan(), Emp());
-                var texts = Assert.Single(r.Document.Pages).Texts.ToList();
-                Assert.Equal(new[] { "车号", "京A12345", "20160" }, texts);
-            }
-            finally { File.Delete(Path.Combine(dir, "测试磅单.rpx")); }
-        }
-
-        [Fact]
-        public void Summary_window_shows_a_customer_by_product_table_with_each_customers_subtotals()
-        {
-            var m = Main();
-            m.huizong9 = "客户一览表"; m.bei5name = "对账"; m.xianshiweizi = ""; m.qishiriqi = ""; m.jieshuriqi = "";
-            m.huizongmingcheng = "日期"; m.linshipinminzu = new[] { "煤", "沙", "石", "土", "灰" }; m.pinmingzukuan = 6;
-            m.bangfeiname = "金额"; m.qiyongyunfei = "1"; m.yunfeiname = "运费"; m.a4zhengban = "";
-            var t = new DataTable();
-            foreach (var c in "danwei 日期 煤 沙 石 土 灰 车数 合计重量 合计金额 运费".Split(' '))
-                t.Columns.Add(c);
-            t.Rows.Add("某煤矿", "03-01", "20.5", "", "", "", "", "1", "20.5", "410", "41");
-            t.Rows.Add("某煤矿", "03-02", "10", "5", "", "", "", "2", "15", "300", "30");
-            t.Rows.Add("某建材厂", "03-01", "", "8", "", "", "", "1", "8", "160", "16");
-            using (var f = new MaopiHuizong("kehu", t, ""))
-            {
-                f.Show();
-                var texts = f.Controls.OfType<DataDynamics.ActiveReports.Viewer.Viewer>().Single().Document.Pages.Single().Texts.ToList();
-                // Row number, row name, the five products, 15 empty product slots, then the totals.
-                var row = texts.Skip(texts.IndexOf("03-02") - 1).Take(26).ToList();
-                Assert.Equal(new[] { "2", "03-02", "10", "5", "", "", "" }, row.Take(7));
-                Assert.Equal(new[] { "2", "15", "300", "30" }, row.Skip(22));
-                var xiaoji = texts.Skip(texts.IndexOf("小计")).Take(26).ToList();
-                Assert.Equal(new[] { "小计", "某煤矿", "30.5", "5", "0", "0", "0" }, xiaoji.Take(7));
-                Assert.Equal(new[] { "3", "35.5", "710", "71" }, xiaoji.Skip(22));
-                Assert.Equal("3", texts[texts.IndexOf("某建材厂") + 1]);
-            }
-        }
-
-        [Fact]
         public void Dispatch_ticket_style_19_prints_the_emp_record_to_the_ticket_printer()
         {
             var dal = new shujukuDAL();

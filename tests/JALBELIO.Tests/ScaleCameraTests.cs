@@ -1,9 +1,6 @@
 using System;
 using System.Diagnostics;
-using System.Drawing;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using JALBELIO;
 using Xunit;
@@ -100,73 +97,6 @@ namespace JALBELIO.Tests
             finally
             {
                 scale.Kill();
-            }
-        }
-    }
-
-    public class CameraTests : IClassFixture<SqlServerFixture>
-    {
-        readonly SqlServerFixture sql;
-        public CameraTests(SqlServerFixture sql) { this.sql = sql; }
-
-        [Fact]
-        public void Snapshots_of_both_kinds_are_stored_in_tupian_and_read_back_by_serial()
-        {
-            shujukuDAL dal = new shujukuDAL();
-            dal.creatDatabase(sql.Server, "sa", SqlServerFixture.Password);
-            dal.CreatTable(sql.Connection("db1"));
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            Process camera = Process.Start(new ProcessStartInfo("mono", "stubs/camera/bin/Debug/net48/Camera.exe " + port + " 800x600")
-            {
-                WorkingDirectory = ScaleTests.Root(),
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            });
-            string dir = Path.Combine(Path.GetTempPath(), "tupian" + Guid.NewGuid().ToString("N"));
-            try
-            {
-                camera.StandardOutput.ReadLine();
-                Form2main main = new Form2main { SQL = sql.Connection("db1"), shipin = "1", lushu = "2", yingpanip = "127.0.0.1:" + port, tongdao1 = 1, tongdao2 = 2, tupianduanfile = dir };
-                string riqi = DateTime.Now.ToString("yyyy-MM-dd"), serial = riqi + " 0000012";
-                string linshi = Path.Combine(dir, "linshi", riqi), zhuapai = Path.Combine(dir, "zhuapai", riqi);
-                string[] names = { "pi1", "pi2", "mao1", "mao2" };
-                // tare pass, then gross pass, each copied to zhuapai and stored as the weighing forms do
-                main.zhuatupian("pi", serial, "鲁A12345", "15.32", "J1");
-                main.zhuatupian("mao", serial, "鲁A12345", "40.10", "J1");
-                foreach (string name in names)
-                {
-                    File.Copy(Path.Combine(linshi, serial + name + ".JPG"), Path.Combine(zhuapai, serial + name + ".JPG"));
-                }
-                Assert.False(File.Exists(Path.Combine(linshi, serial + "pi3.JPG")));
-                main.imgToDB(serial, dir + "\\zhuapai\\" + riqi, "pi", "insert");
-                main.imgToDB(serial, dir + "\\zhuapai\\" + riqi, "mao", "update");
-                Assert.Equal(1, Convert.ToInt32(AccessHelper.ExecuteScalar(main.SQL, "select count(*) from tupian")));
-
-                byte[][] saved = Array.ConvertAll(names, n => File.ReadAllBytes(Path.Combine(zhuapai, serial + n + ".JPG")));
-                Directory.Delete(zhuapai, true);
-                main.diaoqutupian(serial, "pi");
-                main.diaoqutupian(serial, "mao");
-                for (int i = 0; i < names.Length; i++)
-                {
-                    string back = Path.Combine(zhuapai, serial + names[i] + ".JPG");
-                    Assert.Equal(saved[i], File.ReadAllBytes(back));
-                    using (Image tu = Image.FromFile(back))
-                    {
-                        Assert.Equal(new Size(800, 600), tu.Size);
-                    }
-                }
-                Assert.False(File.Exists(Path.Combine(zhuapai, serial + "pi3.JPG")));
-            }
-            finally
-            {
-                camera.Kill();
-                if (Directory.Exists(dir))
-                {
-                    Directory.Delete(dir, true);
-                }
             }
         }
     }

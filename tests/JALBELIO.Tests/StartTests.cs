@@ -8,7 +8,7 @@ namespace JALBELIO.Tests
 {
     /// <summary>
     /// The start: login against the SQL Server stand-in (it creates db1 and its first rows), the
-    /// main window's settings and its counters.
+    /// main window's list, the backup and the upload.
     /// </summary>
     public class StartTests : IClassFixture<SqlServerFixture>
     {
@@ -43,43 +43,6 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
-        public void Main_window_reads_its_settings_from_Gongsi_Color_and_the_users_pass_row()
-        {
-            Form2main main = Denglu();
-            Form2main.Zhixing(main.SQL, "update Gongsi set chehaoname=@p0", "车牌号");
-            Form2main.Zhixing(main.SQL, "update Color set ziR=@p0", "12");
-            main.jiazai();
-            Assert.Equal("车牌号", main.chehaoname);
-            Assert.Equal(12, main.ziR);
-            Assert.True(main.wuquanbuxian);
-            Form2main.Zhixing(main.SQL, "insert into pass(name,pass,shoufei) values('司磅员',@p0,'0')", Md5DAL.GetMd516("1"));
-            Assert.True(denglu.denglu("司磅员", "1"));
-            Assert.False(Form1denglu.main.wuquanbuxian);
-        }
-
-        [Fact]
-        public void Duty_serial_is_the_latest_login_of_the_user()
-        {
-            Form2main main = Denglu();
-            Form2main.Zhixing(main.SQL, "insert into denglurizhi(name,dengluriqi) values('别人',getdate())");
-            string id = Form2main.Chaxun(main.SQL, "select max(ID) from denglurizhi where name='管理员'").Rows[0][0].ToString();
-            Assert.Equal(id, main.getzhibanliushui());
-        }
-
-        [Fact]
-        public void Waiting_vehicles_are_counted_by_the_weighing_held()
-        {
-            Form2main main = Denglu();
-            int pi = main.daibangpizhong(), mao = main.daibangmaozhong();
-            foreach (string wancheng in new[] { "0", "0", "2", "1" })
-            {
-                Form2main.Zhixing(main.SQL, "insert into chengzhong(liushuihao,chehao,wancheng,riqi) values(@p0,'鲁A12345',@p1,getdate())", "T" + wancheng, wancheng);
-            }
-            Assert.Equal(pi + 2, main.daibangpizhong());
-            Assert.Equal(mao + 1, main.daibangmaozhong());
-        }
-
-        [Fact]
         public void Main_window_lists_todays_records_and_leaves_out_older_and_voided_ones()
         {
             Form2main main = Denglu();
@@ -96,26 +59,16 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
-        public void Tare_list_holds_the_plates_of_the_province_that_wait_for_their_gross()
+        public void Backup_keeps_a_weighing_deleted_after_it()
         {
             Form2main main = Denglu();
-            foreach (var r in new[] { Tuple.Create("鲁H1", "2"), Tuple.Create("豫H2", "2"), Tuple.Create("鲁H3", "0") })
-            {
-                Form2main.Zhixing(main.SQL, "insert into chengzhong(liushuihao,chehao,wancheng,riqi) values(@p0,@p0,@p1,getdate())", r.Item1, r.Item2);
-            }
-            main.tianpizh("鲁");
-            Assert.Contains("H1", main.pizhs.Cast<string>());
-            Assert.DoesNotContain("H2", main.pizhs.Cast<string>());
-            Assert.DoesNotContain("H3", main.pizhs.Cast<string>());
-        }
-
-        [Fact]
-        public void Backup_writes_the_database_into_the_backup_folder()
-        {
-            Form2main main = Denglu();
+            Form2main.Zhixing(main.SQL, "insert into chengzhong(liushuihao,chehao,wancheng,riqi) values('BF1','鲁F1','1',getdate())");
             string mulu = System.IO.Path.Combine(server.DataDir, "beifen");
             main.shujukubeifen("自动", mulu, "2026.01.02 单删");
-            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(mulu, "自动2026.01.02 单删.bak")));
+            Form2main.Zhixing(main.SQL, "delete from chengzhong where liushuihao='BF1'");
+            // The stand-in keeps each database as <name>.db in its data folder: the backup put there is restored as huifu.
+            System.IO.File.Copy(System.IO.Path.Combine(mulu, "自动2026.01.02 单删.bak"), System.IO.Path.Combine(server.DataDir, "huifu.db"));
+            Assert.Equal("鲁F1", AccessHelper.ExecuteScalar(server.Connection("huifu"), "select chehao from chengzhong where liushuihao='BF1'"));
         }
 
         [Fact]

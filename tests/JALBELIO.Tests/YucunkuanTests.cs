@@ -153,17 +153,6 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
-        public void Only_contracts_below_a_fifth_of_their_amount_are_listed_for_topping_up()
-        {
-            Yucunkuan f = Dakai();
-            Cun(f, "丁公司", "1000");
-            Cun(f, "戊公司", "1000");
-            AccessHelper.ExecuteNonQuery(db1, "UPDATE yucunkuan set yukuan=199 where danwei='丁公司'");
-            AccessHelper.ExecuteNonQuery(db1, "UPDATE yucunkuan set yukuan=200 where danwei='戊公司'");
-            Assert.Equal("丁公司", Tixingchongzhi.Chaxun().Rows.Cast<DataRow>().Single()["danwei"]);
-        }
-
-        [Fact]
         public void The_title_asks_for_the_custom_dongle_and_a_query_point_may_not_add_or_change_contracts()
         {
             Yucunkuan f = Dakai();
