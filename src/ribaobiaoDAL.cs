@@ -180,11 +180,11 @@ namespace JALBELIO
                             #region 更新存款金额
                             try
                             {
-                                // ExecuteScalar takes only the first matching deposit. With
-                                // several deposits in the range, the rest are not counted. The
+                                // All deposits in the range are added up. With none, sum()
+                                // returns DBNull, the conversion throws and the value stays 0. The
                                 // ×1000 keeps this column in the same scale as the others, which
                                 // the ton display divides by 1000.
-                                string cunkuansql = "select bencicundun from yucunkuan where " + " cunkuanriqi" + whitdt + " and pinming='" + SqlText(dr["pinming"]) + "' and danwei='" + SqlText(dr["danwei"]) + "'";
+                                string cunkuansql = "select sum(bencicundun) from yucunkuan where " + " cunkuanriqi" + whitdt + " and pinming='" + SqlText(dr["pinming"]) + "' and danwei='" + SqlText(dr["danwei"]) + "'";
                                 try
                                 {
                                     yucuncunkuan = Convert.ToDouble(AccessHelper.ExecuteScalar(Form1denglu.main.SQL, cunkuansql));
@@ -452,9 +452,9 @@ namespace JALBELIO
                             cunkuan = 0;
                             try
                             {
-                                // Takes the first deposit amount in the range only, and in money
-                                // units.
-                                string cunkuansql = "select bencicunkuan from yucunkuan where " + " cunkuanriqi" + whitdt + "  and danwei='" + SqlText(dr["danwei"]) + "'";
+                                // All deposit amounts in the range are added up, in money units.
+                                // With none, sum() returns DBNull and the value stays 0.
+                                string cunkuansql = "select sum(bencicunkuan) from yucunkuan where " + " cunkuanriqi" + whitdt + "  and danwei='" + SqlText(dr["danwei"]) + "'";
                                 try
                                 {
                                     cunkuan = Convert.ToDouble(AccessHelper.ExecuteScalar(Form1denglu.main.SQL, cunkuansql));

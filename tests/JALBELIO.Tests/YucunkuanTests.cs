@@ -101,6 +101,21 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void The_daily_report_adds_up_the_days_deposits()
+        {
+            Yucunkuan f = Dakai();
+            Cun(f, "己公司", "10000");
+            Cun(f, "己公司", "5000");
+            DataTable ribao = null;
+            using (new Tanchuang().Dang<ribaobiaotiaojan>(r => r.AcceptButton.PerformClick())
+                .Dang<MaopiHuizong>(h => { ribao = Kong<DataTable>(h, "dt"); h.Close(); }))
+            {
+                Yun(f, "toolStripButton12_Click");
+            }
+            Assert.Equal(15000.0, Convert.ToDouble(ribao.Rows.Cast<DataRow>().Single()["benricunkuan"]));
+        }
+
+        [Fact]
         public void Editing_a_contract_adds_to_its_balance_and_the_customers_and_keeps_a_snapshot()
         {
             Yucunkuan f = Dakai();
