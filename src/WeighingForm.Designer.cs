@@ -1183,7 +1183,7 @@ namespace JALBELIO
             //
             this.label35.Location = new Point(156, 8);
             this.label35.Size = new Size(50, 20);
-            this.label35.Text = "元/" + Form1denglu.main.kgdun;
+            this.label35.Text = Form1denglu.main.kgdun == "kg" && Form1denglu.main.kgdunshoufei == "kg" ? "元/kg" : "元/吨";
             this.panel3.Controls.Add(this.label35);
             //
             // textBox25

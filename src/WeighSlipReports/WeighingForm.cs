@@ -661,6 +661,7 @@ namespace JALBELIO
                 maozhongsibangl.Text = name;
                 this.Text = "毛重";
                 checkBox2.Text = "作为下次" + Form1denglu.main.pizhongname;
+                label27.Text = "上次" + Form1denglu.main.maozhongname + ":";
                 label2.Text = Form1denglu.main.maozhongname + "过磅单";
             }
             else if (maopi == "pz")

@@ -237,6 +237,7 @@ namespace JALBELIO.Tests
             Assert.Equal("15160", Wenzi(pz, "label23"));
             Assert.Equal("14856.80", Wenzi(pz, "label38"));
             Assert.Equal("743", Wenzi(pz, "textBox9"));
+            Assert.Equal("元/吨", Wenzi(pz, "label35"));
             Do(pz, "button5_Click");
             DataRow r = Jilu("C33333");
             Assert.Equal(14856.8, r["shizhong"]);
