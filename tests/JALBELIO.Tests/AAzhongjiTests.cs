@@ -284,7 +284,7 @@ namespace JALBELIO.Tests
                     Zhongliang("25360");
                     Chuangkou("mz", f => Guobang(f, "G700"));
                 }
-                for (int i = 0; i < 50 && !File.ReadAllText(board.Log).Contains("1:25360kg"); i++) Thread.Sleep(100);
+                for (int i = 0; i < 50 && !(File.Exists(board.Log) && File.ReadAllText(board.Log).Contains("1:25360kg")); i++) Thread.Sleep(100);
                 string[] log = File.ReadAllLines(board.Log).Where(l => l.Contains(" led1 ")).Select(l => l.Substring(l.IndexOf(" led1 ") + 6)).ToArray();
                 Assert.Contains("0:G700", log);
                 Assert.Contains("1:25360kg", log);

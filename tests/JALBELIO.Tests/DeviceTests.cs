@@ -202,7 +202,7 @@ namespace JALBELIO.Tests
             main.zhujifasong0("京A12345");
             main.zhujifasong1("毛重 12.5吨");
             main.yuyinzhuji("请下磅");
-            for (int i = 0; i < 50 && !File.ReadAllText(board.Log).Contains("V:请下磅"); i++) Thread.Sleep(100);
+            for (int i = 0; i < 50 && !(File.Exists(board.Log) && File.ReadAllText(board.Log).Contains("V:请下磅")); i++) Thread.Sleep(100);
             string[] log = File.ReadAllLines(board.Log).Where(l => l.Contains(" led1 ")).ToArray();
             Assert.Equal(new[] { "0:京A12345", "1:毛重 12.5吨", "V:请下磅" }, log.Select(l => l.Substring(l.IndexOf(" led1 ") + 6)).ToArray());
         }

@@ -291,7 +291,10 @@ namespace JALBELIO.Tests
             main.Ledneirong1[6] = "ch";
             main.Ledneirong1[7] = "jz";
             main.Ledneirong1[10] = "1";
+            int mao = BoardLog().Length;
             Guobang("mz", "A88888", "25360");
+            // the tare's lines are counted after the gross pass's, which end with its voice line
+            Board("led1", mao, "V:");
             int qian = BoardLog().Length;
             Ellanor123 f = Shang("pz", "A88888", "8000");
             Queding(f);

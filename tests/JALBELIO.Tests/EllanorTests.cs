@@ -293,7 +293,7 @@ namespace JALBELIO.Tests
                     Chengzhong(f, 12000);
                 });
                 string[] log = null;
-                for (int i = 0; i < 50 && (log = File.ReadAllLines(board.Log)).Length < 6; i++) Thread.Sleep(100);
+                for (int i = 0; i < 50 && (log = File.Exists(board.Log) ? File.ReadAllLines(board.Log) : new string[0]).Length < 6; i++) Thread.Sleep(100);
                 log = log.Select(l => l.Substring(l.IndexOf(" led1 ") + 1)).ToArray();
                 // the gross pass shows the plate, the tare pass the plate and the net; each is spoken
                 Assert.Equal(new[] { "led1 0:F66666", "led1 1: ", "led1 V:[s4]车号F六六六六六" }, log.Take(3));
