@@ -364,6 +364,8 @@ namespace JALBELIO.Tests
             Ellanor123 f = Shang("mz", "B11111", "25360");
             Yun(f, "button4_Click");
             main.zhixingPLCzhiling("@00KRCIO 000000");
+            // its last line is logged before the next test counts the log
+            Board("plc", 0, "@00KRCIO 000000");
             Assert.True(tishi);
             Assert.Equal("", Wenzi(f, "textBox8"));
             Assert.False(Kong<Button>(f, "button5").Enabled);
