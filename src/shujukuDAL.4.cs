@@ -109,6 +109,14 @@ namespace JALBELIO
             }
             catch
             { }
+            // M1 卡 (qiyongneidao 22): 扇区的密钥 A、卡号所在扇区、卡号的解密密钥; 密钥 A 先为出厂的 FFFFFFFFFFFF
+            try
+            {
+                AccessHelper.ExecuteNonQuery(connectstring, "alter table [jinchuhuo] add [keyA] nvarchar(12),[shanqu] int,[M1miyao] nvarchar(16)");
+                AccessHelper.ExecuteNonQuery(connectstring, "update jinchuhuo set keyA=@p0", "FFFFFFFFFFFF");
+            }
+            catch
+            { }
             // The column is widened to 100 before the 17-character value '0^Code_128_A^^^1^' is
             // written into it at the next step.
             try

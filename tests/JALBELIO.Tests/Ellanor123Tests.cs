@@ -65,6 +65,8 @@ namespace JALBELIO.Tests
             Form1denglu.main = null;
             var denglu = new Form1denglu { fuwuqi = sql.Server, mima = SqlServerFixture.Password };
             denglu.lianjie();
+            // the M1 card's sector and the key of its number (key A stays the factory key of the first rows)
+            Form2main.Zhixing(denglu.SQL, "update jinchuhuo set shanqu=3,M1miyao=@p0", "12345678");
             Assert.True(denglu.denglu("管理员", ""));
             main = Form1denglu.main;
             main.coms = cheng.Tty;
@@ -345,9 +347,6 @@ namespace JALBELIO.Tests
             card.WriteData(card.jiamishuju("12345678", "AA" + "123456789012345678" + "000000000000"), 12);
             card.Disconnect();
             main.qiyongneidao = "22";
-            main.keyA = "FFFFFFFFFFFF";
-            main.shanqu = 3;
-            main.M1miyao = "12345678";
             Form2main.Zhixing(main.SQL, "delete from chechehao");
             Form2main.Zhixing(main.SQL, "insert into chechehao(chehao,kahao) values('C12345','123456789012345678')");
             Guobang("mz", "C12345", "25360");

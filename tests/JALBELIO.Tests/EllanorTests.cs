@@ -27,6 +27,8 @@ namespace JALBELIO.Tests
             Form1denglu.main = null;
             var denglu = new Form1denglu { fuwuqi = sql.Server, mima = SqlServerFixture.Password };
             denglu.lianjie();
+            // the M1 card's sector and the key of its number (key A stays the factory key of the first rows)
+            Form2main.Zhixing(denglu.SQL, "update jinchuhuo set shanqu=3,M1miyao=@p0", "12345678");
             Assert.True(denglu.denglu("管理员", ""));
             main = Form1denglu.main;
             foreach (string biao in new[] { "chengzhong", "chechehao", "yucunkuan", "Danwei", "tupian" })
@@ -318,9 +320,6 @@ namespace JALBELIO.Tests
                 ka.Disconnect();
                 AccessHelper.ExecuteNonQuery(main.SQL, "insert into chechehao(name,chehao,kahao) values('G77777','G77777','123456789012345678')");
                 main.qiyongneidao = "22";
-                main.keyA = "FFFFFFFFFFFF";
-                main.shanqu = 3;
-                main.M1miyao = "12345678";
                 Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
                 {
                     Dian(f, "button23_Click");

@@ -59,6 +59,8 @@ namespace JALBELIO.Tests
             Form2main.Zhixing(denglu.SQL, "update liushuihao set zuida='0',zuidashi='0'");
             Form2main.Zhixing(denglu.SQL, "update Color set coms=@p0", indicator.Path);
             Form2main.Zhixing(denglu.SQL, "update Gongsi set qiyongwending='0'");
+            // the M1 card's sector and the key of its number (key A stays the factory key of the first rows)
+            Form2main.Zhixing(denglu.SQL, "update jinchuhuo set shanqu=3,M1miyao=@p0", "12345678");
             Assert.True(denglu.denglu("管理员", ""));
             main = Form1denglu.main;
         }
@@ -368,12 +370,9 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
-        public void An_M1_card_on_the_reader_brings_up_its_truck()
+        public void An_M1_card_on_the_reader_brings_up_its_truck_and_its_number_is_saved()
         {
             main.qiyongneidao = "22";
-            main.keyA = "FFFFFFFFFFFF";
-            main.shanqu = 3;
-            main.M1miyao = "12345678";
             string file = Path.Combine(Path.GetTempPath(), "jb-wf-m1-" + Guid.NewGuid().ToString("N"));
             File.WriteAllText(file, "uid 1A2B3C4D\n");
             Environment.SetEnvironmentVariable("JALBELIO_M1CARD", file);
@@ -382,8 +381,8 @@ namespace JALBELIO.Tests
                 mycard card = new mycard();
                 card.Connect();
                 card.SeekCard();
-                card.Auth(main.keyA, 3);
-                card.WriteData(card.jiamishuju(main.M1miyao, "AA" + "123456789012345678" + "000000000000"), 12);
+                card.Auth("FFFFFFFFFFFF", 3);
+                card.WriteData(card.jiamishuju("12345678", "AA" + "123456789012345678" + "000000000000"), 12);
                 card.Disconnect();
                 Form2main.Zhixing(main.SQL, "insert into chechehao(chehao,kahao) values('K10101','123456789012345678')");
                 indicator.Set("25360");
@@ -393,6 +392,8 @@ namespace JALBELIO.Tests
                 Assert.Equal("K10101", Wenzi(mz, "textBox3"));
                 Do(mz, "button4_Click");
                 Assert.Equal("25360", Wenzi(mz, "textBox8"));
+                Do(mz, "button5_Click");
+                Assert.Equal("123456789012345678", Jilu("K10101")["kahao"]);
             }
             finally
             {
