@@ -11,7 +11,8 @@ namespace JALBELIO
     public partial class AAliangshishougong : Shougongjichu
     {
         private IContainer components = null;
-        private string kaohaoSS = "";
+        // 记录的卡号: 读到的卡号
+        private string kaohaoSS { get { return lab_kahao.Text.Trim(); } }
         private bool huayanbiaoji;
 
         public AAliangshishougong()

@@ -11,7 +11,8 @@ namespace JALBELIO
     public partial class Shougongludan : Shougongjichu
     {
         private IContainer components = null;
-        private string kahaoSS = "";
+        // 记录的卡号: 读到的卡号
+        private string kahaoSS { get { return lab_kahao.Text.Trim(); } }
         private bool danweiyixiala;
         // 收费时按备注的当前比例
         private double dangqianbili;

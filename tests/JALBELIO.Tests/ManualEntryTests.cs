@@ -34,6 +34,7 @@ namespace JALBELIO.Tests
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("JALBELIO_IDCARD", null);
+            Environment.SetEnvironmentVariable("JALBELIO_M1CARD", null);
             Form1denglu.main = jiu;
             Directory.Delete(dir, true);
         }
@@ -144,6 +145,7 @@ namespace JALBELIO.Tests
                     Assert.Equal(10, zhao.Height);
                 DataRow r = Jilu(main, "chengzhong", Tanchuang.Kong<Label>(f, "liushuihaol").Text);
                 Assert.Equal("B54321", r["chehao"]);
+                Assert.Equal("370102197902030012", r["kahao"]);
                 Assert.Equal(12.5, Convert.ToDouble(r["fujian1"]));
             }
         }
@@ -218,6 +220,37 @@ namespace JALBELIO.Tests
                 Assert.Equal("F30003", Jilu(main, "chengzhong", Tanchuang.Kong<Label>(f, "liushuihaol").Text)["chehao"]);
             }
             Assert.Single(Form2main.Chaxun(main.SQL, "select * from chechehao where kahao='370102198101010033'").Rows);
+        }
+
+        [Fact]
+        public void M1_card_brings_its_plate_and_its_number_is_saved_with_the_slip()
+        {
+            File.WriteAllLines(Path.Combine(dir, "m1.txt"), new[] { "uid 1A2B3C4D" });
+            Environment.SetEnvironmentVariable("JALBELIO_M1CARD", Path.Combine(dir, "m1.txt"));
+            // the card as it is issued: sector 3, key A, the number encrypted with M1miyao
+            mycard card = new mycard();
+            card.Connect();
+            card.SeekCard();
+            card.Auth("FFFFFFFFFFFF", 3);
+            card.WriteData(card.jiamishuju("12345678", "AA" + "123456789012345678" + "000000000000"), 12);
+            card.Disconnect();
+            Form2main.Zhixing(denglu.SQL, "update jinchuhuo set shanqu=3,M1miyao=@p0", "12345678");
+            Form2main main = Denglu();
+            main.qiyongneidao = "22";
+            Form2main.Zhixing(main.SQL, "insert into chechehao(name,chehao,kahao) values('G40004','G40004','123456789012345678')");
+            using (new Tanchuang())
+            using (Form f = Chuangti("手工录单"))
+            {
+                f.Show();
+                Tanchuang.Yun(f, "button7_Click");
+                Assert.Equal("G40004", Tanchuang.Kong<TextBox>(f, "textBox3").Text);
+                Tian(f, "textBox6", "30000");
+                Tian(f, "textBox7", "12000");
+                Tian(f, "textBox8", "18000");
+                Tanchuang.Yun(f, "button4_Click");
+                Tanchuang.Yun(f, "button5_Click");
+                Assert.Equal("123456789012345678", Jilu(main, "chengzhong", Tanchuang.Kong<Label>(f, "liushuihaol").Text)["kahao"]);
+            }
         }
 
         // A finished record in today's list of the main window, selected there.
