@@ -84,6 +84,9 @@ namespace JALBELIO.Tests
             tanchuang.Dispose();
             Environment.SetEnvironmentVariable("JALBELIO_M1CARD", null);
             Directory.Delete(dir, true);
+            // this login's indicator port is closed, so that it takes no frames from the next test's
+            main.coms = "";
+            main.getshuju();
         }
 
         // The weighing form of the menu line (毛重 "mz" or 皮重 "pz"), shown.

@@ -69,6 +69,9 @@ namespace JALBELIO.Tests
         {
             Environment.SetEnvironmentVariable("JALBELIO_M1CARD", null);
             foreach (Form f in forms) f.Dispose();
+            // this login's indicator port is closed, so that it takes no frames from the next test's
+            main.coms = "";
+            main.getshuju();
         }
 
         // The form as the 窗口 menu line of that text makes it.
