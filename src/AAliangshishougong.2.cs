@@ -19,11 +19,11 @@ namespace JALBELIO
         private void yuzhipizhongbaocun()
         {
             double lingkou = 0;
-            if (Form1denglu.main.wulianxiao == "重量" && Form1denglu.main.kgdun == "吨")
+            if (textBox2.Text.Trim().Length > 0 && Form1denglu.main.wulianxiao == "重量" && Form1denglu.main.kgdun == "吨")
             {
                 lingkou = double.Parse(textBox2.Text.Trim()) * 1000;
             }
-            else
+            else if (textBox2.Text.Trim().Length > 0)
             {
                 lingkou = double.Parse(textBox2.Text.Trim());
             }
@@ -356,7 +356,7 @@ namespace JALBELIO
                     }
                     catch
                     {
-
+                        throw;
                     }
                     double dayinshu = dayincishu + 1;
                     string baocun2;
@@ -776,8 +776,9 @@ namespace JALBELIO
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("保存失败：" + ex.Message);
             }
 
             #endregion
