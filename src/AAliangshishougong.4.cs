@@ -249,6 +249,8 @@ namespace JALBELIO
                         xinzhongxin.Syn_SetUserLifeEType(1, 1);
                         if (xinzhongxin.Syn_OpenPort(icomm) == 0)
                         {
+                            try
+                            {
                             // If this setting call fails, nothing is read and no message is shown.
                             if (xinzhongxin.Syn_SetMaxRFByte(icomm, 80, 0) == 0)
                             {
@@ -329,6 +331,11 @@ namespace JALBELIO
                                 {
                                     MessageBox.Show("读取身份证信息错误!", "操作提示!");
                                 }
+                            }
+                            }
+                            finally
+                            {
+                                xinzhongxin.Syn_ClosePort(icomm);
                             }
                         }
                         else
