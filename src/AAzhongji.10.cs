@@ -191,7 +191,9 @@ namespace JALBELIO
 
                             // The value is rounded to yunfeixiaoshuwei decimals, and a ".00"
                             // ending is dropped, so "650.00" is shown as "650".
-                            textBox48.Text = zhongliang.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                            textBox48.Text = zhongliang.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                            if (textBox48.Text.EndsWith(".00"))
+                                textBox48.Text = textBox48.Text.Substring(0, textBox48.Text.Length - 3);
                             // The pre-deduction freight is kept in dingxingyufei, so
                             // textBox41_KeyUp can recompute the payable when the deduction is
                             // typed by hand.
@@ -379,7 +381,7 @@ namespace JALBELIO
                     { }
 
                     // qushao is the size of one unit in the last place. Any decimal setting other
-                    // than 0, 1 or 2 treats it as 1.
+                    // than 0, 1, 2 or 3 treats it as 1.
                     if (Form1denglu.main.yunfeixiaoshuwei == "0")
                     {
                         qushao = 1;
@@ -391,6 +393,10 @@ namespace JALBELIO
                     else if (Form1denglu.main.yunfeixiaoshuwei == "2")
                     {
                         qushao = 0.01;
+                    }
+                    else if (Form1denglu.main.yunfeixiaoshuwei == "3")
+                    {
+                        qushao = 0.001;
                     }
                     else
                     {
