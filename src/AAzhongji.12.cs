@@ -112,6 +112,7 @@ namespace JALBELIO
                                 catch
                                 {
                                     //数据库可能只读 不管他 直接运行吧 客户是不是够秀逗?
+                                    return;
                                 }
 
                                 //流水号自加1
