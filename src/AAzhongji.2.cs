@@ -170,8 +170,8 @@ namespace JALBELIO
 					{
 						if (double.Parse(textBox2.Text.Trim())<Form1denglu.main.guobiao)
 						{
-							// b is still 0 here, so below the standard nothing is deducted and the
-							// earlier shijikouliang deduction is dropped as well.
+							// Below the standard only the earlier shijikouliang deduction is kept.
+							b=double.Parse(this.shijikouliang);
 							a=jingzhong-b;
 							shijikouliang=b.ToString("F"+Form1denglu.main.zhongliangweishu);
 						}
@@ -208,6 +208,7 @@ namespace JALBELIO
 					{
 						label38.Text=a.ToString("F"+Form1denglu.main.zhongliangweishu);
 					}
+					shizhongs=a;
 				}
 			}
 			catch
