@@ -204,8 +204,8 @@ namespace JALBELIO
                 // saved.
                 System.DateTime wum = System.DateTime.Parse(Form1denglu.main.zidongshijian1);
                 System.TimeSpan wm = System.DateTime.Now - wum;
-                // Only the minutes part is used, so an hour or more wraps back below 60.
-                shifenzhong = wm.Minutes;
+                // The whole elapsed minutes are used, so an hour and 25 minutes gives 85.
+                shifenzhong = (int)wm.TotalMinutes;
             }
             catch
             {
