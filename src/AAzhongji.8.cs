@@ -383,7 +383,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                label23.Text = jing.ToString("f" + Form1denglu.main.zhongliangweishu).Replace(".00", "");
+                                label23.Text = System.Text.RegularExpressions.Regex.Replace(jing.ToString("f" + Form1denglu.main.zhongliangweishu), @"\.00$", "");
                             }
 
 
