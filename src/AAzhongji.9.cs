@@ -1404,7 +1404,7 @@ namespace JALBELIO
                     this.textBox25.Location = new System.Drawing.Point(13, 509);
                     this.textBox6.Location = new System.Drawing.Point(88, 505);
                     this.label51.Location = new System.Drawing.Point(173, 511);
-                    this.textBox26.Location = new System.Drawing.Point(1318, 509);
+                    this.textBox26.Location = new System.Drawing.Point(318, 509);
                     this.textBox7.Location = new System.Drawing.Point(195, 505);
                     this.label52.Location = new System.Drawing.Point(285, 511);
                 }
