@@ -153,9 +153,9 @@ namespace JALBELIO
 						this.textBox11.Text = "0";
 						this.textBox10.Text = "0";
 					}
-					else if (Form1denglu.main.suodingmaopi == "1" && Form1denglu.main.qiyongtongji == "1" && double.Parse(this.yuanjingzhong) > 0.0 && this.NewCompany != this.textBox6.Text && Form1denglu.main.tongjifangshi == "danwei")
+					else if (Form1denglu.main.suodingmaopi == "1" && Form1denglu.main.qiyongtongji == "1" && double.Parse(this.yuanjingzhong) > 0.0 && this.OriginalCompany != this.textBox6.Text && Form1denglu.main.tongjifangshi == "danwei")
 					{
-						MessageBox.Show("不允许修改【已累计】的当日" + Form1denglu.main.danweiname + " 名称！因为会影响统计！如执意操作！可作废本条，然后重新手工补单！", "修改失败!!!不允许修改：" + Form1denglu.main.danweiname + ":" + this.NewCompany + " 已形成当日编号累计！" + this.textBox41.Text);
+						MessageBox.Show("不允许修改【已累计】的当日" + Form1denglu.main.danweiname + " 名称！因为会影响统计！如执意操作！可作废本条，然后重新手工补单！", "修改失败!!!不允许修改：" + Form1denglu.main.danweiname + ":" + this.OriginalCompany + " 已形成当日编号累计！" + this.textBox41.Text);
 					}
 					else if (Form1denglu.main.suodingmaopi == "1" && Form1denglu.main.qiyongtongji == "1" && double.Parse(this.yuanjingzhong) > 0.0 && this.yuanguige != this.textBox1.Text && Form1denglu.main.tongjifangshi == "guige")
 					{
