@@ -490,13 +490,13 @@ namespace JALBELIO
 
                             // Tonnage mode writes only the contract row. Money mode, below, also
                             // writes the company's yukuan.
-                            tuichuyucunkuansql = "UPDATE yucunkuan set yudun='" + ahsetushou.ToString("f2") + "' where danwei = '" + EscapeSql(NewCompany) + "' and yucunliushui = '" + EscapeSql(sheliushuihao) + "'";
+                            tuichuyucunkuansql = "UPDATE yucunkuan set yudun='" + ahsetushou.ToString("f2") + "' where danwei = '" + EscapeSql(OriginalCompany) + "' and yucunliushui = '" + EscapeSql(sheliushuihao) + "'";
 
                         }
                         else if (Form1denglu.main.qiyongyucunkuan == "1")
                         {
-                            tuichuyucunkuansql = "UPDATE yucunkuan set yukuan='" + ahsetushou.ToString("f2") + "' where danwei = '" + EscapeSql(NewCompany) + "' and yucunliushui = '" + EscapeSql(sheliushuihao) + "'";
-                            tuichudanweiyucunkuansql = "UPDATE danwei set yukuan='" + ahsetushou.ToString("f2") + "' where danweiname = '" + EscapeSql(NewCompany) + "'";
+                            tuichuyucunkuansql = "UPDATE yucunkuan set yukuan='" + ahsetushou.ToString("f2") + "' where danwei = '" + EscapeSql(OriginalCompany) + "' and yucunliushui = '" + EscapeSql(sheliushuihao) + "'";
+                            tuichudanweiyucunkuansql = "UPDATE danwei set yukuan='" + ahsetushou.ToString("f2") + "' where danweiname = '" + EscapeSql(OriginalCompany) + "'";
 
                         }
 
