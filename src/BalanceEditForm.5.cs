@@ -27,8 +27,10 @@ namespace JALBELIO
 					remainingTons = double.Parse(row[1].ToString());
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
+				return;
 			}
 			// An empty charge is written back as "0" so the subtraction and the prompt both see
 			// zero.
@@ -90,25 +92,35 @@ namespace JALBELIO
 					// The record is saved first, and each balance update has its own catch, so one
 					// failing does not stop the other.
 					SaveWeighRecordEdits();
+					string updateError = null;
 					try
 					{
 						string sQLSource2 = "UPDATE yucunkuan set yukuan = '" + newBalance.ToString() + "',yudun='" + newTons.ToString("f2").Replace(".00", "") + "' where danwei='" + customer + "'and biaozhi= '正在执行'";
 						AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sQLSource2);
 					}
-					catch
+					catch (Exception ex)
 					{
+						updateError = ex.Message;
 					}
 					try
 					{
 						string sQLSource3 = "UPDATE danwei set yukuan = '" + newBalance.ToString() + "',yudun='" + newTons.ToString("f2").Replace(".00", "") + "' where danweiname='" + customer + "'";
 						AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sQLSource3);
 					}
-					catch
+					catch (Exception ex)
 					{
+						updateError = ex.Message;
 					}
 					Form1denglu.main.data();
 					Form1denglu.main.gaibiancunkuan = "yuncunkuangai";
-					MessageBox.Show("修改成功 单号:" + textBox20.Text.Trim() + " 客户余款为:" + newBalance.ToString() + "元");
+					if (updateError != null)
+					{
+						MessageBox.Show(updateError);
+					}
+					else
+					{
+						MessageBox.Show("修改成功 单号:" + textBox20.Text.Trim() + " 客户余款为:" + newBalance.ToString() + "元");
+					}
 				}
 			}
 			catch
