@@ -385,7 +385,7 @@ namespace JALBELIO
 					else if(double.Parse(tempLast)<5&&!tempLast.Contains(".")&&double.Parse(textBox19.Text.Trim())>=10) {
 						this.Text="应收"+Form1denglu.main.bangfeiname.Replace("应收","")+":"+zhekoutext+"  找零折扣后实收:";
 						try {
-							textBox19.Text=textBox19.Text.Trim().Substring(0,textBox19.Text.Trim().Length-1)+"0";
+							textBox19.Text=newtext.Substring(0,newtext.Length-1)+"0";
 						}
 						catch {
 						}
@@ -570,6 +570,7 @@ namespace JALBELIO
 							textBox21.Text=first.Substring(0,first.Length-1)+"0";
 						}
 						catch {
+							textBox21.Text=textBox21.Text.Substring(0,textBox21.Text.Length-1)+"0";
 						}
 					}
 					catch {
