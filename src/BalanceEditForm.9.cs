@@ -96,7 +96,8 @@ namespace JALBELIO
                                 // gross freight is read back into dingxingyufei so textBox63_KeyUp
                                 // can later recompute the net amount without re-running the whole
                                 // calculation.
-                                textBox69.Text = juli.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                string juliText = juli.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                                textBox69.Text = juliText.EndsWith(".00") ? juliText.Substring(0, juliText.Length - 3) : juliText;
                                 dingxingyufei = double.Parse(textBox69.Text);
 
                                 double zongkouzhong = 0;
@@ -328,6 +329,10 @@ namespace JALBELIO
             if (textBox65.Text.Length > 0)
             {
                 jiesuanyunfei();
+                if (textBox66.Text.Trim().Length == 0)
+                {
+                    textBox66.Text = "0";
+                }
                 RoundFreight(double.Parse(textBox66.Text));
             }
             else
@@ -924,6 +929,7 @@ namespace JALBELIO
                             if (jingpaiyunfei > 0)
                             {
                                 textBox66.Text = jingpaiyunfei.ToString();
+                                textBox65.Text = "0";
                                 textBox63.Text = "0";
                                 textBox69.Text = jingpaiyunfei.ToString();
                             }
