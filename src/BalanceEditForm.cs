@@ -440,8 +440,7 @@ namespace JALBELIO
                         if (Form1denglu.main.qiyongshengfenzimu == "1")
                         {
                             // The first character is split off into chehaoBox. An empty plate
-                            // makes Substring throw, and the catch below then skips every
-                            // remaining field of this record.
+                            // makes Substring throw, and the catch below then closes the form.
                             this.chehaoBox.Text = chehaoyuan.Substring(0, 1);
                             this.textBox8.Text = chehaoyuan.Substring(1);
                         }
@@ -744,6 +743,8 @@ namespace JALBELIO
                 }
                 catch
                 {
+                    MessageBox.Show("该条数据读取失败，无法修改！");
+                    this.BeginInvoke(new MethodInvoker(this.Close));
                 }
                 // The attachment panel grows by 33 px per visible row: 64 for one row plus the
                 // note row, 97 for two, 130 for three. The note row (textBox78/77) is always
@@ -752,7 +753,6 @@ namespace JALBELIO
                 string chafujianyigehzifajiandeshuru1 = "0";
                 chafujianyigehzifajiandeshuru = Form1denglu.main.fujianjin;
                 chafujianyigehzifajiandeshuru1 = Form1denglu.main.fajianjin;
-                // Set again after the catch, so it is true even when loading the record threw.
                 kezhixing = true;
                 if (Form1denglu.main.qiyongfujian == "1" || Form1denglu.main.qiyongfajian == "1")
                 {
