@@ -210,7 +210,7 @@ namespace JALBELIO
                     {
                         setOutMService = setOutMService + ",zhenghao,fahuoyuan,jinedaxie,zidingliushui,jinxiaoliushui,shijiliushui,tebiewenzi)values(";
                     }
-                    setOutMService = setOutMService + " '"+myDataReaderget.GetValue( 1)+"','" + myDataReaderget.GetValue(2) + "','" + myDataReaderget.GetValue(3) + "','" + myDataReaderget.GetValue(4) + "','" + myDataReaderget.GetValue(5) + "','" + myDataReaderget.GetValue(6) + "','" + myDataReaderget.GetValue(7) + "','" + myDataReaderget.GetValue(8) + "',";
+                    setOutMService = setOutMService + " '"+myDataReaderget.GetValue( 1).ToString().Replace("'", "''")+"','" + myDataReaderget.GetValue(2).ToString().Replace("'", "''") + "','" + myDataReaderget.GetValue(3).ToString().Replace("'", "''") + "','" + myDataReaderget.GetValue(4).ToString().Replace("'", "''") + "','" + myDataReaderget.GetValue(5).ToString().Replace("'", "''") + "','" + myDataReaderget.GetValue(6).ToString().Replace("'", "''") + "','" + myDataReaderget.GetValue(7).ToString().Replace("'", "''") + "','" + myDataReaderget.GetValue(8).ToString().Replace("'", "''") + "',";
                     setOutMService = setOutMService + "'" + myDataReaderget.GetValue(9) + "','" + myDataReaderget.GetDateTime(10) + "','" + myDataReaderget.GetDateTime(11) + "','" + myDataReaderget.GetDateTime(12) + "','" + myDataReaderget.GetValue(13) + "',";
                     if (banbenhao < 9.89)
                     {
@@ -297,8 +297,9 @@ namespace JALBELIO
                 MessageBox.Show("过磅记录合并成功！重新登陆程序！");
               
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
 
             }
 
