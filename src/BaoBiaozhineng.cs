@@ -843,7 +843,10 @@ namespace JALBELIO
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("导出Excel失败: " + ex.Message);
+            }
         }
 
         /// <summary>
