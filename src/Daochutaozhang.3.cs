@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
@@ -38,7 +39,7 @@ namespace JALBELIO
         public void daochuchengzhong2()
         {
             // Any exception ends this whole table at the failing row. Rows already inserted stay
-            // in the destination, and the caller gets no signal.
+            // in the destination, and the exception is passed on to the caller.
             try
             {
                 // The column order in this SELECT must match the INSERT column list below, because
@@ -75,7 +76,7 @@ namespace JALBELIO
             }
             catch
             {
-           
+                throw;
             }
         }
 
@@ -142,9 +143,12 @@ namespace JALBELIO
                    chaxun = "INSERT INTO danwei(danweiname,leibie,danweileibie,yukuan,yudun,zhujifu,liushui,guige,bei1,bei2,bei3,bei4,bei5,hetongliang,bennianleiji,pin1,pin2,pin3,pin4,pin5,pin6,dan1,dan2,dan3,dan4,dan5,dan6,gengxinshijian,gongsi,youdanjia,bianhao,diqu)values('" + zhuanyi(dr[0]) + "','" + zhuanyi(dr[1]) + "','" + zhuanyi(dr[2]) + "','" + zhuanyi(dr[3]) + "','" + zhuanyi(dr[4]) + "','" + zhuanyi(dr[5]) + "','" + zhuanyi(dr[6]) + "','" + zhuanyi(dr[7]) + "','" + zhuanyi(dr[8]) + "','" + zhuanyi(dr[9]) + "','" + zhuanyi(dr[10]) + "','" + zhuanyi(dr[11]) + "','" + zhuanyi(dr[12]) + "','" + zhuanyi(dr[13]) + "','" + zhuanyi(dr[14]) + "','" + zhuanyi(dr[15]) + "','" + zhuanyi(dr[16]) + "','" + zhuanyi(dr[17]) + "','" + zhuanyi(dr[18]) + "','" + zhuanyi(dr[19]) + "','" + zhuanyi(dr[20]) + "','" + zhuanyi(dr[21]) + "','" + zhuanyi(dr[22]) + "','" + zhuanyi(dr[23]) + "','" + zhuanyi(dr[24]) + "','" + zhuanyi(dr[25]) + "','" + zhuanyi(dr[26]) + "','" + Convert.ToDateTime(dr[27]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + zhuanyi(dr[28]) + "','" + zhuanyi(dr[29]) +  "','" + zhuanyi(dr[30]) + "','" + zhuanyi(dr[31]) + "')";
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
                     jindu++;
-                    // Setting Value above progressBar1.Maximum throws ArgumentOutOfRangeException.
-                    // The catch below then ends this table, so Maximum must stay ahead of the
-                    // running total in jindu.
+                    // Setting Value above progressBar1.Maximum throws ArgumentOutOfRangeException,
+                    // so Maximum is raised to the running total in jindu when it falls behind.
+                    if (jindu > progressBar1.Maximum)
+                    {
+                        progressBar1.Maximum = jindu;
+                    }
                     progressBar1.Value = jindu;
 
                 }
@@ -155,9 +159,9 @@ namespace JALBELIO
                      progressBar1.Maximum = 8000;
                 }
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.ToString());
             }
         }
         /// <summary>
@@ -432,15 +436,16 @@ namespace JALBELIO
         {
             try {
 
-                // Clearing the destination pass table first makes the copy replace the old
-                // accounts instead of adding to them. If the SELECT or any insert then fails, the
-                // destination keeps only the rows written so far, possibly none.
+                // Clearing the destination pass table makes the copy replace the old accounts
+                // instead of adding to them. The source is read and every statement built before
+                // the clear; if an insert then fails, the destination keeps only the rows written
+                // so far.
                 string sql = "DELETE FROM pass";
-                AccessHelper.ExecuteNonQuery(lianjiestring, sql);
                 // Account rows do not advance jindu or the progress bar; only the label changes.
                 label29.Text = "正在导出帐户信息...";
                 string yuanbiao = "select name,pass,shanchu,xiugai,zonghe,tongxun,beifen,bangdan,lingkou,yucun,baobiao,chaxun,shoufei,shezhi,dayinquan,beiquan1,beiquan2,yonghu,canshu,xiugaizhong,beiyongquan1,beiyongquan2,bianhao,gongsi,diqu,cangguan,fuhe,baoliu1,baoliu2,baoliu3,gaipizhong,gaikouzhong,tebie1,tebie2,tebie3,tebie4,tebie5,tebie6,gengxinshijian from pass";
                  DataTable biao = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, yuanbiao);
+                List<string> yujus = new List<string>();
                 string chaxun;
                 foreach (DataRow dr in biao.Rows)
                 {
@@ -452,8 +457,13 @@ namespace JALBELIO
 					chaxun = chaxun + "'" + zhuanyi(dr[23]) + "','" + zhuanyi(dr[24]) + "','" + zhuanyi(dr[25]) + "','" + zhuanyi(dr[26]) + "','" + zhuanyi(dr[27]) + "','" + zhuanyi(dr[28]) + "','" + zhuanyi(dr[29]) + "','" + zhuanyi(dr[30]) + "','" + zhuanyi(dr[31]) + "','" + zhuanyi(dr[32]) + "',";
 					chaxun = chaxun + "'" + zhuanyi(dr[33]) + "','" + zhuanyi(dr[34]) + "','" + zhuanyi(dr[35]) + "','" + zhuanyi(dr[36]) + "','" + zhuanyi(dr[37]) + "','" + Convert.ToDateTime(dr["gengxinshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "')";
 
-                    AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
+                    yujus.Add(chaxun);
 
+                }
+                AccessHelper.ExecuteNonQuery(lianjiestring, sql);
+                foreach (string yuju in yujus)
+                {
+                    AccessHelper.ExecuteNonQuery(lianjiestring, yuju);
                 }
 
             }
