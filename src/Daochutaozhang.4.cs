@@ -22,29 +22,45 @@ namespace JALBELIO
         }
 
         /// <summary>
+        /// 在界面线程上执行
+        /// </summary>
+        private void UiCall(MethodInvoker action)
+        {
+            if (InvokeRequired) Invoke(action); else action();
+        }
+
+        /// <summary>
         /// 插入数据
         /// </summary>
         public void InsertData()
         {
 
-            // This runs on a background thread started by button3_Click. Any exception is
-            // swallowed here after hiding the progress bar, so the buttons disabled before the
-            // start stay disabled.
+            // This runs on a background thread started by button3_Click. Any exception ends the
+            // export; the progress bar is hidden, the buttons are re-enabled and the error is
+            // shown.
             try
             {
 
 
 
-                this.Text = "正在导出数据!请耐心等待!";
-
-                progressBar1.Visible = true;
-                try
+                bool cheHaoKu = false;
+                string ksText = "", jsText = "";
+                UiCall(delegate
                 {
-                    // This is a placeholder maximum for the reference-table phase. It is replaced
-                    // by the record count before the weighing rows are copied.
-                    progressBar1.Maximum = 3000;
-                }
-                catch { }
+                    this.Text = "正在导出数据!请耐心等待!";
+                    cheHaoKu = checkBox1.Checked;
+                    ksText = dateTimePicker1.Text + " " + dateTimePicker3.Text;
+                    jsText = dateTimePicker2.Text + " " + dateTimePicker4.Text;
+
+                    progressBar1.Visible = true;
+                    try
+                    {
+                        // This is a placeholder maximum for the reference-table phase. It is replaced
+                        // by the record count before the weighing rows are copied.
+                        progressBar1.Maximum = 3000;
+                    }
+                    catch { }
+                });
 
                 //全部公司信息
                 try
@@ -197,7 +213,7 @@ namespace JALBELIO
                     }
                 }
 
-                if (checkBox1.Checked)
+                if (cheHaoKu)
                 {
                     //车号库
                     try
@@ -239,10 +255,10 @@ namespace JALBELIO
                 //转所有称重数据
 
                 //readerTime 第一个时间
-                DateTime ksTime = Convert.ToDateTime(dateTimePicker1.Text + " " + dateTimePicker3.Text);
+                DateTime ksTime = Convert.ToDateTime(ksText);
 
                 //readerTime 第二个时间
-                DateTime jsTime = Convert.ToDateTime(dateTimePicker2.Text + " " + dateTimePicker4.Text);
+                DateTime jsTime = Convert.ToDateTime(jsText);
 
 
 
@@ -267,15 +283,18 @@ namespace JALBELIO
                 //导出数
                 int i = 0;
 
-                progressBar1.Visible = true;
-                try
+                UiCall(delegate
                 {
-                    // SumCount comes from the count query in button3_Click. If rows are added in
-                    // the range between the count and this select, i may never equal SumCount, and
-                    // the finishing block below never runs.
-                    progressBar1.Maximum = SumCount;
-                }
-                catch { progressBar1.Visible = false; }
+                    progressBar1.Visible = true;
+                    try
+                    {
+                        // SumCount comes from the count query in button3_Click. Rows added or
+                        // removed in the range since then only affect the bar; the finishing check
+                        // below uses the rows actually selected.
+                        progressBar1.Maximum = SumCount;
+                    }
+                    catch { progressBar1.Visible = false; }
+                });
 
                 // A blank timestamp is written as this fixed sentinel rather than left empty,
                 // because every date column in the INSERT is quoted and formatted. A reader of the
@@ -462,19 +481,22 @@ namespace JALBELIO
 
                     // This shows the count remaining before the current row is counted, so the
                     // first row reads SumCount and the last reads 1.
-                    label29.Text = "正在导出 称重记录 ...剩余" + (SumCount - i);
+                    UiCall(delegate { label29.Text = "正在导出 称重记录 ...剩余" + (SumCount - i); });
                     i++;
-                    try
+                    UiCall(delegate
                     {
-                        progressBar1.Value = i;
-                    }
-                    catch { progressBar1.Visible = false; }
+                        try
+                        {
+                            progressBar1.Value = i;
+                        }
+                        catch { progressBar1.Visible = false; }
+                    });
 
-                    // The finishing work hangs on the row counter reaching SumCount exactly.
+                    // The finishing work hangs on the row counter reaching the selected row count.
                     // Finishing means stamping the export time, copying the file, deleting the
                     // working copy and re-enabling the buttons. If any INSERT throws first, the
-                    // outer catch ends the loop and none of this happens.
-                    if (i == SumCount)
+                    // outer catch ends the loop, re-enables the buttons and reports the error.
+                    if (i == dt_sql.Rows.Count)
                     {
 
                         try
@@ -486,24 +508,30 @@ namespace JALBELIO
                         }
                         catch { }
 
-                        progressBar1.Visible = false;
+                        UiCall(delegate { progressBar1.Visible = false; });
 
                         // The working copy is written first and only copied to the chosen path
                         // once every row is in. The working copy is then deleted, so the next
                         // export starts from the template again.
                         File.Copy(daochuluing, wenjianjia, true);
 
-                        TopMost = false;
-                        button3.Enabled = true;
-                        button23.Enabled = true;
-                        label29.Text = "";
+                        UiCall(delegate
+                        {
+                            TopMost = false;
+                            button3.Enabled = true;
+                            button23.Enabled = true;
+                            label29.Text = "";
+                        });
                         MessageBox.Show("导出完毕!已成功导出到" + wenjianjia, "操作提示!");
 
 
                         File.Delete(daochuluing);
 
-                        this.Text = "导出数据成功!";
-                        label19.Text = "已成功将数据导出至:  " + wenjianjia;
+                        UiCall(delegate
+                        {
+                            this.Text = "导出数据成功!";
+                            label19.Text = "已成功将数据导出至:  " + wenjianjia;
+                        });
 
 
 
@@ -524,7 +552,15 @@ namespace JALBELIO
             }
             catch (Exception ex)
             {
-                progressBar1.Visible = false;
+                UiCall(delegate
+                {
+                    progressBar1.Visible = false;
+                    TopMost = false;
+                    button3.Enabled = true;
+                    button23.Enabled = true;
+                    label29.Text = "";
+                });
+                MessageBox.Show("导出失败!" + ex.Message, "操作提示!");
             }
         }
 
@@ -753,8 +789,8 @@ namespace JALBELIO
 
 
                                 // The export runs on a background thread so that this dialog is
-                                // not blocked. InsertData touches the controls directly from that
-                                // thread.
+                                // not blocked. InsertData passes its control updates back to this
+                                // form's thread.
                                 Thread InsertT = new Thread(new ThreadStart(InsertData));
                                 //继续在此线程之上建立子线程进行操作
                                 InsertT.IsBackground = true;
