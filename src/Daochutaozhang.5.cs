@@ -50,16 +50,15 @@ namespace JALBELIO
                 update1 = update1 + "bei4xiao='" + EscapeSql(row["bei4xiao"]) + "',danjiaxiao='" + EscapeSql(row["danjiaxiao"]) + "', kou1xiao='" + EscapeSql(row["kou1xiao"]) + "',kou2xiao='" + EscapeSql(row["kou2xiao"]) + "',";
                 update1 = update1 + "yuanfaxiao='" + EscapeSql(row["yuanfaxiao"]) + "',fangxixiao='" + EscapeSql(row["fangxixiao"]) + "', pinmingnei='" + EscapeSql(row["pinmingnei"]) + "',danweinei='" + EscapeSql(row["danweinei"]) + "',guigenei='" + EscapeSql(row["guigenei"])
                                                          + "'";
-                // Each of the six statements has its own empty catch. A failing statement is
-                // skipped silently while the others still apply, so a row can end up partly
-                // imported.
+                // Each of the six statements has its own catch, which passes a failure on to the
+                // caller. Statements already run for that row stay applied.
                 try
                 {
                     AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, update1);
                 }
                 catch
                 {
-
+                    throw;
                 }
 
                 // Every value is sent as a quoted string, including the numeric ones. The working
@@ -84,7 +83,7 @@ namespace JALBELIO
                 }
                 catch
                 {
-
+                    throw;
                 }
                 update3 = @"UPDATE jinchuhuo set ";
                 update3 = update3 + "kouyunfeixiao='" + EscapeSql(row["kouyunfeixiao"]) + "',kouyunfeinei='" + EscapeSql(row["kouyunfeinei"]) + "',koukuanname='" + EscapeSql(row["koukuanname"]) + "',chehaojin ='" + EscapeSql(row["chehaojin"]) + "',chehaoxiao='" + EscapeSql(row["chehaoxiao"]) + "',";
@@ -103,7 +102,7 @@ namespace JALBELIO
                 }
                 catch
                 {
-
+                    throw;
                 }
                 update4 = @"UPDATE jinchuhuo set ";
                 update4 = update4 + "morenbdjin='" + EscapeSql(row["morenbdjin"]) + "',morenbdxiao='" + EscapeSql(row["morenbdxiao"]) + "',morenbdnei='" + EscapeSql(row["morenbdnei"]) + "', bdleixjin ='" + EscapeSql(row["bdleixjin"]) + "',bdleixiao='" + EscapeSql(row["bdleixiao"])
@@ -126,7 +125,7 @@ namespace JALBELIO
                 }
                 catch
                 {
-
+                    throw;
                 }
                 update5 = @"UPDATE jinchuhuo set ";
                 update5 = update5 + "siliannei='" + EscapeSql(row["siliannei"]) + "',wulianjin='"
@@ -146,7 +145,7 @@ namespace JALBELIO
                 }
                 catch
                 {
-
+                    throw;
                 }
                 update6 = @"UPDATE jinchuhuo set ";
                 update6 = update6 + "pincijin='" + Convert.ToInt32(row["pincijin"]) + "',pincixiao='" + Convert.ToInt32(row["pincixiao"])
@@ -189,7 +188,7 @@ namespace JALBELIO
                 }
                 catch
                 {
-
+                    throw;
                 }
 
 
@@ -207,8 +206,8 @@ namespace JALBELIO
             try
             {
 
-                // The status label is changed before any work starts. If the import fails it keeps
-                // showing this text.
+                // The status label is changed before any work starts. If the import fails the
+                // catch below replaces this text with the error.
                 label33.Text = "正在导入  流水号 ...";
                 string abc = "select * from liushuihao";
                 DataTable ds = AccessHelper.ExecuteDataTable(lianjie, abc);
@@ -232,7 +231,7 @@ namespace JALBELIO
                          + EscapeSql(row["gongsi"]) + "',diqu='" + EscapeSql(row["diqu"]) + "'";
 
                     // This call is not wrapped on its own. A failure here ends the loop, the outer
-                    // empty catch swallows it, and the rows after it are not imported.
+                    // catch reports it, and the rows after it are not imported.
                     AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, updateliushuibiao);
                     // The counter goes up once per imported row and the maximum follows it. For
                     // example, starting from 90 after the goods-flow import, 5 rows leave both
@@ -249,9 +248,10 @@ namespace JALBELIO
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                label33.Text = "导入  流水号 失败";
+                MessageBox.Show(ex.Message);
             }
         }
     }
