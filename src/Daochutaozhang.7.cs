@@ -113,8 +113,8 @@ namespace JALBELIO
         }
         /// <summary>
         /// Same upsert as for batch 1, keyed on liushuihao in chengzhong2. Every statement runs at
-        /// once whatever the provider, with no batching and no progress shown. The empty catch ends
-        /// the import silently at the first failing row.
+        /// once whatever the provider, with no batching and no progress shown. The first failing row
+        /// ends the import and its exception is shown in a message box.
         /// </summary>
         public void updatechengzhong2(string lianjie)//更新2批次称重
         {
@@ -150,13 +150,13 @@ namespace JALBELIO
 
                 }
             }
-            catch { }
+            catch (Exception m) { MessageBox.Show(m.ToString()); }
         }
 
         /// <summary>
         /// Upsert of chengzhong1 rows keyed on liushuihao. Every statement runs at once, with no
         /// batching and no progress. Any exception, such as a DBNull in a numeric or date column,
-        /// ends the loop without a message.
+        /// ends the loop and is shown in a message box.
         /// </summary>
         public void updatechengzhong1(string lianjie)//更新1批次称重
         {
@@ -192,13 +192,13 @@ namespace JALBELIO
 
                 }
             }
-            catch { }
+            catch (Exception m) { MessageBox.Show(m.ToString()); }
         }
 
 
         /// <summary>
         /// Upserts huayan rows keyed on liushuihao, with progress shown on the shared bar and
-        /// labels. Any exception ends the import silently.
+        /// labels. Any exception ends the import and is shown in a message box.
         /// </summary>
         public void updatehuayan(string lianjie)//下载
         {
@@ -299,7 +299,7 @@ namespace JALBELIO
                 }
             }
 
-            catch { }
+            catch (Exception m) { MessageBox.Show(m.ToString()); }
         }
         /// <summary>
         /// Upserts guige rows keyed on name. It shares sqlstringyucunkuan with the other methods,
