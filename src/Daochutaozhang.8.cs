@@ -9,8 +9,8 @@ namespace JALBELIO
 
        /// <summary>
        /// Upserts the bei7 reference list from the source connection lianjie into the current
-       /// database, keyed on bei7name. Errors are swallowed without any message, unlike most of the
-       /// sibling methods.
+       /// database, keyed on bei7name. Errors are shown in a message box, as most of the
+       /// sibling methods do.
        /// </summary>
        private void updatebei7(string lianjie)
         {
@@ -34,8 +34,8 @@ namespace JALBELIO
                     if (shuliangpanduan > 0)
                     {
                         // The timestamp is written as yyyy-MM-dd HH:mm:ss text. A null
-                        // gengxinshijian throws, and the empty catch below abandons the rest of
-                        // bei7 without any message.
+                        // gengxinshijian throws, and the catch below shows the error and
+                        // abandons the rest of bei7.
                         sqlbei7 = "update bei7 set bei7leibie='" + zhuanyi(dr["bei7leibie"]) + "',zhujifu='" + zhuanyi(dr["zhujifu"]) + "',gengxinshijian='" + Convert.ToDateTime(dr["gengxinshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "',gongsi='" + zhuanyi(dr["gongsi"]) + "',bianhao='" + zhuanyi(dr["bianhao"]) + "',diqu='" + zhuanyi(dr["diqu"]) + "',jinchuleibie='" + zhuanyi(dr["jinchuleibie"]) + "' where bei7name='" + zhuanyi(dr["bei7name"]) + "'";
                     }
                     else
@@ -60,9 +60,9 @@ namespace JALBELIO
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -175,7 +175,7 @@ namespace JALBELIO
 
 
         /// <summary>
-        /// Upsert for bei4, keyed on name. Errors are swallowed.
+        /// Upsert for bei4, keyed on name. Errors are shown in a message box.
         /// </summary>
         private void updatebei4(string lianjie)
         {
@@ -219,9 +219,9 @@ namespace JALBELIO
                     progressBar2.Maximum = 9500;
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -492,7 +492,7 @@ namespace JALBELIO
         /// <summary>
         /// Upserts vehicle tare records from the source database, given by lianjie, into the
         /// current database, matching on chehao. The total is counted first so that the progress
-        /// bar and the final flush of the buffered batch can use it. Every error is swallowed.
+        /// bar and the final flush of the buffered batch can use it. Errors in the import are shown in a message box.
         /// </summary>
         public void updatechechehao(string lianjie)
         {
@@ -549,8 +549,8 @@ namespace JALBELIO
                                 sqlcar = sqlcar + "bei1='" + zhuanyi(dr["bei1"]) + "',bei2='" + zhuanyi(dr["bei2"]) + "',bei3='" + zhuanyi(dr["bei3"]) + "',bei4='" + zhuanyi(dr["bei4"]) + "',bei5='" + zhuanyi(dr["bei5"]) + "',bei6='" + zhuanyi(dr["bei6"]) + "',bei7='" + zhuanyi(dr["bei7"]) + "',";
                                 // pizhongshijian is reformatted as yyyy-MM-dd HH:mm:ss so both
                                 // Access and SQL Server read the same literal. A DBNull here makes
-                                // Convert.ToDateTime throw, and the outer catch then ends the
-                                // whole tare import silently.
+                                // Convert.ToDateTime throw, and the outer catch then shows the
+                                // error and ends the whole tare import.
                                 sqlcar = sqlcar + "pizhongshijian='" + Convert.ToDateTime(dr["pizhongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "',pizhongsibang='" + zhuanyi(dr["pizhongsibang"]) + "',beiyong44='" + zhuanyi(dr["beiyong44"]) + "',beiyong55='" + zhuanyi(dr["beiyong55"]) + "',zhenghao='" + zhuanyi(dr["zhenghao"]) + "',kahao='" + zhuanyi(dr["kahao"]) + "'";
                                 sqlcar = sqlcar + " where chehao='" + zhuanyi(dr["chehao"]) + "'";
                             }
@@ -649,9 +649,9 @@ namespace JALBELIO
 
                  
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.ToString());
             }
         }
 
