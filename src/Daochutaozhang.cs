@@ -608,16 +608,30 @@ AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sss);
 
                 DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, ss);
                 string sql = "";
+                int shibai = 0;
                 foreach (System.Data.DataRow rw in dt.Rows)
                 {
-
-                    sql = "insert into liushuihao(zuida,liushuihao,liushuihao2,yucunliushui,pingzhengbianhao,jinliu,xiaoliu,neiliu,jinshi,xiaoshi,neishi,zuidashi,xitongshijian,bianhao,gongsi,diqu)";
-                    // A DBNull in any converted numeric or date column throws. The empty catch
-                    // then ends the loop, and the remaining rows are not exported.
-                    ExecuteLocalInsert(sql, Convert.ToInt32(rw["zuida"]), rw["liushuihao"].ToString(), rw["liushuihao2"].ToString(), Convert.ToInt32(rw["yucunliushui"]), Convert.ToInt32(rw["pingzhengbianhao"]), Convert.ToInt32(rw["jinliu"]), Convert.ToInt32(rw["xiaoliu"]), Convert.ToInt32(rw["neiliu"]), rw["jinshi"].ToString(), Convert.ToInt32(rw["xiaoshi"]), Convert.ToInt32(rw["neishi"]), Convert.ToInt32(rw["zuidashi"]), Convert.ToDateTime(rw["xitongshijian"]).ToString("yyyy-MM-dd HH:mm:ss"), rw["bianhao"].ToString(), rw["gongsi"].ToString(), rw["diqu"].ToString());
+                    try
+                    {
+                        sql = "insert into liushuihao(zuida,liushuihao,liushuihao2,yucunliushui,pingzhengbianhao,jinliu,xiaoliu,neiliu,jinshi,xiaoshi,neishi,zuidashi,xitongshijian,bianhao,gongsi,diqu)";
+                        // A DBNull in any converted numeric or date column throws. That row is
+                        // counted as failed and the loop goes on with the remaining rows.
+                        ExecuteLocalInsert(sql, Convert.ToInt32(rw["zuida"]), rw["liushuihao"].ToString(), rw["liushuihao2"].ToString(), Convert.ToInt32(rw["yucunliushui"]), Convert.ToInt32(rw["pingzhengbianhao"]), Convert.ToInt32(rw["jinliu"]), Convert.ToInt32(rw["xiaoliu"]), Convert.ToInt32(rw["neiliu"]), rw["jinshi"].ToString(), Convert.ToInt32(rw["xiaoshi"]), Convert.ToInt32(rw["neishi"]), Convert.ToInt32(rw["zuidashi"]), Convert.ToDateTime(rw["xitongshijian"]).ToString("yyyy-MM-dd HH:mm:ss"), rw["bianhao"].ToString(), rw["gongsi"].ToString(), rw["diqu"].ToString());
+                    }
+                    catch
+                    {
+                        shibai++;
+                    }
+                }
+                if (shibai > 0)
+                {
+                    MessageBox.Show("流水号表有 " + shibai + " 条记录导出失败!");
                 }
             }
-            catch { }
+            catch (Exception ee)
+            {
+                MessageBox.Show(ee.ToString());
+            }
         }
         public void daochuColor()
         {
@@ -689,7 +703,10 @@ AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sss);
                 jindu = 60;
                 progressBar1.Value = jindu;
             }
-            catch { }
+            catch (Exception ee)
+            {
+                MessageBox.Show(ee.ToString());
+            }
 
         }
 
