@@ -89,7 +89,8 @@ namespace JALBELIO
                 str2 = str2.Replace("零億", "億");
                 // In the 9–12 digit case an all-zero middle group is dropped to a single "零"
                 // rather than keeping "萬", e.g. 100000001 gives "壹億零壹".
-                str2 = str2.Replace("零萬", "零");
+                str2 = str2.Replace("億零萬", "億零");
+                str2 = str2.Replace("零萬", "萬");
                 str2 = str2.Replace("零零", "零");
                 // The first replace can leave a fresh "零零" pair where two zero runs met, so a
                 // second pass is needed to collapse it to one "零".
