@@ -453,8 +453,8 @@ namespace JALBELIO
                     // The three FTP fields go in as parameters, so quotes or other special
                     // characters in the text boxes cannot alter the statement. Each column is
                     // nvarchar(30). A longer entry makes SQL Server reject the insert with a
-                    // truncation error, and the empty catch below swallows it, leaving
-                    // gongsiliebiao without its seed row.
+                    // truncation error, and the catch below shows it and ends the method
+                    // without the success message.
                     myCommand16.Parameters.AddWithValue("@ftpServerIP", textBox22.Text);
                     myCommand16.Parameters.AddWithValue("@ftpPassword", textBox21.Text);
                     myCommand16.Parameters.AddWithValue("@ftpUser", textBox20.Text);
@@ -465,7 +465,11 @@ namespace JALBELIO
                     // ever added that way.
                     myCommand16.ExecuteNonQuery();
                 }
-                catch { }
+                catch (Exception ecx)
+                {
+                    MessageBox.Show(ecx.ToString());
+                    return;
+                }
                 // The connection is closed before the modal message box, so it is not held open
                 // while the user reads it. Closing again in finally does nothing on an
                 // already-closed SqlConnection.
