@@ -53,9 +53,9 @@ namespace JALBELIO
                         xxxx++;
                 }
             }
-            if (e.KeyValue == 123) //F12
+            if (e.KeyValue == 123 && Form1denglu.main.name=="管理员") //F12
             {
-                // Every F12 press does this, even before the count passes 20.
+                // Every administrator F12 press does this, even before the count passes 20.
                 textBox19.Text = "000";
                 button2.Visible = true;
                 if (xxxx > 20)
