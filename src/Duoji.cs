@@ -250,9 +250,10 @@ namespace JALBELIO
                                         if (aasd != "连接出错")
                                         {
                                             // A rename is allowed when the new name is free on the
-                                            // server, or when the local serial (textBox19) equals
-                                            // the server serial found for the old name.
-                                            if (aasd == "555" || (textBox19.Text == this.textBox18.Text))
+                                            // server, or when the row holding the new name is the
+                                            // row being renamed and the local serial (textBox19)
+                                            // equals the server serial found for the old name.
+                                            if (aasd == "555" || (aasd == this.textBox18.Text && textBox19.Text == this.textBox18.Text))
                                             {
                                                 if (MessageBox.Show("严重警告提示！！您确定仍要继续设置吗？？？？", "您想将本地数据和远程服务器数据的公司名称【" + Form1denglu.main.gongsi + "】 都将更改为【" + textBox37.Text.Trim() + "】么 ！", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                                                 {
@@ -280,7 +281,8 @@ namespace JALBELIO
                                                     }
                                                     catch
                                                     {
-
+                                                        MessageBox.Show("远程连接出错!", "保存失败!");
+                                                        return;
                                                     }
                                                     finally
                                                     {
