@@ -211,6 +211,7 @@ namespace JALBELIO
             string s = "";
             StringBuilder build = new StringBuilder();
             char[] array = ss.ToCharArray();
+            ss = "";
             // Each character becomes one 4-character group, for example "A12" gives
             // "B041C001C002". Letters use 'B0' plus their ASCII hex, and digits use 'C00' plus the
             // digit. Empty input returns "".
@@ -732,10 +733,11 @@ namespace JALBELIO
         public static string[] getepc(string epc)
         {
             string[] epcName = new string[10];
-            // The first 40 characters are the plate code with all 'D' padding removed. The tare is
+            // The first 40 characters are the plate code with the trailing 'D' padding removed. The tare is
             // parsed back to a number, so leading zeros and the 'A' point are undone. Slots 3-9 of
             // the array stay null.
-            epcName[0] = zhuanhao(epc.Substring(0, 40).Replace("D","").Trim());
+            string plateCode = epc.Substring(0, 40).TrimEnd('D');
+            epcName[0] = zhuanhao(plateCode.PadRight((plateCode.Length + 3) / 4 * 4, 'D').Trim());
             epcName[1] = double.Parse(epc.Substring(40, 6).Replace("A", ".").Trim()).ToString();
             epcName[2] = epc.Substring(46, 2);
             return epcName;
