@@ -269,7 +269,7 @@ namespace JALBELIO
                 {
                     Running11 = false;
                     yulan.dayin(Form1denglu.main.morenbangdan, liushuihaol.Text.Trim(), dayincishu.ToString());
-                    xiaochaqu();
+                    this.BeginInvoke(new MethodInvoker(xiaochaqu));
                     Thread.Sleep(800);
                 }
             }
@@ -960,8 +960,8 @@ namespace JALBELIO
             }
         }
         /// <summary>
-        /// Closes the pending automatic record on scale 2. Unlike danchengzi, the status is always
-        /// set to 正常, whatever the difference.
+        /// Closes the pending automatic record on scale 2. As in danchengzi, the status is chosen
+        /// by the size of the difference.
         /// </summary>
         private void erhaozidong()
         {
@@ -973,9 +973,9 @@ namespace JALBELIO
                 DateTime now1 = DateTime.Parse(Form1denglu.main.zidongshijian2);
                 DateTime now = DateTime.Now;
 
-                // Same rule as scale 1: only the minutes part of the span is stored, so 2 h 10 min
-                // gives 10. An unparsable zidongshijian2 leaves shijiancha at 0.
-                shijian1 = System.Convert.ToInt32((now - now1).Minutes);
+                // Same rule as scale 1: the whole span is stored in minutes, so 2 h 10 min
+                // gives 130. An unparsable zidongshijian2 leaves shijiancha at 0.
+                shijian1 = (int)(now - now1).TotalMinutes;
             }
             catch
             {
@@ -984,7 +984,7 @@ namespace JALBELIO
             try
             {
                 string update = "UPDATE chengzhong2 set ";
-                update = update + "shangchuan='未上传',zhuangtai='正常',beiyong1 = '" + sqlZhuanyi(liushuihaol.Text) + "'";
+                update = update + "shangchuan='未上传',zhuangtai='" + (Math.Abs(cha) > 200 ? "磅差过大" : "正常") + "',beiyong1 = '" + sqlZhuanyi(liushuihaol.Text) + "'";
                 if (Form1denglu.main.liushuiguize == "dangri")
                 {
                     update = update + ",jinxiaoliushui='" + sqlZhuanyi(zidingliushui.Text) + "'";
@@ -1216,9 +1216,9 @@ namespace JALBELIO
             {
                 DateTime now1 = DateTime.Parse(Form1denglu.main.zidongshijian1);
                 DateTime now = DateTime.Now;
-                // TimeSpan.Minutes is only the minutes part of the span (0-59), not the total. 1 h
-                // 05 min stores 5, and 25 h 05 min also stores 5.
-                shijian1 = System.Convert.ToInt32((now - now1).Minutes);
+                // TimeSpan.TotalMinutes is the whole span in minutes, truncated. 1 h
+                // 05 min stores 65, and 25 h 05 min stores 1505.
+                shijian1 = (int)(now - now1).TotalMinutes;
             }
             catch
             {
