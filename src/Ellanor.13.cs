@@ -163,7 +163,7 @@ namespace JALBELIO
         {
             // Locals shadow the fields of the same name, so this path never changes ccd or em on
             // the form.
-            double ccd = 0d;
+            double ccd = 0.044;
             double em = 0d;
             try
             {
