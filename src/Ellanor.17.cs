@@ -225,7 +225,8 @@ namespace JALBELIO
                             // The charge is formatted to yunfeixiaoshuwei decimals, and a ".00" is
                             // stripped. With 2 decimals, 750 shows as "750" and 750.5 shows as
                             // "750.50".
-                            textBox48.Text = yunfei.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                            string yunfeistr = yunfei.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                            textBox48.Text = yunfeistr.EndsWith(".00") ? yunfeistr.Substring(0, yunfeistr.Length - 3) : yunfeistr;
 
                             // The formatted gross charge is kept in dingxingyufei. This lets
                             // textBox41_KeyUp recompute the net charge when the deduction is
