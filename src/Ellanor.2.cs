@@ -129,20 +129,24 @@ namespace JALBELIO
                         chuchangxian = "select shangxian from chaoxianxinxi where chehao= '" +
                             (chehaoBox.Text.Trim() + textBox3.Text.Trim()).Replace("'", "''") + "'";
                         DataTable dataShuju;
-                        dataShuju = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, chuchangxian);
-                        foreach (DataRow dr in dataShuju.Rows)
+                        try
                         {
-                            if (Form1denglu.main.kgdun == "kg")
+                            dataShuju = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, chuchangxian);
+                            foreach (DataRow dr in dataShuju.Rows)
                             {
-                                // shangxian is stored in tons and scaled when the station works in
-                                // kilograms. For example, 49 becomes 49000.
-                                chaoxianzhong = Convert.ToDouble(dr[0].ToString()) * 1000;
-                            }
-                            else
-                            {
-                                chaoxianzhong = Convert.ToDouble(dr[0].ToString().ToString());
+                                if (Form1denglu.main.kgdun == "kg")
+                                {
+                                    // shangxian is stored in tons and scaled when the station works in
+                                    // kilograms. For example, 49 becomes 49000.
+                                    chaoxianzhong = Convert.ToDouble(dr[0].ToString()) * 1000;
+                                }
+                                else
+                                {
+                                    chaoxianzhong = Convert.ToDouble(dr[0].ToString().ToString());
+                                }
                             }
                         }
+                        catch { }
                     }
 
                     // In the "mz" branch the lab slip is read for any value other than "0", while
