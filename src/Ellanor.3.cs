@@ -123,14 +123,15 @@ namespace JALBELIO
                         {
                             double num8 = double.Parse(textBox5.Text.Trim());
                             num = jingzhong - num8;
-                            label38.Text = label23.Text.Trim();
                             if (Form1denglu.main.kgdun == "kg")
                             {
                                 shijikouliang = num8.ToString("F" + Form1denglu.main.baoliuweishu);
+                                label38.Text = num.ToString("F" + Form1denglu.main.baoliuweishu);
                             }
                             else
                             {
                                 shijikouliang = num8.ToString("F" + Form1denglu.main.zhongliangweishu);
+                                label38.Text = num.ToString("F" + Form1denglu.main.zhongliangweishu);
                             }
                             zhongliang = "0";
                         }
@@ -237,12 +238,13 @@ namespace JALBELIO
                     double num22;
                     // With a standard (guobiao) above zero, only the part of textBox2 over the
                     // standard counts. For example, 15 against a standard of 13 on 10000 adds
-                    // 10000 × 2 / 100 = 200. Below the standard, num17 stays 0.
+                    // 10000 × 2 / 100 = 200. Below the standard, only the first deduction counts.
                     if (Form1denglu.main.guobiao > 0.0)
                     {
                         double num29 = double.Parse(textBox2.Text.Trim());
                         if (num29 < Form1denglu.main.guobiao)
                         {
+                            num17 = double.Parse(shijikouliang);
                             num16 = jingzhong - num17;
                             shijikouliang = (num17).ToString("F" + Form1denglu.main.zhongliangweishu);
                         }
