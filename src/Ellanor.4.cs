@@ -1135,7 +1135,7 @@ namespace JALBELIO
                             // With a zero deduction in textBox5, the net after deduction in
                             // label38 equals the net. A non-numeric textBox5 throws here and skips
                             // the rest of this try.
-                            if (double.Parse(textBox5.Text.Trim()) == 0)
+                            if (textBox5.Text.Trim().Length == 0 || double.Parse(textBox5.Text.Trim()) == 0)
                             {
                                 label38.Text = label23.Text.Trim();
                             }
