@@ -789,6 +789,7 @@ namespace JALBELIO
             }
             catch
             {
+                return;
             }
             int num3 = 0;
             try
