@@ -12,7 +12,7 @@ namespace JALBELIO
         /// <summary>
         /// Runs the save checks in order: prepaid balance, required fields, mandatory fee, net
         /// weight and yearly contract. Only the last step reaches gelibaocun. Any exception ends
-        /// the whole save silently, because the outer catch swallows it.
+        /// the whole save, and the outer catch shows its message to the user.
         /// </summary>
         private void zhixingbaocun()
         {
@@ -347,8 +347,9 @@ namespace JALBELIO
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("保存失败!! " + ex.Message, "错误提示！", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
