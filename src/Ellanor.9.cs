@@ -74,7 +74,7 @@ namespace JALBELIO
 
 				//查询已有的预存皮重
 				string pzxinxi = "";
-				string sqlpi = "select pizhong,pizhongshijian,liushuihao from chechehao where chehao= '" + yuchehao + "' ";
+				string sqlpi = "select pizhong,pizhongshijian,liushuihao from chechehao where chehao= '" + yuchehao.Replace("'", "''") + "' ";
 				double pizhong = 0;
 				System.Data.DataTable pidate = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sqlpi);
 				foreach (System.Data.DataRow row in pidate.Rows)
@@ -106,13 +106,10 @@ namespace JALBELIO
 							zidingliushui.Text = liui;
 							jinxiaoneil.Text = liui;
 
-							sql = "UPDATE liushuihao set yucunliushui='" + Convert.ToString(liushuihaoshu) + "'";
-							AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
-
 							sql = "INSERT INTO chechehao(name,leibie,beizhu,gongsi,diqu,chehao,liushuihao,kahaoepc,";//流水号
 							sql += "pizhong,zhefangxishu,pinming,danwei,guige,bei1,bei2,bei3,";
 							sql += "pizhongshijian,pizhongsibang,zhenghao,bei4,bei5)values(";
-							sql += "'" + yuchehao + "','常用车号','_','" + Form1denglu.main.gongsi + "','" + Form1denglu.main.diqu + "','" + yuchehao + "','" + liui + "',' ',";
+							sql += "'" + yuchehao.Replace("'", "''") + "','常用车号','_','" + Form1denglu.main.gongsi + "','" + Form1denglu.main.diqu + "','" + yuchehao.Replace("'", "''") + "','" + liui + "',' ',";
 							if (Form1denglu.main.kgdun == "kg")
 							{
 								sql += "'" + Convert.ToDouble(textBox1.Text.Trim()) + "','0',";
@@ -121,9 +118,12 @@ namespace JALBELIO
 							{
 								sql += "'" + Convert.ToDouble(textBox1.Text.Trim()) * 1000 + "','0',";
 							}
-							sql += "'" + comboBox2.Text + "','" + comboBox3.Text + "','" + comboBox4.Text + "','" + comboBox5.Text + "','" + comboBox6.Text + "','" + comboBox7.Text + "',";
+							sql += "'" + comboBox2.Text.Replace("'", "''") + "','" + comboBox3.Text.Replace("'", "''") + "','" + comboBox4.Text.Replace("'", "''") + "','" + comboBox5.Text.Replace("'", "''") + "','" + comboBox6.Text.Replace("'", "''") + "','" + comboBox7.Text.Replace("'", "''") + "',";
 
-							sql += "'" + Convert.ToString(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + "','" + Form1denglu.main.name + "','" + textBox3.Text + "','" + comboBox8.Text + "','" + comboBox9.Text + "')";
+							sql += "'" + Convert.ToString(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + "','" + Form1denglu.main.name + "','" + textBox3.Text.Replace("'", "''") + "','" + comboBox8.Text.Replace("'", "''") + "','" + comboBox9.Text.Replace("'", "''") + "')";
+							AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
+
+							sql = "UPDATE liushuihao set yucunliushui='" + Convert.ToString(liushuihaoshu) + "'";
 							AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
 
 							//实时状态展示
@@ -203,7 +203,7 @@ namespace JALBELIO
 								this.Close();
 							}
 						}
-						catch { }
+						catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message, @"保存失败"); }
 						#endregion
 					}
 				}
@@ -221,7 +221,7 @@ namespace JALBELIO
 						#region 更新预存皮重
 						try
 						{
-							string sql = "UPDATE chechehao set diqu = '" + Form1denglu.main.diqu + "',gongsi = '" + Form1denglu.main.gongsi + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',guige='" + comboBox4.Text.Trim() + "',bei1='" + comboBox5.Text.Trim() + "',bei2='" + comboBox6.Text.Trim() + "',bei3='" + comboBox7.Text.Trim() + "',";
+							string sql = "UPDATE chechehao set diqu = '" + Form1denglu.main.diqu + "',gongsi = '" + Form1denglu.main.gongsi + "',pinming='" + comboBox2.Text.Trim().Replace("'", "''") + "',danwei='" + comboBox3.Text.Trim().Replace("'", "''") + "',guige='" + comboBox4.Text.Trim().Replace("'", "''") + "',bei1='" + comboBox5.Text.Trim().Replace("'", "''") + "',bei2='" + comboBox6.Text.Trim().Replace("'", "''") + "',bei3='" + comboBox7.Text.Trim().Replace("'", "''") + "',";
 							if (Form1denglu.main.kgdun == "kg")
 							{
 								sql += "pizhong='" + Convert.ToDouble(textBox1.Text.Trim()) + "',";
@@ -231,7 +231,7 @@ namespace JALBELIO
 								sql += "pizhong='" + Convert.ToDouble(textBox1.Text.Trim()) * 1000 + "',";
 							}
 
-							sql += "pizhongsibang='" + Form1denglu.main.name + "',pizhongshijian='" + Convert.ToString(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + "' where chehao='" + yuchehao + "'";
+							sql += "pizhongsibang='" + Form1denglu.main.name + "',pizhongshijian='" + Convert.ToString(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + "' where chehao='" + yuchehao.Replace("'", "''") + "'";
 							AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
 
 							//毛重皮重拍照
@@ -355,7 +355,7 @@ namespace JALBELIO
 				string tttt = "0";
 				try
 				{
-					string sql = "select pin1,dan1,pin2,dan2,pin3,dan3,pin4,dan4,pin5,dan5,pin6,dan6,liushui from danwei where danweiname='" + comboBox3.Text.Trim() + "' and youdanjia ='1' ";
+					string sql = "select pin1,dan1,pin2,dan2,pin3,dan3,pin4,dan4,pin5,dan5,pin6,dan6,liushui from danwei where danweiname='" + comboBox3.Text.Trim().Replace("'", "''") + "' and youdanjia ='1' ";
 					System.Data.DataTable Date = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql);
 					foreach (System.Data.DataRow row in Date.Rows)
 					{
@@ -448,7 +448,7 @@ namespace JALBELIO
 					{
 						try//如果是方量加订价
 						{
-							string sql = "select fangxi,koulv from pinming where pinmingname = '" + comboBox2.Text.Trim() + "' ";
+							string sql = "select fangxi,koulv from pinming where pinmingname = '" + comboBox2.Text.Trim().Replace("'", "''") + "' ";
 							System.Data.DataTable date = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql);
 							foreach (System.Data.DataRow row in date.Rows)
 							{
