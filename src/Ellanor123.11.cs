@@ -249,11 +249,11 @@ namespace JALBELIO
                 //退出自动装车06-26修改
                 else
                 {
-                    //2磅退车记录归位
-                    Form1denglu.main.zdzliang2 = 0;
+                    //1磅退车记录归位
+                    Form1denglu.main.zdzliang1 = 0;
 
                     //退出的流水号赋值为空
-                    Form1denglu.main.zdliushui2 = "";
+                    Form1denglu.main.zdliushui1 = "";
 
                     // The stored scale-1 exit serial is cleared in this branch as well, even
                     // though no record was updated.
