@@ -1197,7 +1197,7 @@ namespace JALBELIO
                 if (this.textBox3.Text.Trim().Length > 0)
                 {
                     Guige guige = new Guige("mmmmmmmm");
-                    string[] value = new string[5];
+                    string[] value = new string[6];
                     guige.ShowDialog(this, ref value);
                     if (JALBELIO.Form1denglu.main.gaibian == "guige")
                     {
