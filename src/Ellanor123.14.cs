@@ -156,7 +156,7 @@ namespace JALBELIO
 
         private void chuliweikoukuan()
         {
-            double ccd = 0;
+            double ccd = 0.044;
             double em = 0;
             try
             {
