@@ -1062,7 +1062,7 @@ namespace JALBELIO
                         double jietu = double.Parse(textBox8.Text) - double.Parse(textBox1.Text);
 
                         // In "kg" mode the raw difference is shown. Otherwise it is rounded to
-                        // zhongliangweishu decimals and ".00" is removed. For example, 35.2 − 15.2
+                        // zhongliangweishu decimals and a trailing ".00" is removed. For example, 35.2 − 15.2
                         // with 2 decimals formats as "20.00" and is shown as "20".
                         if (Form1denglu.main.kgdun == "kg")
                         {
@@ -1070,7 +1070,8 @@ namespace JALBELIO
                         }
                         else
                         {
-                            label23.Text = jietu.ToString("f" + Form1denglu.main.zhongliangweishu).Replace(".00", "");
+                            string jingzhong = jietu.ToString("f" + Form1denglu.main.zhongliangweishu);
+                            label23.Text = jingzhong.EndsWith(".00") ? jingzhong.Substring(0, jingzhong.Length - 3) : jingzhong;
                         }
 
 
