@@ -680,13 +680,14 @@ namespace JALBELIO
                             if (Form1denglu.main.kgdun == "kg")
                             {
                                 // In kg the difference is written unrounded. In tons it uses
-                                // zhongliangweishu decimals, with ".00" removed. Example with 2
+                                // zhongliangweishu decimals, with a trailing ".00" removed. Example with 2
                                 // decimals: 50 - 20 gives "30", and 50.5 - 20 gives "30.50".
                                 this.label23.Text = (kie).ToString();
                             }
                             else
                             {
-                                this.label23.Text = (kie).ToString("f" + Form1denglu.main.zhongliangweishu).Replace(".00", "");
+                                string netText = (kie).ToString("f" + Form1denglu.main.zhongliangweishu);
+                                this.label23.Text = netText.EndsWith(".00") ? netText.Substring(0, netText.Length - 3) : netText;
                             }
 
                             // label23 is parsed again so the rounded text, not kie, feeds shizhong
