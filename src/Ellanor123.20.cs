@@ -353,6 +353,7 @@ namespace JALBELIO
                         // reader writes the file again.
                         if (this.image != null)
                         {
+                            pictureBox2.Image = null;
                             image.Dispose();//先释放之前的图片资源，再更改内存块的地址
                             image = null;
                         }
