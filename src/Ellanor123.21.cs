@@ -170,7 +170,7 @@ namespace JALBELIO
                         {
                             // maozhong comes from textBox8, pizhong from textBox1 and jingzhong
                             // from label23. If any of them is empty or not a number, double.Parse
-                            // throws. The outer catch then drops the insert without a message.
+                            // throws. The outer catch then shows the error and nothing is saved.
                             sql = sql + "'0','0','0','" + EscapeSql(serialNumberLabel.Text.Trim()) + "','" + EscapeSql(che.Trim()) + "','" + EscapeSql(comboBox2.Text.Trim()) + "','" + EscapeSql(comboBox3.Text.Trim()) + "','" + double.Parse(textBox8.Text) + "','" + double.Parse(textBox1.Text) + "','" + double.Parse(label23.Text) + "','" + EscapeSql(maozhongsibangl.Text) + "','" + EscapeSql(pizhongsibangl.Text) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + EscapeSql(pizhongshijianl.Text.Trim()) + "','" + DateTime.Now.AddSeconds(2).ToString("yyyy-MM-dd HH:mm:ss") + "','" + Daxie.daxie(Convert.ToDouble(label23.Text)) + "','" + EscapeSql(textBox11.Text.Trim()) + "','" + EscapeSql(textBox12.Text.Trim()) + "','0','0','" + EscapeSql(comboBox1.Text.Trim()) + "','0','" + double.Parse(label23.Text) + "','" + cy + "','0','" + EscapeSql(comboBox5.Text) + "','0','" + EscapeSql(comboBox6.Text) + "','" + EscapeSql(comboBox4.Text.Trim()) + "','零','" + EscapeSql(textBox3.Text.Trim()) + "','" + Form1denglu.main.getzhibanliushui() + "'";
                         }
                         else
@@ -268,6 +268,7 @@ namespace JALBELIO
             }
             catch (Exception er)
             {
+                MessageBox.Show(er.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
