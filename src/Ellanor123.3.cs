@@ -66,10 +66,12 @@ namespace JALBELIO
 							if (Form1denglu.main.kgdun == "kg")
 							{
 								shijikouliang = deduction.ToString("F" + Form1denglu.main.baoliuweishu);
+								label38.Text = netWeight.ToString("F" + Form1denglu.main.baoliuweishu);
 							}
 							else
 							{
 								shijikouliang = deduction.ToString("F" + Form1denglu.main.zhongliangweishu);
+								label38.Text = netWeight.ToString("F" + Form1denglu.main.zhongliangweishu);
 							}
 							zhongliang = "0";
 						}
@@ -164,6 +166,7 @@ namespace JALBELIO
 					{
 						if (double.Parse(textBox2.Text.Trim()) < Form1denglu.main.guobiao)
 						{
+							secondDeduction = double.Parse(shijikouliang);
 							secondNet = jingzhong - secondDeduction;
 							shijikouliang = secondDeduction.ToString("F" + Form1denglu.main.zhongliangweishu);
 						}
