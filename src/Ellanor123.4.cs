@@ -1279,7 +1279,7 @@ namespace JALBELIO
                                     }
 
                                     //扣重为0时直接显示净重
-                                    if (double.Parse(textBox5.Text.Trim()) == 0)
+                                    if (textBox5.Text.Trim().Length == 0 || double.Parse(textBox5.Text.Trim()) == 0)
                                     {
                                         label38.Text = label23.Text.Trim();
 
