@@ -514,7 +514,8 @@ private void button4_Click(object sender, EventArgs e)
                 textBox51.Text = textBox9.Text;
                 label39.Text = textBox51.Text;
 
-                if (textBox43.Text.Length > 0 && double.Parse(textBox43.Text) > 0)
+                double zhongliang43;
+                if (textBox43.Text.Length > 0 && double.Parse(textBox43.Text) > 0 && !(double.TryParse(label23.Text, out zhongliang43) && zhongliang43 > 0))
                 {
                     if (Form1denglu.main.qiyongkouhuokuan == "1")
                     {
