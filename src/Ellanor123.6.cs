@@ -707,7 +707,7 @@ namespace JALBELIO
                     chazhangliushui.Text = zuidashiya.ToString().PadLeft(6, '0');
                 }
             }
-            catch { }
+            catch { return; }
             int dangrixh = 0;
             try
             {
