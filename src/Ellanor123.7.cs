@@ -410,9 +410,10 @@ namespace JALBELIO
     "'" + maozhongshijianl.Text + "','" + pizhongsibangl.Text + "','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text) + "','" + comboBox6.Text + "','" + comboBox4.Text + "','" + JinDaxie.ConvertSum(textBox46.Text) + "','" + Form1denglu.main.getzhibanliushui() + "')";
                             AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-
+                            MessageBox.Show(ex.Message);
+                            throw;
                         }
                     }
                     #endregion
@@ -1106,6 +1107,7 @@ namespace JALBELIO
                                     SaveCard(CardNumberLabel.Text);
                                 }
                             }
+                            string yuanshijianqidian = Form1denglu.main.shijianqidian;
                             if (Form1denglu.main.shijianqidian.Length > 0)
                             {
                                 if (originalFreightUpper.Contains("毛重"))
@@ -1254,10 +1256,11 @@ namespace JALBELIO
                                     string sql3 = "UPDATE chengzhong set tiaoma='" + tiaomacode
                                 + "',fajian1 = '" + bencicunshu + "',fajian2 = '" + CumulativeShipment
                                 + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2
-                                + "',wancheng = '1' where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "' and wancheng = '0'";
+                                + "',wancheng = '1' where chehao= '" + (chehaoBox.Text.Trim() + textBox3.Text.Trim()).Replace("'", "''") + "' and wancheng = '0'";
                                     AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
 
                                     PendingGrossCount = 0;
+                                    Form1denglu.main.shijianqidian = yuanshijianqidian;
                                     baocunhanshu();
                                     zidongzhuangtai();
                                     textBox43.ReadOnly = true;
@@ -1293,6 +1296,7 @@ namespace JALBELIO
 
                                     button6.Enabled = true;
                                     button6.BackColor = Color.PaleGreen;
+                                    return;
                                 }
                                 else if (Form1denglu.main.chongfu == "3")
                                 {
@@ -1441,7 +1445,7 @@ namespace JALBELIO
                                 }
                                 else if (Form1denglu.main.chongfu == "1")
                                 {
-                                    string sql3 = "DELETE FROM chengzhong where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "' and wancheng='0'";
+                                    string sql3 = "DELETE FROM chengzhong where chehao= '" + (chehaoBox.Text.Trim() + textBox3.Text.Trim()).Replace("'", "''") + "' and wancheng='0'";
                                     AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
 
                                     PendingGrossCount = 0;
@@ -2324,6 +2328,7 @@ namespace JALBELIO
 
                             baocunhanshu();
                             zidongzhuangtai();
+                            return;
                         }
                         else if (Form1denglu.main.chongfu == "3")
                         {
@@ -2516,7 +2521,7 @@ namespace JALBELIO
                         }
                         else if (Form1denglu.main.chongfu == "1")
                         {
-                            string sql3 = "DELETE FROM chengzhong where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "'and wancheng='2'";
+                            string sql3 = "DELETE FROM chengzhong where chehao= '" + (chehaoBox.Text.Trim() + textBox3.Text.Trim()).Replace("'", "''") + "'and wancheng='2'";
                             AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
 
                             PendingTareCount = 0;
