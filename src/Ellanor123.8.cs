@@ -278,11 +278,12 @@ namespace JALBELIO
                     dianbaocun();
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 // Any exception in the checks above resets textBox5 to "0". Nothing is saved on
                 // that path.
                 textBox5.Text = "0";
+                System.Windows.Forms.MessageBox.Show("保存失败！" + ex.Message, "保存失败！！！！");
             }
         }
         private void dianbaocun()
@@ -753,8 +754,10 @@ namespace JALBELIO
                                     zhixingbaocun();
                                 }
                             }
-                            catch
-                            { }
+                            catch (Exception ex)
+                            {
+                                System.Windows.Forms.MessageBox.Show("保存失败！" + ex.Message, "保存失败！！！！");
+                            }
                         }
                         else
                         {
