@@ -462,8 +462,8 @@ namespace JALBELIO
                         try
                         {
                             string serialSql = "select yucunliushui from liushuihao";
-                            // The counter is written back before the chechehao insert, so a failed
-                            // insert still uses up the number. With nextNumber 42 the serial ends
+                            // The counter is written back after the chechehao insert, so a failed
+                            // insert does not use up the number. With nextNumber 42 the serial ends
                             // in "预存 00042" after the yy-MM-dd prefix.
                             int nextNumber = int.Parse(AccessHelper.ExecuteScalar(Form1denglu.main.SQL, serialSql).ToString()) + 1;
                             DateTime now = DateTime.Now;
@@ -472,8 +472,6 @@ namespace JALBELIO
                             string serial = now.ToString("yy-MM-dd") + "预存 " + nextNumber.ToString().PadLeft(5, '0');
                             this.zidingliushui.Text = serial;
                             this.jinxiaoneil.Text = serial;
-                            string updateSql = "UPDATE liushuihao set yucunliushui='" + nextNumber + "'";
-                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, updateSql);
                             string insertSql = "INSERT INTO chechehao(name,leibie,beizhu,gongsi,diqu,chehao,liushuihao,kahaoepc,";
                             insertSql = insertSql + "pizhong,zhefangxishu,pinming,danwei,guige,bei1,bei2,bei3,";
                             insertSql = insertSql + "pizhongshijian,pizhongsibang,zhenghao,bei4,bei5)values(";
@@ -491,6 +489,8 @@ namespace JALBELIO
                             insertSql = string.Concat(new object[] { insertSql, "'", EscapeSql(this.comboBox2.Text), "','", EscapeSql(this.comboBox3.Text), "','", EscapeSql(this.comboBox4.Text), "','", EscapeSql(this.comboBox5.Text), "','", EscapeSql(this.comboBox6.Text), "','", EscapeSql(this.comboBox7.Text), "'," });
                             insertSql = insertSql + string.Concat(new string[] { "'", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "','", EscapeSql(Form1denglu.main.name), "','", EscapeSql(this.textBox3.Text), "','", EscapeSql(this.comboBox8.Text), "','", EscapeSql(this.comboBox9.Text), "')" });
                             AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, insertSql);
+                            string updateSql = "UPDATE liushuihao set yucunliushui='" + nextNumber + "'";
+                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, updateSql);
                             this.zidongzhuangtai();
                             if (Form1denglu.main.shipin == "1")
                             {
@@ -585,8 +585,10 @@ namespace JALBELIO
                                 base.Close();
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBox.Show("保存失败!! " + ex.Message, "错误提示！", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            throw;
                         }
                     }
                 }
@@ -711,8 +713,10 @@ namespace JALBELIO
                                 base.Close();
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBox.Show("保存失败!! " + ex.Message, "错误提示！", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            throw;
                         }
                     }
                 }
