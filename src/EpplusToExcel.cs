@@ -71,8 +71,8 @@ namespace JALBELIO
                             case "System.Int64":
                             case "System.Byte":
                                 // Int16, Int32, Int64 and Byte columns all go through
-                                // Convert.ToInt32.
-                                worksheet.Cells[rowindex, dc.Ordinal + 1].Value = Convert.ToInt32(Stype);
+                                // Convert.ToInt64.
+                                worksheet.Cells[rowindex, dc.Ordinal + 1].Value = Convert.ToInt64(Stype);
                                 worksheet.Cells[rowindex, dc.Ordinal + 1].Style.Font.Size = 11;
                                 worksheet.Cells[rowindex, dc.Ordinal + 1].Style.Font.Name = "新宋体";
                                 break;
@@ -89,7 +89,7 @@ namespace JALBELIO
                                 worksheet.Column(dc.Ordinal + 1).Width = 14;
                                 break;
                             default:
-                                worksheet.Cells[rowindex, dc.Ordinal + 1].Value = "";
+                                worksheet.Cells[rowindex, dc.Ordinal + 1].Value = Stype;
                                 worksheet.Column(dc.Ordinal + 1).Width = 14;
                                 break;
                         }
