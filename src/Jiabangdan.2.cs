@@ -11,6 +11,12 @@ namespace JALBELIO
 {
     public partial class Jiabangdan : ImeForm
     {
+        private static double shuzhi(object zhi)
+        {
+            // An empty or null sum or box counts as 0.
+            string s = zhi == null ? "" : zhi.ToString().Trim();
+            return s.Length == 0 ? 0 : double.Parse(s);
+        }
         private static string sqlzhi(string zhi)
         {
             // Doubles each single quote so the value can sit inside a '...' SQL literal; null is
@@ -516,8 +522,8 @@ namespace JALBELIO
                         foreach (System.Data.DataRow row6 in dt6.Rows)
                         {
                             // The count is increased by one so it includes this ticket, e.g. 4
-                            // earlier tickets give 5. A query or parse failure is swallowed and
-                            // the totals stay 0.
+                            // earlier tickets give 5. An empty sum or volume counts as 0; a query
+                            // or parse failure is swallowed and the totals stay 0.
                             ci = double.Parse(row6[0].ToString()) + 1;
                             if (Form1denglu.main.kgdun == "kg")
                             {
@@ -526,26 +532,26 @@ namespace JALBELIO
                                     // Real weight replaces net weight when deductions are enabled.
                                     // In tonne mode it is converted to kg before being added to
                                     // the kg total.
-                                    Aj = double.Parse(row6[1].ToString()) + double.Parse(textBox10.Text.ToString());
+                                    Aj = shuzhi(row6[1]) + double.Parse(textBox10.Text.ToString());
                                 }
                                 else
                                 {
-                                    Aj = double.Parse(row6[1].ToString()) + double.Parse(textBox15.Text.ToString());
+                                    Aj = shuzhi(row6[1]) + double.Parse(textBox15.Text.ToString());
                                 }
                             }
                             else
                             {
                                 if (Form1denglu.main.qiyonglingkou == "0")
                                 {
-                                    Aj = double.Parse(row6[1].ToString()) + double.Parse(textBox10.Text.ToString()) * 1000;
+                                    Aj = shuzhi(row6[1]) + double.Parse(textBox10.Text.ToString()) * 1000;
                                 }
                                 else
                                 {
-                                    Aj = double.Parse(row6[1].ToString()) + double.Parse(textBox15.Text.ToString()) * 1000;
+                                    Aj = shuzhi(row6[1]) + double.Parse(textBox15.Text.ToString()) * 1000;
                                 }
                             }
-                            Af = double.Parse(row6[2].ToString()) + double.Parse(textBox9.Text.ToString());
-                            Af2 = double.Parse(row6[3].ToString()) + double.Parse(textBox19.Text.ToString());
+                            Af = shuzhi(row6[2]) + shuzhi(textBox9.Text);
+                            Af2 = shuzhi(row6[3]) + double.Parse(textBox19.Text.ToString());
                         }
                     }
                     catch { }
