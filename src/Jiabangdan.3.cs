@@ -208,9 +208,7 @@ namespace JALBELIO
                             {
                                 // Bands are checked in order and the first match wins, so
                                 // overlapping bands resolve to the earlier one. The first minimum
-                                // band here has no lower bound. If no band matches, textBox19
-                                // keeps its previous text, and that value is then parsed as the
-                                // fee.
+                                // band here has no lower bound. If no band matches, the fee is 0.
                                 double shijin = yyy / danwei;
 
                                 if (shijin <= double.Parse(Form1denglu.main.baodi12))     //保底
@@ -237,6 +235,10 @@ namespace JALBELIO
                                 else if (shijin >= Form1denglu.main.fenduan19 && shijin <= Form1denglu.main.fenduan21)
                                 {
                                     textBox19.Text = Form1denglu.main.qian66.ToString(strshijiao);
+                                }
+                                else
+                                {
+                                    textBox19.Text = "0";
                                 }
 
 
@@ -797,9 +799,12 @@ namespace JALBELIO
             else if (Form1denglu.main.kaiqishoufei == "3")          //分段收费可修改
             {
                 double chinjin = 0;
-                // Mode 3 here compares the raw weight with the bands, while shoufei compares
-                // tonnes.
+                // Mode 3 here compares tonnes with the bands, as shoufei does.
                 chinjin = yyy;
+                if (Form1denglu.main.kgdun == "kg")
+                {
+                    chinjin = yyy / 1000.0;
+                }
                 double jine;
 
                 if (chinjin >= double.Parse(Form1denglu.main.baodi11) && chinjin <= double.Parse(Form1denglu.main.baodi12))     //保底
@@ -1070,8 +1075,14 @@ namespace JALBELIO
                 jisuan();
                 fangshu();
                 jiesuanyunfei();
-                // Not inside a try, so a non-numeric textBox66 throws out of the key handler.
-                yunfeizhekou(double.Parse(textBox66.Text));
+                // A non-numeric textBox66 skips the freight discount.
+                try
+                {
+                    yunfeizhekou(double.Parse(textBox66.Text));
+                }
+                catch
+                {
+                }
             }
         }
 
@@ -1146,13 +1157,20 @@ namespace JALBELIO
                 textBox15.Text = "0";
             }
 
-            if (textBox16.Text.Trim() != "-")       //质量报警
+            try
             {
-                jisuan();
-            }
+                if (textBox16.Text.Trim() != "-")       //质量报警
+                {
+                    jisuan();
+                }
 
-            jiesuanyunfei();
-            yunfeizhekou(double.Parse(textBox66.Text));
+                jiesuanyunfei();
+                yunfeizhekou(double.Parse(textBox66.Text));
+            }
+            catch
+            {
+
+            }
 
             try
             {
