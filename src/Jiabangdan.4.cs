@@ -881,7 +881,11 @@ namespace JALBELIO
                 jisuan();
                 fangshu();
                 jiesuanyunfei();
-                yunfeizhekou(double.Parse(textBox66.Text));
+                double zhekoulv;
+                if (double.TryParse(textBox66.Text, out zhekoulv))
+                {
+                    yunfeizhekou(zhekoulv);
+                }
           
             }
 
@@ -1102,7 +1106,7 @@ namespace JALBELIO
                     if (textBox10.Text.Trim().Length > 0 && double.Parse(textBox10.Text.Trim()) > 0)
                     {
                         double textboxsunhaoshu = 0;
-                        textboxsunhaoshu = Convert.ToDouble(textBox44.Text.Trim());
+                        if (!double.TryParse(textBox44.Text.Trim(), out textboxsunhaoshu)) textboxsunhaoshu = 0;
 
                         double dd = double.Parse(textBox10.Text.Trim()) - textboxsunhaoshu;
 
