@@ -346,8 +346,12 @@ namespace JALBELIO
              if (textBox65.Text.Length > 0)
                 {
                     jiesuanyunfei();
-                    // textBox66 is parsed before the call, so it must be numeric after
-                    // jiesuanyunfei. A parse failure here is not caught.
+                    // textBox66 is parsed before the call, so a blank net becomes "0" first.
+                    // A parse failure here is not caught.
+                    if (textBox66.Text.Trim().Length == 0)
+                    {
+                        textBox66.Text = "0";
+                    }
                     yunfeizhekou(double.Parse(textBox66.Text));
                 }
                 else
@@ -361,6 +365,10 @@ namespace JALBELIO
         private void textBox46_KeyUp(object sender, KeyEventArgs e)
         {
             jiesuanyunfei();
+            if (textBox66.Text.Trim().Length == 0)
+            {
+                textBox66.Text = "0";
+            }
             yunfeizhekou(double.Parse(textBox66.Text));
         }
 
@@ -1010,7 +1018,7 @@ namespace JALBELIO
                 TextBox sef = (TextBox)sender;
                 float fjdfadfa;
                 bool geredfd = float.TryParse(sef.Text, out fjdfadfa);
-                if ((!geredfd || (sef.Text.Trim().Length > 1 && this.Text[0] == '.')))
+                if (sef.Text != "-" && (!geredfd || (sef.Text.Trim().Length > 1 && this.Text[0] == '.')))
                 {
                     sef.Text = "";
 
