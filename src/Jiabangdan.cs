@@ -449,9 +449,6 @@ this.shijikouliang = (double.Parse(row[21].ToString()) / 1000.0).ToString();
 }
 this.textBox2.Text = row[22].ToString();
 this.textBox9.Text = row[23].ToString();
-// yuankou2 is read from textBox42 before textBox42 is filled just below, so it holds whatever the
-// box contained before this row.
-this.yuankou2 = this.textBox42.Text;
 this.yuanfangliang = this.textBox9.Text;
 if (Form1denglu.main.kgdun == "kg")
 {
@@ -472,6 +469,8 @@ this.textBox42.Text = row[24].ToString();
 }
 this.textBox44.Text = (double.Parse(row[25].ToString()) / 1000.0).ToString();
 }
+// yuankou2 is read from textBox42 after textBox42 has been filled from this row.
+this.yuankou2 = this.textBox42.Text;
 if (Form1denglu.main.kgdun == "kg")
 {
 this.textBox46.Text = row[26].ToString();
@@ -531,12 +530,13 @@ this.comboBox1.Visible = false;
 }
 this.textBox20.Text = this.liushuihao;
 }
-// kezhixing is set again after the try and the catch, so it ends true even when loading fails
-// partway.
 this.kezhixing = true;
 }
 catch
 {
+MessageBox.Show("数据读取失败，不能修改！");
+this.Close();
+return;
 }
 this.kezhixing = true;
 string fujianjin = Form1denglu.main.fujianjin;
