@@ -480,11 +480,10 @@ namespace JALBELIO
 
                 ReportInfo the_Object = new ReportInfo();
 
-                // The LIKE '%…%' pattern matches any record whose key contains this one, so
-                // several rows can come back. Each row overwrites the same the_Object, so the last
-                // row returned decides what is printed. With no rows, the blanking and the UPDATE
-                // below still run, using whatever ReportInfo holds when it is constructed.
-                string sSql = "select * from chengzhong where liushuihao like '%" + zhuanyi(liushuihaoii) + "%' ";
+                // Only the record whose key equals this one is read. With no rows, the blanking
+                // and the UPDATE below still run, using whatever ReportInfo holds when it is
+                // constructed.
+                string sSql = "select * from chengzhong where liushuihao = '" + zhuanyi(liushuihaoii) + "' ";
                 // Any exception from here to the end of the foreach, such as a failed double.Parse
                 // of an empty weight, a failed DateTime.Parse or a missing column, abandons the
                 // rest of that row silently. The blanking and the UPDATE still run, so emp gets a
