@@ -15,7 +15,11 @@ namespace JALBELIO
         private void yuzhipizhongbaocun()
         {
             double num = 0.0;
-            if ((Form1denglu.main.wulianxiao == "重量") && (Form1denglu.main.kgdun == "吨"))
+            if (this.textBox2.Text.Trim().Length == 0)
+            {
+                num = 0.0;
+            }
+            else if ((Form1denglu.main.wulianxiao == "重量") && (Form1denglu.main.kgdun == "吨"))
             {
                 num = double.Parse(this.textBox2.Text.Trim()) * 1000.0;
             }
@@ -182,8 +186,10 @@ namespace JALBELIO
                     {
                         AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, text2);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
+                        return;
                     }
                     double num6 = this.dayincishu + 1.0;
                     string text3 = "UPDATE emp set fuyongshijian='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'," + ((this.chehaoBox.Text == "牛") ? "guigename = '数量'," : ("guigename='" + Form1denglu.main.guigename + "',")) + "shijiliushui='" + str + "',bangfeiname='" + Form1denglu.main.bangfeiname + "',danweiname='" + Form1denglu.main.danweiname + "',dianhua='" + Form1denglu.main.dianhua + "',dibuwenzi='" + Form1denglu.main.dibuwenzi + "',jianbang='" + Form1denglu.main.jianbang + "',baoguan='" + Form1denglu.main.baoguan + "',siji='" + Form1denglu.main.siji + "',yilian='" + Form1denglu.main.yilian + "',erlian='" + Form1denglu.main.erlian + "',sanlian='" + Form1denglu.main.sanlian + "',silian='" + Form1denglu.main.silian + "',wulian='" + Form1denglu.main.wulian + "',";
@@ -491,8 +497,9 @@ namespace JALBELIO
                     MessageBox.Show(string.Concat(textArray1));
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
     }
