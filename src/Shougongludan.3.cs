@@ -40,8 +40,8 @@ namespace JALBELIO
 
         /// <summary>
         /// Reads the customer's active prepayment, deducts this ticket from the money balance, the
-        /// tonnage balance or both, and shows what is left. Reading errors are swallowed; the
-        /// fields then keep the values from the previous call.
+        /// tonnage balance or both, and shows what is left. Reading errors are swallowed and
+        /// no deduction is made.
         /// </summary>
         protected override void chuliyucun()
         {
@@ -80,7 +80,7 @@ namespace JALBELIO
                     yukuantixing = System.Convert.ToDouble(dr["yukuantixing"]);
                 }
             }
-            catch { }
+            catch { return; }
 
             {
                 {
@@ -684,8 +684,12 @@ namespace JALBELIO
         private void comboBox3_SelectedIndexChanged(object sender, EventArgs e)
         {
 
-            // This handler has no try block, so empty or non-numeric weight text throws out of the
-            // event.
+            // With no weight entered nothing is recalculated. This handler has no try block, so
+            // non-numeric weight text throws out of the event.
+            if (textBox8.Text.Trim().Length == 0)
+            {
+                return;
+            }
             shizhong(double.Parse(textBox8.Text.Trim()));
 
             if (double.Parse(textBox9.Text) < 0)
