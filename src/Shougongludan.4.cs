@@ -29,6 +29,9 @@ namespace JALBELIO {
             if (comboBox5.Text.Trim().Length > 0 &&
                 (Form1denglu.main.qiyongguanlian == "1" || Form1denglu.main.qiyongyucunkuan == "1" || Form1denglu.main.kehuliandanjia == "1")) {
                 bool danjiatishi = false;
+                yucunliushui = "0";
+                hetongyue = 0;
+                label23.Text = "";
                 try {
                     string dwstr =
                         "select liushui,guige,bei1,bei2,bei3,bei4,pin1,dan1,pin2,dan2,pin3,dan3,pin4,dan4,pin5,dan5,pin6,dan6,bei5,hetongliang,bennianleiji,yukuan from danwei where danweiname ='" +
