@@ -331,6 +331,7 @@ namespace JALBELIO
                         // GetPersonMsgW can overwrite the same temp file.
                         if (image != null)
                         {
+                            pictureBox1.Image = null;
                             image.Dispose();
                             image = null;
                         }
@@ -788,7 +789,7 @@ namespace JALBELIO
                                 // Otherwise they keep whatever they held before.
                                 if (Form1denglu.main.fajianbaocun == "11")
                                 {
-                                    fengding = Convert.ToDouble(row[3].ToString());
+                                    fengding = Convert.ToDouble(row["fengding"].ToString());
                                     fengding2 = Convert.ToDouble(row["fengding2"].ToString());
                                 }
                             }
