@@ -307,8 +307,8 @@ namespace JALBELIO
 			{
 				string danweibucunzai="select yukuan from danwei where danweiname='"+EscapeSqlText(originalUnit)+"' ";
 				DataTable j2=AccessHelper.ExecuteDataTable(Form1denglu.main.SQL,danweibucunzai);
-				// If the lookup fails or finds no row, the balance stays 0. If several rows match,
-				// the last one wins.
+				// If the lookup finds no row, the balance stays 0; if it fails, the edit stops. If
+				// several rows match, the last one wins.
 				foreach(DataRow n in j2.Rows)
 				{
 					danweiyukuan=double.Parse(n[0].ToString());		
@@ -316,7 +316,10 @@ namespace JALBELIO
 
 			}
 			catch
-			{}
+			{
+				MessageBox.Show("读取余款失败！","修改失败!!!");
+				return;
+			}
 
 				double danweiyuekekuo=0;
 				
@@ -344,9 +347,10 @@ namespace JALBELIO
 					string xinxi="修改后将先把原收费"+originalFee.ToString()+"元退回 再另收"+zhanghuneibiaodaneiyue+"元 修改后余款为:"+danweiyuekekuo.ToString()+"元  您确定要修改么?";
 					if(MessageBox.Show(xinxi,"原收费:"+originalFee.ToString()+"元  "+originalUnit+" 原余款:"+danweiyukuan.ToString()+"元" ,MessageBoxButtons.YesNo,MessageBoxIcon.Warning)==DialogResult.Yes)
 					{
-						// The record is saved before either balance update. Each update swallows
-						// its own failure, so the record can change while a balance does not.
+						// The record is saved before either balance update. A failed update is
+						// reported instead of the success message, so the record can change while a balance does not.
 						SaveWeighRecordChanges();
+						bool yukuanchenggong=true;
 						try
 						{
                             // Only the customer's yucunkuan row marked 正在执行 gets the new balance.
@@ -354,16 +358,27 @@ namespace JALBELIO
 							AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL,zhongjiuxiugai);
 						}
 						catch
-						{}
+						{
+							yukuanchenggong=false;
+						}
 						try
 						{
                             zuihouxiugai = "UPDATE danwei set yukuan = '" + danweiyuekekuo + "' where danweiname='" + EscapeSqlText(originalUnit) + "'";
 							AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL,zuihouxiugai);
 						}
 						catch
-						{}
+						{
+							yukuanchenggong=false;
+						}
 						Form1denglu.main.data();
-						MessageBox.Show("修改成功 单号:"+textBox20.Text.Trim()+" 客户余款为:"+danweiyuekekuo.ToString()+"元");
+						if(yukuanchenggong)
+						{
+							MessageBox.Show("修改成功 单号:"+textBox20.Text.Trim()+" 客户余款为:"+danweiyuekekuo.ToString()+"元");
+						}
+						else
+						{
+							MessageBox.Show("单号:"+textBox20.Text.Trim()+" 已保存，但客户余款更新失败！请核对余款。","余款更新失败!!!");
+						}
 
 						// tishiwenzi must be set before this runs. A null makes Contains throw,
 						// and the outer catch hides that after the save has already happened.
