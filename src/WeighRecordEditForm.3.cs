@@ -821,7 +821,7 @@ namespace JALBELIO
 											{
 												this.textBox72.Text = "0";
 												AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, restoreDepositSql);
-												if (Form1denglu.main.qiyongyucunkuan == "1")
+												if (Form1denglu.main.qiyongyucunkuan == "1" && restoreUnitSql.Length > 0)
 												{
 													AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, restoreUnitSql);
 												}
@@ -838,7 +838,7 @@ namespace JALBELIO
 											{
 												this.textBox72.Text = remainingAmount.ToString("f2");
 												AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, restoreDepositSql);
-												if (Form1denglu.main.qiyongyucunkuan == "1")
+												if (Form1denglu.main.qiyongyucunkuan == "1" && restoreUnitSql.Length > 0)
 												{
 													AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, restoreUnitSql);
 												}
