@@ -24,16 +24,17 @@ namespace JALBELIO
                 // literal.
                 string sqlquery = "select yukuan,yudun from danwei where danweiname='" + originalUnit.Replace("'", "''") + "' ";
                 DataTable dataTable = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sqlquery);
-                // The last matching row wins. With no row, or a failed read, both balances stay 0.
+                // The last matching row wins. With no row, both balances stay 0.
                 foreach (DataRow row in dataTable.Rows)
                 {
                     yukuan = double.Parse(row[0].ToString());
                     yudun = double.Parse(row[1].ToString());
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
+                return;
             }
 
             if (textBox19.Text.Trim().Length == 0)
@@ -110,14 +111,17 @@ namespace JALBELIO
 
                       // Only yucunkuan rows marked 正在执行 are updated. Each update has its own
                       // catch, so one failing does not stop the other.
+                      bool gengxinchenggong = true;
                       string sqlquery0 = "UPDATE yucunkuan set yukuan = '" + shuliang + "',yudun='" + tuihuiyudun.ToString("f2").Replace(".00", "") + "' where danwei='" + originalUnit.Replace("'", "''") + "'"+
                                                      "and biaozhi= '正在执行'";
                      try
                      {
                          AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlquery0);
                      }
-                     catch
+                     catch (Exception ex)
                      {
+                         gengxinchenggong = false;
+                         MessageBox.Show(ex.Message);
                      }
 
                      // Both columns are written whatever the enabled flags are, so the tonnage is
@@ -127,14 +131,19 @@ namespace JALBELIO
                      {
                          AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlquery);
                      }
-                     catch
+                     catch (Exception ex)
                      {
+                         gengxinchenggong = false;
+                         MessageBox.Show(ex.Message);
                      }
 
                      // This runs only after the user confirms. Choosing No changes nothing.
                      Form1denglu.main.data();
                      Form1denglu.main.gaibiancunkuan = "yuncunkuangai";
-                     MessageBox.Show("修改成功 单号:" + textBox20.Text.Trim() + " 客户余款为:" + shuliang + "元");
+                     if (gengxinchenggong)
+                     {
+                         MessageBox.Show("修改成功 单号:" + textBox20.Text.Trim() + " 客户余款为:" + shuliang + "元");
+                     }
                  }
              }
              catch
@@ -161,9 +170,10 @@ namespace JALBELIO
                     yudun = double.Parse(row[1].ToString());
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
+                return;
             }
 
             // Empty charge boxes become "0" so the double.Parse below does not throw.
@@ -269,26 +279,34 @@ namespace JALBELIO
                      SaveWeighRecordChanges();//修改记录
 
 
+                      bool gengxinchenggong = true;
                       string sqlquery0 = "UPDATE yucunkuan set yukuan = '" + shuliang + "',yudun='" + shengyudun.ToString("f2").Replace(".00", "") + "' where danwei='" + textBox6.Text.Trim().Replace("'", "''") + "'"+
                                                       "and biaozhi= '正在执行'";
                      try
                      {
                          AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlquery0);
                      }
-                     catch
+                     catch (Exception ex)
                      {
+                         gengxinchenggong = false;
+                         MessageBox.Show(ex.Message);
                      }
                      string sqlquery = "UPDATE danwei set yukuan = '" + shuliang + "',yudun='" + shengyudun.ToString("f2").Replace(".00", "") + "' where danweiname='" + textBox6.Text.Trim().Replace("'", "''") + "'";
                      try
                      {
                          AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlquery);
                      }
-                     catch
+                     catch (Exception ex)
                      {
+                         gengxinchenggong = false;
+                         MessageBox.Show(ex.Message);
                      }
                      Form1denglu.main.data();
                      Form1denglu.main.gaibiancunkuan = "yuncunkuangai";
-                     MessageBox.Show("修改成功 单号:" + textBox20.Text.Trim() + " 客户余款为:" + shuliang + "元");
+                     if (gengxinchenggong)
+                     {
+                         MessageBox.Show("修改成功 单号:" + textBox20.Text.Trim() + " 客户余款为:" + shuliang + "元");
+                     }
                  }
              }
              catch
