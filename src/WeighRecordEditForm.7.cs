@@ -29,7 +29,7 @@ namespace JALBELIO
                     if (textBox10.Text.Trim().Length > 0 && double.Parse(textBox10.Text.Trim()) > 0)
                     {
                         double zhunshuju = 0;
-                        zhunshuju = Convert.ToDouble(textBox44.Text.Trim());
+                        zhunshuju = textBox44.Text.Trim().Length > 0 ? Convert.ToDouble(textBox44.Text.Trim()) : 0;
                         double jingzhong = double.Parse(textBox10.Text.Trim()) - zhunshuju;
 
                         if (textBox44.TextLength > 0 && zhunshuju > 0)
@@ -437,7 +437,8 @@ namespace JALBELIO
                                 // Rounded to yunfeixiaoshuwei decimals. Stripping ".00" only
                                 // matters with two decimals. Example: "1012.00" becomes "1012",
                                 // while "1012.0" is unchanged.
-                                textBox69.Text = roudehoujieguo.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                string yunfeistr = roudehoujieguo.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                                textBox69.Text = yunfeistr.EndsWith(".00") ? yunfeistr.Substring(0, yunfeistr.Length - 3) : yunfeistr;
 
                                 // dingxingyufei keeps the freight before deductions.
                                 // textBox63_KeyUp recomputes the total from it when the deduction
@@ -757,7 +758,7 @@ namespace JALBELIO
             if (textBox65.Text.Length > 0)
             {
                 jiesuanyunfei();
-                ApplyFreightRounding(double.Parse(textBox66.Text));
+                ApplyFreightRounding(textBox66.Text.Trim().Length > 0 ? double.Parse(textBox66.Text) : 0);
             }
             else
             {
