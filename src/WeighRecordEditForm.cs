@@ -239,7 +239,7 @@ namespace JALBELIO
                     // The goods and spec combo boxes are placed over the text boxes they replace,
                     // and their text is copied from them at the end.
                     this.comboBox5.Location = this.textBox7.Location;
-                    this.comboBox4.Location = this.textBox6.Location;
+                    this.comboBox4.Location = this.textBox1.Location;
                     try
                     {
                         // The loop stops one short, so the last element of the array is never
@@ -365,7 +365,7 @@ namespace JALBELIO
                         if (Form1denglu.main.kgdun == "kg") { shijikouliang = dr[21].ToString(); }
                         else { shijikouliang = (double.Parse(dr[21].ToString()) / 1000).ToString(); }
                         // The weights use the same kilogram-to-display rule as above.
-                        textBox2.Text = dr[22].ToString(); textBox9.Text = dr[23].ToString(); yuankou2 = textBox42.Text; yuanfangliang = textBox9.Text;
+                        textBox2.Text = dr[22].ToString(); textBox9.Text = dr[23].ToString(); yuanfangliang = textBox9.Text;
                         if (Form1denglu.main.kgdun == "kg") { textBox42.Text = dr[24].ToString(); textBox44.Text = dr[25].ToString(); }
                         else
                         {
@@ -378,7 +378,7 @@ namespace JALBELIO
                         }
                         if (Form1denglu.main.kgdun == "kg") { textBox46.Text = dr[26].ToString(); }
                         else { textBox46.Text = (double.Parse(dr[26].ToString()) / 1000).ToString(); }
-                        yuanyuanfa = textBox44.Text; yuansunhao = textBox46.Text;
+                        yuanyuanfa = textBox44.Text; yuansunhao = textBox46.Text; yuankou2 = textBox42.Text;
                         textBox47.Text = dr[27].ToString(); textBox49.Text = dr[28].ToString().Trim();
                         textBox51.Text = dr[29].ToString().Trim(); textBox53.Text = dr[30].ToString().Trim();
                         textBox54.Text = dr[31].ToString().Trim(); textBox56.Text = dr[32].ToString().Trim();
