@@ -988,7 +988,7 @@ namespace JALBELIO {
             if (Form1denglu.main.qiyongbei1 == "1") {
                 label20.Visible = true;
                 label29.Text = Form1denglu.main.bei1name + ":" + label29.Text;
-                label20.Visible = false;
+                label29.Visible = true;
             }
         }
     }
