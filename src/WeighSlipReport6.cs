@@ -197,7 +197,10 @@ namespace JALBELIO
                 this.label10.Visible = false;
             }
             this.label8.Text = Form1denglu.main.danweiname + ":" + this.label8.Text;
-            label43.Text = "大写";
+            if (Form1denglu.main.qiyongbei5 == "0")
+            {
+                label43.Text = "大写";
+            }
 
             try
             {
