@@ -227,9 +227,9 @@ namespace JALBELIO
                         else
                         {
                             // For "kg" the raw double text is used. Otherwise zhongliangweishu
-                            // sets the number of decimals and an exact ".00" is removed: with 2
-                            // digits, 18.00 shows "18" and 18.25 stays "18.25".
-                            this.label23.Text = jing.ToString("f" + Form1denglu.main.zhongliangweishu).Replace(".00", "");
+                            // sets the number of decimals and an all-zero fraction of two or more
+                            // digits is removed: with 2 digits, 18.00 shows "18" and 18.25 stays "18.25".
+                            this.label23.Text = StripZeroFraction(jing.ToString("f" + Form1denglu.main.zhongliangweishu));
                         }
                         // Assigning label23.Text has already fired label23_TextChanged, so sunhao
                         // has run once before this point. shizhong then reads the net back from
@@ -253,6 +253,16 @@ namespace JALBELIO
                 {
                 }
             }
+        }
+
+        private static string StripZeroFraction(string s)
+        {
+            int dot = s.IndexOf('.');
+            if (dot >= 0 && s.Length - dot - 1 >= 2 && s.Substring(dot + 1).Trim('0').Length == 0)
+            {
+                return s.Substring(0, dot);
+            }
+            return s;
         }
 
         private void textBox2_MouseClick(object sender, MouseEventArgs e)
@@ -1073,7 +1083,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                this.label23.Text = jing.ToString("f" + Form1denglu.main.zhongliangweishu).Replace(".00", "");
+                                this.label23.Text = StripZeroFraction(jing.ToString("f" + Form1denglu.main.zhongliangweishu));
                             }
                             this.shizhong(double.Parse(this.label23.Text));
                             if (Form1denglu.main.qiyongfangliang == "1")
