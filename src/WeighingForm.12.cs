@@ -58,7 +58,11 @@ namespace JALBELIO
             }
 
             //判断是否允许不稳定取重
-            if (Form1denglu.main.qiyongwending == "0" || Form1denglu.main.wendingd1 == true || Form1denglu.main.wendingd2 == true)
+            double zhong1 = double.Parse(Form1denglu.main.getshuju());
+            double zhong2 = double.Parse(Form1denglu.main.getshuju2());
+            bool yong1 = (zhong1 > 0 && zhong2 <= 0) || (!(zhong2 > 0 && zhong1 <= 0) && textBox10.Text.Trim() == "1号秤");
+            bool yong2 = (zhong2 > 0 && zhong1 <= 0) || (!(zhong1 > 0 && zhong2 <= 0) && textBox10.Text.Trim() == "2号秤");
+            if (Form1denglu.main.qiyongwending == "0" || (yong1 ? Form1denglu.main.wendingd1 : (yong2 ? Form1denglu.main.wendingd2 : (Form1denglu.main.wendingd1 || Form1denglu.main.wendingd2))))
             {
 
                 // The active scale is the one reading above zero while the other reads zero or
@@ -229,9 +233,9 @@ namespace JALBELIO
             }
             else
             {
-                // This is reached only when the stability check is enabled and neither scale
-                // reports stable. Either stable flag is enough to proceed, whichever scale is
-                // read.
+                // This is reached only when the stability check is enabled and the scale that
+                // would be read does not report stable. Only that scale's stable flag lets it
+                // proceed.
                 MessageBox.Show("重量不稳定！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
