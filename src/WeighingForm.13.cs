@@ -1119,14 +1119,18 @@ namespace JALBELIO
                 }
                 catch { }
                 // label25 is refreshed from label38 in either mode.
-                if (Form1denglu.main.qiyonglingkou != "0")
+                try
                 {
-                    this.label25.Text = Daxie.daxie(double.Parse(this.label38.Text.Trim()));
+                    if (Form1denglu.main.qiyonglingkou != "0")
+                    {
+                        this.label25.Text = Daxie.daxie(double.Parse(this.label38.Text.Trim()));
+                    }
+                    else
+                    {
+                        this.label25.Text = Daxie.daxie(double.Parse(this.label38.Text.Trim()));
+                    }
                 }
-                else
-                {
-                    this.label25.Text = Daxie.daxie(double.Parse(this.label38.Text.Trim()));
-                }
+                catch { }
             }
         }
 
