@@ -205,6 +205,7 @@ namespace JALBELIO
                     {
                         if (double.Parse(textBox2.Text.Trim()) < Form1denglu.main.guobiao)//判断数控口水份是否小于实时数据部分的国标
                         {
+                            shikoukouzhong2 = double.Parse(shijikouliang);
                             zhijiekouzhong2 = jingzhong - shikoukouzhong2;
                             shijikouliang = shikoukouzhong2.ToString("F" + Form1denglu.main.zhongliangweishu);
                         }
@@ -235,6 +236,7 @@ namespace JALBELIO
                         zhijiekouzhong2 = jingzhong - shikoukouzhong2;
                         shijikouliang = shikoukouzhong2.ToString("F" + Form1denglu.main.zhongliangweishu);
                     }
+                    zhijiekouzhong = zhijiekouzhong2;
                     if (Form1denglu.main.kgdun == "kg")
                     {
                         label38.Text = zhijiekouzhong2.ToString("F" + Form1denglu.main.baoliuweishu);
