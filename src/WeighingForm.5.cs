@@ -81,9 +81,9 @@ namespace JALBELIO
                             int.Parse(row[3].ToString());
                             cyerr = int.Parse(row[4].ToString()) + 1;
                         }
-                        // This is padded to 7 digits with no liushuijihao. For example, zuida 41
-                        // gives the date followed by "0000042".
-                        label44.Text = System.DateTime.Now.ToString("yyyy-MM-dd ") + jserr.ToString().PadLeft(7, '0');
+                        // This uses liushuijihao and 6 digits, as chanshengliushuihao does. For
+                        // example, zuida 41 gives the date, then liushuijihao, then "000042".
+                        label44.Text = System.DateTime.Now.ToString("yyyy-MM-dd ") + Form1denglu.main.liushuijihao + jserr.ToString().PadLeft(6, '0');
 
                         if (Form1denglu.main.liushuiguize != "dangri")
                         {
@@ -407,8 +407,8 @@ namespace JALBELIO
                         {
                             double ttt = yyy / xd;
                             // The first band here has no lower bound, so any tonnage up to baodi12
-                            // gets baodifei1. There is no fallback: when no band matches, textBox9
-                            // keeps its previous value and label39 copies it.
+                            // gets baodifei1. Outside every band the fee is 0, and label39 copies
+                            // textBox9.
                             if (ttt <= double.Parse(Form1denglu.main.baodi12))
                             {
                                 textBox9.Text = Form1denglu.main.baodifei1;
@@ -432,6 +432,10 @@ namespace JALBELIO
                             else if (ttt >= Form1denglu.main.fenduan19 && ttt <= Form1denglu.main.fenduan21)
                             {
                                 textBox9.Text = Form1denglu.main.qian66.ToString();
+                            }
+                            else
+                            {
+                                textBox9.Text = "0";
                             }
                             label39.Text = textBox9.Text.Trim();
                         }
