@@ -931,7 +931,7 @@ namespace JALBELIO
                                 }
                                 if (Form1denglu.main.qiyongkou2 == "1" && Form1denglu.main.wulianxiao != "重量")
                                 {
-                                    textBox2.Text = befor1[2].ToString();
+                                    textBox2.Text = befor1[1].ToString();
                                 }
                             }
                         }
