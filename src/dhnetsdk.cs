@@ -88,8 +88,8 @@ namespace JALBELIO {
         public ushort VersionNumber;
     }
     /// <summary>
-    /// Reserved marshals as 16 inline shorts, so the fields after it follow at a fixed offset. The
-    /// array must hold exactly 16 elements.
+    /// Reserved marshals as 17 inline shorts, so the fields after it follow at a fixed offset. The
+    /// array must hold exactly 17 elements.
     /// </summary>
     public struct HIDP_CAPS {
         public short Usage;
@@ -97,7 +97,7 @@ namespace JALBELIO {
         public short InputReportByteLength;
         public short OutputReportByteLength;
         public short FeatureReportByteLength;
-        [System.Runtime.InteropServices.MarshalAs(UnmanagedType.ByValArray, SizeConst=16)]
+        [System.Runtime.InteropServices.MarshalAs(UnmanagedType.ByValArray, SizeConst=17)]
         public short[] Reserved;
         public short NumberLinkCollectionNodes;
         public short NumberInputButtonCaps;
