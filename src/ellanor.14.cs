@@ -871,7 +871,8 @@ namespace JALBELIO
                             // In tonnes, the weight is rounded to zhongliangweishu decimals and an
                             // exact ".00" is dropped. With 2 decimals, 23.00 becomes "23" and
                             // 23.30 stays "23.30".
-                            label23.Text = jingzhong.ToString("f" + Form1denglu.main.zhongliangweishu).Replace(".00", "");
+                            string jingzhongText = jingzhong.ToString("f" + Form1denglu.main.zhongliangweishu);
+                            label23.Text = jingzhongText.EndsWith(".00") ? jingzhongText.Substring(0, jingzhongText.Length - 3) : jingzhongText;
                         }
 
                         // Uses the rounded text rather than jingzhong, so later steps see the
