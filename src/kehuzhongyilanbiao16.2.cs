@@ -495,19 +495,19 @@ namespace JALBELIO
             //方向竖向打印
             this.Document.Printer.Landscape = false;
             // This test must match the one above so the page width equals the paper's long side
-            // (1100 or 1169) and the page height its short side (827). The report is laid out
+            // (11 or 11.69 inches) and the page height its short side (8.27 inches). The report is laid out
             // landscape while the printer paper stays portrait.
             if (Form1denglu.main.a4zhengban == "zhengban")
             {
-                this.PageSettings.PaperWidth = (11 * 100);
+                this.PageSettings.PaperWidth = 11f;
 
             }
             else
             {
-                this.PageSettings.PaperWidth = (11.69f * 100);
+                this.PageSettings.PaperWidth = 11.69f;
 
             }
-            this.PageSettings.PaperHeight = (8.27f * 100);
+            this.PageSettings.PaperHeight = 8.27f;
             this.PageSettings.Margins.Top = (float)0.4f;
             this.PageSettings.Margins.Bottom = (float)0.4f;
             this.PageSettings.Margins.Left = (float)0.4f;
