@@ -567,18 +567,18 @@ namespace JALBELIO
 			this.Document.Printer.PaperSize = ps;
 
 			// The printer keeps its paper upright. The wide page comes from the report page
-			// settings below, which swap the two numbers to 2730 wide and 827 high.
+			// settings below, which set it to 27.30 in wide and 8.27 in high.
 			this.Document.Printer.Landscape = false;
 
             if (Form1denglu.main.a4zhengban == "zhengban")
             {
-                this.PageSettings.PaperWidth = 2730;
+                this.PageSettings.PaperWidth = 27.3f;
             }
             else
             {
-                this.PageSettings.PaperWidth = 2730; 
+                this.PageSettings.PaperWidth = 27.3f; 
             }
-            this.PageSettings.PaperHeight = 827;
+            this.PageSettings.PaperHeight = 8.27f;
 
             //设置页边距
             this.PageSettings.Margins.Top = 0.4f;
