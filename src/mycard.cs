@@ -87,7 +87,7 @@ namespace JALBELIO
         {
             byte[] keyHex = Encoding.ASCII.GetBytes(skey);
             byte[] key = new byte[8];
-            common.a_hex(keyHex, key, 8);
+            common.a_hex(keyHex, key, 16);
             byte[] sourceHex = Encoding.ASCII.GetBytes(jiemiyuan);
             byte[] source = new byte[32];
             common.a_hex(sourceHex, source, 32);
@@ -107,7 +107,7 @@ namespace JALBELIO
             byte[] cipher = new byte[32];
             byte[] keyHex = Encoding.ASCII.GetBytes(skey);
             byte[] sourceHex = Encoding.ASCII.GetBytes(jiamiyuan);
-            common.a_hex(keyHex, key, 8);
+            common.a_hex(keyHex, key, 16);
             common.a_hex(sourceHex, source, 32);
             common.rf_encrypt(key, source, 32, cipher);
             byte[] cipherHex = new byte[32];
@@ -236,6 +236,7 @@ namespace JALBELIO
             }
             catch
             {
+                return "密码修改失败!";
             }
             if (ret == 0)
                 return "密码修改成功!";
