@@ -798,12 +798,20 @@ namespace JALBELIO
                     }
                     else
                     {
-                        // The start address is parsed as hex. For example, "10" is word 16.
-                        Readptr = Convert.ToByte(qishidizhi, 16);
-                        // changdu is read as a decimal word count, and the reply holds RETRY*2
-                        // bytes. Because Mask holds 320 bytes, RETRY above 160 makes Array.Copy
-                        // throw.
-                        RETRY = Convert.ToByte(changdu);
+                        try
+                        {
+                            // The start address is parsed as hex. For example, "10" is word 16.
+                            Readptr = Convert.ToByte(qishidizhi, 16);
+                            // changdu is read as a decimal word count, and the reply holds RETRY*2
+                            // bytes. Because Mask holds 320 bytes, RETRY above 160 makes Array.Copy
+                            // throw.
+                            RETRY = Convert.ToByte(changdu);
+                        }
+                        catch
+                        {
+                            fIsInventoryScan = false;
+                            throw;
+                        }
                         if (fangwenmima.Length != 8)
                         {
                             fIsInventoryScan = false;
@@ -1800,7 +1808,7 @@ namespace JALBELIO
                     {
                         MessageBox.Show("长度不能为空!", "信息提示");
                     }
-                    else if ((Convert.ToInt32(qishidizhi) + Convert.ToInt32(changdu)) <= 120 && fangwenmima != "")
+                    else if ((Convert.ToInt32(qishidizhi, 16) + Convert.ToInt32(changdu)) <= 120 && fangwenmima != "")
                     {
                         readptr = Convert.ToByte(qishidizhi, 16);
                         m = Convert.ToByte(changdu);
@@ -1920,7 +1928,7 @@ namespace JALBELIO
                     {
                         MessageBox.Show("长度不能为空!", "信息提示");
                     }
-                    else if ((Convert.ToInt32(qishidizhi) + Convert.ToInt32(changdu)) <= 120 && fangwenmima != "")
+                    else if ((Convert.ToInt32(qishidizhi, 16) + Convert.ToInt32(changdu)) <= 120 && fangwenmima != "")
                     {
                         readptr = Convert.ToByte(qishidizhi, 16);
                         m = Convert.ToByte(changdu);
@@ -2039,7 +2047,7 @@ namespace JALBELIO
                     {
                         MessageBox.Show("长度不能为空!", "信息提示");
                     }
-                    else if ((Convert.ToInt32(qishidizhi) + Convert.ToInt32(changdu)) <= 120 && fangwenmima != "")
+                    else if ((Convert.ToInt32(qishidizhi, 16) + Convert.ToInt32(changdu)) <= 120 && fangwenmima != "")
                     {
                         readptr = Convert.ToByte(qishidizhi, 16);
                         m = Convert.ToByte(changdu);
@@ -2150,7 +2158,7 @@ namespace JALBELIO
                     {
                         MessageBox.Show("长度不能为空!", "信息提示");
                     }
-                    else if ((Convert.ToInt32(qishidizhi) + Convert.ToInt32(changdu)) <= 120 && fangwenmima != "")
+                    else if ((Convert.ToInt32(qishidizhi, 16) + Convert.ToInt32(changdu)) <= 120 && fangwenmima != "")
                     {
                         readptr = Convert.ToByte(qishidizhi, 16);
                         m = Convert.ToByte(changdu);
@@ -2258,7 +2266,7 @@ namespace JALBELIO
                     {
                         MessageBox.Show("长度不能为空!", "信息提示");
                     }
-                    else if ((Convert.ToInt32(qishidizhi) + Convert.ToInt32(changdu)) <= 120 && fangwenmima != "")
+                    else if ((Convert.ToInt32(qishidizhi, 16) + Convert.ToInt32(changdu)) <= 120 && fangwenmima != "")
                     {
                         readptr = Convert.ToByte(qishidizhi, 16);
                         m = Convert.ToByte(changdu);
@@ -2688,9 +2696,8 @@ namespace JALBELIO
                     {
                         ComOpench = true;
                         text1 = "11";
-                        // This tests fCmdRetch, the result left by the last command on this
-                        // reader, not openresult.
-                        if ((fCmdRetch == 0x35) | (fCmdRetch == 0x30))
+                        // This tests openresult, the result of the open call above.
+                        if ((openresult == 0x35) | (openresult == 0x30))
                         {
                             text1 = "串口通讯错误";
                             StaticClassReaderB.CloseSpecComPort(frmcomportindexch);
