@@ -391,7 +391,10 @@ namespace JALBELIO
                         catch { }
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
              
                 // The blanking runs even when the lookup failed. Fields that are still null fail
                 // the "0" comparison and are left as they are.
@@ -637,8 +640,9 @@ namespace JALBELIO
                     // the SQL connection the record was read from.
                     AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, save);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
                 
             
