@@ -126,7 +126,8 @@ namespace JALBELIO
 
                     if (textBox13.Text.Trim().Length != 0)
                     {
-                        sql = sql + "  where liushuihao like '%" + zhuanyi(textBox13.Text.Trim()) +  "%'";
+                        comss = "  where liushuihao like '%" + zhuanyi(textBox13.Text.Trim()) +  "%'";
+                        sql += comss;
                     }
                     else
                     {
