@@ -629,9 +629,9 @@ namespace JALBELIO
                     AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql8);
 
                     string sql9 = "";
-                    // The counter reset leaves yucunliushui untouched when checkBox5 is checked
+                    // The counter reset leaves yucunliushui untouched when checkBox7 is checked
                     // and zeroes it otherwise.
-                    if (checkBox5.Checked == true)
+                    if (checkBox7.Checked == true)
                     {
                         sql9 += "UPDATE  liushuihao set zuida='0',liushuihao='0',liushuihao2='0',pingzhengbianhao='0',jinliu='0',xiaoliu='0',neiliu='0',jinshi='0',xiaoshi='0',neishi='0'";
                     }
