@@ -314,6 +314,8 @@ namespace JALBELIO
                     //增加一行统计
                     DataRow dr = dt.NewRow();
                     string tongji;
+                    double chu = Form1denglu.main.kgdun == "kg" ? 1 : 1000;
+                    double chulingkou = (Form1denglu.main.kgdun != "kg" && Form1denglu.main.gongshikouzhong.Trim() == "相加") ? 1000 : 1;
 
                     tongji = "select count(*),sum(maozhong),sum(pizhong),sum(jingzhong),sum(shijikouliang),sum(lingkou),sum(shizhong),sum(feiyong),sum(yunfeijine),sum(yuanfa),sum(sunhao),sum(fangliang) from chengzhong where wancheng='4'";
 
@@ -326,19 +328,19 @@ namespace JALBELIO
                         // The count goes into the first column, whichever column survived the
                         // trimming.
                         dr[0] = "合计: " + Convert.ToDouble(dr2[0]) + " 条";
-                        dr[Form1denglu.main.maozhongname] = Convert.ToDouble(dr2[1]);
-                        dr[Form1denglu.main.pizhongname] = Convert.ToDouble(dr2[2]);
-                        dr[Form1denglu.main.jingzhongname] = Convert.ToDouble(dr2[3]);
+                        dr[Form1denglu.main.maozhongname] = Convert.ToDouble(dr2[1]) / chu;
+                        dr[Form1denglu.main.pizhongname] = Convert.ToDouble(dr2[2]) / chu;
+                        dr[Form1denglu.main.jingzhongname] = Convert.ToDouble(dr2[3]) / chu;
                         // Each of these columns may have been removed from the select list.
                         // Indexing a missing column throws, so each one is guarded on its own and
                         // the rest still fill in.
-                        try { dr["总扣量"] = Convert.ToDouble(dr2[4]); } catch { }
-                        try { dr[Form1denglu.main.kouliangname] = Convert.ToDouble(dr2[5]); } catch { }
-                        try { dr[Form1denglu.main.shizhongname] = Convert.ToDouble(dr2[6]); } catch { }
+                        try { dr["总扣量"] = Convert.ToDouble(dr2[4]) / chu; } catch { }
+                        try { dr[Form1denglu.main.kouliangname] = Convert.ToDouble(dr2[5]) / chulingkou; } catch { }
+                        try { dr[Form1denglu.main.shizhongname] = Convert.ToDouble(dr2[6]) / chu; } catch { }
                         try { dr[Form1denglu.main.bangfeiname] = Convert.ToDouble(dr2[7]); } catch { }
                         try { dr[Form1denglu.main.yunfeiname] = Convert.ToDouble(dr2[8]); } catch { }
-                        try { dr[Form1denglu.main.yuanfaname] = Convert.ToDouble(dr2[9]); } catch { }
-                        try { dr[Form1denglu.main.sunhaoname] = Convert.ToDouble(dr2[10]); } catch { }
+                        try { dr[Form1denglu.main.yuanfaname] = Convert.ToDouble(dr2[9]) / chu; } catch { }
+                        try { dr[Form1denglu.main.sunhaoname] = Convert.ToDouble(dr2[10]) / chu; } catch { }
                         try { dr[Form1denglu.main.fangliangname] = Convert.ToDouble(dr2[11]); } catch { }
 
                     }
