@@ -34,10 +34,12 @@ namespace JALBELIO
 					if (maozhong > 0.0)
 					{
 						maozhongStart = DateTime.Parse(maozhongTime).AddMinutes(-2.0).ToString("yyyy-MM-dd HH:mm:ss");
+						maozhongTime = DateTime.Parse(maozhongTime).AddMinutes(3.0).ToString("yyyy-MM-dd HH:mm:ss");
 					}
 					if (pizhong > 0.0)
 					{
 						pizhongStart = DateTime.Parse(pizhongTime).AddMinutes(-2.0).ToString("yyyy-MM-dd HH:mm:ss");
+						pizhongTime = DateTime.Parse(pizhongTime).AddMinutes(3.0).ToString("yyyy-MM-dd HH:mm:ss");
 					}
 				}
 				else if (note.Contains("重"))
