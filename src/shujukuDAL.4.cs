@@ -126,12 +126,12 @@ namespace JALBELIO
             }
             catch (Exception e)
             { }
-            // This update sits in its own try, so unlike the other defaults it runs on every call
-            // and resets bdleixnei for every row, even when the column was widened earlier.
+            // This update sits in its own try and sets only rows that hold no barcode setting yet
+            // (one has the form 0^Code_128_A^^^1^), so values stored after an earlier widening are kept.
             try
             {
-                string sqlddvsqshh = "update jinchuhuo set bdleixnei ='0^Code_128_A^^^1^'";
-                AccessHelper.ExecuteNonQuery(connectstring, sqlddvsqshh);
+                string sqlddvsqshh = "update jinchuhuo set bdleixnei ='0^Code_128_A^^^1^' where bdleixnei is null or bdleixnei not like @p0";
+                AccessHelper.ExecuteNonQuery(connectstring, sqlddvsqshh, "%^%");
             }
             catch (Exception e)
             { }
