@@ -114,8 +114,7 @@ namespace JALBELIO
             // With no databases the result stays true.
             if(y.Databases.Count> 0)
             {
-                // Every database overwrites pd, so the result only reflects whether the last
-                // database enumerated is named db1.
+                // Enumeration stops at the first database named db1; otherwise the result is false.
                 foreach (SQLDMO.Database a in y.Databases)
                 {
                     if (a.Name != null)
@@ -123,6 +122,7 @@ namespace JALBELIO
                         if (a.Name == "db1")
                         {
                             pd = true;
+                            break;
                         }
                         else
                         {
