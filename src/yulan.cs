@@ -144,8 +144,9 @@ namespace JALBELIO
                     rpt.Document.Print(false, false, false);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
 
