@@ -141,7 +141,7 @@ namespace JALBELIO
                         if (Form1denglu.main.linshiyulanpaiche == "1")
                         {
                             // A missing or unreadable layout file throws here. The inner catch
-                            // then ends the print without output.
+                            // then shows the error, and nothing is printed.
                             rpt.LoadLayout(Form1denglu.main.linshipaichebangdanfile);
                         }
                         else
@@ -180,8 +180,9 @@ namespace JALBELIO
                         // This prints straight away without a dialog or progress window.
                         rpt.Document.Print(false, false, false);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
                 else
