@@ -229,7 +229,7 @@ namespace JALBELIO
                                             // example, price 2 with 300 kg gives 600.
                                             koupiaoyufei = double.Parse(textBox4.Text) * tunweishuju;
 
-                                            textBox41.Text = koupiaoyufei.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                            textBox41.Text = System.Text.RegularExpressions.Regex.Replace(koupiaoyufei.ToString("f" + Form1denglu.main.yunfeixiaoshuwei), @"\.00$", "");
                                         }
                                     }
                                     else
@@ -254,7 +254,7 @@ namespace JALBELIO
                                             HESUANdanzhong = (Form1denglu.main.dancixiao * double.Parse(textBox7.Text));
                                         }
 
-                                        textBox41.Text = HESUANdanzhong.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                        textBox41.Text = System.Text.RegularExpressions.Regex.Replace(HESUANdanzhong.ToString("f" + Form1denglu.main.yunfeixiaoshuwei), @"\.00$", "");
                                     }
                                     else
                                     {
