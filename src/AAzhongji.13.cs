@@ -321,7 +321,7 @@ namespace JALBELIO
                             // For "kg" the raw double text is used. Otherwise zhongliangweishu
                             // sets the number of decimals and an exact ".00" is removed: with 2
                             // digits, 18.00 shows "18" and 18.25 stays "18.25".
-                            this.label23.Text = jing.ToString("f" + Form1denglu.main.zhongliangweishu).Replace(".00", "");
+                            this.label23.Text = System.Text.RegularExpressions.Regex.Replace(jing.ToString("f" + Form1denglu.main.zhongliangweishu), @"\.00$", "");
                         }
                         // Assigning label23.Text has already fired label23_TextChanged, so sunhao
                         // has run once before this point. shizhong then reads the net back from
