@@ -771,7 +771,7 @@ namespace JALBELIO
                         zhong = zhong / 1000;
                     }
                     double yunfei = zhong * danjia;
-                    textBox48.Text = yunfei.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                    textBox48.Text = System.Text.RegularExpressions.Regex.Replace(yunfei.ToString("f" + Form1denglu.main.yunfeixiaoshuwei), @"\.00$", "");
                     if (Form1denglu.main.qiyongkouyunfei == "1" && textBox46.Text.Trim().Length > 0)
                     {
                         yunfei = yunfei - double.Parse(textBox46.Text.Trim());
@@ -791,7 +791,7 @@ namespace JALBELIO
         /// </summary>
         protected void yunfeizhekou(double yyyy)
         {
-            textBox49.Text = yyyy.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+            textBox49.Text = System.Text.RegularExpressions.Regex.Replace(yyyy.ToString("f" + Form1denglu.main.yunfeixiaoshuwei), @"\.00$", "");
         }
 
         /// <summary>
