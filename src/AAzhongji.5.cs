@@ -36,9 +36,9 @@ namespace JALBELIO
             try
             {
                 int _day = tspan.Days;
-                // Only the minutes part (0–59) is kept and later saved as shijiancha. Whole hours
-                // go into shifenzhong and are not added in, so 1:25 saves 25.
-                haomiao = tspan.Minutes;
+                // The whole elapsed minutes are saved as shijiancha, so 1:25 saves 85. The hours
+                // part goes into shifenzhong for the check below.
+                haomiao = (int)tspan.TotalMinutes;
                 // TimeSpan parts share the sign of the span, so stripping "-" makes a negative
                 // span (pending time later than now) read as positive. For example, -1:25 gives 1
                 // hour and 25 minutes.
@@ -118,7 +118,7 @@ namespace JALBELIO
             try
             {
                 int _day = tspan.Days;
-                haomiao = tspan.Minutes;
+                haomiao = (int)tspan.TotalMinutes;
                 shifenzhong = int.Parse(tspan.Hours.ToString().Replace("-", ""));
                 haomiao = int.Parse(haomiao.ToString().Replace("-", ""));
 
