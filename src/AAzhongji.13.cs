@@ -4395,11 +4395,11 @@ namespace JALBELIO
             try
             {
                 // If zidongshijian2 is empty or cannot be parsed, the exception is swallowed and
-                // shijiancha is saved as 0. Minutes is only the minutes part of the span (0 to
-                // 59), so 1 h 5 min stores 5.
+                // shijiancha is saved as 0. The whole span is stored in minutes, so 1 h 5 min
+                // stores 65.
                 DateTime t1 = System.DateTime.Parse(Form1denglu.main.zidongshijian2);
                 DateTime t2 = System.DateTime.Now;
-                minute = (t2 - t1).Minutes;
+                minute = (int)(t2 - t1).TotalMinutes;
             }
             catch
             {
