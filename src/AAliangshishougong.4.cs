@@ -637,6 +637,7 @@ namespace JALBELIO
                                 }
                                 catch
                                 {
+                                    return;
                                 }
                                 // The counter is written back only on the new-plate path, so the
                                 // next registration continues from this number.
