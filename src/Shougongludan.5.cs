@@ -596,10 +596,8 @@ namespace JALBELIO
                                 {
                                     AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, insertInto);
                                 }
-                                catch { }
+                                catch { return; }
 
-                                // The counter is written even if the insert failed, because that
-                                // failure is swallowed above.
                                 string update = "UPDATE liushuihao set yucunliushui='" + jiajianliushui + "'";
                                 try
                                 {
