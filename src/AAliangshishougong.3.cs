@@ -65,7 +65,7 @@ namespace JALBELIO
                     }
                 }
             }
-            catch { }
+            catch { return; }
 
             // 0.044 acts as the "no value" marker for both balances: the branches below decide
             // which balance to write back by comparing ccd and yudundun against it, so the
