@@ -582,8 +582,12 @@ namespace JALBELIO
         }
         private void comboBox3_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            // Nothing catches errors here, so an empty or non-numeric textBox8 throws out of the
-            // event handler.
+            // With no weight entered nothing is recalculated. Nothing catches errors here, so a
+            // non-numeric textBox8 throws out of the event handler.
+            if (textBox8.Text.Trim().Length == 0)
+            {
+                return;
+            }
             shizhong(double.Parse(textBox8.Text.Trim()));
             if (double.Parse(textBox9.Text) < 0)
             {
