@@ -619,6 +619,8 @@ namespace JALBELIO
                 kezhixing = false;
                 //初始订价为False
                 bool jingbaodingjia = false;
+                yucunliushui = "0";
+                hetongyue = 0;
                 label56.Text = "";
                 try
                 {
@@ -630,7 +632,7 @@ namespace JALBELIO
                     DataTable myTable = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, SQLStr);
 
                     // If several rows share the name, each overwrites the fields, so the last row
-                    // wins. No row leaves every field as it was.
+                    // wins. No row leaves every field but the prepaid key and balance as it was.
                     foreach (DataRow myRow in myTable.Rows)
                     {
                         if (Form1denglu.main.qiyongyucunkuan == "1")
