@@ -237,6 +237,8 @@ namespace JALBELIO
                         xinzhongxin.Syn_SetUserLifeEType(1, 1);
                         if (xinzhongxin.Syn_OpenPort(nBaud) == 0)
                         {
+                            try
+                            {
                             if (xinzhongxin.Syn_SetMaxRFByte(nBaud, 80, 0) == 0)
                             {
                                 //寻找相应的卡。成功返回0；没卡返回1；失败返回2。
@@ -312,6 +314,11 @@ namespace JALBELIO
                                 {
                                     MessageBox.Show("读取身份证信息错误!", "操作提示!");
                                 }
+                            }
+                            }
+                            finally
+                            {
+                                xinzhongxin.Syn_ClosePort(nBaud);
                             }
                         }
                         else
