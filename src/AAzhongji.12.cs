@@ -478,6 +478,8 @@ namespace JALBELIO
                         xinzhongxin.Syn_SetUserLifeEType(1, 1);//(合法标志1 长期 0 有日期)信息翻译为中文
                         if (xinzhongxin.Syn_OpenPort(iPort) == 0)
                         {
+                            try
+                            {
                             if (xinzhongxin.Syn_SetMaxRFByte(iPort, 80, 0) == 0)
                             {
                                 // The results of the find and select calls are overwritten. Only
@@ -557,6 +559,11 @@ namespace JALBELIO
                                 {
                                     MessageBox.Show("读取身份证信息错误!", "操作提示!");
                                 }
+                            }
+                            }
+                            finally
+                            {
+                                xinzhongxin.Syn_ClosePort(iPort);
                             }
                         }
                         else
