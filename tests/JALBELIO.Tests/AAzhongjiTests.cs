@@ -192,6 +192,31 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Second_deduction_below_the_standard_keeps_the_first_deduction()
+        {
+            main.qiyonglingkou = "1";
+            main.gongshikouzhong = "相加";
+            main.qiyongkou2 = "1";
+            main.guobiao = 3;
+            Maozhong(DateTime.Now.ToString("yyyy-MM-dd") + " 000001", "C200", 25360, DateTime.Today.AddSeconds(80));
+            using (new Tanchuang())
+            {
+                Zhongliang("15320");
+                Chuangkou("pz", f =>
+                {
+                    Chehao(f, "C200");
+                    K<TextBox>(f, "textBox5").Text = "40";
+                    K<TextBox>(f, "textBox2").Text = "1";
+                    K<Button>(f, "button4").PerformClick();
+                    K<Button>(f, "button5").PerformClick();
+                });
+            }
+            DataRow r = Jilu("C200").Rows.Cast<DataRow>().Single();
+            Assert.Equal(10000.0, Convert.ToDouble(r["shizhong"]));
+            Assert.Equal(40.0, Convert.ToDouble(r["shijikouliang"]));
+        }
+
+        [Fact]
         public void Serials_count_up_from_the_liushuihao_counter()
         {
             string jintian = DateTime.Now.ToString("yyyy-MM-dd");
