@@ -179,6 +179,19 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Slip_with_an_empty_second_deduction_box_is_saved()
+        {
+            Form2main main = Denglu();
+            using (new Tanchuang())
+            using (Form f = Chuangti("手工录单"))
+            {
+                f.Show();
+                Luru(f, "D20002", "30000", "10000", "20000", () => Tian(f, "textBox2", ""));
+                Assert.Equal(20000.0, Convert.ToDouble(Jilu(main, "chengzhong", Tanchuang.Kong<Label>(f, "liushuihaol").Text)["jingzhong"]));
+            }
+        }
+
+        [Fact]
         public void Plate_with_a_preset_tare_fills_it_in_and_a_slip_without_net_is_not_saved()
         {
             Form2main main = Denglu();
