@@ -1033,7 +1033,7 @@ namespace JALBELIO
                 try
                 {
                     shijian0 = span.Days;
-                    shijian1 = span.Minutes;
+                    shijian1 = (int)span.TotalMinutes;
                     // The minus sign is stripped, so a zdtuishi1 in the future still gives a
                     // positive hour count. If this parsing fails, shijian0 keeps span.Days, which
                     // is 0 in the only case the check below lets through.
@@ -1120,7 +1120,7 @@ namespace JALBELIO
                 try
                 {
                     shijian0 = span.Days;
-                    shijian1 = span.Minutes;
+                    shijian1 = (int)span.TotalMinutes;
                     shijian0 = int.Parse(span.Hours.ToString().Replace("-", ""));
                     shijian1 = int.Parse(shijian1.ToString().Replace("-", ""));
                 }
