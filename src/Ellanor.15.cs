@@ -516,7 +516,10 @@ namespace JALBELIO
                             if (Form1denglu.main.kgdun == "kg")
                                 label23.Text = jingzhong.ToString();
                             else
-                                label23.Text = jingzhong.ToString("f" + Form1denglu.main.zhongliangweishu).Replace(".00", "");
+                            {
+                                string jingzhongText = jingzhong.ToString("f" + Form1denglu.main.zhongliangweishu);
+                                label23.Text = jingzhongText.EndsWith(".00") ? jingzhongText.Substring(0, jingzhongText.Length - 3) : jingzhongText;
+                            }
 
                             // Writing label23 above has already fired sunhao. The calls here then
                             // refresh the label38 weight, the volume when qiyongfangliang is "1",

@@ -268,7 +268,8 @@ namespace JALBELIO
                                             }
                                             kouyunfei = (double.Parse(textBox4.Text)) * (Math.Abs(jingzhong1));
 
-                                            textBox41.Text = kouyunfei.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                            string kouyunfeistr = kouyunfei.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                                            textBox41.Text = kouyunfeistr.EndsWith(".00") ? kouyunfeistr.Substring(0, kouyunfeistr.Length - 3) : kouyunfeistr;
                                         }
                                     }
                                     else
@@ -292,7 +293,8 @@ namespace JALBELIO
                                         {
                                             Dundanjia = Form1denglu.main.dancixiao * Math.Abs((double.Parse(textBox7.Text)));
                                         }
-                                        textBox41.Text = Dundanjia.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                        string dundanjiastr = Dundanjia.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                                        textBox41.Text = dundanjiastr.EndsWith(".00") ? dundanjiastr.Substring(0, dundanjiastr.Length - 3) : dundanjiastr;
 
                                     }
                                     else
