@@ -313,7 +313,7 @@ namespace JALBELIO
 								this.Close();
 							}
 						}
-						catch { }
+						catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message, @"保存失败"); }
 						#endregion
 					}
 				}
