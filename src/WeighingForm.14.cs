@@ -1092,6 +1092,11 @@ namespace JALBELIO
                                 textBox9.Text = s[1];
                                 label39.Text = chexingjine.ToString();
                             }
+                            else
+                            {
+                                chexingjine = 0;
+                                chexingjianse = true;
+                            }
                         }
                         else
                         {
