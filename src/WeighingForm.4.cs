@@ -1041,13 +1041,9 @@ namespace JALBELIO
 
                                         }
                                     }
-                                    // textBox5 must hold a number at this point. An empty box
-                                    // throws, which jumps to the catch that focuses textBox3 and
-                                    // skips the amount in words, the overweight checks,
-                                    // shoufeipanduan() and fangshu(). The "0" defaults set below
-                                    // come after this parse. When the deduction is zero, label38
-                                    // takes the net from label23 unchanged.
-                                    if (Double.Parse(textBox5.Text.Trim()) == 0)
+                                    // When the deduction is empty or zero, label38 takes the net
+                                    // from label23 unchanged.
+                                    if (textBox5.Text.Trim().Length == 0 || Double.Parse(textBox5.Text.Trim()) == 0)
                                     {
                                         label38.Text = label23.Text.Trim();
                                     }
