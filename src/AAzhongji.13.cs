@@ -1665,8 +1665,8 @@ namespace JALBELIO
         /// 当日最大记录，生成流水号
         /// </summary>
         private void dangrileijiliu() {
-            // Both stay 0 when the liushuihao read fails or returns no rows, and those zeros then
-            // reach the labels and the update.
+            // Both stay 0 when liushuihao returns no rows, and those zeros then reach the labels
+            // and the update. A failed read ends the method.
             int num = 0;
             int num2 = 0;
             try {
@@ -1686,6 +1686,7 @@ namespace JALBELIO
                     this.chazhangliushui.Text = num2.ToString().PadLeft(6, '0');
                 }
             } catch {
+                return;
             }
             
             {
