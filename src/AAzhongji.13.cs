@@ -3739,7 +3739,7 @@ namespace JALBELIO
                 {
                     Running11 = false;
                     yulan.dayin(morenbangdan, liushuihaol.Text.Trim(), dayincishu.ToString());
-                    xiaochaqu();
+                    this.BeginInvoke(new MethodInvoker(xiaochaqu));
                     Thread.Sleep(800);
                 }
             }
