@@ -2080,20 +2080,20 @@ namespace JALBELIO
                             // Mode "1" subtracts the deduction from the fee, and mode "2" adds it.
                             if (Form1denglu.main.qiyongkouhuokuan == "1")
                             {
-                                dingxingjine = double.Parse(this.textBox9.Text);
+                                dingxingjine = this.comboBox4.Text.Trim() == "代磅收费" ? dingxingjine : double.Parse(this.textBox9.Text);
                                 double jieyu = dingxingjine - double.Parse(this.textBox43.Text);
                                 this.textBox9.Text = jieyu.ToString();
                             }
                             else if (Form1denglu.main.qiyongkouhuokuan == "2")
                             {
-                                dingxingjine = double.Parse(this.textBox9.Text);
+                                dingxingjine = this.comboBox4.Text.Trim() == "代磅收费" ? dingxingjine : double.Parse(this.textBox9.Text);
                                 double jieyu = dingxingjine + double.Parse(this.textBox43.Text);
                                 this.textBox9.Text = jieyu.ToString();
                             }
                         }
                         else
                         {
-                            dingxingjine = double.Parse(this.textBox9.Text);
+                            dingxingjine = this.comboBox4.Text.Trim() == "代磅收费" ? dingxingjine : double.Parse(this.textBox9.Text);
                             this.textBox9.Text = dingxingjine.ToString();
                         }
                     }
