@@ -981,7 +981,7 @@ namespace JALBELIO
                                 }
                             // With no deduction in textBox5, the deducted net in label38 is the
                             // plain net.
-                            if (double.Parse(textBox5.Text.Trim()) == 0)
+                            if (textBox5.Text.Trim().Length == 0 || double.Parse(textBox5.Text.Trim()) == 0)
                             {
                                 label38.Text = label23.Text.Trim();
                             }
