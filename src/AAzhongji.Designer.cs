@@ -55,18 +55,23 @@ namespace JALBELIO
                     if (Form1denglu.main.qiyongchaoxian != "0")
                     {
                         string sql4 = "select shangxian from chaoxianxinxi where chehao= '" + (chehaoBox.Text.Trim() + textBox3.Text.Trim()).Replace("'", "''") + "'";
-                        System.Data.DataTable leixing4 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql4);
-                        foreach (System.Data.DataRow p in leixing4.Rows)
+                        try
                         {
-                            if (Form1denglu.main.kgdun == "kg")
+                            System.Data.DataTable leixing4 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql4);
+                            foreach (System.Data.DataRow p in leixing4.Rows)
                             {
-                                chaoxianzhong = double.Parse(p[0].ToString()) * 1000;
-                            }
-                            else
-                            {
-                                chaoxianzhong = double.Parse(p[0].ToString().ToString());
+                                if (Form1denglu.main.kgdun == "kg")
+                                {
+                                    chaoxianzhong = double.Parse(p[0].ToString()) * 1000;
+                                }
+                                else
+                                {
+                                    chaoxianzhong = double.Parse(p[0].ToString().ToString());
+                                }
                             }
                         }
+                        catch
+                        { }
                     }
                     if (Form1denglu.main.qiyongxiaoshou != "0")
                     {
