@@ -130,7 +130,8 @@ namespace JALBELIO
                             // Example: 35 × 20 = 700, formatted with 2 decimals as "700.00" and
                             // shown as "700". dingxingyufei keeps this value so textBox41_KeyUp
                             // can recompute from it.
-                            textBox48.Text = ysuifu.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                            string ysuifuText = ysuifu.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                            textBox48.Text = ysuifuText.EndsWith(".00") ? ysuifuText.Substring(0, ysuifuText.Length - 3) : ysuifuText;
                             dingxingyufei = double.Parse(textBox48.Text);
                             double shityunfeidun = 0;
                             // shityunfeidun always ends up in kg: an entry in tons is multiplied
@@ -159,7 +160,8 @@ namespace JALBELIO
                                         if (double.Parse(maopitt) > double.Parse(label23.Text))
                                         {
                                             kouyun = double.Parse(textBox4.Text) * shityunfeidun;
-                                            textBox41.Text = kouyun.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                            string kouyunText = kouyun.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                                            textBox41.Text = kouyunText.EndsWith(".00") ? kouyunText.Substring(0, kouyunText.Length - 3) : kouyunText;
                                         }
                                     }
                                     else
@@ -183,7 +185,8 @@ namespace JALBELIO
                                         {
                                             dakousd = Form1denglu.main.dancixiao * double.Parse(textBox7.Text);
                                         }
-                                        textBox41.Text = dakousd.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                        string dakousdText = dakousd.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                                        textBox41.Text = dakousdText.EndsWith(".00") ? dakousdText.Substring(0, dakousdText.Length - 3) : dakousdText;
                                     }
                                     else
                                     {
