@@ -897,7 +897,7 @@ namespace JALBELIO
                     Running11 = false;
                     yulan.dayin(Form1denglu.main.morenbangdan, serialNumberLabel.Text.Trim(), dayincishu.ToString());
 
-                    CloseAfterPrint();
+                    BeginInvoke(new MethodInvoker(CloseAfterPrint));
                     Thread.Sleep(800);
                 }
             }
