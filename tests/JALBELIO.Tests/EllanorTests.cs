@@ -517,5 +517,58 @@ namespace JALBELIO.Tests
             });
             Assert.Equal(49000.0, Jilu("R50505")["maozhong"]);
         }
+        [Fact]
+        public void Net_over_the_limit_is_refused_with_the_deduction_box_left_empty()
+        {
+            main.qiyongchaoxian = "2";
+            AccessHelper.ExecuteNonQuery(main.SQL, "insert into chaoxianxinxi(chehao,shangxian) values('S60606',10)");
+            Xianshi(Caidan("皮重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "S60606");
+                Chengzhong(f, 12000);
+            });
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "S60606");
+                K<TextBox>(f, "textBox5").Text = "";
+                Huida<Chaoxianle>("取消过磅");
+                Bang(30000);
+                Dian(f, "button4_Click");
+                Assert.Equal("", K<TextBox>(f, "textBox3").Text);
+            });
+        }
+        [Fact]
+        public void Deduction_by_count_without_an_item_shows_the_net_less_the_count()
+        {
+            main.qiyonglingkou = "1";
+            main.gongshikouzhong = "相乘";
+            main.baoliuweishu = "0";
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "T70707");
+                Chengzhong(f, 30000);
+            });
+            Xianshi(Caidan("皮重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "T70707");
+                K<TextBox>(f, "textBox5").Text = "500";
+                Bang(12000);
+                Dian(f, "button4_Click");
+                Assert.Equal("18000", K<Label>(f, "label23").Text);
+                Assert.Equal("17500", K<Label>(f, "label38").Text);
+            });
+        }
+        [Fact]
+        public void Net_in_tonnes_keeps_its_zeros_with_three_decimals()
+        {
+            main.kgdun = "吨";
+            main.zhongliangweishu = "3";
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                K<TextBox>(f, "textBox8").Text = "28.000";
+                K<TextBox>(f, "textBox1").Text = "5.000";
+                Assert.Equal("23.000", K<Label>(f, "label23").Text);
+            });
+        }
     }
 }
