@@ -1980,6 +1980,7 @@ namespace JALBELIO
                         }
                         #region ----------
                         Form1denglu.main.taoda = "2";
+                        string yuanshijianqidian = Form1denglu.main.shijianqidian;
                         if (Form1denglu.main.shijianqidian.Length > 0)
                         {
                             if (originalFreightUpper.Contains("毛重"))
@@ -2325,7 +2326,7 @@ namespace JALBELIO
 
                             AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
                             PendingTareCount = 0;
-
+                            Form1denglu.main.shijianqidian = yuanshijianqidian;
                             baocunhanshu();
                             zidongzhuangtai();
                             return;
