@@ -2322,7 +2322,7 @@ namespace JALBELIO
                         {
                             string sql3 = "UPDATE chengzhong set tiaoma='" + tiaomacode
                                     + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2
-                                    + "',wancheng = '1' where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "' and wancheng='2' ";
+                                    + "',wancheng = '1' where chehao= '" + (chehaoBox.Text.Trim() + textBox3.Text.Trim()).Replace("'", "''") + "' and wancheng='2' ";
 
                             AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
                             PendingTareCount = 0;
