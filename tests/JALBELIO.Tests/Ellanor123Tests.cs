@@ -190,6 +190,18 @@ namespace JALBELIO.Tests
             Assert.Equal(new object[] { 17360.0, 360.0, 17000.0, 170.0 }, new[] { r["jingzhong"], r["shijikouliang"], r["shizhong"], r["feiyong"] });
         }
 
+        [Fact]
+        public void A_typed_tare_in_tonnes_shows_the_net_with_its_decimals()
+        {
+            main.kgdun = "吨";
+            main.zhongliangweishu = "3";
+            main.qiyongshurupizhong = "1";
+            Guobang("mz", "A45454", "35.000");
+            Ellanor123 f = Shang("pz", "A45454", "0");
+            Kong<TextBox>(f, "textBox1").Text = "5";
+            Assert.Equal("30.000", Wenzi(f, "label23"));
+        }
+
         // A customer with prepaid money: its danwei row and the running prepayment in yucunkuan.
         void Yucun(string danwei, double yukuan)
         {
@@ -238,6 +250,20 @@ namespace JALBELIO.Tests
             Assert.Contains(tanchuang.Xiaoxi, x => x.Contains("余款不足"));
             Assert.Equal("0", Jilu(liushui)["wancheng"]);
             Assert.Equal(100.0, Form2main.Chaxun(main.SQL, "select yukuan from danwei").Rows[0][0]);
+        }
+
+        [Fact]
+        public void A_fee_for_a_customer_with_no_running_prepayment_leaves_its_balance()
+        {
+            Yucun("丙公司", 1000);
+            Form2main.Zhixing(main.SQL, "delete from yucunkuan");
+            main.qiyongyucunkuan = "0";
+            main.bei6jin = "11";
+            tanchuang.Dang<Koukuanweichenggong>(d => d.Close());
+            Ellanor123 f = YucunPizhong("A56565", "丙公司", "10");
+            string liushui = Queding(f);
+            Assert.Equal("174", Jilu(liushui)["feiyong"].ToString());
+            Assert.Equal(1000.0, Form2main.Chaxun(main.SQL, "select yukuan from danwei").Rows[0][0]);
         }
 
         [Fact]
