@@ -227,9 +227,9 @@ namespace JALBELIO
                     MessageBox.Show("不存在当日预收款!无法存皮!");
                 }
             }
-            catch (Exception)
+            catch (Exception er)
             {
-
+                MessageBox.Show(er.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private void textBox43_MouseClick(object sender, MouseEventArgs e)
