@@ -393,6 +393,7 @@ namespace JALBELIO
                         Card2.PERSONINFOW personinfow = default(Card2.PERSONINFOW);
 						if (this.image != null)
 						{
+							this.pictureBox2.Image = null;
 							this.image.Dispose();
 							this.image = null;
 						}
