@@ -427,11 +427,12 @@ namespace JALBELIO
                     diancunbaole();
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // Any exception during the prompts or the save resets textBox5 to "0" with no
-                // message.
+                // Any exception during the prompts or the save resets textBox5 to "0" and shows
+                // the error.
                 textBox5.Text = "0";
+                System.Windows.Forms.MessageBox.Show("保存失败！" + ex.Message, "保存失败！！！！");
             }
         }
 
@@ -946,9 +947,9 @@ namespace JALBELIO
                                     baobao();
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
-
+                                System.Windows.Forms.MessageBox.Show("保存失败！" + ex.Message, "保存失败！！！！");
                             }
                         }
                         else
