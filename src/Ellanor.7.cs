@@ -742,14 +742,17 @@ namespace JALBELIO
                                 pzyichang = "0";
                                 ycxinxi = " ";
                             }
-                            // A parse failure anywhere in this block ends without saving, because
-                            // the catch below is empty.
+                            // A parse failure anywhere in this block ends without saving, and
+                            // the catch below shows the error.
                             zhixingbaocun();
 
 
                         }//增加质量跳数 判断函数
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        System.Windows.Forms.MessageBox.Show("保存失败！" + ex.Message, "保存失败！！！！");
+                    }
                 }
                 else
                 {
