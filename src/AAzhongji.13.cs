@@ -1190,9 +1190,9 @@ namespace JALBELIO
                         {
                             string riqi = "";
                             sqlStr = "select yucunliushui from liushuihao";
-                            // The pre-store counter is read, incremented and written back at 149
-                            // before the INSERT runs. If the INSERT then throws, the number stays
-                            // used and the empty catch below hides the error.
+                            // The pre-store counter is read, incremented and written back after the
+                            // INSERT runs. If the INSERT throws, the number stays free and the catch
+                            // below shows the error.
                             int xuhao = (int.Parse(AccessHelper.ExecuteScalar(Form1denglu.main.SQL, sqlStr).ToString())) + 1;
                             // The serial is "yy-MM-dd" followed by "预存 " and a five-digit counter.
                             // With 41 stored, xuhao is 42 and the serial ends in "预存 00042". The
@@ -1201,8 +1201,6 @@ namespace JALBELIO
                             zidingliushui.Text = riqi;
                             jinxiaoneil.Text = riqi;
                             chazhangliushui.Text = "预存 " + xuhao.ToString().PadLeft(5, '0');
-                            sqlStr = "UPDATE liushuihao set yucunliushui='" + xuhao + "'";
-                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlStr);
                             sqlStr = "INSERT INTO chechehao(name,leibie,beizhu,gongsi,diqu,chehao,liushuihao,kahaoepc,";
                             sqlStr += "pizhong,zhefangxishu,pinming,danwei,guige,bei1,bei2,bei3,";
                             sqlStr += "pizhongshijian,pizhongsibang,zhenghao,bei4,bei5)values(";
@@ -1220,6 +1218,8 @@ namespace JALBELIO
                             }
                             sqlStr += "'" + comboBox2.Text.Replace("'", "''") + "','" + comboBox3.Text.Replace("'", "''") + "','" + comboBox4.Text.Replace("'", "''") + "','" + comboBox5.Text.Replace("'", "''") + "','" + comboBox6.Text.Replace("'", "''") + "','" + comboBox7.Text.Replace("'", "''") + "',";
                             sqlStr += "'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + Form1denglu.main.name.Replace("'", "''") + "','" + textBox3.Text.Replace("'", "''") + "',' ',' ')";
+                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlStr);
+                            sqlStr = "UPDATE liushuihao set yucunliushui='" + xuhao + "'";
                             AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlStr);
                             zidongzhuangtai();
                             if (Form1denglu.main.shipin == "1")
@@ -1276,7 +1276,11 @@ namespace JALBELIO
                                 Close();
                             }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show("保存失败!! " + ex.Message, "错误提示！", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            throw;
+                        }
                     }
                 }
                 else
@@ -1361,7 +1365,11 @@ namespace JALBELIO
                                 Close();
                             }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show("保存失败!! " + ex.Message, "错误提示！", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            throw;
+                        }
                     }
                 }
                 // Runs after either branch, confirmed or declined, unless something above threw.
