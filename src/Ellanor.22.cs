@@ -1080,7 +1080,7 @@ namespace JALBELIO
                                     }
                                     else if (Form1denglu.main.chongfu == "2")
                                     {
-                                        sqlStr = "UPDATE chengzhong set tiaoma='" + tiaomacode + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',wancheng = '1' where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "' and wancheng = '0'";
+                                        sqlStr = "UPDATE chengzhong set tiaoma='" + tiaomacode + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',wancheng = '1' where chehao= '" + (chehaoBox.Text.Trim() + textBox3.Text.Trim()).Replace("'", "''") + "' and wancheng = '0'";
                                         AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlStr);
                                         maoi = 0;
                                         baocunhanshu();
@@ -1139,7 +1139,7 @@ namespace JALBELIO
                                     }
                                     else if (Form1denglu.main.chongfu == "1")
                                     {
-                                        sqlStr = "DELETE FROM chengzhong where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "' and wancheng='0'";
+                                        sqlStr = "DELETE FROM chengzhong where chehao= '" + (chehaoBox.Text.Trim() + textBox3.Text.Trim()).Replace("'", "''") + "' and wancheng='0'";
                                         AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlStr);
                                         maoi = 0;
                                         baocunhanshu();
@@ -1795,7 +1795,7 @@ namespace JALBELIO
                             }
                             else if (Form1denglu.main.chongfu == "2")
                             {
-                                sqlStr = "UPDATE chengzhong set tiaoma='" + tiaomacode + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',wancheng = '1' where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "'and wancheng='2' ";
+                                sqlStr = "UPDATE chengzhong set tiaoma='" + tiaomacode + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',wancheng = '1' where chehao= '" + (chehaoBox.Text.Trim() + textBox3.Text.Trim()).Replace("'", "''") + "'and wancheng='2' ";
                                 AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlStr);
                                 pii = 0;
                                 baocunhanshu();
@@ -1933,7 +1933,7 @@ namespace JALBELIO
                             }
                             else if (Form1denglu.main.chongfu == "1")
                             {
-                                sqlStr = "DELETE FROM chengzhong where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "'and wancheng='2'";
+                                sqlStr = "DELETE FROM chengzhong where chehao= '" + (chehaoBox.Text.Trim() + textBox3.Text.Trim()).Replace("'", "''") + "'and wancheng='2'";
                                 AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlStr);
                                 pii = 0;
                                 baocunhanshu();
