@@ -1194,7 +1194,7 @@ namespace JALBELIO
                                     }
                                     else if (Form1denglu.main.chongfu == "2")
                                     {
-                                        string sql1 = "UPDATE chengzhong set tiaoma='" + tiaomacode + "',fajian1 = '" + bencicunshu + "',fajian2 = '" + cumulativeDispatch + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',tebiewenzi='" + this.chazhangliushui.Text.Trim() + "',lingkou2='" + lingkou2 + "',wancheng = '1' where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "' and wancheng = '0'";
+                                        string sql1 = "UPDATE chengzhong set tiaoma='" + tiaomacode + "',fajian1 = '" + bencicunshu + "',fajian2 = '" + cumulativeDispatch + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',tebiewenzi='" + this.chazhangliushui.Text.Trim() + "',lingkou2='" + lingkou2 + "',wancheng = '1' where chehao= '" + (this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()).Replace("'", "''") + "' and wancheng = '0'";
                                         AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql1);
                                         grossRecordCount = 0;
                                         this.baocunhanshu();
@@ -1306,7 +1306,7 @@ namespace JALBELIO
                                     }
                                     else if (Form1denglu.main.chongfu == "1")
                                     {
-                                        string sqll = "DELETE FROM chengzhong where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "' and wancheng='0'";
+                                        string sqll = "DELETE FROM chengzhong where chehao= '" + (this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()).Replace("'", "''") + "' and wancheng='0'";
                                         AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqll);
                                         grossRecordCount = 0;
                                         this.baocunhanshu();
@@ -2164,7 +2164,7 @@ namespace JALBELIO
                             else if (Form1denglu.main.chongfu == "2")
                             {
                                 //补称
-                                string sql1 = "UPDATE chengzhong set tiaoma='" + tiaomacode + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',tebiewenzi='" + this.chazhangliushui.Text.Trim() + "',wancheng = '1' where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "'and wancheng='2' ";
+                                string sql1 = "UPDATE chengzhong set tiaoma='" + tiaomacode + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',tebiewenzi='" + this.chazhangliushui.Text.Trim() + "',wancheng = '1' where chehao= '" + (this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()).Replace("'", "''") + "'and wancheng='2' ";
                                 AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql1);
                                 tareRecordCount = 0;
                                 this.baocunhanshu();
@@ -2332,7 +2332,7 @@ namespace JALBELIO
                             }
                             else if (Form1denglu.main.chongfu == "1")
                             {
-                                string sqll = "DELETE FROM chengzhong where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "' and wancheng='2'";
+                                string sqll = "DELETE FROM chengzhong where chehao= '" + (chehaoBox.Text.Trim() + textBox3.Text.Trim()).Replace("'", "''") + "' and wancheng='2'";
 
                                 try
                                 {
