@@ -1001,6 +1001,7 @@ namespace JALBELIO
                                 {
                                     SaveCard(lab_kahao.Text);
                                 }
+                                string yuanshijianqidian = Form1denglu.main.shijianqidian;
                                 if (Form1denglu.main.shijianqidian.Length > 0)
                                 {
                                     if (yuanlaiyunfeidaxie.Contains("毛重"))
@@ -1083,9 +1084,11 @@ namespace JALBELIO
                                         sqlStr = "UPDATE chengzhong set tiaoma='" + tiaomacode + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',wancheng = '1' where chehao= '" + (chehaoBox.Text.Trim() + textBox3.Text.Trim()).Replace("'", "''") + "' and wancheng = '0'";
                                         AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlStr);
                                         maoi = 0;
+                                        Form1denglu.main.shijianqidian = yuanshijianqidian;
                                         baocunhanshu();
                                         gengxinbaocunshijian();
                                         zidongzhuangtai();
+                                        return;
                                     }
                                     else if (Form1denglu.main.chongfu == "3")
                                     {
@@ -1516,6 +1519,7 @@ namespace JALBELIO
                                 SaveCard(lab_kahao.Text);
                             }
                             Form1denglu.main.taoda = "2";
+                            string yuanshijianqidian = Form1denglu.main.shijianqidian;
                             if (Form1denglu.main.shijianqidian.Length > 0)
                             {
                                 if (yuanlaiyunfeidaxie.Contains("毛重"))
@@ -1798,9 +1802,11 @@ namespace JALBELIO
                                 sqlStr = "UPDATE chengzhong set tiaoma='" + tiaomacode + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',wancheng = '1' where chehao= '" + (chehaoBox.Text.Trim() + textBox3.Text.Trim()).Replace("'", "''") + "'and wancheng='2' ";
                                 AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlStr);
                                 pii = 0;
+                                Form1denglu.main.shijianqidian = yuanshijianqidian;
                                 baocunhanshu();
                                 gengxinbaocunshijian();
                                 zidongzhuangtai();
+                                return;
                             }
                             else if (Form1denglu.main.chongfu == "3")
                             {
