@@ -1083,6 +1083,7 @@ namespace JALBELIO
                                 }
 
                                 //生成特殊时间
+                                string yuanshijianqidian = Form1denglu.main.shijianqidian;
                                 if (Form1denglu.main.shijianqidian.Length > 0)
                                 {
                                     if (OriginalFreightUpper.Contains("毛重"))
@@ -1197,6 +1198,7 @@ namespace JALBELIO
                                         string sql1 = "UPDATE chengzhong set tiaoma='" + tiaomacode + "',fajian1 = '" + bencicunshu + "',fajian2 = '" + cumulativeDispatch + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',tebiewenzi='" + this.chazhangliushui.Text.Trim() + "',lingkou2='" + lingkou2 + "',wancheng = '1' where chehao= '" + (this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()).Replace("'", "''") + "' and wancheng = '0'";
                                         AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql1);
                                         grossRecordCount = 0;
+                                        Form1denglu.main.shijianqidian = yuanshijianqidian;
                                         this.baocunhanshu();
 
                                         this.comboBox7.Enabled = false;
@@ -1224,6 +1226,7 @@ namespace JALBELIO
                                         this.button5.BackColor = Color.Transparent;
                                         this.button6.Enabled = true;
                                         this.button6.BackColor = Color.PaleGreen;
+                                        return;
                                     }
                                     else if (Form1denglu.main.chongfu == "3")
                                     {
@@ -1708,6 +1711,7 @@ namespace JALBELIO
                                 }
                             }
                             Form1denglu.main.taoda = "2";
+                            string yuanshijianqidian = Form1denglu.main.shijianqidian;
                             if (Form1denglu.main.shijianqidian.Length > 0)
                             {
                                 if (OriginalFreightUpper.Contains("毛重"))
@@ -2167,9 +2171,11 @@ namespace JALBELIO
                                 string sql1 = "UPDATE chengzhong set tiaoma='" + tiaomacode + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',tebiewenzi='" + this.chazhangliushui.Text.Trim() + "',wancheng = '1' where chehao= '" + (this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()).Replace("'", "''") + "'and wancheng='2' ";
                                 AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql1);
                                 tareRecordCount = 0;
+                                Form1denglu.main.shijianqidian = yuanshijianqidian;
                                 this.baocunhanshu();
                                 buchongpaishe();
                                 this.zidongzhuangtai();
+                                return;
                             }
                             else if (Form1denglu.main.chongfu == "3")
                             {
