@@ -415,8 +415,10 @@ namespace JALBELIO
                             print = print + ",'" + pizhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + label25.Text.Trim() + "','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(textBox9.Text) + "','1','" + zhongliang + "','" + maozhongsibangl.Text + "','" + comboBox1.Text.Trim() + "','" + maozhongshijianl.Text.Trim() + "','" + pizhongsibangl.Text + "','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text) + "','" + comboBox6.Text + "','" + comboBox4.Text + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + Form1denglu.main.getzhibanliushui() + "')";
                             AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message);
+                            throw;
                         }
                         zidongzhuangtai();
                     }
