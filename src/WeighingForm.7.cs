@@ -556,8 +556,10 @@ namespace JALBELIO
                             }
                             AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message);
+                            throw;
                         }
                     }
                     else
