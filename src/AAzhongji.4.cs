@@ -412,8 +412,10 @@ namespace JALBELIO
                             print = print + ",'" + this.pizhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + this.label25.Text.Trim() + "','" + this.textBox11.Text.Trim() + "','" + this.textBox12.Text.Trim() + "','" + double.Parse(this.textBox9.Text) + "','1','" + this.zhongliang + "','" + this.maozhongsibangl.Text + "','" + this.comboBox1.Text.Trim() + "','" + this.maozhongshijianl.Text.Trim() + "','" + this.pizhongsibangl.Text + "','" + this.textBox4.Text + "','" + this.comboBox5.Text + "','" + double.Parse(this.label39.Text) + "','" + this.comboBox6.Text + "','" + this.comboBox4.Text + "','" + JinDaxie.ConvertSum(this.textBox9.Text) + "','" + JALBELIO.Form1denglu.main.getzhibanliushui() + "')";
                             AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message);
+                            throw;
                         }
                         this.zidongzhuangtai();
                     }
