@@ -550,9 +550,15 @@ namespace JALBELIO
                             }
 
                             // Weighing goes ahead when stability checking is off (qiyongwending
-                            // "0") or when either scale reports stable. One stable flag is enough,
-                            // whichever scale is being read.
-                            if (Form1denglu.main.qiyongwending == "0" || Form1denglu.main.wendingd1 || Form1denglu.main.wendingd2)
+                            // "0") or when the scale being read reports stable: the one reading
+                            // above zero alone, else the one named in textBox10. When no scale is
+                            // read (an axle sum on the gross form), either flag is enough.
+                            double zhong1 = Double.Parse(Form1denglu.main.getshuju());
+                            double zhong2 = Double.Parse(Form1denglu.main.getshuju2());
+                            bool du = !(maopi == "mz" && qiuhe != 0);
+                            bool yong1 = du && ((zhong1 > 0 && zhong2 <= 0) || (!(zhong2 > 0 && zhong1 <= 0) && textBox10.Text.Trim() == "1号秤"));
+                            bool yong2 = du && ((zhong2 > 0 && zhong1 <= 0) || (!(zhong1 > 0 && zhong2 <= 0) && textBox10.Text.Trim() == "2号秤"));
+                            if (Form1denglu.main.qiyongwending == "0" || (yong1 ? Form1denglu.main.wendingd1 : (yong2 ? Form1denglu.main.wendingd2 : (Form1denglu.main.wendingd1 || Form1denglu.main.wendingd2))))
                             {
                                 try
                                 {
@@ -1285,8 +1291,8 @@ namespace JALBELIO
 
                             else
                             {
-                                // This is reached only when stability checking is on and neither
-                                // scale reports stable.
+                                // This is reached only when stability checking is on and the
+                                // scale being read does not report stable.
                                 MessageBox.Show("重量不稳定！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
                             }
