@@ -1030,9 +1030,9 @@ namespace JALBELIO
                     {
                         if (num2 < Form1denglu.main.guobiao)
                         {
-                            // Below guobiao num9 is 0, so shijikouliang is set to 0 and textBox15
-                            // shows the full net. The first deduction's amount is not kept in this
-                            // case.
+                            // Below guobiao the second deduction adds nothing, so only the first
+                            // deduction's amount is kept.
+                            num9 = double.Parse(this.shijikouliang);
                             num8 = jingzhong - num9;
                             this.shijikouliang = num9.ToString("F" + Form1denglu.main.zhongliangweishu);
                         }
