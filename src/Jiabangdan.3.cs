@@ -795,6 +795,10 @@ namespace JALBELIO
                 {
                     textBox21.Text = Form1denglu.main.qian66.ToString(strshijiao);
                 }
+                else
+                {
+                    textBox21.Text = "0";
+                }
             }
             else if (Form1denglu.main.kaiqishoufei == "3")          //分段收费可修改
             {
