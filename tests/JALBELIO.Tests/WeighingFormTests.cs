@@ -251,6 +251,34 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Moisture_below_the_standard_keeps_the_box_deduction()
+        {
+            main.qiyonglingkou = "1";
+            main.gongshikouzhong = "相加";
+            main.qiyongkou2 = "1";
+            main.guobiao = 14;
+            main.baoliuweishu = "2";
+            WeighingForm pz = Huipi("J10101");
+            Kongjian<TextBox>(pz, "textBox2").Text = "12";
+            Kongjian<TextBox>(pz, "textBox5").Text = "100";
+            Do(pz, "textBox5_KeyUp", new KeyEventArgs(Keys.D0));
+            Assert.Equal("15060.00", Wenzi(pz, "label38"));
+            Do(pz, "button5_Click");
+            Assert.Equal(15060.0, Jilu("J10101")["shizhong"]);
+        }
+
+        [Fact]
+        public void In_tonnes_a_net_of_whole_tonnes_drops_only_its_zero_fraction()
+        {
+            main.kgdun = "吨";
+            main.zhongliangweishu = "3";
+            WeighingForm pz = Caidan("皮重过磅 (WeighingForm)");
+            Kongjian<TextBox>(pz, "textBox8").Text = "30";
+            Kongjian<TextBox>(pz, "textBox1").Text = "12";
+            Assert.Equal("18", Wenzi(pz, "label23"));
+        }
+
+        [Fact]
         public void Axle_weighing_sums_the_head_and_the_tail_and_needs_both()
         {
             indicator.Set("14000");
