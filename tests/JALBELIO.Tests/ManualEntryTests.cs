@@ -317,6 +317,21 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Fake_slip_of_the_first_load_of_its_goods_today_starts_the_running_total()
+        {
+            Form2main main = Xuanzhong(Denglu(), "JIA-3");
+            main.qiyongtongji = "1";
+            main.tongjifangshi = "pinming";
+            // weighed yesterday, so no finished record of its goods is in today's total
+            Form2main.Zhixing(main.SQL, "update chengzhong set pinming='卵石',riqi=@p0 where liushuihao='JIA-3'", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"));
+            Jiabangdan(main, "21000");
+            main.Close();
+            DataRow r = Jilu(main, "chengzhong3", "JIA-3");
+            Assert.Equal(1.0, Convert.ToDouble(r["leijicheci"]));
+            Assert.Equal(21000.0, Convert.ToDouble(r["leijizhong"]));
+        }
+
+        [Fact]
         public void Fake_slip_of_a_serial_that_has_one_keeps_it_unless_the_user_agrees_to_replace_it()
         {
             Form2main main = Xuanzhong(Denglu(), "JIA-2");
