@@ -275,8 +275,7 @@ namespace JALBELIO
                     DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str2);
                     // Nothing is filled when no row matches, and the form keeps only its
                     // setting-driven labels. With several rows, the last row's values win. Any
-                    // parse or substring failure jumps to the empty catch and skips every field
-                    // after it.
+                    // parse or substring failure jumps to the catch, which closes the form.
                     foreach (DataRow dr in dt.Rows)
                     {
                         string yuancheh = dr[0].ToString();
@@ -423,11 +422,13 @@ namespace JALBELIO
                         textBox20.Text = serialNumber;
                         //修改界面关键数据修改结束
                     }
-                    // kezhixing ends up true whether or not the read threw, because it is set
-                    // again right after the catch.
                     kezhixing = true;
                 }
-                catch { }
+                catch
+                {
+                    MessageBox.Show("该条数据读取失败，无法修改！");
+                    this.BeginInvoke(new MethodInvoker(this.Close));
+                }
                 kezhixing = true; string durel1 = Form1denglu.main.fujianjin; string durel2 = Form1denglu.main.fajianjin;
                 kezhixing = true;
                 // A record whose settlement text contains 已 is locked no matter what the earlier
