@@ -602,15 +602,15 @@ namespace JALBELIO
                         {
                             double num4 = num;
                             num3 = jingzhong - num4;
-                            // In this branch textBox15 shows the undeducted net from textBox10,
-                            // while num3 already holds the deducted value.
-                            this.textBox15.Text = this.textBox10.Text.Trim();
+                            // In this branch textBox15 shows the deducted net held in num3.
                             if (Form1denglu.main.kgdun == "kg")
                             {
+                                this.textBox15.Text = num3.ToString("F" + Form1denglu.main.baoliuweishu);
                                 this.shijikouliang = num4.ToString("F" + Form1denglu.main.zhongliangweishu);
                             }
                             else
                             {
+                                this.textBox15.Text = num3.ToString("F" + Form1denglu.main.zhongliangweishu);
                                 this.shijikouliang = num4.ToString("F" + Form1denglu.main.zhongliangweishu);
                             }
                             this.zhongliang = "0";
@@ -707,9 +707,9 @@ namespace JALBELIO
                     {
                         if (num2 < Form1denglu.main.guobiao)
                         {
-                            // Below guobiao num9 is 0, so shijikouliang is set to 0 and textBox15
-                            // shows the full net. The first deduction's amount is not kept in this
-                            // case.
+                            // Below guobiao the second deduction adds nothing, so only the first
+                            // deduction's amount is kept.
+                            num9 = double.Parse(this.shijikouliang);
                             num8 = jingzhong - num9;
                             this.shijikouliang = num9.ToString("F" + Form1denglu.main.zhongliangweishu);
                         }
