@@ -925,15 +925,15 @@ namespace JALBELIO
                         {
                             double num4 = num;
                             num3 = jingzhong - num4;
-                            // In this branch textBox15 shows the undeducted net from textBox10,
-                            // while num3 already holds the deducted value.
-                            this.textBox15.Text = this.textBox10.Text.Trim();
+                            // In this branch textBox15 shows the deducted net held in num3.
                             if (Form1denglu.main.kgdun == "kg")
                             {
+                                this.textBox15.Text = num3.ToString("F" + Form1denglu.main.baoliuweishu);
                                 this.shijikouliang = num4.ToString("F" + Form1denglu.main.zhongliangweishu);
                             }
                             else
                             {
+                                this.textBox15.Text = num3.ToString("F" + Form1denglu.main.zhongliangweishu);
                                 this.shijikouliang = num4.ToString("F" + Form1denglu.main.zhongliangweishu);
                             }
                             this.zhongliang = "0";
