@@ -127,7 +127,8 @@ namespace JALBELIO
                                             if (double.Parse(textBox44.Text) > double.Parse(textBox10.Text))
                                             {
                                                 chakoujine = double.Parse(textBox3.Text) * zongkouzhong;
-                                                textBox63.Text = chakoujine.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                                string chakoujineText = chakoujine.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                                                textBox63.Text = chakoujineText.EndsWith(".00") ? chakoujineText.Substring(0, chakoujineText.Length - 3) : chakoujineText;
                                             }
                                         }
                                         else
@@ -148,7 +149,8 @@ namespace JALBELIO
                                         {
                                             danchekou = (Form1denglu.main.dancixiao * double.Parse(textBox46.Text));
                                         }
-                                        textBox63.Text = danchekou.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                        string danchekouText = danchekou.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                                        textBox63.Text = danchekouText.EndsWith(".00") ? danchekouText.Substring(0, danchekouText.Length - 3) : danchekouText;
                                     }
                                     else
                                     {
