@@ -492,7 +492,8 @@ namespace JALBELIO
                                                     myzsynifo = double.Parse(textBox46.Text);
                                                 }
                                                 wangouguigou = (double.Parse(textBox3.Text)) * Math.Abs(myzsynifo);
-                                                textBox63.Text = wangouguigou.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                                string wangoustr = wangouguigou.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                                                textBox63.Text = wangoustr.EndsWith(".00") ? wangoustr.Substring(0, wangoustr.Length - 3) : wangoustr;
 
                                             }
                                         }
@@ -521,7 +522,8 @@ namespace JALBELIO
                                             {
                                                 jisuanguigou = Form1denglu.main.dancixiao * Math.Abs(double.Parse(textBox46.Text));
                                             }
-                                            textBox63.Text = jisuanguigou.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                            string jisuanstr = jisuanguigou.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                                            textBox63.Text = jisuanstr.EndsWith(".00") ? jisuanstr.Substring(0, jisuanstr.Length - 3) : jisuanstr;
 
                                         }
                                         else
