@@ -630,8 +630,7 @@ namespace JALBELIO
                                 "  找零折扣后实收:";
                     try
                     {
-                        this.textBox19.Text = this.textBox19.Text.Trim()
-                                                  .Substring(0, this.textBox19.Text.Trim().Length - 1) + "0";
+                        this.textBox19.Text = formatted.Substring(0, formatted.Length - 1) + "0";
                         if (Form1denglu.main.qiyongkouhuokuan != "0")
                         {
                             this.textBox21.Text = this.textBox21.Text.Trim()
@@ -958,12 +957,13 @@ namespace JALBELIO
                         {
                             try
                             {
-                                // Without a dot the exception is swallowed and the amount stays
-                                // unrounded.
                                 string integerPart = this.textBox21.Text.Trim().Substring(0, this.konggedian(this.textBox21.Text.Trim()));
                                 this.textBox21.Text = integerPart.Substring(0, integerPart.Length - 1) + "0";
                             }
-                            catch { }
+                            catch
+                            {
+                                this.textBox21.Text = this.textBox21.Text.Substring(0, this.textBox21.Text.Length - 1) + "0";
+                            }
                         }
                         catch { }
                     }
