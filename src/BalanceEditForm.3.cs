@@ -244,8 +244,8 @@ namespace JALBELIO
 		/// </summary>
 		private void danweiheyuanlaiyiyang()
 		{
-			// If the query fails or finds no row, the old balance counts as 0. If there are
-			// several rows, the last one wins.
+			// If the query finds no row, the old balance counts as 0; if it fails, the edit
+			// stops. If there are several rows, the last one wins.
 			double value = 0.0;
 			try
 			{
@@ -256,8 +256,10 @@ namespace JALBELIO
 					value = double.Parse(dataRow[0].ToString());
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
+				return;
 			}
 			// New balance = old balance + refunded fee - new fee. For example, 500 + 30 - 40 =
 			// 490.
@@ -285,9 +287,10 @@ namespace JALBELIO
 					"元"
 				}), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
 				{
-					// The record is saved before the balances. Each balance update swallows its
-					// own error, so a failed update leaves the saved record in place.
+					// The record is saved before the balances. A failed balance update is shown
+					// instead of the success message and leaves the saved record in place.
 					this.SaveWeighRecordEdits();
+					string updateError = null;
 					try
 					{
 						// Only the prepaid row marked '正在执行' is updated.
@@ -301,8 +304,9 @@ namespace JALBELIO
 						});
 						AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, cmdText2);
 					}
-					catch
+					catch (Exception ex)
 					{
+						updateError = ex.Message;
 					}
 					try
 					{
@@ -317,11 +321,19 @@ namespace JALBELIO
 						});
 						AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, cmdText3);
 					}
-					catch
+					catch (Exception ex)
 					{
+						updateError = ex.Message;
 					}
 					Form1denglu.main.data();
-					MessageBox.Show("修改成功 单号:" + this.textBox20.Text.Trim() + " 客户余款为:" + num.ToString() + "元");
+					if (updateError != null)
+					{
+						MessageBox.Show(updateError);
+					}
+					else
+					{
+						MessageBox.Show("修改成功 单号:" + this.textBox20.Text.Trim() + " 客户余款为:" + num.ToString() + "元");
+					}
 					// Upload only when tishiwenzi does not contain "无修改". A record that was
 					// already uploaded is flagged for re-upload. Otherwise it is uploaded only
 					// when the net weight is above zero.
