@@ -567,7 +567,7 @@ namespace JALBELIO
                             {
                                 textBox72.Text = "0";
                                 AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, tuichuyucunkuansql);
-                                if (Form1denglu.main.qiyongyucunkuan == "1")
+                                if (Form1denglu.main.qiyongyucunkuan == "1" && tuichudanweiyucunkuansql.Length > 0)
                                 {
                                     AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, tuichudanweiyucunkuansql);
                                 }
@@ -595,7 +595,7 @@ namespace JALBELIO
                                 }
                                 // The old contract is refunded before the new one is charged.
                                 AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, tuichuyucunkuansql);
-                                if (Form1denglu.main.qiyongyucunkuan == "1")
+                                if (Form1denglu.main.qiyongyucunkuan == "1" && tuichudanweiyucunkuansql.Length > 0)
                                 {
                                     AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, tuichudanweiyucunkuansql);
                                 }
@@ -721,7 +721,7 @@ namespace JALBELIO
         /// <summary>
         /// This gives the original fee back to the company and takes this weighing's net weight
         /// from its stored tonnage, after a Yes/No confirmation. Example: yukuan 800 and
-        /// originalFee 200 give 1000, and yundun 50 t less 6000 kg gives 44.
+        /// originalFee 200 give 1000, and yudun 50 t less 6000 kg gives 44.
         /// </summary>
         private void RefundPrepayment()
         {
@@ -730,11 +730,11 @@ namespace JALBELIO
             double danweiyundun = 0;
             try
             {
-                string tuichudanweiyucunkuansql = "select yukuan,yundun from danwei where danweiname='" + EscapeSql(OriginalCompany) + "' ";
+                string tuichudanweiyucunkuansql = "select yukuan,yudun from danwei where danweiname='" + EscapeSql(OriginalCompany) + "' ";
 
                 DataTable dtdanweiyucunkuan = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, tuichudanweiyucunkuansql);
-                // A missing company row or unreadable values leave both figures at 0. If several
-                // rows match, the last one wins.
+                // A missing company row leaves both figures at 0; a failed read stops the edit.
+                // If several rows match, the last one wins.
                 foreach (DataRow exwl in dtdanweiyucunkuan.Rows)
                 {
                     danweiyukuan = double.Parse(exwl[0].ToString());
@@ -742,8 +742,10 @@ namespace JALBELIO
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
+                return;
             }
 
             if (textBox19.Text.Trim().Length == 0)
@@ -808,8 +810,9 @@ namespace JALBELIO
                 {
 
                     // The record is saved before any balance is written. A failing balance write
-                    // is swallowed and does not undo the save.
+                    // is shown instead of the success message and does not undo the save.
                     SaveWeighRecordEdits();
+                    string updateError = null;
                     try
                     {
 
@@ -819,8 +822,9 @@ namespace JALBELIO
                         string tishi1 = "UPDATE yucunkuan set yukuan = '" + gaibiaozhong + "',yudun='" + gaibiandun.ToString("f2").Replace(".00", "") + "' where danwei='" + EscapeSql(OriginalCompany) + "'and biaozhi= '正在执行'";
                         AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, tishi1);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        updateError = ex.Message;
                     }
                     try
                     {
@@ -829,8 +833,9 @@ namespace JALBELIO
                         AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, tishi);
 
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        updateError = ex.Message;
                     }
 
                    
@@ -839,7 +844,14 @@ namespace JALBELIO
                     // The list is refreshed after both writes so it shows the updated balances.
                     Form1denglu.main.data();
                     Form1denglu.main.gaibiancunkuan = "yuncunkuangai";
-                    MessageBox.Show("修改成功 单号:" + textBox20.Text.Trim() + " 客户余款为:" + gaibiaozhong.ToString()+"元");
+                    if (updateError != null)
+                    {
+                        MessageBox.Show(updateError);
+                    }
+                    else
+                    {
+                        MessageBox.Show("修改成功 单号:" + textBox20.Text.Trim() + " 客户余款为:" + gaibiaozhong.ToString()+"元");
+                    }
 
 
                 }
