@@ -118,6 +118,41 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void A_second_deduction_below_the_standard_keeps_the_first_deduction()
+        {
+            string lsh = Jilu("0007", 30000, 12000);
+            main.qiyongjinhuo = "44";
+            main.qiyonglingkou = "1";
+            main.gongshikouzhong = "相加";
+            main.qiyongkou2 = "1";
+            main.guobiao = 14;
+            using (new Tanchuang())
+            {
+                Bianji(new BalanceEditForm(lsh), f =>
+                {
+                    Kong<TextBox>(f, "textBox42").Text = "10";
+                    Shuru(f, "textBox16", "500");
+                    Assert.Equal(17500.0, double.Parse(Kong<TextBox>(f, "textBox15").Text));
+                    Kong<Button>(f, "button1").PerformClick();
+                });
+            }
+            Assert.Equal(17500.0, Hang(lsh)["shizhong"]);
+        }
+
+        [Fact]
+        public void A_record_that_cannot_be_read_is_not_opened_half_filled()
+        {
+            string lsh = Jilu("0008", 30000, 12000);
+            AccessHelper.ExecuteNonQuery(main.SQL, "update chengzhong set erpdouble=NULL where liushuihao=@p0", lsh);
+            main.qiyongjinhuo = "44";
+            using (var t = new Tanchuang())
+            {
+                Bianji(new BalanceEditForm(lsh), f => { });
+                Assert.Contains(t.Xiaoxi, x => x.Contains("该条数据读取失败，无法修改！"));
+            }
+        }
+
+        [Fact]
         public void A_net_weight_of_zero_is_refused_and_nothing_is_saved()
         {
             string lsh = Jilu("0003", 30000, 12000);
