@@ -351,6 +351,10 @@ namespace JALBELIO
         private void textBox46_KeyUp(object sender, KeyEventArgs e)
         {
             jiesuanyunfei();
+            if (textBox66.Text.Trim().Length == 0)
+            {
+                textBox66.Text = "0";
+            }
             RoundFreight(double.Parse(textBox66.Text));
         }
 
