@@ -775,7 +775,7 @@ namespace JALBELIO
         private void textBox46_KeyUp(object sender, KeyEventArgs e)
         {
             jiesuanyunfei();
-            ApplyFreightRounding(double.Parse(textBox66.Text));
+            ApplyFreightRounding(textBox66.Text.Trim().Length > 0 ? double.Parse(textBox66.Text) : 0);
         }
 
         private void textBox61_KeyUp(object sender, KeyEventArgs e)
