@@ -442,21 +442,22 @@ namespace JALBELIO
                 string Datamaodate2 = "";
                 string Datapidate2 = "";
 
-                // A status that is empty once "零" is removed uses the saved times. Here only the
-                // start is moved back 2 minutes. Because the start is then set, the fallback below
-                // does not run, and the end stays at the saved time itself.
+                // A status that is empty once "零" is removed uses the saved times, from 2 minutes
+                // before to 3 minutes after each.
                 if (zhuangtai.Replace("零", "").Trim().Length <= 0)
                 {
                     if (Datamaozhong > 0)
                     {
                         DateTime diqu = (DateTime.Parse(Datamaodate));
                         Datamaodate2 = (diqu.AddMinutes(-2)).ToString("yyyy-MM-dd HH:mm:ss");
+                        Datamaodate = (diqu.AddMinutes(3)).ToString("yyyy-MM-dd HH:mm:ss");
                     }
 
                     if (Datapizhong > 0)
                     {
                         DateTime diqu2 = (DateTime.Parse(Datapidate));
                         Datapidate2 = (diqu2.AddMinutes(-2)).ToString("yyyy-MM-dd HH:mm:ss");
+                        Datapidate = (diqu2.AddMinutes(3)).ToString("yyyy-MM-dd HH:mm:ss");
                     }
                 }
                 else if (zhuangtai.Contains("重"))
