@@ -2054,16 +2054,18 @@ namespace JALBELIO
 				string luxiang_shangbang = "";
 				string luxiang_xiabang = "";
 				// When column 3 is empty or holds only "零", the saved times in columns 26 and 27
-				// are used directly.
+				// are used, from 2 minutes before to 3 minutes after each.
 				if (text.Replace("零", "").Trim().Length <= 0)
 				{
 					if (num > 0.0)
 					{
 						luxiang_shangbang = DateTime.Parse(s).AddMinutes(-2.0).ToString("yyyy-MM-dd HH:mm:ss");
+						s = DateTime.Parse(s).AddMinutes(3.0).ToString("yyyy-MM-dd HH:mm:ss");
 					}
 					if (num2 > 0.0)
 					{
 						luxiang_xiabang = DateTime.Parse(s2).AddMinutes(-2.0).ToString("yyyy-MM-dd HH:mm:ss");
+						s2 = DateTime.Parse(s2).AddMinutes(3.0).ToString("yyyy-MM-dd HH:mm:ss");
 					}
 				}
 				else if (text.Contains("重"))
