@@ -1625,8 +1625,9 @@ namespace JALBELIO
 						}
 					}
 				}
-				catch
+				catch (Exception ex)
 				{
+					MessageBox.Show(ex.Message);
 				}
 				// A field that is exactly the string "0" becomes a single space so the slip prints
 				// blank. "0.0" or "0.00" are not matched and still print.
@@ -1774,8 +1775,9 @@ namespace JALBELIO
 					sql2 = sql2 + "tiaoma='" + SqlLiteral(this.t.tiaoma) + "',kgdun = '" + SqlLiteral(Form1denglu.main.kgdun) + "'";
 					AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sql2);
 				}
-				catch
+				catch (Exception ex)
 				{
+					MessageBox.Show(ex.Message);
 				}
 			}
 			catch
