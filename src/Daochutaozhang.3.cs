@@ -184,6 +184,10 @@ namespace JALBELIO
                     chaxun = "INSERT INTO bei7(bei7name,bei7leibie,zhujifu,gengxinshijian,gongsi,bianhao,diqu,jinchuleibie)values('" + zhuanyi(dr[0]) + "','" + zhuanyi(dr[1]) + "','" + zhuanyi(dr[2]) + "','" + Convert.ToDateTime(dr[3]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + zhuanyi(dr[4]) + "','" + zhuanyi(dr[5]) + "','" + zhuanyi(dr[6]) + "','" + zhuanyi(dr["jinchuleibie"]) + "')";
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
                     jindu++;
+                    if (jindu > progressBar1.Maximum)
+                    {
+                        progressBar1.Maximum = jindu;
+                    }
                     progressBar1.Value = jindu;
 
                 }
@@ -216,6 +220,10 @@ namespace JALBELIO
                     chaxun = "INSERT INTO bei6(bei6name,bei6leibie,zhujifu,gengxinshijian,gongsi,bianhao,diqu,jinchuleibie)values('" + zhuanyi(dr[0]) + "','" + zhuanyi(dr[1]) + "','" + zhuanyi(dr[2]) + "','" + Convert.ToDateTime(dr[3]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + zhuanyi(dr[4]) + "','" + zhuanyi(dr[5]) + "','" + zhuanyi(dr[6]) + "','" + zhuanyi(dr["jinchuleibie"]) + "')";
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
                     jindu++;
+                    if (jindu > progressBar1.Maximum)
+                    {
+                        progressBar1.Maximum = jindu;
+                    }
                     progressBar1.Value = jindu;
 
                 }
@@ -248,6 +256,10 @@ namespace JALBELIO
                     chaxun = "INSERT INTO bei5(name,leibie,zhujifu,gengxinshijian,gongsi,bianhao,diqu,jinchuleibie)values('" + zhuanyi(dr[0]) + "','" + zhuanyi(dr[1]) + "','" + zhuanyi(dr[2]) + "','" + Convert.ToDateTime(dr[3]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + zhuanyi(dr[4]) + "','" + zhuanyi(dr[5]) + "','" + zhuanyi(dr[6]) + "','" + zhuanyi(dr["jinchuleibie"]) + "')";
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
                     jindu++;
+                    if (jindu > progressBar1.Maximum)
+                    {
+                        progressBar1.Maximum = jindu;
+                    }
                     progressBar1.Value = jindu;
 
                 }
@@ -277,6 +289,10 @@ namespace JALBELIO
                     chaxun = "INSERT INTO bei4(name,leibie,zhujifu,gengxinshijian,gongsi,bianhao,diqu,jinchuleibie)values('" + zhuanyi(dr[0]) + "','" + zhuanyi(dr[1]) + "','" + zhuanyi(dr[2]) + "','" + Convert.ToDateTime(dr[3]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + zhuanyi(dr[4]) + "','" + zhuanyi(dr[5]) + "','" + zhuanyi(dr[6]) + "','" + zhuanyi(dr["jinchuleibie"]) + "')";
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
                     jindu++;
+                    if (jindu > progressBar1.Maximum)
+                    {
+                        progressBar1.Maximum = jindu;
+                    }
                     progressBar1.Value = jindu;
 
                 }
@@ -306,6 +322,10 @@ namespace JALBELIO
                     chaxun = "INSERT INTO bei3(name,leibie,zhujifu,gengxinshijian,gongsi,bianhao,diqu,jinchuleibie)values('" + zhuanyi(dr[0]) + "','" + zhuanyi(dr[1]) + "','" + zhuanyi(dr[2]) + "','" + Convert.ToDateTime(dr[3]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + zhuanyi(dr[4]) + "','" + zhuanyi(dr[5]) + "','" + zhuanyi(dr[6]) + "','" + zhuanyi(dr["jinchuleibie"]) + "')";
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
                     jindu++;
+                    if (jindu > progressBar1.Maximum)
+                    {
+                        progressBar1.Maximum = jindu;
+                    }
                     progressBar1.Value = jindu;
 
                 }
@@ -335,6 +355,10 @@ namespace JALBELIO
                     chaxun = "INSERT INTO bei2(bei2name,bei2leibie,zhujifu,gengxinshijian,gongsi,bianhao,diqu,jinchuleibie)values('" + zhuanyi(dr[0]) + "','" + zhuanyi(dr[1]) + "','" + zhuanyi(dr[2]) + "','" + Convert.ToDateTime(dr[3]).ToString("yyyy-MM-dd HH:mm:ss") + "','" + zhuanyi(dr[4]) + "','" + zhuanyi(dr[5]) + "','" + zhuanyi(dr[6]) + "','" + zhuanyi(dr["jinchuleibie"]) + "')";
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
                     jindu++;
+                    if (jindu > progressBar1.Maximum)
+                    {
+                        progressBar1.Maximum = jindu;
+                    }
                     progressBar1.Value = jindu;
 
                 }
@@ -374,6 +398,10 @@ namespace JALBELIO
                         zhuanyi(dr[7]) + "')";
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
                     jindu++;
+                    if (jindu > progressBar1.Maximum)
+                    {
+                        progressBar1.Maximum = jindu;
+                    }
                     progressBar1.Value = jindu;
 
                 }
@@ -416,6 +444,10 @@ namespace JALBELIO
                          Convert.ToDouble(dr["yunfeijine"]) + "')";
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
                     jindu++;
+                    if (jindu > progressBar1.Maximum)
+                    {
+                        progressBar1.Maximum = jindu;
+                    }
                     progressBar1.Value = jindu;
 
                 }
@@ -507,6 +539,10 @@ namespace JALBELIO
                             Convert.ToDateTime(dr["gengxinshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "')";
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
                     jindu++;
+                    if (jindu > progressBar1.Maximum)
+                    {
+                        progressBar1.Maximum = jindu;
+                    }
                     progressBar1.Value = jindu;
 
                 }
