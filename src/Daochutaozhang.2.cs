@@ -269,8 +269,9 @@ namespace JALBELIO
                     this.progressBar1.Value = this.jindu;
                 }
             }
-            catch 
-            { 
+            catch (Exception ee)
+            {
+                MessageBox.Show(ee.ToString());
             }
         }
         public void daochuyucunkuan()
@@ -302,9 +303,9 @@ namespace JALBELIO
                     this.label29.Text = "正在导出 预存款记录 ...剩余" + (zongshu - jishu).ToString();
                 }
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.ToString());
             }
         }
         public void daochuhuayan()
@@ -351,8 +352,9 @@ namespace JALBELIO
                     this.label29.Text = "正在导出 化验记录 ...剩余" + (zongshu - jishu).ToString();
                 }
             }
-            catch 
+            catch (Exception ee)
             {
+                MessageBox.Show(ee.ToString());
             }
         }
     }

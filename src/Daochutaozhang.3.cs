@@ -199,9 +199,9 @@ namespace JALBELIO
                     progressBar1.Maximum = 12000;
                 }
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.ToString());
             }
         }
         /// <summary>
@@ -232,9 +232,9 @@ namespace JALBELIO
                     progressBar1.Maximum = 15000;
                 }
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.ToString());
             }
         }
         /// <summary>
@@ -268,9 +268,9 @@ namespace JALBELIO
                     progressBar1.Maximum = 15000;
                 }
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.ToString());
             }
         }
         /// <summary>
@@ -301,9 +301,9 @@ namespace JALBELIO
                     progressBar1.Maximum = 15000;
                 }
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.ToString());
             }
         }
         /// <summary>
@@ -334,9 +334,9 @@ namespace JALBELIO
                     progressBar1.Maximum = 15000;
                 }
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.ToString());
             }
         }
         /// <summary>
@@ -367,9 +367,9 @@ namespace JALBELIO
                     progressBar1.Maximum = 15000;
                 }
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.ToString());
             }
         }
         /// <summary>
@@ -410,9 +410,9 @@ namespace JALBELIO
                     progressBar1.Maximum = 15000;
                 }
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.ToString());
             }
         }
         /// <summary>
@@ -456,9 +456,9 @@ namespace JALBELIO
                     progressBar1.Maximum = 15000;
                 }
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.ToString());
             }
         }
         /// <summary>
@@ -499,8 +499,9 @@ namespace JALBELIO
                 }
 
             }
-            catch (Exception)
+            catch (Exception ee)
             {
+                MessageBox.Show(ee.ToString());
             }
 
 
@@ -551,9 +552,9 @@ namespace JALBELIO
                     progressBar1.Maximum = 15000;
                 }
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.ToString());
             }
         }
         /// <summary>
@@ -649,9 +650,9 @@ namespace JALBELIO
                 }
                
             }
-            catch
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.ToString());
             }
 
         }
