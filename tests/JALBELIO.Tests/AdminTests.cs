@@ -222,6 +222,21 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Deleting_the_weighings_queried_by_serial_removes_only_those_shown()
+        {
+            Jilu("Q-1", "1", DateTime.Today.AddHours(1));
+            Jilu("Q-22", "1", DateTime.Today.AddHours(2));
+            Jilu("Q-3", "1", DateTime.Today.AddHours(3));
+            var f = Shanchu();
+            Ziduan<TextBox>(f, "textBox13").Text = "Q-22";
+            Anniu(f, "button5");
+            Assert.Equal(1, Ziduan<DataGridView>(f, "dataGridView1").Rows.Count);
+            Ziduan<CheckBox>(f, "checkBox4").Checked = true;
+            Caidan(f, "dataGridView1", -1, "删除查询出的全部数据");
+            Assert.Equal(new[] { "Q-1", "Q-3" }, Zhuangtai().Keys.OrderBy(k => k).ToArray());
+        }
+
+        [Fact]
         public void Deleting_one_weighing_or_one_voided_weighing_and_todays_net_weighing_is_kept_under_daily_numbering()
         {
             Jilu("D-1", "1", DateTime.Today.AddSeconds(1));
@@ -265,6 +280,36 @@ namespace JALBELIO.Tests
                     var biao = new NPOI.HSSF.UserModel.HSSFWorkbook(liu).GetSheetAt(0);
                     Assert.Equal("作废数据", biao.GetRow(0).GetCell(0).StringCellValue.Trim());
                     Assert.Equal(new[] { "E-1", "E-2", "合计: 2 条" }, Enumerable.Range(3, 3).Select(i => biao.GetRow(i).GetCell(0).StringCellValue).ToArray());
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = jiu;
+            }
+        }
+
+        [Fact]
+        public void In_ton_mode_the_totals_row_of_the_voided_weighings_export_is_in_tons()
+        {
+            main.kgdun = "吨";
+            Jilu("T-1", "4", DateTime.Today.AddSeconds(80));
+            Jilu("T-2", "4", DateTime.Today.AddSeconds(90), 42000, 15000);
+            foreach (string ming in "guigename bei1name bei2name bei3name bei4name bei5name danjianame danweinamexiao koukuanname bangfeiname kouliangname lingkou2name shizhongname yuanfaname sunhaoname yundanjianame yunfeiname kouyunfeiname fangliangxishuname fangliangname maozhongsibangname pizhongsibangname maoshijianname pishijianname".Split(' '))
+            {
+                typeof(Form2main).GetField(ming).SetValue(main, "列" + ming);
+            }
+            string jiu = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Directory.CreateDirectory(beifen).FullName;
+            try
+            {
+                Caidan(Shanchu(), "dgvInfo", -1, "导出到Excel");
+                string wenjian = Directory.GetFiles(Path.GetDirectoryName("D:\\地磅软件导出EXCEL\\作废数据导出\\x.xls"), "作废导出*.xls").Single();
+                using (var liu = File.OpenRead(wenjian))
+                {
+                    var biao = new NPOI.HSSF.UserModel.HSSFWorkbook(liu).GetSheetAt(0);
+                    var lie = biao.GetRow(2).Cells.Single(c => c.StringCellValue == main.jingzhongname);
+                    Assert.Equal(27, biao.GetRow(4).GetCell(lie.ColumnIndex).NumericCellValue);
+                    Assert.Equal(45, biao.GetRow(5).GetCell(lie.ColumnIndex).NumericCellValue);
                 }
             }
             finally

@@ -77,6 +77,16 @@ namespace JALBELIO.Tests
             DataTable dt = AccessHelper.ExecuteDataTable(db1, "select tiaoma,kahao from emp");
             Assert.Equal(new[] { "tiaoma", "kahao" }, dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
         }
+
+        [Fact]
+        public void kahaotiaomaziduan_run_again_at_the_next_login_keeps_a_barcode_type_set_since()
+        {
+            AccessHelper.ExecuteNonQuery(db1, "update jinchuhuo set bdleixnei='1^QRCode^^^1^'");
+            new shujukuDAL().kahaotiaomaziduan(db1);
+            object bdleixnei = AccessHelper.ExecuteScalar(db1, "select bdleixnei from jinchuhuo");
+            AccessHelper.ExecuteNonQuery(db1, "update jinchuhuo set bdleixnei='0^Code_128_A^^^1^'");
+            Assert.Equal("1^QRCode^^^1^", bdleixnei);
+        }
     }
 
     public class ShujukuDALTests
