@@ -937,8 +937,16 @@ namespace JALBELIO
                     }
                     else
                     {
-                        Readptr = Convert.ToByte(qishidizhi, 16);
-                        RETRY = Convert.ToByte(changdu);
+                        try
+                        {
+                            Readptr = Convert.ToByte(qishidizhi, 16);
+                            RETRY = Convert.ToByte(changdu);
+                        }
+                        catch
+                        {
+                            fIsInventoryScan1 = false;
+                            throw;
+                        }
                         if (fangwenmima.Length != 8)
                         {
                             fIsInventoryScan1 = false;
@@ -1055,8 +1063,16 @@ namespace JALBELIO
                     }
                     else
                     {
-                        Readptr = Convert.ToByte(qishidizhi, 16);
-                        RETRY = Convert.ToByte(changdu);
+                        try
+                        {
+                            Readptr = Convert.ToByte(qishidizhi, 16);
+                            RETRY = Convert.ToByte(changdu);
+                        }
+                        catch
+                        {
+                            fIsInventoryScan3 = false;
+                            throw;
+                        }
                         if (fangwenmima.Length != 8)
                         {
                             fIsInventoryScan3 = false;
@@ -1169,8 +1185,16 @@ namespace JALBELIO
                     }
                     else
                     {
-                        Readptr = Convert.ToByte(qishidizhi, 16);
-                        RETRY = Convert.ToByte(changdu);
+                        try
+                        {
+                            Readptr = Convert.ToByte(qishidizhi, 16);
+                            RETRY = Convert.ToByte(changdu);
+                        }
+                        catch
+                        {
+                            fIsInventoryScan4 = false;
+                            throw;
+                        }
                         if (fangwenmima.Length != 8)
                         {
                             fIsInventoryScan4 = false;
@@ -1282,8 +1306,16 @@ namespace JALBELIO
                     }
                     else
                     {
-                        Readptr = Convert.ToByte(qishidizhi, 16);
-                        RETRY = Convert.ToByte(changdu);
+                        try
+                        {
+                            Readptr = Convert.ToByte(qishidizhi, 16);
+                            RETRY = Convert.ToByte(changdu);
+                        }
+                        catch
+                        {
+                            fIsInventoryScanch = false;
+                            throw;
+                        }
                         if (fangwenmima.Length != 8)
                         {
                             fIsInventoryScanch = false;
