@@ -90,6 +90,28 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Renaming_the_site_to_a_name_another_site_holds_on_the_central_server_is_refused()
+        {
+            Chushihua();
+            Form2main.Zhixing(yuancheng, "UPDATE gongsiliebiao set weitiaoshijian='2030-12-31',gengxinshijian='2024-01-01' where liushuihao='000'");
+            using (var t = new Tanchuang())
+            {
+                Yun(Shezhi(false), "toolStripButton1_Click");
+            }
+            Form2main.Zhixing(yuancheng, "INSERT INTO gongsiliebiao(liushuihao,diqu,quhao,gongsi) values('20200101000000','他地','003','乙公司')");
+
+            using (var t = new Tanchuang().Dang<Xiugaishezhi1>(d => d.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().First(b => b.Text == "确定修改").PerformClick()))
+            {
+                Duoji f = Shezhi(false);
+                Kong<TextBox>(f, "textBox37").Text = "乙公司";
+                Yun(f, "toolStripButton1_Click");
+                Assert.Contains("服务器上已存在【乙公司】", t.Xiaoxi.Single());
+            }
+            Assert.Single(Form2main.Chaxun(yuancheng, "select * from gongsiliebiao where gongsi='乙公司'").Rows);
+            Assert.Single(Form2main.Chaxun(yuancheng, "select * from gongsiliebiao where gongsi='星河示例公司'").Rows);
+        }
+
+        [Fact]
         public void Saving_is_refused_without_the_sites_names_or_while_the_central_period_starts_at_its_default()
         {
             Chushihua();
