@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Security.Cryptography;
 using JALBELIO;
 using OfficeOpenXml;
 using Xunit;
@@ -47,6 +48,24 @@ namespace JALBELIO.Tests
             Assert.Equal("8.5", back[1]);
             Assert.Equal("01", back[2]);
             Assert.Equal(0, EPCDAL.JudgeCard(epc.Substring(1)));
+        }
+
+        [Fact]
+        public void EPCDAL_decodes_a_plate_holding_the_letter_M()
+        {
+            Assert.Equal("京M12345", EPCDAL.getepc(EPCDAL.EPCData("京M12345", "8.5", "1"))[0]);
+        }
+
+        [Fact]
+        public void M1_card_block_written_with_the_whole_16_character_key_decrypts()
+        {
+            // the block as a card issuer writes it: DES (ECB) under all 8 bytes of the key
+            byte[] kuai = { 0xAA, 0x12, 0x34, 0x56, 0x78, 0x90, 0x12, 0x34, 0x56, 0x78, 0, 0, 0, 0, 0, 0 };
+            DES des = DES.Create();
+            des.Mode = CipherMode.ECB;
+            des.Padding = PaddingMode.None;
+            byte[] mi = des.CreateEncryptor(new byte[] { 0x01, 0x23, 0x45, 0x67, 0x89, 0xAB, 0xCD, 0xEF }, new byte[8]).TransformFinalBlock(kuai, 0, 16);
+            Assert.Equal("AA123456789012345678000000000000", new mycard().jiemishuju("0123456789ABCDEF", BitConverter.ToString(mi).Replace("-", "")));
         }
 
         [Fact]
