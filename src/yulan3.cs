@@ -188,7 +188,7 @@ namespace JALBELIO
                 else
                 {
                     // Only exact names "yangshi1" to "yangshi24" are matched. Any other value
-                    // prints nothing. A null value throws, which the outer catch absorbs.
+                    // prints nothing. A null value throws, and the outer catch shows the error.
                     if (Form1denglu.main.paicheyangshi.Equals("yangshi1"))
                     {
                         paiche1 rpt = new paiche1();
@@ -410,8 +410,9 @@ namespace JALBELIO
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
     }
