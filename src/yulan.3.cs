@@ -28,8 +28,9 @@ namespace JALBELIO
                 }
                 jicishu(liushuihao, dt);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
