@@ -32,8 +32,9 @@ namespace JALBELIO
                 }
                 yulan.jicishu(liushuihao, dt);
             }
-            catch
+            catch (System.Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
