@@ -67,6 +67,45 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Weigh_slip_keeps_the_weighers_name_when_the_remark_is_on()
+        {
+            var m = Main();
+            m.qiyongbei1 = "1"; m.bei1name = "备注"; m.jianbang = "司磅员张三";
+            try
+            {
+                var r = new WeighSlipReport2();
+                r.DataSource = Emp();
+                r.Run(true);
+                var texts = Assert.Single(r.Document.Pages).Texts.ToList();
+                Assert.Contains("司磅员张三", texts);
+                Assert.Contains("备注:", texts);
+            }
+            finally { m.qiyongbei1 = ""; m.jianbang = ""; }
+        }
+
+        [Fact]
+        public void Slip_6_captions_the_fifth_remark_with_its_name_when_that_remark_is_on()
+        {
+            var m = Main();
+            m.qiyongbei5 = "1";
+            try
+            {
+                var t = Emp();
+                t.Columns.Add("bei5name");
+                t.Columns.Add("bei5");
+                t.Rows[0]["bei5name"] = "车队"; t.Rows[0]["bei5"] = "一队";
+                var r = new WeighSlipReport6();
+                r.DataSource = t;
+                r.Run(true);
+                var texts = Assert.Single(r.Document.Pages).Texts.ToList();
+                Assert.Contains("车队", texts);
+                Assert.Contains("一队", texts);
+                Assert.DoesNotContain("大写", texts);
+            }
+            finally { m.qiyongbei5 = ""; }
+        }
+
+        [Fact]
         public void Double_print_mode_prints_the_slip_twice_to_the_second_printer()
         {
             var m = Main();
