@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using DataDynamics.ActiveReports.Document;
 using JALBELIO;
 using Xunit;
@@ -143,6 +144,21 @@ namespace JALBELIO.Tests
             Assert.Contains("派车打印机", file);
             using (var page = Image.FromFile(file))
                 Assert.Equal(new Size(282, 512), page.Size);
+        }
+
+        [Fact]
+        public void Dispatch_preview_fills_emp_from_the_record_with_that_serial_not_one_containing_it()
+        {
+            AccessHelper.ExecuteNonQuery(sql.Connection("master"), "create database paiche");
+            new shujukuDAL().CreatTable(sql.Connection("paiche"));
+            var m = Main();
+            m.strDSNbendi = m.SQL = sql.Connection("paiche");
+            AccessHelper.ExecuteNonQuery(m.SQL, "insert into emp (liushuihao) values (@p0)", "");
+            foreach (var l in new[] { "A1 0001", "A1 00012" })
+                AccessHelper.ExecuteNonQuery(m.SQL, "insert into chengzhong (liushuihao, chehao, maozhong, pizhong, jingzhong, shizhong, maozhongshijian, pizhongshijian, riqi) values (@p0, @p1, 35260, 15100, 20160, 20160, @p2, @p2, @p2)", l, "京A" + l.Substring(3), "2024-03-05 10:20:30");
+            using (var f = new Paicheyulan("zhengchang", "yangshi19", "A1 0001"))
+                f.GetType().GetMethod("tianchongemp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { "A1 0001", "chicibuzhixing" });
+            Assert.Equal("京A0001", AccessHelper.ExecuteScalar(m.SQL, "select chehao from emp"));
         }
     }
 }
