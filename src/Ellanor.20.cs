@@ -782,9 +782,8 @@ namespace JALBELIO
 								}
 								catch
 								{
+									return;
 								}
-								// The counter is written back even if the insert above threw, so a
-								// failed insert still uses up a serial number.
 								string cmdText4 = "UPDATE liushuihao set yucunliushui='" + num2 + "'";
 								try
 								{
