@@ -969,7 +969,7 @@ namespace JALBELIO
 								// The cap values are loaded only when fajianbaocun is "11".
 								if (Form1denglu.main.fajianbaocun == "11")
 								{
-									this.fengding = Convert.ToDouble(dataRow[3].ToString());
+									this.fengding = Convert.ToDouble(dataRow["fengding"].ToString());
 									this.fengding2 = Convert.ToDouble(dataRow["fengding2"]);
 								}
 							}
