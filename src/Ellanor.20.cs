@@ -305,6 +305,8 @@ namespace JALBELIO
                         xinzhongxin.Syn_SetUserLifeEType(1, 1);
                         if (xinzhongxin.Syn_OpenPort(m_iPort) == 0)
                         {
+                            try
+                            {
                             if (xinzhongxin.Syn_SetMaxRFByte(m_iPort, 80, 0) == 0)
                             {
                                 int num6 = xinzhongxin.Syn_StartFindIDCard(m_iPort, ref array2[0], 0);
@@ -375,6 +377,11 @@ namespace JALBELIO
                                 {
                                     System.Windows.Forms.MessageBox.Show("读取身份证信息错误!", "操作提示!");
                                 }
+                            }
+                            }
+                            finally
+                            {
+                                xinzhongxin.Syn_ClosePort(m_iPort);
                             }
                         }
                         else
