@@ -14,8 +14,7 @@ namespace JALBELIO
         /// </summary>
         private void chuliyucun()
         {
-            // Any failure in reading or parsing is swallowed here, and the deduction block below
-            // still runs with the current field values.
+            // Any failure in reading or parsing is swallowed here, and no deduction is made.
             try
             {
                 string SelectSQL = "select yukuan,yudun,yucunliushui,bencicundun,bencicunkuan,yuduntixing,yukuantixing from yucunkuan where danwei='" + sqlzhuanyi(comboBox3.Text.Trim()) + "' and biaozhi= '正在执行' ";
@@ -46,7 +45,7 @@ namespace JALBELIO
                     yukuantixing = Convert.ToDouble(dtrow["yukuantixing"]);
                 }
             }
-            catch { }
+            catch { return; }
             {
                 try
                 {
