@@ -547,9 +547,16 @@ namespace JALBELIO
                 {
                     #region 稳定性多个判断
 
-                    // Weighing goes on if stability checking is off (qiyongwending "0") or either
-                    // scale reports stable.
-                    if (Form1denglu.main.qiyongwending == "0" || Form1denglu.main.wendingd1 == true || Form1denglu.main.wendingd2 == true)
+                    // Weighing goes on if stability checking is off (qiyongwending "0") or the
+                    // scale being read reports stable: the one reading above zero alone, else the
+                    // one named in textBox10. When no scale is read (an axle sum on the gross
+                    // form, or an offline tare), either flag is enough.
+                    double zhong1 = double.Parse(Form1denglu.main.getshuju());
+                    double zhong2 = double.Parse(Form1denglu.main.getshuju2());
+                    bool du = !(maopi == "mz" && qiuhe != 0) && !(maopi == "pz" && !youxiaozhi);
+                    bool yong1 = du && ((zhong1 > 0 && zhong2 <= 0) || (!(zhong2 > 0 && zhong1 <= 0) && textBox10.Text.Trim() == "1号秤"));
+                    bool yong2 = du && ((zhong2 > 0 && zhong1 <= 0) || (!(zhong1 > 0 && zhong2 <= 0) && textBox10.Text.Trim() == "2号秤"));
+                    if (Form1denglu.main.qiyongwending == "0" || (yong1 ? Form1denglu.main.wendingd1 : (yong2 ? Form1denglu.main.wendingd2 : (Form1denglu.main.wendingd1 || Form1denglu.main.wendingd2))))
                     {
                         try
                         {
@@ -1412,8 +1419,8 @@ namespace JALBELIO
                     }
                     else
                     {
-                        // Neither scale is stable and stability checking is on, so nothing is
-                        // filled in.
+                        // The scale being read is not stable and stability checking is on, so
+                        // nothing is filled in.
                         MessageBox.Show("重量不稳定！");
                     }
                     #endregion
