@@ -250,9 +250,14 @@ namespace JALBELIO
                         return;
                     }
                 }
-                // The stability check rejects only when neither scale reports stable. One stable
-                // scale is enough, even if it is not the scale that ends up being read.
-                if (((Form1denglu.main.qiyongwending != "0") && !Form1denglu.main.wendingd1) && !Form1denglu.main.wendingd2)
+                // The stability check rejects when the scale that would be read does not report
+                // stable: the one reading above zero alone, else the one named in textBox10. When
+                // neither is read, either stable flag is enough.
+                double zhong1 = double.Parse(Form1denglu.main.getshuju());
+                double zhong2 = double.Parse(Form1denglu.main.getshuju2());
+                bool yong1 = (zhong1 > 0.0 && zhong2 <= 0.0) || (!(zhong2 > 0.0 && zhong1 <= 0.0) && this.textBox10.Text.Trim() == "1号秤");
+                bool yong2 = (zhong2 > 0.0 && zhong1 <= 0.0) || (!(zhong1 > 0.0 && zhong2 <= 0.0) && this.textBox10.Text.Trim() == "2号秤");
+                if ((Form1denglu.main.qiyongwending != "0") && !(yong1 ? Form1denglu.main.wendingd1 : (yong2 ? Form1denglu.main.wendingd2 : (Form1denglu.main.wendingd1 || Form1denglu.main.wendingd2))))
                 {
                     MessageBox.Show("重量不稳定！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
@@ -453,7 +458,11 @@ namespace JALBELIO
                         return;
                     }
                 }
-                if (((Form1denglu.main.qiyongwending != "0") && !Form1denglu.main.wendingd1) && !Form1denglu.main.wendingd2)
+                double zhong1 = double.Parse(Form1denglu.main.getshuju());
+                double zhong2 = double.Parse(Form1denglu.main.getshuju2());
+                bool yong1 = (zhong1 > 0.0 && zhong2 <= 0.0) || (!(zhong2 > 0.0 && zhong1 <= 0.0) && this.textBox10.Text.Trim() == "1号秤");
+                bool yong2 = (zhong2 > 0.0 && zhong1 <= 0.0) || (!(zhong1 > 0.0 && zhong2 <= 0.0) && this.textBox10.Text.Trim() == "2号秤");
+                if ((Form1denglu.main.qiyongwending != "0") && !(yong1 ? Form1denglu.main.wendingd1 : (yong2 ? Form1denglu.main.wendingd2 : (Form1denglu.main.wendingd1 || Form1denglu.main.wendingd2))))
                 {
                     MessageBox.Show("重量不稳定！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
