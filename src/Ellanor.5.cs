@@ -244,18 +244,19 @@ namespace JALBELIO
                         string liushuibiao = "select zuida,jinliu,xiaoliu,neiliu,pingzhengbianhao from liushuihao";
                         DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, liushuibiao);
                         // Only the last row's values survive the loop. An empty table leaves every
-                        // counter at 0, so the serial becomes the date plus "0000000".
+                        // counter at 0, so the serial becomes the date, liushuijihao and "000000".
                         foreach (DataRow rrr in dt.Rows)
                         {
                             // The next serial is the stored maximum plus one. For example, a
-                            // stored zuida of 41 gives the date followed by "0000042".
+                            // stored zuida of 41 gives the date, then liushuijihao, then "000042",
+                            // as chanshengliushuihao does.
                             zuidazhi = int.Parse(rrr[0].ToString()) + 1;
                             rijin = int.Parse(rrr[1].ToString());
                             rixiao = int.Parse(rrr[2].ToString());
                             rinei = int.Parse(rrr[3].ToString());
                             bianhaozhi = int.Parse(rrr[4].ToString()) + 1;
                         }
-                        label44.Text = DateTime.Now.ToString("yyyy-MM-dd ") + zuidazhi.ToString().PadLeft(7, '0');
+                        label44.Text = DateTime.Now.ToString("yyyy-MM-dd ") + Form1denglu.main.liushuijihao + zuidazhi.ToString().PadLeft(6, '0');
                         
                         // Unless the daily rule is on, the display serial is the same as the
                         // global one.
