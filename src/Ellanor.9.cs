@@ -17,6 +17,7 @@ namespace JALBELIO
 		private void yucunbaocun()
 		{
 			string yuchehao = chehaoBox.Text.Trim() + textBox3.Text.Trim();
+			string chenghao = textBox10.Text;
 			try
 			{
 				if (textBox11.Text.Trim().Length == 0)
@@ -324,7 +325,7 @@ namespace JALBELIO
 				//条码秤标志
 				if (Form1denglu.main.jiluB == "1")
 				{
-					if (textBox10.Text == "2号秤")
+					if (chenghao == "2号秤")
 					{
 						Form1denglu.main.baocunblg2 = false;
 					}
