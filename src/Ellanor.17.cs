@@ -450,7 +450,7 @@ namespace JALBELIO
                     }
 
                     // quweishu is the size of one step in the last shown digit. Any decimals
-                    // setting other than 0, 1 or 2 is treated as 1.
+                    // setting other than 0, 1, 2 or 3 is treated as 1.
                     if (Form1denglu.main.yunfeixiaoshuwei == "0")
                     {
                         quweishu = 1;
@@ -462,6 +462,10 @@ namespace JALBELIO
                     else if (Form1denglu.main.yunfeixiaoshuwei == "2")
                     {
                         quweishu = 0.01;
+                    }
+                    else if (Form1denglu.main.yunfeixiaoshuwei == "3")
+                    {
+                        quweishu = 0.001;
                     }
                     else
                     {
