@@ -708,12 +708,10 @@ namespace JALBELIO
                                 }
                                 catch
                                 {
-
-
+                                    return;
                                 }
-                                // The counter is written back after the insert whatever the
-                                // insert's outcome, because insert errors are swallowed. It is not
-                                // advanced when the plate already exists.
+                                // The counter is written back only after the insert succeeds. It
+                                // is not advanced when the plate already exists.
                                 string jj = "UPDATE liushuihao set yucunliushui='" + xx + "'";
                                 try
                                 {
