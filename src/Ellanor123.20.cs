@@ -248,6 +248,8 @@ namespace JALBELIO
                         iTmp = xinzhongxin.Syn_OpenPort(m_iPort);
                         if (iTmp == 0)
                         {
+                            try
+                            {
                             iTmp = xinzhongxin.Syn_SetMaxRFByte(m_iPort, 0x50, 0);
                             if (iTmp == 0)
                             {
@@ -330,6 +332,11 @@ namespace JALBELIO
                                 {
                                     MessageBox.Show("读取身份证信息错误!", "操作提示!");
                                 }
+                            }
+                            }
+                            finally
+                            {
+                                xinzhongxin.Syn_ClosePort(m_iPort);
                             }
                         }
                         else
