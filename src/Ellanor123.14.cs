@@ -47,6 +47,7 @@ namespace JALBELIO
             }
             catch
             {
+                return;
             }
 
 
