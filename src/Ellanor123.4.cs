@@ -558,7 +558,12 @@ namespace JALBELIO
 
 
                             // （2011年）11月5号之后协议判断
-                            if (Form1denglu.main.qiyongwending == "0" || Form1denglu.main.wendingd1 || Form1denglu.main.wendingd2)
+                            double zhong1 = double.Parse(Form1denglu.main.getshuju());
+                            double zhong2 = double.Parse(Form1denglu.main.getshuju2());
+                            bool du = !(maopi == "mz" && TotalWeight != 0);
+                            bool yong1 = du && ((zhong1 > 0 && zhong2 <= 0) || (!(zhong2 > 0 && zhong1 <= 0) && textBox10.Text.Trim() == "1号秤"));
+                            bool yong2 = du && ((zhong2 > 0 && zhong1 <= 0) || (!(zhong1 > 0 && zhong2 <= 0) && textBox10.Text.Trim() == "2号秤"));
+                            if (Form1denglu.main.qiyongwending == "0" || (yong1 ? Form1denglu.main.wendingd1 : (yong2 ? Form1denglu.main.wendingd2 : (Form1denglu.main.wendingd1 || Form1denglu.main.wendingd2))))
                             {
 
                                 //2011年11月5以后新增开启稳定自动保存
