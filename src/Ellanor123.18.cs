@@ -195,9 +195,14 @@ namespace JALBELIO
 
 
 
-            // Weighing goes ahead when the stability check is turned off ("0") or when either
-            // scale reports stable. Otherwise only a message is shown and nothing is changed.
-            if (Form1denglu.main.qiyongwending == "0" || Form1denglu.main.wendingd1 || Form1denglu.main.wendingd2)
+            // Weighing goes ahead when the stability check is turned off ("0") or when the scale
+            // being read reports stable: the one reading above zero alone, else the one named in
+            // textBox10. Otherwise only a message is shown and nothing is changed.
+            double zhong1 = double.Parse(Form1denglu.main.getshuju());
+            double zhong2 = double.Parse(Form1denglu.main.getshuju2());
+            bool yong1 = (zhong1 > 0 && zhong2 <= 0) || (!(zhong2 > 0 && zhong1 <= 0) && textBox10.Text.Trim() == "1号秤");
+            bool yong2 = (zhong2 > 0 && zhong1 <= 0) || (!(zhong1 > 0 && zhong2 <= 0) && textBox10.Text.Trim() == "2号秤");
+            if (Form1denglu.main.qiyongwending == "0" || (yong1 ? Form1denglu.main.wendingd1 : (yong2 ? Form1denglu.main.wendingd2 : (Form1denglu.main.wendingd1 || Form1denglu.main.wendingd2))))
             {
                 // Scale 1 is chosen only when it alone reads above zero. It is then recorded in
                 // textBox10 for later captures.
@@ -416,7 +421,11 @@ namespace JALBELIO
 
 
 
-            if (Form1denglu.main.qiyongwending == "0" || Form1denglu.main.wendingd1 || Form1denglu.main.wendingd2)
+            double zhong1 = double.Parse(Form1denglu.main.getshuju());
+            double zhong2 = double.Parse(Form1denglu.main.getshuju2());
+            bool yong1 = (zhong1 > 0 && zhong2 <= 0) || (!(zhong2 > 0 && zhong1 <= 0) && textBox10.Text.Trim() == "1号秤");
+            bool yong2 = (zhong2 > 0 && zhong1 <= 0) || (!(zhong1 > 0 && zhong2 <= 0) && textBox10.Text.Trim() == "2号秤");
+            if (Form1denglu.main.qiyongwending == "0" || (yong1 ? Form1denglu.main.wendingd1 : (yong2 ? Form1denglu.main.wendingd2 : (Form1denglu.main.wendingd1 || Form1denglu.main.wendingd2))))
             {
                 if (double.Parse(Form1denglu.main.getshuju()) > 0 && double.Parse(Form1denglu.main.getshuju2()) <= 0)
                 {
