@@ -284,9 +284,10 @@ private void button4_Click(object sender, EventArgs e)
                         pingzhengbianhao2 = int.Parse(row[4].ToString()) + 1;
 
                     }
-                    // The serial is the date plus the next number padded to 7 digits, e.g. a
-                    // stored 41 gives "yyyy-MM-dd 0000042".
-                    label44.Text = DateTime.Now.ToString("yyyy-MM-dd ") + zuida.ToString().PadLeft(7, '0');
+                    // The serial is the date, liushuijihao and the next number padded to 6
+                    // digits, as chanshengliushuihao builds it, e.g. a stored 41 gives
+                    // "yyyy-MM-dd " + liushuijihao + "000042".
+                    label44.Text = DateTime.Now.ToString("yyyy-MM-dd ") + Form1denglu.main.liushuijihao + zuida.ToString().PadLeft(6, '0');
 
                     if (Form1denglu.main.liushuiguize == "dangri")
                     {
