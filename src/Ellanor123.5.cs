@@ -647,10 +647,14 @@ private void button4_Click(object sender, EventArgs e)
                 {
                     textBox9.Text = Form1denglu.main.qian66.ToString();
                 }
+                else
+                {
+                    textBox9.Text = "0";
+                }
 
-                    // Mode 2 has no rate fallback. A weight outside every bracket keeps whatever
-                    // textBox9 already held, and an empty or non-numeric value makes this Parse
-                    // throw out of the method.
+                    // Mode 2 has no rate fallback. A weight outside every bracket is charged 0,
+                    // and an empty or non-numeric bracket fee makes this Parse throw out of the
+                    // method.
                     double dd5 = double.Parse(textBox9.Text);
                     label39.Text = textBox9.Text.Trim();
                     textBox51.Text = label39.Text;
