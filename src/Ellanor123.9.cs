@@ -386,6 +386,7 @@ namespace JALBELIO
         private void yucunbaocun()
         {
             string plate = this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim();
+            string chenghao = this.textBox10.Text;
             try
             {
                 // Blank fields are filled with "0" before any parsing, as in zhixingbaocun.
@@ -726,11 +727,11 @@ namespace JALBELIO
                 this.checkBox1.Enabled = false;
                 Form1denglu.main.pibaocun = true;
                 Form1denglu.main.maobaocun = true;
-                // textBox10 reading "2号秤" selects the second scale's flag. Every other value
-                // resets the first.
+                // textBox10 reading "2号秤" on entry selects the second scale's flag (qingchu
+                // empties it after a save). Every other value resets the first.
                 if (Form1denglu.main.jiluB == "1")
                 {
-                    if (this.textBox10.Text == "2号秤")
+                    if (chenghao == "2号秤")
                     {
                         Form1denglu.main.baocunblg2 = false;
                     }
