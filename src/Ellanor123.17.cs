@@ -287,9 +287,9 @@ namespace JALBELIO
             if (Form1denglu.main.yuanjiaquzheng == "1")//四舍五入
             {
                 // At 5 or more, the amount added lifts the last digit up to ten, using a step of
-                // 1, 0.1 or 0.01 for 0, 1 or 2 decimals. For example, 657 + 3 = 660, or 123.46 + 4
-                // × 0.01 = 123.50. The result is written with plain ToString, not with fixed
-                // decimals.
+                // 1, 0.1, 0.01 or 0.001 for 0, 1, 2 or 3 decimals. For example, 657 + 3 = 660, or
+                // 123.46 + 4 × 0.01 = 123.50. The result is written with plain ToString, not with
+                // fixed decimals.
                 if (double.Parse(danweishu) >= 5)
                 {
                     string fsrShju = "0";
@@ -311,6 +311,10 @@ namespace JALBELIO
                     else if (Form1denglu.main.yunfeixiaoshuwei == "2")
                     {
                         shuls = 0.01;
+                    }
+                    else if (Form1denglu.main.yunfeixiaoshuwei == "3")
+                    {
+                        shuls = 0.001;
                     }
                     else
                     {
