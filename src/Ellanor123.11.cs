@@ -106,15 +106,15 @@ namespace JALBELIO
                 DateTime dt = DateTime.Parse(Form1denglu.main.zidongshijian2);
 
                 //计算时间差
-                shijiancha = (DateTime.Now - dt).Minutes;
+                shijiancha = (int)(DateTime.Now - dt).TotalMinutes;
             }
             catch { }
 
             //0 可以清空数据并存储
             try
             {
-                // If the date did not parse, shijiancha stays 0. Minutes is only the minute part
-                // of the span, so 1 h 5 min stores 5.
+                // If the date did not parse, shijiancha stays 0. TotalMinutes is the whole span
+                // in minutes, so 1 h 5 min stores 65.
                 string sql = "UPDATE chengzhong2 set shangchuan='未上传',zhuangtai='正常',beiyong1 = '" + EscapeSql(serialNumberLabel.Text) + "'";
 
                 // The "dangri" rule takes the serial from zidingliushui; any other rule uses the
@@ -185,11 +185,11 @@ namespace JALBELIO
                 try
                 {
                     tianshu = tsp.Days;
-                    fenshicha = tsp.Minutes;
+                    fenshicha = (int)tsp.TotalMinutes;
                     // Hours ranges from -23 to 23. Stripping "-" gives its size, so -3 becomes 3.
                     // Days is 0 only for spans under one day.
                     xiaoshicha = int.Parse(tsp.Hours.ToString().Replace("-", ""));
-                    // shijiancha gets this unsigned minute part, not the total minutes.
+                    // shijiancha gets these unsigned total minutes.
                     fenshicha = int.Parse(fenshicha.ToString().Replace("-", ""));
                 }
                 catch { }
@@ -294,7 +294,7 @@ namespace JALBELIO
                 try
                 {
                     tianshu = s.Days;
-                    fenshicha = s.Minutes;
+                    fenshicha = (int)s.TotalMinutes;
                     // Same rule as scale 1: the sign of the hour and minute parts is dropped.
                     xiaoshicha = int.Parse(s.Hours.ToString().Replace("-", ""));
                     fenshicha = int.Parse(fenshicha.ToString().Replace("-", ""));
@@ -414,7 +414,7 @@ namespace JALBELIO
                 DateTime dt = DateTime.Parse(Form1denglu.main.zidongshijian1);
 
                 //计算时间差
-                shijiancha = (DateTime.Now - dt).Minutes;
+                shijiancha = (int)(DateTime.Now - dt).TotalMinutes;
             }
             catch { }
 
@@ -449,8 +449,8 @@ namespace JALBELIO
 
 
 
-                // If zidongshijian1 did not parse, shijiancha stays 0. Only the minute part is
-                // kept, so 2 h 10 min stores 10.
+                // If zidongshijian1 did not parse, shijiancha stays 0. The whole span is kept in
+                // minutes, so 2 h 10 min stores 130.
                 sql += ",baocunzhong='" + quzhong + "',bangcha='" + Convert.ToDouble(danbiaocha.ToString("f2")) + "',baocunshijian='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',shijiancha='" + shijiancha + "' ";
 
 
