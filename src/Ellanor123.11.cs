@@ -115,7 +115,7 @@ namespace JALBELIO
             {
                 // If the date did not parse, shijiancha stays 0. TotalMinutes is the whole span
                 // in minutes, so 1 h 5 min stores 65.
-                string sql = "UPDATE chengzhong2 set shangchuan='未上传',zhuangtai='正常',beiyong1 = '" + EscapeSql(serialNumberLabel.Text) + "'";
+                string sql = "UPDATE chengzhong2 set shangchuan='未上传',zhuangtai='" + (Math.Abs(danbiaocha) > 200 ? "磅差过大" : "正常") + "',beiyong1 = '" + EscapeSql(serialNumberLabel.Text) + "'";
 
                 // The "dangri" rule takes the serial from zidingliushui; any other rule uses the
                 // trimmed jinxiaoneil text.
