@@ -747,7 +747,7 @@ namespace JALBELIO
                                 {
                                     AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlc);//保存车辆信息
                                 }
-                                catch { }
+                                catch { return; }
 
                                 //更新流水号
                                 string sqlchel = "UPDATE liushuihao set yucunliushui='" + liushuihao + "'";
