@@ -319,6 +319,8 @@ namespace JALBELIO
                             iRet = xinzhongxin.Syn_OpenPort(iPort);
                             if (iRet == 0)
                             {
+                                try
+                                {
                                 iRet = xinzhongxin.Syn_SetMaxRFByte(iPort, 80, 0);
                                 if (iRet == 0)
                                 {
@@ -390,6 +392,11 @@ namespace JALBELIO
                                         MessageBox.Show("读取身份证信息错误!", "操作提示!");
                                     }
 
+                                }
+                                }
+                                finally
+                                {
+                                    xinzhongxin.Syn_ClosePort(iPort);
                                 }
                             }
                             else
