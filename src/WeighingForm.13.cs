@@ -417,6 +417,7 @@ namespace JALBELIO
                             // is disposed before the reader writes image.bmp again.
                             if (image != null)
                             {
+                                this.pictureBox2.Image = null;
                                 image.Dispose();
                                 image = null;
                             }
