@@ -127,7 +127,7 @@ namespace JALBELIO
                     yukuantixing = Convert.ToDouble(dtrow["yukuantixing"]);
                 }
             }
-            catch { }
+            catch { return; }
             try
             {
                 if (ThresholdRate != 0.044 || yudundun != 0.044)
