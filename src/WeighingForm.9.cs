@@ -500,11 +500,11 @@ namespace JALBELIO
             try
             {
                 // If zidongshijian2 is empty or cannot be parsed, the exception is swallowed and
-                // shijiancha is saved as 0. Minutes is only the minutes part of the span (0 to
-                // 59), so 1 h 5 min stores 5.
+                // shijiancha is saved as 0. The whole span is stored in minutes, so 1 h 5 min
+                // stores 65.
                 DateTime t1 = System.DateTime.Parse(Form1denglu.main.zidongshijian2);
                 DateTime t2 = System.DateTime.Now;
-                minute = (t2 - t1).Minutes;
+                minute = (int)(t2 - t1).TotalMinutes;
             }
             catch
             {
@@ -558,10 +558,10 @@ namespace JALBELIO
                 try
                 {
                     int day = nCha.Days;
-                    minute2 = nCha.Minutes; ;//获取相差的分钟数
-                    // Hours and Minutes are parts of the span, not totals. Stripping "-" turns a
-                    // negative part into its size, e.g. -1 becomes 1, so a zdtuishi1 slightly in
-                    // the future still counts as close.
+                    minute2 = (int)nCha.TotalMinutes; ;//获取相差的分钟数
+                    // Hours is a part of the span, not a total. Stripping "-" turns a negative
+                    // value into its size, e.g. -1 becomes 1, so a zdtuishi1 slightly in the
+                    // future still counts as close.
                     hour = int.Parse(nCha.Hours.ToString().Replace("-", ""));
                     minute2 = int.Parse(minute2.ToString().Replace("-", ""));
                 }
@@ -641,7 +641,7 @@ namespace JALBELIO
                 try
                 {
                     int day = nCha.Days;
-                    minute2 = nCha.Minutes; ;//获取相差的分钟数
+                    minute2 = (int)nCha.TotalMinutes; ;//获取相差的分钟数
                     hour = int.Parse(nCha.Hours.ToString().Replace("-", ""));
                     minute2 = int.Parse(minute2.ToString().Replace("-", ""));
                 }
@@ -746,11 +746,11 @@ namespace JALBELIO
             bangcha = quzhong - Form1denglu.main.zidongzhong1;
             try
             {
-                // If zidongshijian1 is empty or cannot be parsed, shijiancha is saved as 0. Only
-                // the minutes part of the span is kept, so it is 0 to 59.
+                // If zidongshijian1 is empty or cannot be parsed, shijiancha is saved as 0. The
+                // whole span is stored in minutes, so 1 h 5 min stores 65.
                 DateTime t1 = System.DateTime.Parse(Form1denglu.main.zidongshijian1);
                 DateTime t2 = System.DateTime.Now;
-                minute = (t2 - t1).Minutes;
+                minute = (int)(t2 - t1).TotalMinutes;
             }
             catch
             {
