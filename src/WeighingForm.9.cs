@@ -512,8 +512,8 @@ namespace JALBELIO
 
             try
             {
-                // On scale two this path always writes zhuangtai as 正常, with no bangcha limit.
-                string sql3 = "UPDATE chengzhong2 set shangchuan='未上传',zhuangtai='正常',beiyong1 = '" + EscapeSqlLiteral(this.SerialNumberLabel.Text) + "'";
+                // As on scale one, a bangcha over 200 marks the record 磅差过大.
+                string sql3 = "UPDATE chengzhong2 set shangchuan='未上传',zhuangtai='" + (Math.Abs(bangcha) > 200 ? "磅差过大" : "正常") + "',beiyong1 = '" + EscapeSqlLiteral(this.SerialNumberLabel.Text) + "'";
                 if (Form1denglu.main.liushuiguize == "dangri")
                 {
                     sql3 = sql3 + ",jinxiaoliushui='" + EscapeSqlLiteral(this.zidingliushui.Text) + "'";
