@@ -77,7 +77,6 @@ namespace JALBELIO
 
                                 double d1 = double.Parse(textBox5.Text.Trim());//获取口数并转为double
                                 zhijiekouzhong = jingzhong - d1;
-                                label38.Text = label23.Text.Trim();//净重等于毛重
 
                                 // In kg mode the digit count comes from baoliuweishu, and
                                 // otherwise from zhongliangweishu. For example, "F" + 2 gives
@@ -85,10 +84,12 @@ namespace JALBELIO
                                 if (Form1denglu.main.kgdun == "kg")
                                 {
                                     shijikouliang = d1.ToString("F" + Form1denglu.main.baoliuweishu);
+                                    label38.Text = zhijiekouzhong.ToString("F" + Form1denglu.main.baoliuweishu);
                                 }
                                 else
                                 {
                                     shijikouliang = d1.ToString("F" + Form1denglu.main.zhongliangweishu);//落料箱千克重量为口数处理后结果
+                                    label38.Text = zhijiekouzhong.ToString("F" + Form1denglu.main.zhongliangweishu);
                                 }
 
                                 zhongliang = "0";//落料箱计算重量为0
