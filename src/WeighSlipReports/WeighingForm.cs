@@ -771,7 +771,7 @@ namespace JALBELIO
                 {
                     Running11 = false;
                     yulan.dayin(Form1denglu.main.morenbangdan, SerialNumberLabel.Text.Trim(), dayincishu.ToString());
-                    xiaochaqu();
+                    this.BeginInvoke(new MethodInvoker(xiaochaqu));
                     Thread.Sleep(800);
                 }
             }
