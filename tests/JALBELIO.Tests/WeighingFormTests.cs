@@ -268,6 +268,18 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Deduction_by_count_without_an_item_shows_the_net_less_the_count()
+        {
+            main.qiyonglingkou = "1";
+            main.gongshikouzhong = "相乘";
+            main.baoliuweishu = "2";
+            WeighingForm pz = Huipi("J20202");
+            Kongjian<TextBox>(pz, "textBox5").Text = "100";
+            Do(pz, "textBox5_KeyUp", new KeyEventArgs(Keys.D0));
+            Assert.Equal("15060.00", Wenzi(pz, "label38"));
+        }
+
+        [Fact]
         public void In_tonnes_a_net_of_whole_tonnes_drops_only_its_zero_fraction()
         {
             main.kgdun = "吨";
