@@ -532,9 +532,13 @@ namespace JALBELIO
 
                     }
                     // The weight is taken only when stability checking is off (qiyongwending "0")
-                    // or either scale reports stable. The check is not tied to the scale actually
-                    // read.
-                    if (Form1denglu.main.qiyongwending == "0" || Form1denglu.main.wendingd1 == true || Form1denglu.main.wendingd2 == true)
+                    // or the scale being read reports stable: the one reading above zero alone,
+                    // else the one named in textBox10.
+                    double zhong1 = double.Parse(Form1denglu.main.getshuju());
+                    double zhong2 = double.Parse(Form1denglu.main.getshuju2());
+                    bool yong1 = (zhong1 > 0 && zhong2 <= 0) || (!(zhong2 > 0 && zhong1 <= 0) && textBox10.Text.Trim() == "1号秤");
+                    bool yong2 = (zhong2 > 0 && zhong1 <= 0) || (!(zhong1 > 0 && zhong2 <= 0) && textBox10.Text.Trim() == "2号秤");
+                    if (Form1denglu.main.qiyongwending == "0" || (yong1 ? Form1denglu.main.wendingd1 : (yong2 ? Form1denglu.main.wendingd2 : (Form1denglu.main.wendingd1 || Form1denglu.main.wendingd2))))
                     {
                         try
                         {
@@ -1170,7 +1174,7 @@ namespace JALBELIO
                     }
                     else
                     {
-                        // Neither scale reports stable, so nothing is written.
+                        // The scale being read does not report stable, so nothing is written.
                         System.Windows.Forms.MessageBox.Show("重量不稳定！");
                     }
                 }
