@@ -127,15 +127,15 @@ namespace JALBELIO
                         string liushuibiao = "select zuida,jinliu,xiaoliu,neiliu,pingzhengbianhao from liushuihao";
                         DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, liushuibiao);
                         // Only the last row's values survive the loop. An empty table leaves every
-                        // counter at 0, so the serial becomes the date plus "0000000".
+                        // counter at 0, so the serial ends in "000000".
                         foreach (DataRow rrr in dt.Rows)
                         {
                             // The next serial is the stored maximum plus one. For example, a
-                            // stored zuida of 41 gives the date followed by "0000042".
+                            // stored zuida of 41 gives the date, liushuijihao and "000042".
                             zuidazhi = int.Parse(rrr[0].ToString()) + 1;
                             bianhaozhi = int.Parse(rrr[4].ToString()) + 1;
                         }
-                        label44.Text = DateTime.Now.ToString("yyyy-MM-dd ") + zuidazhi.ToString().PadLeft(7, '0');
+                        label44.Text = DateTime.Now.ToString("yyyy-MM-dd ") + Form1denglu.main.liushuijihao + zuidazhi.ToString().PadLeft(6, '0');
                         
                         // Unless the daily rule is on, the display serial is the same as the
                         // global one.
