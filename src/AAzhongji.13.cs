@@ -1957,8 +1957,8 @@ namespace JALBELIO
                     else if (Form1denglu.main.kaiqishoufei == "2")
                     {
                         double zhongfl1 = double.Parse(yyy.ToString()) / xiaoyangl;
-                        // Mode "2" puts no lower bound on the first tier. If no tier matches,
-                        // textBox9 keeps whatever it held before.
+                        // Mode "2" puts no lower bound on the first tier. Outside every tier the
+                        // fee is 0.
                         if (zhongfl1 <= double.Parse(Form1denglu.main.baodi12))
                         {
                             this.textBox9.Text = Form1denglu.main.baodifei1;
@@ -1982,6 +1982,10 @@ namespace JALBELIO
                         else if (zhongfl1 >= Form1denglu.main.fenduan19 && zhongfl1 <= Form1denglu.main.fenduan21)
                         {
                             this.textBox9.Text = Form1denglu.main.qian66.ToString();
+                        }
+                        else
+                        {
+                            this.textBox9.Text = "0";
                         }
                         // The value is reparsed to normalise the tier text. A non-numeric tier
                         // value throws here and leaves the method.
