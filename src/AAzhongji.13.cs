@@ -1146,6 +1146,7 @@ namespace JALBELIO
         private void yucunbaocun()
         {
             string chehao = chehaoBox.Text.Trim() + textBox3.Text.Trim();
+            string chenghao = textBox10.Text;
             try
             {
                 // Blank fields are filled with "0" so the form holds numeric text after a
@@ -1381,12 +1382,11 @@ namespace JALBELIO
             }
             catch { }
             // Both save branches call qingchu before this point, and qingchu empties textBox10.
-            // After a confirmed save this test therefore sees "" and clears baocunblg. baocunblg2
-            // is cleared only when textBox10 still reads "2号秤", for example when the dialog was
-            // declined.
+            // The scale name is therefore read at the start of this method, so baocunblg2 is
+            // cleared whenever textBox10 read "2号秤" on entry.
             if (Form1denglu.main.jiluB == "1")
             {
-                if (textBox10.Text == "2号秤") { Form1denglu.main.baocunblg2 = false; }
+                if (chenghao == "2号秤") { Form1denglu.main.baocunblg2 = false; }
                 else { Form1denglu.main.baocunblg = false; }
             }
             // Cleared on every exit from this method, including after an exception.
