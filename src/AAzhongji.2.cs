@@ -64,14 +64,15 @@ namespace JALBELIO
 						{
 							double guozhong=double.Parse(textBox5.Text.Trim());
 							shizhongs=jingzhong-guozhong;
-							label38.Text=label23.Text.Trim();
                             if (Form1denglu.main.kgdun == "kg")
                             {
                                 shijikouliang = guozhong.ToString("F" + Form1denglu.main.baoliuweishu);
+                                label38.Text = shizhongs.ToString("F" + Form1denglu.main.baoliuweishu);
                             }
                             else
                             {
                                 shijikouliang = guozhong.ToString("F" + Form1denglu.main.zhongliangweishu);
+                                label38.Text = shizhongs.ToString("F" + Form1denglu.main.zhongliangweishu);
                             }
 							zhongliang="0";
 						}
