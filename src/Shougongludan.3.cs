@@ -292,9 +292,7 @@ namespace JALBELIO
 
                     if (Form1denglu.main.bei2xiao == "0")
                     {
-                        // This touches a form control from the worker thread and not through
-                        // Invoke.
-                        button6.Enabled = false;
+                        this.BeginInvoke(new MethodInvoker(delegate { button6.Enabled = false; }));
                     }
 
                     Thread.Sleep(800);
