@@ -237,8 +237,7 @@ namespace JALBELIO
                     yulan.dayin(Form1denglu.main.morenbangdan, liushuihaol.Text.Trim(), dayincishu.ToString());
                     if (Form1denglu.main.bei2xiao == "0")
                     {
-                        // This touches a control from the worker thread without Invoke.
-                        button6.Enabled = false;
+                        this.BeginInvoke(new MethodInvoker(delegate { button6.Enabled = false; }));
                     }
                     Thread.Sleep(800);
                 }
