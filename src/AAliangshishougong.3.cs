@@ -394,6 +394,11 @@ namespace JALBELIO
                                 textBox13.Text = zhi[1];
                                 label21.Text = chexingjine.ToString();//hcz  
                             }
+                            else
+                            {
+                                chexingjine = 0;
+                                chexingjianse = true;
+                            }
                         }
                         else
                         {
