@@ -740,7 +740,7 @@ namespace JALBELIO
                     double bei = Math.Pow(10, int.Parse(wei));
                     fang = Math.Truncate(fang * bei) / bei;
                 }
-                textBox34.Text = fang.ToString("f" + wei).Replace(".00", "");
+                textBox34.Text = System.Text.RegularExpressions.Regex.Replace(fang.ToString("f" + wei), @"\.00$", "");
             }
             catch { }
         }
