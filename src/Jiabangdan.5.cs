@@ -100,10 +100,11 @@ namespace JALBELIO
                             if (textBox65.Text.Length > 0 && Double.Parse(textBox65.Text) > 0)
                             {
                                 yunfeijine = yunshu * Double.Parse(textBox65.Text);
-                                // Formats to the configured decimals and strips ".00". With 2
-                                // decimals, 750 shows as "750" but 750.50 stays "750.50". With 1
-                                // decimal, "750.0" is left unchanged.
-                                textBox69.Text = yunfeijine.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                // Formats to the configured decimals and strips a trailing ".00".
+                                // With 2 decimals, 750 shows as "750" but 750.50 stays "750.50".
+                                // With 1 decimal, "750.0" is left unchanged.
+                                string yunfeijineText = yunfeijine.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                                textBox69.Text = yunfeijineText.EndsWith(".00") ? yunfeijineText.Substring(0, yunfeijineText.Length - 3) : yunfeijineText;
 
                                 // Keeps the rounded gross freight so that textBox63_KeyUp can
                                 // recompute the net when the deduction is typed by hand.
@@ -137,7 +138,8 @@ namespace JALBELIO
                                             if (Double.Parse(textBox44.Text) > Double.Parse(textBox10.Text))
                                             {
                                                 yunfeijian = Double.Parse(textBox3.Text)*kouleng;
-                                                textBox63.Text = yunfeijian.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                                string yunfeijianText = yunfeijian.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                                                textBox63.Text = yunfeijianText.EndsWith(".00") ? yunfeijianText.Substring(0, yunfeijianText.Length - 3) : yunfeijianText;
                                             }
                                         }
                                         else
@@ -161,7 +163,8 @@ namespace JALBELIO
                                             {
                                                 jisuan = Form1denglu.main.dancixiao * Double.Parse(textBox46.Text);
                                             }
-                                            textBox63.Text = jisuan.ToString("f" + Form1denglu.main.yunfeixiaoshuwei).Replace(".00", "");
+                                            string jisuanText = jisuan.ToString("f" + Form1denglu.main.yunfeixiaoshuwei);
+                                            textBox63.Text = jisuanText.EndsWith(".00") ? jisuanText.Substring(0, jisuanText.Length - 3) : jisuanText;
                                         }
                                         else
                                         {
