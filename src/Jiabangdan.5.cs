@@ -265,7 +265,7 @@ namespace JALBELIO
                     catch
                     { }
                     // Step is one unit of the last shown decimal place. Any yunfeixiaoshuwei other
-                    // than "0", "1" or "2" falls back to a step of 1.
+                    // than "0", "1", "2" or "3" falls back to a step of 1.
                     if (Form1denglu.main.yunfeixiaoshuwei == "0")
                     {
                         shengchongshu3 = 1;
@@ -278,6 +278,10 @@ namespace JALBELIO
                     {
                         shengchongshu3 = 0.01;
 
+                    }
+                    else if (Form1denglu.main.yunfeixiaoshuwei == "3")
+                    {
+                        shengchongshu3 = 0.001;
                     }
 
                     else
