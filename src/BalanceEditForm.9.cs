@@ -247,8 +247,8 @@ namespace JALBELIO
                     {
 
                     }
-                    // The step size is known only for 0, 1 and 2 decimals. Any other setting steps
-                    // by 1.
+                    // The step size is known only for 0, 1, 2 and 3 decimals. Any other
+                    // setting steps by 1.
                     if (Form1denglu.main.yunfeixiaoshuwei == "0")
                     {
                         yunfeiyiwei = 1;
@@ -260,6 +260,10 @@ namespace JALBELIO
                     else if (Form1denglu.main.yunfeixiaoshuwei == "2")
                     {
                         yunfeiyiwei = 0.01;
+                    }
+                    else if (Form1denglu.main.yunfeixiaoshuwei == "3")
+                    {
+                        yunfeiyiwei = 0.001;
                     }
                     else
                     {
