@@ -669,7 +669,7 @@ namespace JALBELIO
                     catch { }
 
                     // The step is one unit in the last shown decimal place. yunfeixiaoshuwei
-                    // values other than 0, 1 and 2 use a step of 1.
+                    // values other than 0, 1, 2 and 3 use a step of 1.
                     if (Form1denglu.main.yunfeixiaoshuwei == "0")
                     {
                         mystrtttt = 1;
@@ -681,6 +681,10 @@ namespace JALBELIO
                     else if (Form1denglu.main.yunfeixiaoshuwei == "2")
                     {
                         mystrtttt = 0.01;
+                    }
+                    else if (Form1denglu.main.yunfeixiaoshuwei == "3")
+                    {
+                        mystrtttt = 0.001;
                     }
                     else
                     {
