@@ -583,7 +583,7 @@ namespace JALBELIO
                     this.Text = "应收" + Form1denglu.main.bangfeiname.Replace("应收", "") + ":" + zhekoutext + "  找零折扣后实收:";
                     try
                     {
-                        textBox19.Text = textBox19.Text.Trim().Substring(0, textBox19.Text.Trim().Length - 1) + "0";
+                        textBox19.Text = jine.Substring(0, jine.Length - 1) + "0";
                     }
                     catch
                     {
