@@ -863,6 +863,7 @@ namespace JALBELIO
                         }
                         catch
                         {
+                            textBox21.Text = textBox21.Text.Substring(0, textBox21.Text.Length - 1) + "0";
                         }
                     }
                     catch
