@@ -796,6 +796,7 @@ namespace JALBELIO
                                         if (yunfeijinee > 0)
                                         {
                                             textBox66.Text = yunfeijinee.ToString();
+                                            textBox65.Text = "0";
                                             textBox63.Text = "0";
                                             textBox69.Text = yunfeijinee.ToString();
                                         }
