@@ -251,9 +251,12 @@ namespace JALBELIO
                                 {
                                     this.textBox19.Text = Form1denglu.main.qian66.ToString(amountFormat);
                                 }
-                                // If no tier matched, textBox19 still holds its earlier text and
-                                // that is parsed. Non-numeric text throws and skips the rest of
-                                // the fee calculation.
+                                else
+                                {
+                                    this.textBox19.Text = "0";
+                                }
+                                // If no tier matched, the fee is 0. Non-numeric text throws and
+                                // skips the rest of the fee calculation.
                                 double tierAmount = double.Parse(this.textBox19.Text);
                                 this.dingxingjine = tierAmount;
                                 this.textBox21.Text = tierAmount.ToString("f2").Replace(".00", "");
@@ -881,7 +884,7 @@ namespace JALBELIO
                 else if (Form1denglu.main.kaiqishoufei == "2")
                 {
                     double tons = double.Parse(yyy.ToString()) / 1000.0;
-                    // No tier match leaves textBox21 with its previous text.
+                    // No tier match gives 0.
                     if (tons <= double.Parse(Form1denglu.main.baodi12))
                     {
                         this.textBox21.Text = Form1denglu.main.baodifei1;
@@ -905,6 +908,10 @@ namespace JALBELIO
                     else if ((tons >= Form1denglu.main.fenduan19) && (tons <= Form1denglu.main.fenduan21))
                     {
                         this.textBox21.Text = Form1denglu.main.qian66.ToString(amountFormat);
+                    }
+                    else
+                    {
+                        this.textBox21.Text = "0";
                     }
                 }
                 else if (Form1denglu.main.kaiqishoufei == "3")
