@@ -18,8 +18,8 @@ namespace JALBELIO
         /// Exports the voided records (wancheng = '4') to an .xls file with a totals row, then
         /// opens it. The column list is built in full first and then trimmed with string Replace
         /// calls, so every fragment removed later must match, character for character, the text
-        /// added here. That includes spacing such as "流水号 ," and "maozhong  as". Any failure is
-        /// swallowed and nothing is shown to the user.
+        /// added here. That includes spacing such as "流水号 ," and "maozhong  as". A failed
+        /// export is shown in a message.
         /// </summary>
         void daochu1()
         {
@@ -373,15 +373,19 @@ namespace JALBELIO
                                     }
                                 }
                             }
-                            catch
-                            { }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show("导出Excel失败: " + ex.Message);
+                            }
                         }
                     }
                 }
 
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("导出Excel失败: " + ex.Message);
+            }
         }
 
         /// <summary>
