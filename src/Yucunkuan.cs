@@ -929,8 +929,9 @@ namespace JALBELIO
                     System.Diagnostics.Process.Start(string.Format(@"{0}\{1}", @"D:\地磅软件导出EXCEL\客户合同查询", zz + ".xls"));
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("导出Excel失败: " + ex.Message);
             }
         }
 
@@ -1693,8 +1694,9 @@ namespace JALBELIO
                         MessageBox.Show(tishi, "操作提示!请重新选择日期范围!");
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show("导出Excel失败: " + ex.Message);
                 }
             }
         }
