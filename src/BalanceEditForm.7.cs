@@ -173,6 +173,9 @@ namespace JALBELIO
 								else if(chushimoney>=Form1denglu.main.fenduan19&&(chushimoney<=Form1denglu.main.fenduan21)) {
 									textBox19.Text=Form1denglu.main.qian66.ToString(format);
 								}
+								else {
+									textBox19.Text="0";
+								}
 								double shoufeimoney=double.Parse(textBox19.Text);
 								dingxingjine=shoufeimoney;
 								textBox21.Text=shoufeimoney.ToString("f2").Replace(".00","");
@@ -529,6 +532,9 @@ namespace JALBELIO
 					}
 					else if(baodi>=Form1denglu.main.fenduan19&&(baodi<=Form1denglu.main.fenduan21)) {
 						textBox21.Text=Form1denglu.main.qian66.ToString(format);
+					}
+					else {
+						textBox21.Text="0";
 					}
 				}
 				else if(Form1denglu.main.kaiqishoufei=="3") {
