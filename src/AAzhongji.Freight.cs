@@ -38,7 +38,7 @@ namespace JALBELIO
         private void comboBox11_KeyDown(object sender, KeyEventArgs e)//这里是超备6下拉框回车事件
         {
             //若点击为Enter键
-            if (e.KeyValue == 13 && comboBox11.Text.Trim().Length > 0)
+            if (e.KeyCode == Keys.Enter && comboBox11.Text.Trim().Length > 0)
             {
                 string ZhuJiFu = "";
                 try
@@ -61,7 +61,7 @@ namespace JALBELIO
         private void comboBox12_KeyDown(object sender, KeyEventArgs e)//这里是超备7回车事件
         {
             //判断点击Enter键
-            if (e.KeyValue == 13 && comboBox12.Text.Trim().Length > 0)
+            if (e.KeyCode == Keys.Enter && comboBox12.Text.Trim().Length > 0)
             {
                 string ZhuJiFu = "";
                 try
@@ -893,7 +893,7 @@ namespace JALBELIO
         private void textBox3_KeyDown(object sender, KeyEventArgs e)
         {
             //若点击Enter键
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若启用了车号助记，则执行以下语句
                 if (Form1denglu.main.chehaozhuji == "1")
@@ -951,7 +951,7 @@ namespace JALBELIO
         private void comboBox7_KeyDown(object sender, KeyEventArgs e)
         {
             //若点击enter，且备3的下拉框不为空，则执行以下内容
-            if (e.KeyValue == 13 && comboBox7.Text.Trim().Length > 0)
+            if (e.KeyCode == Keys.Enter && comboBox7.Text.Trim().Length > 0)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -968,7 +968,7 @@ namespace JALBELIO
         //这是备4回车的事件
         private void comboBox8_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -985,7 +985,7 @@ namespace JALBELIO
         //这是备5回车的事件
         private void comboBox9_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -1002,7 +1002,7 @@ namespace JALBELIO
         //这是超备6回车的事件
         private void comboBox11_KeyDown_1(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -1019,7 +1019,7 @@ namespace JALBELIO
         //这是超备7回车的事件
         private void comboBox12_KeyDown_1(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -1036,7 +1036,7 @@ namespace JALBELIO
         //这是质量文本框回车的事件
         private void textBox5_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -1053,7 +1053,7 @@ namespace JALBELIO
         //这是总毛重回车的事件
         private void textBox2_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -1070,7 +1070,7 @@ namespace JALBELIO
         //这是单价回车的事件
         private void textBox4_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -1087,7 +1087,7 @@ namespace JALBELIO
         //这是金额回车的事件
         private void textBox9_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -1105,7 +1105,7 @@ namespace JALBELIO
         //这是文本框11回车的事件
         private void textBox11_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -1122,7 +1122,7 @@ namespace JALBELIO
         //这是文本框12回车的事件
         private void textBox12_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -1139,7 +1139,7 @@ namespace JALBELIO
         //这是损耗量回车的事件
         private void textBox6_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -1156,7 +1156,7 @@ namespace JALBELIO
         //这是总扣杂质回车的事件
         private void textBox7_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -1173,7 +1173,7 @@ namespace JALBELIO
         //这是扣运费金额回车的事件
         private void textBox41_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -1190,7 +1190,7 @@ namespace JALBELIO
         //这是文本框43回车的事件
         private void textBox43_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 //若按钮4是开启状态，则焦点调整到按钮四，否则焦点调整到按钮五
                 if (button4.Enabled == true)
@@ -1207,7 +1207,7 @@ namespace JALBELIO
         //这是按钮4回车的事件
         private void button4_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 rutongqueding();
             }
@@ -1217,7 +1217,7 @@ namespace JALBELIO
         //这是保存回车的事件
         private void button5_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 rutongbaocun();
             }

@@ -1206,11 +1206,11 @@ namespace JALBELIO
         /// </summary>
         private void maopizhong_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 19)
+            if (e.KeyCode == Keys.Pause)
             {
                 Form1denglu.main.zidognshuzi();
             }
-            if (e.KeyValue == 116)
+            if (e.KeyCode == Keys.F5)
             {
                 if (!Form1denglu.main.jinzhishoudong.Equals("√"))
                 {
@@ -1229,7 +1229,7 @@ namespace JALBELIO
                 return;
             }
 
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 // Enter is ignored while both scale readings are zero. The literal "000000" is
                 // tested first, then the numeric value, so a reading such as "0.000" is also

@@ -713,9 +713,9 @@ namespace JALBELIO
 
         private void textBox7_KeyDown(object sender, KeyEventArgs e)
         {
-            // Enter (key code 13) swaps a product mnemonic code for the product name. No match
+            // Enter swaps a product mnemonic code for the product name. No match
             // leaves the text as typed; several matches leave the last one.
-            if (Form1denglu.main.pinmingtanchu == "1" && e.KeyValue == 13 && textBox7.Text.Trim().Length > 0)
+            if (Form1denglu.main.pinmingtanchu == "1" && e.KeyCode == Keys.Enter && textBox7.Text.Trim().Length > 0)
             {
                 string XXX = "";
                 try
@@ -739,7 +739,7 @@ namespace JALBELIO
             // Enter on a customer code replaces it with the full name. Depending on the guanlian
             // settings, it also fills the spec and bei1 to bei5, with underscores removed. This is
             // not done while chexingjine is nonzero. If no code matches, the typed text stays.
-            if (Form1denglu.main.danweitanchu == "1" && e.KeyValue == 13 && textBox6.Text.Trim().Length > 0 && chexingjine == 0)
+            if (Form1denglu.main.danweitanchu == "1" && e.KeyCode == Keys.Enter && textBox6.Text.Trim().Length > 0 && chexingjine == 0)
             {
                 string XXX = "";
                 try
@@ -800,7 +800,7 @@ namespace JALBELIO
         /// </summary>
         private void textBox1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Form1denglu.main.guigetanchu == "1" && e.KeyValue == 13 && textBox1.Text.Trim().Length > 0)
+            if (Form1denglu.main.guigetanchu == "1" && e.KeyCode == Keys.Enter && textBox1.Text.Trim().Length > 0)
             {
                 string XXX = "";
                 try
@@ -824,7 +824,7 @@ namespace JALBELIO
         /// </summary>
         private void textBox4_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Form1denglu.main.bei1tanchu == "1" && e.KeyValue == 13 && textBox4.Text.Trim().Length > 0)
+            if (Form1denglu.main.bei1tanchu == "1" && e.KeyCode == Keys.Enter && textBox4.Text.Trim().Length > 0)
             {
                 string XXX = "";
                 try
@@ -848,7 +848,7 @@ namespace JALBELIO
         /// </summary>
         private void textBox12_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Form1denglu.main.bei2tanchu == "1" && e.KeyValue == 13 && textBox12.Text.Trim().Length > 0)
+            if (Form1denglu.main.bei2tanchu == "1" && e.KeyCode == Keys.Enter && textBox12.Text.Trim().Length > 0)
             {
                 string XXX = "";
                 try

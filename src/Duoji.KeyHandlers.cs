@@ -12,7 +12,7 @@ namespace JALBELIO
             // F10 and F11 count only when the logged-in name is exactly "管理员".
             if (Form1denglu.main.name=="管理员")
             {
-                if (e.KeyValue == 121) //F10
+                if (e.KeyCode == Keys.F10)
                 {
                     // xxxx is shared by F10, F11 and F12, so presses of any of these keys add to
                     // one count. A key reveals its fields only on the press after the count passes
@@ -36,7 +36,7 @@ namespace JALBELIO
                     else
                         xxxx++;
                 }
-                if (e.KeyValue == 122) //F11
+                if (e.KeyCode == Keys.F11)
                 {
                     if (xxxx > 20)
                     {
@@ -53,7 +53,7 @@ namespace JALBELIO
                         xxxx++;
                 }
             }
-            if (e.KeyValue == 123 && Form1denglu.main.name=="管理员") //F12
+            if (e.KeyCode == Keys.F12 && Form1denglu.main.name=="管理员")
             {
                 // Every administrator F12 press does this, even before the count passes 20.
                 textBox19.Text = "000";

@@ -34,7 +34,7 @@ namespace JALBELIO
             // On Enter, a non-blank entry is treated as a shortcut code and replaced by the bei6
             // name it maps to. A blank entry moves focus to whichever of confirm or save is
             // enabled. An unknown code leaves the text unchanged.
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (comboBox11.Text.Trim().Length > 0)
                 {
@@ -72,7 +72,7 @@ namespace JALBELIO
         private void comboBox12_KeyDown(object sender, KeyEventArgs e)
         {
             // Same as comboBox11, but against the bei7 table.
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (comboBox12.Text.Trim().Length > 0)
                 {
@@ -1091,7 +1091,7 @@ namespace JALBELIO
         //回车确定或保存
         private void textBox4_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1105,7 +1105,7 @@ namespace JALBELIO
         }
         private void textBox11_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1119,7 +1119,7 @@ namespace JALBELIO
         }
         private void textBox2_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1133,7 +1133,7 @@ namespace JALBELIO
         }
         private void textBox6_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1147,7 +1147,7 @@ namespace JALBELIO
         }
         private void textBox37_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1161,7 +1161,7 @@ namespace JALBELIO
         }
         private void textBox1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1176,7 +1176,7 @@ namespace JALBELIO
 
         private void textBox9_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1190,7 +1190,7 @@ namespace JALBELIO
         }
         private void textBox47_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1204,7 +1204,7 @@ namespace JALBELIO
         }
         private void textBox43_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1221,14 +1221,14 @@ namespace JALBELIO
         /// </summary>
         private void button4_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 rutongqueding();
             }
         }
         private void button5_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 rutongbaocun();
             }
@@ -1238,7 +1238,7 @@ namespace JALBELIO
         /// </summary>
         private void comboBox7_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (comboBox7.Text.Trim().Length > 0)
                 {
@@ -1255,7 +1255,7 @@ namespace JALBELIO
         }
         private void comboBox8_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1270,7 +1270,7 @@ namespace JALBELIO
         }
         private void comboBox9_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1290,7 +1290,7 @@ namespace JALBELIO
         /// </summary>
         private void textBox3_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (Form1denglu.main.chehaozhuji == "1")
                 {

@@ -306,7 +306,7 @@ namespace JALBELIO
         }
         private void textBox46_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -422,7 +422,7 @@ namespace JALBELIO
         }
         private void textBox49_KeyDown(object sender, KeyEventArgs e)
         {
-            if (textBox49.Text.Trim().Length == 7 && e.KeyValue == 13)
+            if (textBox49.Text.Trim().Length == 7 && e.KeyCode == Keys.Enter)
             {
                 string sqlText = "select chehao from chengzhong where liushuihao like '%" + sqlzhuanyi(textBox49.Text.Trim()) + "%' and wancheng='2' ";
                 try

@@ -863,11 +863,11 @@ namespace JALBELIO
         /// </summary>
         private void maopizhong_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 19 || e.KeyValue == 106)
+            if (e.KeyCode == Keys.Pause || e.KeyCode == Keys.Multiply)
             {
                 Form1denglu.main.zidognshuzi();
             }
-            if (e.KeyValue == 116)
+            if (e.KeyCode == Keys.F5)
             {
                 if (!Form1denglu.main.jinzhishoudong.Equals("√"))
                 {
@@ -881,7 +881,7 @@ namespace JALBELIO
             }
             if (!(Form1denglu.main.zidongyunxing != "0"))
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     // "000000" is the no-reading value. Enter confirms only when at least one
                     // scale reads non-zero. The confirm button must be the only enabled action,
@@ -907,7 +907,7 @@ namespace JALBELIO
             }
             // F6 opens the hidden-deduction settings. It needs level 299 and the other protocol,
             // and the tebie5 right is also checked.
-            if (e.KeyValue == 117 && Form1denglu.main.fazhi == 299 && Form1denglu.main.haikangxieyi == "0")
+            if (e.KeyCode == Keys.F6 && Form1denglu.main.fazhi == 299 && Form1denglu.main.haikangxieyi == "0")
             {
                 if (Form1denglu.main.tebie5 == "1")
                 {
@@ -927,7 +927,7 @@ namespace JALBELIO
             }
             // Home toggles the hidden deduction, again at level 299. It works only while weighing
             // gross. Switching it on uses the same "进货"/"宁夏" exception as entering gross mode.
-            if (Form1denglu.main.fazhi == 299 && e.KeyValue == 36)
+            if (Form1denglu.main.fazhi == 299 && e.KeyCode == Keys.Home)
             {
                 if (maopi == "mz")
                 {

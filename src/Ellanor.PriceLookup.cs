@@ -959,7 +959,7 @@ namespace JALBELIO
             {
                 // Key 13 is Enter. With lookup on, Enter expands a short code through the zhujifu
                 // column. On an empty box, Enter moves to whichever save button is enabled.
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (comboBox2.Text.Trim().Length > 0)
                     {
@@ -998,7 +998,7 @@ namespace JALBELIO
             }
             else
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (button4.Enabled)
                     {
@@ -1016,7 +1016,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.danweitanchu == "1")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     // When bei6jin is "11", only codes longer than 9 characters are looked up.
                     // Shorter input is treated as empty and moves focus.
@@ -1176,7 +1176,7 @@ namespace JALBELIO
             }
             else
             {
-                if ((e.KeyValue == 13))
+                if ((e.KeyCode == Keys.Enter))
                 {
                     if (button4.Enabled)
                     {
@@ -1194,7 +1194,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.guigetanchu == "1")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (comboBox4.Text.Trim().Length > 0)
                     {
@@ -1306,7 +1306,7 @@ namespace JALBELIO
             }
             else
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (button4.Enabled)
                     {
@@ -1324,7 +1324,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.bei1tanchu == "1")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (comboBox5.Text.Trim().Length > 0)
                     {
@@ -1363,7 +1363,7 @@ namespace JALBELIO
             }
             else
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (button4.Enabled)
                     {
@@ -1381,7 +1381,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.bei2tanchu == "1")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (comboBox6.Text.Trim().Length > 0)
                     {
@@ -1420,7 +1420,7 @@ namespace JALBELIO
             }
             else
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (button4.Enabled)
                     {

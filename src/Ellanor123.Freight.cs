@@ -15,7 +15,7 @@ namespace JALBELIO
         /// </summary>
         private void comboBox12_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (comboBox12.Text.Trim().Length > 0)
                 {
@@ -903,7 +903,7 @@ namespace JALBELIO
         /// </summary>
         private void textBox4_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -918,7 +918,7 @@ namespace JALBELIO
 
         private void textBox11_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -933,7 +933,7 @@ namespace JALBELIO
 
         private void textBox2_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -948,7 +948,7 @@ namespace JALBELIO
 
         private void textBox6_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 {
                     if (button4.Enabled)
@@ -965,7 +965,7 @@ namespace JALBELIO
 
         private void textBox37_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -980,7 +980,7 @@ namespace JALBELIO
 
         private void textBox1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -995,7 +995,7 @@ namespace JALBELIO
 
         private void textBox9_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1010,7 +1010,7 @@ namespace JALBELIO
 
         private void textBox47_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1025,7 +1025,7 @@ namespace JALBELIO
 
         private void textBox43_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1044,7 +1044,7 @@ namespace JALBELIO
         /// </summary>
         private void button4_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 rutongqueding();
             }
@@ -1052,7 +1052,7 @@ namespace JALBELIO
 
         private void button5_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 rutongbaocun();
             }
@@ -1060,7 +1060,7 @@ namespace JALBELIO
 
         private void comboBox7_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 // Unlike the other fields, an empty comboBox7 keeps focus on Enter.
                 if (comboBox7.Text.Trim().Length > 0)
@@ -1079,7 +1079,7 @@ namespace JALBELIO
 
         private void comboBox8_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 {
                     if (button4.Enabled)
@@ -1096,7 +1096,7 @@ namespace JALBELIO
 
         private void comboBox9_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {
@@ -1116,7 +1116,7 @@ namespace JALBELIO
         /// </summary>
         private void textBox3_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (Form1denglu.main.chehaozhuji == "1")
                 {

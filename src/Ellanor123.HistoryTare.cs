@@ -317,7 +317,7 @@ namespace JALBELIO
         private void textBox46_KeyDown(object sender, KeyEventArgs e)
         {
             // 13 is Enter. It moves focus to button4 when that is enabled, otherwise to button5.
-            if (e.KeyValue != 13)
+            if (e.KeyCode != Keys.Enter)
             {
                 return;
             }
@@ -453,7 +453,7 @@ namespace JALBELIO
         {
             if (textBox49.Text.Trim().Length == 7)
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     string sql = "select chehao from chengzhong where liushuihao like '%" + EscapeSql(textBox49.Text.Trim()) + "%' and wancheng='2' ";
                     try
@@ -688,7 +688,7 @@ namespace JALBELIO
 
         private void textBox59_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue != 13)
+            if (e.KeyCode != Keys.Enter)
             {
                 return;
             }
@@ -704,7 +704,7 @@ namespace JALBELIO
 
         private void textBox63_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue != 13)
+            if (e.KeyCode != Keys.Enter)
             {
                 return;
             }

@@ -779,17 +779,17 @@ namespace JALBELIO
             }
         }
         /// <summary>
-        /// Weighing-screen hotkeys. The key codes are Windows virtual-key values.
+        /// Weighing-screen hotkeys.
         /// </summary>
         private void maopizhong_KeyDown(object sender, KeyEventArgs e)
         {
-            // Pause (19) and the numeric-keypad multiply key (106) both trigger zidognshuzi.
-            if (e.KeyValue == 19 || e.KeyValue == 106)
+            // Pause and the numeric-keypad multiply key both trigger zidognshuzi.
+            if (e.KeyCode == Keys.Pause || e.KeyCode == Keys.Multiply)
             {
                 JALBELIO.Form1denglu.main.zidognshuzi();
             }
             // F5 opens the manual tare preset unless jinzhishoudong is "√".
-            if (e.KeyValue == 116)
+            if (e.KeyCode == Keys.F5)
             {
                 if (!JALBELIO.Form1denglu.main.jinzhishoudong.Equals("√"))
                 {
@@ -803,7 +803,7 @@ namespace JALBELIO
             }
             if (JALBELIO.Form1denglu.main.zidongyunxing == "0")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     // Enter is ignored while both scale readings are "000000" or both parse as
                     // zero. A non-numeric reading throws here.
@@ -830,7 +830,7 @@ namespace JALBELIO
                 }
             }
             // F6 opens the hidden-deduction settings only when fazhi is 299.0 and tebie5 is "1".
-            if (e.KeyValue == 117 && JALBELIO.Form1denglu.main.fazhi == 299.0)
+            if (e.KeyCode == Keys.F6 && JALBELIO.Form1denglu.main.fazhi == 299.0)
             {
                 if (JALBELIO.Form1denglu.main.tebie5 == "1")
                 {
@@ -851,10 +851,10 @@ namespace JALBELIO
             // The End-key toggle is reachable only when fazhi is exactly 299.0.
             if (JALBELIO.Form1denglu.main.fazhi == 299.0)
             {
-                // End (key code 35) toggles the hidden-deduction mark. Red label28 is the only
+                // End toggles the hidden-deduction mark. Red label28 is the only
                 // visible sign that it is on. It works only in "mz" mode, and button8 clears it on
                 // every switch away from "mz".
-                if (e.KeyValue == 35)
+                if (e.KeyCode == Keys.End)
                 {
                     if (this.maopi == "mz")
                     {

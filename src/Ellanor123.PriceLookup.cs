@@ -1171,7 +1171,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.pinmingtanchu == "1")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
 
 
@@ -1210,7 +1210,7 @@ namespace JALBELIO
             }
             else
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (button4.Enabled)
                     {
@@ -1229,7 +1229,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.danweitanchu == "1")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     // When bei6jin is "11", the lookup needs more than 9 characters. Otherwise any
                     // non-empty text is looked up.
@@ -1390,7 +1390,7 @@ namespace JALBELIO
             }
             else
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (button4.Enabled)
                     {

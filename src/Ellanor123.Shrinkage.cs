@@ -22,8 +22,7 @@ namespace JALBELIO
             if (Form1denglu.main.guigetanchu == "1")
             {
                 
-                // KeyValue 13 is Enter.
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.comboBox4.Text.Trim().Length > 0)
                     {
@@ -138,7 +137,7 @@ namespace JALBELIO
             }
             else
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.button4.Enabled == true)
                     {
@@ -153,7 +152,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.bei1tanchu == "1")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.comboBox5.Text.Trim().Length > 0)
                     {
@@ -189,7 +188,7 @@ namespace JALBELIO
             }
             else
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.button4.Enabled == true)
                     {
@@ -203,7 +202,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.bei2tanchu == "1")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.comboBox6.Text.Trim().Length > 0)
                     {
@@ -235,7 +234,7 @@ namespace JALBELIO
             }
             else
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.button4.Enabled == true)
                     {
@@ -1493,7 +1492,7 @@ namespace JALBELIO
         private void comboBox11_KeyDown(object sender, KeyEventArgs e)
         {
             // Unlike comboBox4, comboBox5 and comboBox6, this lookup is not gated by a setting.
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (this.comboBox11.Text.Trim().Length > 0)
                 {

@@ -900,7 +900,7 @@ namespace JALBELIO
         /// </summary>
         private void textBox7_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Form1denglu.main.pinmingtanchu == "1" && e.KeyValue == 13 && textBox7.Text.Trim().Length > 0)
+            if (Form1denglu.main.pinmingtanchu == "1" && e.KeyCode == Keys.Enter && textBox7.Text.Trim().Length > 0)
             {
 
                 string zhi = "";
@@ -930,7 +930,7 @@ namespace JALBELIO
             // Customer shortcut lookup on Enter. It is disabled while chexingjine is non-zero.
             // Linked fields are filled only when their guanlian switch is "1", and underscores are
             // stripped from the stored values.
-            if (Form1denglu.main.danweitanchu == "1" && e.KeyValue == 13 && textBox6.Text.Trim().Length > 0 && chexingjine == 0)
+            if (Form1denglu.main.danweitanchu == "1" && e.KeyCode == Keys.Enter && textBox6.Text.Trim().Length > 0 && chexingjine == 0)
             {
 
                 string zhi = "";
@@ -994,7 +994,7 @@ namespace JALBELIO
         /// </summary>
         private void textBox1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Form1denglu.main.guigetanchu == "1" && e.KeyValue == 13 && textBox1.Text.Trim().Length > 0)
+            if (Form1denglu.main.guigetanchu == "1" && e.KeyCode == Keys.Enter && textBox1.Text.Trim().Length > 0)
             {
 
                 string zhi = "";
@@ -1020,7 +1020,7 @@ namespace JALBELIO
 
         private void textBox4_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Form1denglu.main.bei1tanchu == "1" && e.KeyValue == 13 && textBox4.Text.Trim().Length > 0)
+            if (Form1denglu.main.bei1tanchu == "1" && e.KeyCode == Keys.Enter && textBox4.Text.Trim().Length > 0)
             {
 
                 string zhi = "";
@@ -1047,7 +1047,7 @@ namespace JALBELIO
 
         private void textBox12_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Form1denglu.main.bei2tanchu == "1" && e.KeyValue == 13 && textBox12.Text.Trim().Length > 0)
+            if (Form1denglu.main.bei2tanchu == "1" && e.KeyCode == Keys.Enter && textBox12.Text.Trim().Length > 0)
             {
 
                 string zhi = "";

@@ -501,7 +501,7 @@ namespace JALBELIO {
         void comboBox9_KeyDown(object sender, KeyEventArgs e) {
             if (Form1denglu.main.bei3zhuji != "1") { return; }
 
-            if (e.KeyValue == 13 && comboBox9.Text.Trim().Length > 0) {
+            if (e.KeyCode == Keys.Enter && comboBox9.Text.Trim().Length > 0) {
                 string ztfz = "";
                 try {
                     string dwstr = "select name from bei3 where zhujifu ='" + comboBox9.Text.Trim().Replace("'", "''") + "' ";
@@ -524,7 +524,7 @@ namespace JALBELIO {
         void comboBox10_KeyDown(object sender, KeyEventArgs e) {
             if (Form1denglu.main.bei4zhuji != "1") { return; }
 
-            if (e.KeyValue == 13 && comboBox10.Text.Trim().Length > 0) {
+            if (e.KeyCode == Keys.Enter && comboBox10.Text.Trim().Length > 0) {
                 string ztfz = "";
                 try {
                     string dwstr = "select name from bei4 where zhujifu ='" + comboBox10.Text.Trim().Replace("'", "''") + "' ";
@@ -547,7 +547,7 @@ namespace JALBELIO {
         void comboBox11_KeyDown(object sender, KeyEventArgs e) {
             if (Form1denglu.main.bei5zhuji != "1") { return; }
 
-            if (e.KeyValue == 13 && comboBox11.Text.Trim().Length > 0) {
+            if (e.KeyCode == Keys.Enter && comboBox11.Text.Trim().Length > 0) {
                 string ztfz = "";
                 try {
                     string dwstr = "select name from bei5 where zhujifu ='" + comboBox11.Text.Trim().Replace("'", "''") + "' ";

@@ -897,7 +897,7 @@ namespace JALBELIO
          
             // F6 needs both the fazhi value checked here and the tebie5 permission before the
             // deduction settings dialog opens.
-            if (e.KeyValue == 117 && Form1denglu.main.fazhi == 299) //F6
+            if (e.KeyCode == Keys.F6 && Form1denglu.main.fazhi == 299)
             {
                 if (Form1denglu.main.tebie5 == "1")
                 {
@@ -920,7 +920,7 @@ namespace JALBELIO
 
             // The Home toggle only acts when haikangxieyi is "0". When it is "1",
             // comboBox5_TextChanged sets the hidden-deduction flag instead.
-            if (Form1denglu.main.fazhi == 299 && Form1denglu.main.haikangxieyi == "0" && e.KeyValue == 36)
+            if (Form1denglu.main.fazhi == 299 && Form1denglu.main.haikangxieyi == "0" && e.KeyCode == Keys.Home)
             {
                 //Home键
                 if (maopi == "mz")
@@ -964,7 +964,7 @@ namespace JALBELIO
         {
             // The lookup runs only once exactly seven characters are typed. It matches them
             // anywhere in the serial, and only among records with wancheng='2'.
-            if (textBox49.Text.Trim().Length == 7 && e.KeyValue == (int)Keys.Enter)
+            if (textBox49.Text.Trim().Length == 7 && e.KeyCode == Keys.Enter)
             {
                 string sql = "select chehao from chengzhong where liushuihao like '%" + EscapeSqlLiteral(textBox49.Text.Trim()) + "%' and wancheng='2' ";
                 try

@@ -35,7 +35,7 @@ namespace JALBELIO
         {
 
             // 13 is the Enter key.
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (button4.Enabled)
                 {

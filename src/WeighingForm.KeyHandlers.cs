@@ -320,8 +320,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.pinmingtanchu == "1")
             {
-                // KeyValue 13 is Enter and 40 is Down arrow.
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.comboBox2.Text.Trim().Length > 0)
                     {
@@ -339,7 +338,7 @@ namespace JALBELIO
                         catch { }
                         this.comboBox3.Focus();
                     }
-                    else if (e.KeyValue == 13)
+                    else if (e.KeyCode == Keys.Enter)
                     {
                         if (this.button4.Enabled)
                         {
@@ -352,7 +351,7 @@ namespace JALBELIO
                     }
                 }
             }
-            else if (e.KeyValue == 13)
+            else if (e.KeyCode == Keys.Enter)
             {
                 if (this.button4.Enabled)
                 {
@@ -363,7 +362,7 @@ namespace JALBELIO
                     this.button5.Focus();
                 }
             }
-            if (e.KeyValue == 40)
+            if (e.KeyCode == Keys.Down)
             {
                 // Down arrow follows the configured field order. The *cixu values are positions,
                 // and focus goes to the field whose position comes right after comboBox2's.
@@ -444,7 +443,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.danweitanchu == "1")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.comboBox3.Text.Trim().Length > 0)
                     {
@@ -557,7 +556,7 @@ namespace JALBELIO
                         {
                         }
                     }
-                    else if (e.KeyValue == 13)
+                    else if (e.KeyCode == Keys.Enter)
                     {
                         if (this.button4.Enabled)
                         {
@@ -570,7 +569,7 @@ namespace JALBELIO
                     }
                 }
             }
-            else if (e.KeyValue == 13)
+            else if (e.KeyCode == Keys.Enter)
             {
                 if (this.button4.Enabled)
                 {
@@ -587,7 +586,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.guigetanchu == "1")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.comboBox4.Text.Trim().Length > 0)
                     {
@@ -607,7 +606,7 @@ namespace JALBELIO
                         {
                         }
                     }
-                    else if (e.KeyValue == 13)
+                    else if (e.KeyCode == Keys.Enter)
                     {
                         if (this.button4.Enabled)
                         {
@@ -620,7 +619,7 @@ namespace JALBELIO
                     }
                 }
             }
-            else if (e.KeyValue == 13)
+            else if (e.KeyCode == Keys.Enter)
             {
                 if (this.button4.Enabled)
                 {
@@ -637,7 +636,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.bei1tanchu == "1")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.comboBox5.Text.Trim().Length > 0)
                     {
@@ -655,7 +654,7 @@ namespace JALBELIO
                         {
                         }
                     }
-                    else if (e.KeyValue == 13)
+                    else if (e.KeyCode == Keys.Enter)
                     {
                         if (this.button4.Enabled)
                         {
@@ -668,7 +667,7 @@ namespace JALBELIO
                     }
                 }
             }
-            else if (e.KeyValue == 13)
+            else if (e.KeyCode == Keys.Enter)
             {
                 if (this.button4.Enabled)
                 {
@@ -685,7 +684,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.bei2tanchu == "1")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.comboBox6.Text.Trim().Length > 0)
                     {
@@ -717,7 +716,7 @@ namespace JALBELIO
                             }
                         }
                     }
-                    else if (e.KeyValue == 13)
+                    else if (e.KeyCode == Keys.Enter)
                     {
                         if (this.button4.Enabled)
                         {
@@ -730,7 +729,7 @@ namespace JALBELIO
                     }
                 }
             }
-            else if (e.KeyValue == 13)
+            else if (e.KeyCode == Keys.Enter)
             {
                 if (this.button4.Enabled)
                 {
@@ -1139,7 +1138,7 @@ namespace JALBELIO
         private void textBox3_KeyDown(object sender, KeyEventArgs e)
         {
             // Down arrow from the plate goes to whichever field has position "1".
-            if (e.KeyValue == 40)
+            if (e.KeyCode == Keys.Down)
             {
                 if (Form1denglu.main.pinmingcixu == "1")
                 {
@@ -1162,7 +1161,7 @@ namespace JALBELIO
                     this.comboBox5.SelectionStart = this.comboBox5.Text.Trim().Length;
                 }
             }
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 if (Form1denglu.main.chehaozhuji == "1")
                 {
@@ -1220,7 +1219,7 @@ namespace JALBELIO
         {
             if (Form1denglu.main.bei3zhuji == "1")
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Enter)
                 {
                     if (this.comboBox7.Text.Trim().Length > 0)
                     {
@@ -1238,7 +1237,7 @@ namespace JALBELIO
                         {
                         }
                     }
-                    else if (e.KeyValue == 13)
+                    else if (e.KeyCode == Keys.Enter)
                     {
                         if (this.button4.Enabled)
                         {
@@ -1251,7 +1250,7 @@ namespace JALBELIO
                     }
                 }
             }
-            else if (e.KeyValue == 13)
+            else if (e.KeyCode == Keys.Enter)
             {
                 if (this.button4.Enabled)
                 {

@@ -1553,7 +1553,7 @@ namespace JALBELIO
         /// </summary>
         private void Yucunkuan_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 123)
+            if (e.KeyCode == Keys.F12)
             {
                 try
                 {
@@ -1581,7 +1581,7 @@ namespace JALBELIO
                 Form1denglu.main.yuncangflg = false;
                 MessageBox.Show("--------");
             }
-            if (e.KeyValue == 122 && Form1denglu.main.name == "管理员")
+            if (e.KeyCode == Keys.F11 && Form1denglu.main.name == "管理员")
             {
                 toolStripMenuItem4.Visible = true;
             }

@@ -353,9 +353,9 @@ namespace JALBELIO
 
 		private void shanchujilu_KeyDown(object sender, KeyEventArgs e)
 		{
-			// 123 is the F12 key code. For 管理员 it reveals the data-wipe buttons, and nothing
+			// For 管理员, F12 reveals the data-wipe buttons, and nothing
 			// here hides them again.
-			if (e.KeyValue == 123 && Form1denglu.main.name == "管理员")
+			if (e.KeyCode == Keys.F12 && Form1denglu.main.name == "管理员")
 			{
 				button15.Visible = true;
 				button13.Visible = true;
