@@ -2728,13 +2728,6 @@ namespace JALBELIO
                     {
                         ComOpench = true;
                         text1 = "11";
-                        // This tests openresult, the result of the open call above.
-                        if ((openresult == 0x35) | (openresult == 0x30))
-                        {
-                            text1 = "串口通讯错误";
-                            StaticClassReaderB.CloseSpecComPort(frmcomportindexch);
-                            ComOpench = false;
-                        }
 
                     }
                 }
