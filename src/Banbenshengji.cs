@@ -51,26 +51,26 @@ namespace JALBELIO
 				textBox1.Enabled = false;
 				button2.Enabled = false;
 
-		        if (laiyuan=="特殊")
-		        {
-		            this.Text = "选择合适的数据库备份，进行数据库恢复！";
-		            label1.Visible = false;
-		            checkBox3.Visible = false;
-		            checkBox2.Visible = false;
-		            checkBox4.Visible = false;
-		            checkBox1.Visible = false;
-		            label3.Visible = false;
-		            label3.Visible = false;
-		            checkBox5.Visible = false;
-		            label2.Visible = false;
-		            label4.Visible = true;
-		            button2.Text = "选择数据库";
-		        }
 		    
 
 		        zhixing();
 
 
+		    }
+		    if (laiyuan=="特殊")
+		    {
+		        this.Text = "选择合适的数据库备份，进行数据库恢复！";
+		        label1.Visible = false;
+		        checkBox3.Visible = false;
+		        checkBox2.Visible = false;
+		        checkBox4.Visible = false;
+		        checkBox1.Visible = false;
+		        label3.Visible = false;
+		        label3.Visible = false;
+		        checkBox5.Visible = false;
+		        label2.Visible = false;
+		        label4.Visible = true;
+		        button2.Text = "选择数据库";
 		    }
 
             // In this mode every option except checkBox8 is cleared and locked, so only the

@@ -348,5 +348,18 @@ namespace JALBELIO.Tests
             Application.DoEvents();
             Assert.Equal(new[] { "提示!|" + AccessHelper.JetTishi, "提示!|" + AccessHelper.JetTishi }, xiaoxi.ToArray());
         }
+
+        [Fact]
+        public void The_upgrade_window_opened_for_a_restore_asks_for_a_backup_and_upgrades_nothing()
+        {
+            var shengji = new Banbenshengji("特殊", "");
+            chuangti.Add(shengji);
+            shengji.Show();
+            Application.DoEvents();
+            Assert.Equal("选择合适的数据库备份，进行数据库恢复！", shengji.Text);
+            Assert.Equal("选择数据库", Ziduan<Button>(shengji, "button2").Text);
+            Assert.True(Ziduan<Button>(shengji, "button2").Visible);
+            Assert.Empty(xiaoxi);
+        }
     }
 }
