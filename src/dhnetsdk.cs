@@ -188,14 +188,14 @@ namespace JALBELIO {
         public int Reserved;
     }
     /// <summary>
-    /// The 64-bit form of SP_INTERFACE_DEVICE_DATA. The only difference is that cbSize is a long
-    /// instead of an int.
+    /// The 64-bit form of SP_INTERFACE_DEVICE_DATA. The only difference is that Reserved is
+    /// pointer-sized; cbSize stays a 32-bit int.
     /// </summary>
     public struct SP_INTERFACE_DEVICE_DATA_64 {
-        public long cbSize;
+        public int cbSize;
         public GUID InterfaceClassGuid;
         public int Flags;
-        public int Reserved;
+        public System.IntPtr Reserved;
     }
     [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
     public delegate int STREAM_DIRECT_READ_CALLBACK(int channelNumber, System.IntPtr DataBuf, int Length, FrameType_t FrameType, System.IntPtr context);

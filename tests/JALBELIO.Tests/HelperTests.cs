@@ -89,5 +89,12 @@ namespace JALBELIO.Tests
             }
             File.Delete(path);
         }
+
+        [Fact]
+        public void The_64_bit_device_interface_data_keeps_a_32_bit_size_field_before_its_GUID()
+        {
+            Assert.Equal(4, (int)System.Runtime.InteropServices.Marshal.OffsetOf(typeof(SP_INTERFACE_DEVICE_DATA_64), "InterfaceClassGuid"));
+            Assert.Equal(4 + 16 + 4 + IntPtr.Size, System.Runtime.InteropServices.Marshal.SizeOf(typeof(SP_INTERFACE_DEVICE_DATA_64)));
+        }
     }
 }
