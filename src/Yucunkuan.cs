@@ -559,7 +559,7 @@ namespace JALBELIO
             {
                 toolStripMenuItem2.Enabled = false;
             }
-            if (Form1denglu.main.zengjiadanwei == "0" || Form1denglu.main.name == "管理员" || Form1denglu.main.name == "[财务]")
+            else if (Form1denglu.main.zengjiadanwei == "0" || Form1denglu.main.name == "管理员" || Form1denglu.main.name == "[财务]")
             {
                 toolStripMenuItem2.Enabled = true;
             }

@@ -168,6 +168,22 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Customer_pricing_stays_off_for_a_user_without_the_fee_right_even_where_any_user_may_add_customers()
+        {
+            Form1denglu.main.name = "张三";
+            Form1denglu.main.zengjiadanwei = "0";
+            Form1denglu.main.kehuliandanjia = "1";
+            Form1denglu.main.wuquanbuxian = false;
+            Yucunkuan f = Dakai();
+            Assert.False(Kong<ToolStripMenuItem>(f, "toolStripMenuItem2").Enabled);
+            f.Close();
+
+            Form1denglu.main.wuquanbuxian = true;
+            f = Dakai();
+            Assert.True(Kong<ToolStripMenuItem>(f, "toolStripMenuItem2").Enabled);
+        }
+
+        [Fact]
         public void The_title_asks_for_the_custom_dongle_and_a_query_point_may_not_add_or_change_contracts()
         {
             Yucunkuan f = Dakai();
