@@ -167,6 +167,22 @@ namespace JALBELIO.Tests
             Assert.Equal("正在执行", Hetong(pici[0])["biaozhi"]);
         }
 
+        static string Kehu(Yucunkuan f)
+        {
+            return string.Join("|", Kong<DataGridView>(f, "dgvInfo").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+        }
+
+        [Fact]
+        public void The_search_button_lists_only_the_customers_whose_name_holds_the_text()
+        {
+            Yucunkuan f = Dakai();
+            Cun(f, "丁公司", "100");
+            Cun(f, "戊公司", "100");
+            Kong<ToolStripComboBox>(f, "toolStripComboBox1").Text = "丁";
+            Yun(f, "toolStripButton11_Click");
+            Assert.Equal("丁公司", Kehu(f));
+        }
+
         [Fact]
         public void Customer_pricing_stays_off_for_a_user_without_the_fee_right_even_where_any_user_may_add_customers()
         {
