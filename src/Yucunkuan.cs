@@ -1491,7 +1491,8 @@ namespace JALBELIO
 
         /// <summary>
         /// quanbukehu is set first, so the else branch always runs. The condition begins with
-        /// "where", which fits data()'s all-customers branch when yuncangflg is not set. The like
+        /// "and" after the yuncangflg where clause of data()'s all-customers branch, else with
+        /// "where", as Yucunkuanchaxun's date condition does. The like
         /// pattern matches any part of the name; EscapeSql handles quotes, but % and _ typed by the
         /// user still act as wildcards.
         /// </summary>
@@ -1508,7 +1509,7 @@ namespace JALBELIO
                     }
                     else
                     {
-                        tiaojian = " where danwei like '%" + EscapeSql(toolStripComboBox1.Text) + "%' ";
+                        tiaojian = (Form1denglu.main.yuncangflg ? " and" : " where") + " danwei like '%" + EscapeSql(toolStripComboBox1.Text) + "%' ";
                     }
                     data();
                 }
@@ -1529,7 +1530,7 @@ namespace JALBELIO
                 }
                 else
                 {
-                    tiaojian = " where danwei like '%" + EscapeSql(toolStripComboBox1.Text) + "%' ";
+                    tiaojian = (Form1denglu.main.yuncangflg ? " and" : " where") + " danwei like '%" + EscapeSql(toolStripComboBox1.Text) + "%' ";
                 }
                 data();
             }

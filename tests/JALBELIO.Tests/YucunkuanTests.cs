@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using JALBELIO;
 using Xunit;
@@ -181,6 +182,19 @@ namespace JALBELIO.Tests
             Kong<ToolStripComboBox>(f, "toolStripComboBox1").Text = "丁";
             Yun(f, "toolStripButton11_Click");
             Assert.Equal("丁公司", Kehu(f));
+        }
+
+        [Fact]
+        public void Enter_in_the_search_box_filters_the_list_while_the_remark_filter_is_on()
+        {
+            Form1denglu.main.yuncangflg = true;
+            Yucunkuan f = Dakai();
+            Cun(f, "庚公司", "100");
+            Cun(f, "辛公司", "100");
+            Assert.Equal(2, Kong<DataGridView>(f, "dgvInfo").Rows.Count);
+            Kong<ToolStripComboBox>(f, "toolStripComboBox1").Text = "辛";
+            f.GetType().GetMethod("toolStripComboBox1_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, new KeyEventArgs(Keys.Enter) });
+            Assert.Equal("辛公司", Kehu(f));
         }
 
         [Fact]
