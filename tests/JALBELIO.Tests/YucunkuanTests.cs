@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using JALBELIO;
 using Xunit;
@@ -165,6 +166,51 @@ namespace JALBELIO.Tests
                 Assert.Contains("执行完毕", t.Xiaoxi.Single());
             }
             Assert.Equal("正在执行", Hetong(pici[0])["biaozhi"]);
+        }
+
+        static string Kehu(Yucunkuan f)
+        {
+            return string.Join("|", Kong<DataGridView>(f, "dgvInfo").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+        }
+
+        [Fact]
+        public void The_search_button_lists_only_the_customers_whose_name_holds_the_text()
+        {
+            Yucunkuan f = Dakai();
+            Cun(f, "丁公司", "100");
+            Cun(f, "戊公司", "100");
+            Kong<ToolStripComboBox>(f, "toolStripComboBox1").Text = "丁";
+            Yun(f, "toolStripButton11_Click");
+            Assert.Equal("丁公司", Kehu(f));
+        }
+
+        [Fact]
+        public void Enter_in_the_search_box_filters_the_list_while_the_remark_filter_is_on()
+        {
+            Form1denglu.main.yuncangflg = true;
+            Yucunkuan f = Dakai();
+            Cun(f, "庚公司", "100");
+            Cun(f, "辛公司", "100");
+            Assert.Equal(2, Kong<DataGridView>(f, "dgvInfo").Rows.Count);
+            Kong<ToolStripComboBox>(f, "toolStripComboBox1").Text = "辛";
+            f.GetType().GetMethod("toolStripComboBox1_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, new KeyEventArgs(Keys.Enter) });
+            Assert.Equal("辛公司", Kehu(f));
+        }
+
+        [Fact]
+        public void Customer_pricing_stays_off_for_a_user_without_the_fee_right_even_where_any_user_may_add_customers()
+        {
+            Form1denglu.main.name = "张三";
+            Form1denglu.main.zengjiadanwei = "0";
+            Form1denglu.main.kehuliandanjia = "1";
+            Form1denglu.main.wuquanbuxian = false;
+            Yucunkuan f = Dakai();
+            Assert.False(Kong<ToolStripMenuItem>(f, "toolStripMenuItem2").Enabled);
+            f.Close();
+
+            Form1denglu.main.wuquanbuxian = true;
+            f = Dakai();
+            Assert.True(Kong<ToolStripMenuItem>(f, "toolStripMenuItem2").Enabled);
         }
 
         [Fact]
