@@ -472,6 +472,11 @@ namespace JALBELIO
                                 label21.Text = chexingjine.ToString();
 
                             }
+                            else
+                            {
+                                chexingjine = 0;
+                                chexingjianse = true;
+                            }
                         }
                         else
                         {

@@ -179,6 +179,33 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Spec_without_a_vehicle_fee_picked_after_one_with_a_fee_is_charged_by_weight_at_its_price()
+        {
+            Form2main main = Denglu();
+            main.qiyongchexing = "1";
+            main.qiyongdanjia = "1";
+            main.zhijiedanjia = "3";
+            main.bei5jin = "0";
+            Form2main.Zhixing(main.SQL, "insert into guige(name,jine,danjia) values('大车',100,0)");
+            Form2main.Zhixing(main.SQL, "insert into guige(name,jine,danjia) values('小车',0,10)");
+            var guige = new System.Collections.Generic.Queue<string>(new[] { "大车", "小车" });
+            using (new Tanchuang().Dang<Guige>(g => { g.shaixuan(guige.Dequeue()); g.xuanding(); }))
+            using (Form f = Chuangti("手工录单"))
+            {
+                f.Show();
+                Luru(f, "D30003", "30000", "10000", "20000", () =>
+                {
+                    Tanchuang.Yun(f, "button12_Click");
+                    Tanchuang.Yun(f, "button12_Click");
+                    Assert.Equal("小车", Tanchuang.Kong<ComboBox>(f, "comboBox6").Text);
+                });
+                DataRow r = Jilu(main, "chengzhong", Tanchuang.Kong<Label>(f, "liushuihaol").Text);
+                // 20 t at the small vehicle's 10 a tonne
+                Assert.Equal(new[] { 10.0, 200.0 }, new[] { r["danjia"], r["feiyong"] }.Select(Convert.ToDouble));
+            }
+        }
+
+        [Fact]
         public void Slip_with_an_empty_second_deduction_box_is_saved()
         {
             Form2main main = Denglu();
