@@ -332,19 +332,17 @@ namespace JALBELIO
                 DataTable dt1 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sqlstring);
                 foreach (DataRow dr1 in dt1.Rows)
                 {
-                    sqlstring = "insert into huayan(liushuihao,kahaoepc,chehao,pinming,danwei,guige,bei1,bei2,bei3,bei4,bei5,bei6,bei7,caozuoyuan,beiyong1,beiyong2,kou1,kou2,danjia,jine,yuanfa,yunfeidanjia,yunfei,riqi,dayincishu,biaoji,bianhao,gongsi,diqu,bangdanliushui,fujian1,fujian2,fujian3,fujian4,fujian5,fujian6,tiaoma,kahao)values ";
-                    sqlstring += "('" + dr1["liushuihao"].ToString() + "','" + dr1["kahaoepc"].ToString() + "','" + dr1["chehao"].ToString() + "','" + dr1["pinming"].ToString() + "','" + dr1["danwei"].ToString() + "',";
-                    sqlstring += "'" + dr1["guige"].ToString() + "','" + dr1["bei1"].ToString() + "','" + dr1["bei2"].ToString() + "','" + dr1["bei3"].ToString() + "','" + dr1["bei4"].ToString() + "',";
-                    sqlstring += "'" + dr1["bei5"].ToString() + "','" + dr1["bei6"].ToString() + "','" + dr1["bei7"].ToString() + "','" + dr1["caozuoyuan"].ToString() + "','" + dr1["beiyong1"].ToString() + "',";
-                    sqlstring += "'" + dr1["beiyong2"].ToString() + "','" + Convert.ToDouble(dr1["kou1"]) + "','" + Convert.ToDouble(dr1["kou2"])
-                        + "','" + Convert.ToDouble(dr1["danjia"]) + "','" + Convert.ToDouble(dr1["jine"]) + "','" + Convert.ToDouble(dr1["yuanfa"])
-                        + "','" + Convert.ToDouble(dr1["yunfeidanjia"]) + "','" + Convert.ToDouble(dr1["yunfei"]) + "','" + DateTime.Parse(dr1["riqi"].ToString()) + "',";
-                    sqlstring += "'" + Convert.ToInt32(dr1["dayincishu"]) + "','" + dr1["biaoji"].ToString() + "','" + dr1["bianhao"].ToString() + "','" + dr1["gongsi"].ToString()
-                        + "','" + dr1["diqu"].ToString() + "','" + dr1["bangdanliushui"].ToString() + "','" + Convert.ToDouble(dr1["fujian1"]) + "','" + Convert.ToDouble(dr1["fujian2"])
-                        + "','" + Convert.ToDouble(dr1["fujian3"]) + "','" + Convert.ToDouble(dr1["fujian4"]) + "','" + Convert.ToDouble(dr1["fujian5"]) + "','" + Convert.ToDouble(dr1["fujian6"]) + "',";
-                    sqlstring += "'" + dr1["tiaoma"].ToString() + "'" + ",'" + dr1["kahao"].ToString() + "'";
-                    sqlstring += ")";
-                    AccessHelper.ExecuteNonQuery(lianjiestring, sqlstring);
+                    sqlstring = "insert into huayan(liushuihao,kahaoepc,chehao,pinming,danwei,guige,bei1,bei2,bei3,bei4,bei5,bei6,bei7,caozuoyuan,beiyong1,beiyong2,kou1,kou2,danjia,jine,yuanfa,yunfeidanjia,yunfei,riqi,dayincishu,biaoji,bianhao,gongsi,diqu,bangdanliushui,fujian1,fujian2,fujian3,fujian4,fujian5,fujian6,tiaoma,kahao)";
+                    ExecuteLocalInsert(sqlstring, dr1["liushuihao"].ToString(), dr1["kahaoepc"].ToString(), dr1["chehao"].ToString(), dr1["pinming"].ToString(), dr1["danwei"].ToString(),
+                        dr1["guige"].ToString(), dr1["bei1"].ToString(), dr1["bei2"].ToString(), dr1["bei3"].ToString(), dr1["bei4"].ToString(),
+                        dr1["bei5"].ToString(), dr1["bei6"].ToString(), dr1["bei7"].ToString(), dr1["caozuoyuan"].ToString(), dr1["beiyong1"].ToString(),
+                        dr1["beiyong2"].ToString(), Convert.ToDouble(dr1["kou1"]), Convert.ToDouble(dr1["kou2"]),
+                        Convert.ToDouble(dr1["danjia"]), Convert.ToDouble(dr1["jine"]), Convert.ToDouble(dr1["yuanfa"]),
+                        Convert.ToDouble(dr1["yunfeidanjia"]), Convert.ToDouble(dr1["yunfei"]), DateTime.Parse(dr1["riqi"].ToString()),
+                        Convert.ToInt32(dr1["dayincishu"]), dr1["biaoji"].ToString(), dr1["bianhao"].ToString(), dr1["gongsi"].ToString(),
+                        dr1["diqu"].ToString(), dr1["bangdanliushui"].ToString(), Convert.ToDouble(dr1["fujian1"]), Convert.ToDouble(dr1["fujian2"]),
+                        Convert.ToDouble(dr1["fujian3"]), Convert.ToDouble(dr1["fujian4"]), Convert.ToDouble(dr1["fujian5"]), Convert.ToDouble(dr1["fujian6"]),
+                        dr1["tiaoma"].ToString(), dr1["kahao"].ToString());
                     jishu++;
                     this.progressBar1.Value = jishu;
                     this.label29.Text = "正在导出 化验记录 ...剩余" + (zongshu - jishu).ToString();
