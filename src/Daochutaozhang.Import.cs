@@ -453,9 +453,10 @@ namespace JALBELIO
             #endregion
 
             }
-            catch
+            catch (Exception ee)
             {
                 progressBar2.Visible = false;
+                MessageBox.Show(ee.ToString());
                 return;
             }
         }
