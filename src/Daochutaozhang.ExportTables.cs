@@ -117,9 +117,9 @@ namespace JALBELIO
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
                 }
             }
-            catch
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.ToString());
             }
         }
         /// <summary>
