@@ -15,11 +15,11 @@ namespace JALBELIO
         private int daorucount;
 
         /// <summary>
-        /// 备份记录里的数字字段写成SQL值: 空的 (DBNull 或 "") 写 NULL
+        /// 备份记录里的数字字段写成SQL值: 空的 (DBNull 或 "") 写 0, 与表里数字列的默认值一样
         /// </summary>
         private static string SqlShuzi(object zhi)
         {
-            return Convert.ToString(zhi) == "" ? "NULL" : "'" + Convert.ToDouble(zhi) + "'";
+            return Convert.ToString(zhi) == "" ? "'0'" : "'" + Convert.ToDouble(zhi) + "'";
         }
 
         /// <summary>
@@ -327,7 +327,7 @@ namespace JALBELIO
                     str = "update chengzhong set chehao='" + SqlText(rw["chehao"]) + "',pinming='" + SqlText(rw["pinming"]) + "',danwei='" + SqlText(rw["danwei"]) + "',maozhong=" + SqlShuzi(rw["maozhong"]) + ",pizhong=" + SqlShuzi(rw["pizhong"]) + ",jingzhong=" + SqlShuzi(rw["jingzhong"]) + ",maozhongsibang='" + SqlText(rw["maozhongsibang"]) + "',pizhongsibang='" + SqlText(rw["pizhongsibang"]) + "',";
 
                     // Dates are written in a fixed yyyy-MM-dd HH:mm:ss form, so the text does not
-                    // depend on the machine's date settings; an empty date or number goes in as NULL.
+                    // depend on the machine's date settings; an empty date goes in as NULL, an empty number as 0.
                     str += "maozhongshijian=" + SqlRiqi(rw["maozhongshijian"]) + ",pizhongshijian=" + SqlRiqi(rw["pizhongshijian"]) + ",riqi=" + SqlRiqi(rw["riqi"]) + ",daxie='" + SqlText(rw["daxie"]) + "',zhefangxishu='" + SqlText(rw["zhefangxishu"]) + "',fangliang=" + SqlShuzi(rw["fangliang"]) + ",feiyong=" + SqlShuzi(rw["feiyong"]) + ",";
 
                     str += "wancheng='" + SqlText(rw["wancheng"]) + "',zhongliang='" + SqlText(rw["zhongliang"]) + "',lingkoupinming='" + SqlText(rw["lingkoupinming"]) + "',shijikouliang=" + SqlShuzi(rw["shijikouliang"]) + ",lingkou=" + SqlShuzi(rw["lingkou"]) + ",lingkou2=" + SqlShuzi(rw["lingkou2"]) + ",shizhong=" + SqlShuzi(rw["shizhong"]) + ",danjia=" + SqlShuzi(rw["danjia"]) + ",bei1='" + SqlText(rw["bei1"]) + "',feiyong2=" + SqlShuzi(rw["feiyong2"]) + ",bei2='" + SqlText(rw["bei2"]) + "',guige='" + SqlText(rw["guige"]) + "',";
