@@ -719,9 +719,9 @@ namespace JALBELIO
         }
 
         /// <summary>
-        /// This gives the original fee back to the company and takes this weighing's net weight
-        /// from its stored tonnage, after a Yes/No confirmation. Example: yukuan 800 and
-        /// originalFee 200 give 1000, and yudun 50 t less 6000 kg gives 44.
+        /// This gives the original fee and the weight the record was charged with back to the
+        /// company, after a Yes/No confirmation. Example: yukuan 800 and originalFee 200 give
+        /// 1000, and yudun 50 t plus 6000 kg gives 56.
         /// </summary>
         private void RefundPrepayment()
         {
@@ -754,11 +754,11 @@ namespace JALBELIO
             double gaibiandun = 0;
             if (Form1denglu.main.kgdun == "kg")
             {
-                gaibiandun = danweiyundun - double.Parse(textBox15.Text.Trim()) / 1000;
+                gaibiandun = danweiyundun + yuanlaishizhong / 1000;
             }
             else
             {
-                gaibiandun = danweiyundun - double.Parse(textBox15.Text.Trim());
+                gaibiandun = danweiyundun + yuanlaishizhong;
             }
             string wentiij = "";
             string tuichuyucunkuansql = "";
@@ -775,13 +775,13 @@ namespace JALBELIO
                 {
                     // Replace(".00", "") drops a zero fraction from the shown figure, so 44.00
                     // becomes 44 while 44.50 stays.
-                    wentiij = "重新启用后将把本次过磅" + double.Parse(textBox15.Text.Trim()) / 1000 + "吨 从存储中扣除! 扣除后剩余:" + gaibiandun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
-                    tuichuyucunkuansql = OriginalCompany + " 本次扣除:" + double.Parse(textBox15.Text.Trim()) / 1000 + "吨  当前剩余:" + danweiyundun.ToString() + "吨";
+                    wentiij = "修改后将退回原来所扣" + yuanlaishizhong / 1000 + "吨 退回后剩余:" + gaibiandun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
+                    tuichuyucunkuansql = OriginalCompany + " 原来所扣:" + yuanlaishizhong / 1000 + "吨  当前剩余:" + danweiyundun.ToString() + "吨";
                 }
                 else
                 {
-                    wentiij = "重新启用后将把本次过磅" + textBox15.Text.Trim() + "吨 从存储中扣除! 扣除后剩余:" + gaibiandun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
-                    tuichuyucunkuansql = OriginalCompany + " 本次扣除:" + textBox15.Text.Trim() + "吨 当前剩余:" + danweiyundun.ToString() + "吨";
+                    wentiij = "修改后将退回原来所扣" + yuanlaishizhong + "吨 退回后剩余:" + gaibiandun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
+                    tuichuyucunkuansql = OriginalCompany + " 原来所扣:" + yuanlaishizhong + "吨 当前剩余:" + danweiyundun.ToString() + "吨";
 
                 }
 
@@ -790,14 +790,14 @@ namespace JALBELIO
             {
                 if (Form1denglu.main.kgdun == "kg")
                 {
-                    wentiij = "修改后将退回原来所扣" + originalFee.ToString() + "元 余款为:" + gaibiaozhong.ToString() + "元 从存储中扣除后剩余:" + gaibiandun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
-                    tuichuyucunkuansql = OriginalCompany + " 原余款:" + danweiyukuan.ToString() + "元本次扣除:" + double.Parse(textBox15.Text.Trim()) / 1000 + "吨 当前剩余:" + danweiyundun.ToString() + "吨";
+                    wentiij = "修改后将退回原来所扣" + originalFee.ToString() + "元 余款为:" + gaibiaozhong.ToString() + "元 退回存储后剩余:" + gaibiandun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
+                    tuichuyucunkuansql = OriginalCompany + " 原余款:" + danweiyukuan.ToString() + "元原来所扣:" + yuanlaishizhong / 1000 + "吨 当前剩余:" + danweiyundun.ToString() + "吨";
 
                 }
                 else
                 {
-                    wentiij = "修改后将退回原来所扣" + originalFee.ToString() + "元 余款为:" + gaibiaozhong.ToString() + "元  从存储中扣除后剩余:" + gaibiandun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
-                    tuichuyucunkuansql = OriginalCompany + " 原余款:" + danweiyukuan.ToString() + "元本次扣除:" + textBox15.Text.Trim() + "吨 当前剩余:" + danweiyundun.ToString() + "吨";
+                    wentiij = "修改后将退回原来所扣" + originalFee.ToString() + "元 余款为:" + gaibiaozhong.ToString() + "元  退回存储后剩余:" + gaibiandun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
+                    tuichuyucunkuansql = OriginalCompany + " 原余款:" + danweiyukuan.ToString() + "元原来所扣:" + yuanlaishizhong + "吨 当前剩余:" + danweiyundun.ToString() + "吨";
 
                 }
             }

@@ -50,17 +50,16 @@ namespace JALBELIO
              // 120 gives 620.
              double shuliang = yukuan + originalFee;
 
-            // The weight in textBox15 is subtracted from stored tonnage, divided by 1000 first in
-            // kg mode. For example, 2500 kg from 10 t leaves 7.5 t. It is parsed outside any try,
-            // so non-numeric text throws before any dialog is shown.
+            // The weight the record was charged with is given back to stored tonnage, divided by
+            // 1000 first in kg mode. For example, 2500 kg back to 10 t gives 12.5 t.
             double tuihuiyudun = 0;
             if (Form1denglu.main.kgdun == "kg")
             {
-                tuihuiyudun = yudun - double.Parse(textBox15.Text.Trim()) / 1000;
+                tuihuiyudun = yudun + yuanlaishizhong / 1000;
             }
             else
             {
-                tuihuiyudun = yudun - double.Parse(textBox15.Text.Trim());
+                tuihuiyudun = yudun + yuanlaishizhong;
             }
 
              string xiaoxi = "";
@@ -78,26 +77,26 @@ namespace JALBELIO
                  {
                      // "f2" always gives two decimals, so the Replace trims only whole values. For
                      // example, 8.00 becomes 8 while 7.50 stays.
-                     xiaoxi = "重新启用后将把本次过磅" + double.Parse(textBox15.Text.Trim()) / 1000 + "吨 从存储中扣除! 扣除后剩余:" + tuihuiyudun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
-                     xiaoxi2 = originalUnit + " 本次扣除:" + double.Parse(textBox15.Text.Trim()) / 1000 + "吨  当前剩余:" + yudun + "吨";
+                     xiaoxi = "修改后将退回原来所扣" + yuanlaishizhong / 1000 + "吨 退回后剩余:" + tuihuiyudun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
+                     xiaoxi2 = originalUnit + " 原来所扣:" + yuanlaishizhong / 1000 + "吨  当前剩余:" + yudun + "吨";
                  }
                  else
                  {
-                     xiaoxi = "重新启用后将把本次过磅" + textBox15.Text.Trim() + "吨 从存储中扣除! 扣除后剩余:" + tuihuiyudun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
-                     xiaoxi2 = originalUnit + " 本次扣除:" + textBox15.Text.Trim() + "吨 当前剩余:" + yudun + "吨";
+                     xiaoxi = "修改后将退回原来所扣" + yuanlaishizhong + "吨 退回后剩余:" + tuihuiyudun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
+                     xiaoxi2 = originalUnit + " 原来所扣:" + yuanlaishizhong + "吨 当前剩余:" + yudun + "吨";
                  }
              }
            else  if (Form1denglu.main.qiyongyucunkuan == "1" && Form1denglu.main.qiyongyucundun == "1")
              {
                  if (Form1denglu.main.kgdun == "kg")
                  {
-                     xiaoxi = "修改后将退回原来所扣" + originalFee + "元 余款为:" + shuliang + "元 从存储中扣除后剩余:" + tuihuiyudun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
-                     xiaoxi2 = originalUnit + " 原余款:" + yukuan + "元本次扣除:" + double.Parse(textBox15.Text.Trim()) / 1000 + "吨 当前剩余:" + yudun + "吨";
+                     xiaoxi = "修改后将退回原来所扣" + originalFee + "元 余款为:" + shuliang + "元 退回存储后剩余:" + tuihuiyudun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
+                     xiaoxi2 = originalUnit + " 原余款:" + yukuan + "元原来所扣:" + yuanlaishizhong / 1000 + "吨 当前剩余:" + yudun + "吨";
                  }
                  else
                  {
-                     xiaoxi = "修改后将退回原来所扣" + originalFee + "元 余款为:" + shuliang + "元  从存储中扣除后剩余:" + tuihuiyudun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
-                     xiaoxi2 = originalUnit + " 原余款:" + yukuan + "元本次扣除:" + textBox15.Text.Trim() + "吨 当前剩余:" + yudun + "吨";
+                     xiaoxi = "修改后将退回原来所扣" + originalFee + "元 余款为:" + shuliang + "元  退回存储后剩余:" + tuihuiyudun.ToString("f2").Replace(".00", "") + "吨  您确定要修改么? 请慎重!!!!!";
+                     xiaoxi2 = originalUnit + " 原余款:" + yukuan + "元原来所扣:" + yuanlaishizhong + "吨 当前剩余:" + yudun + "吨";
                  }
              }
 

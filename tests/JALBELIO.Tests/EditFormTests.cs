@@ -213,6 +213,30 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Giving_back_a_records_charge_returns_its_tonnage_to_the_unit()
+        {
+            main.qiyongjinhuo = "44";
+            main.qiyongyucundun = "1";
+            main.qiyongyucunkuan = "0";
+            foreach (string fangfa in new[] { "RevertPrepayment", "RefundPrepayment" })
+            {
+                string lsh = Jilu(fangfa == "RevertPrepayment" ? "0012" : "0013", 30000, 12000);
+                AccessHelper.ExecuteNonQuery(main.SQL, "delete from danwei");
+                AccessHelper.ExecuteNonQuery(main.SQL, "INSERT INTO danwei(danweiname,yukuan,yudun) values('甲公司',0,10)");
+                using (new Tanchuang(s => DialogResult.Yes))
+                {
+                    Bianji(fangfa == "RevertPrepayment" ? (Form)new WeighRecordEditForm(lsh) : new BalanceEditForm(lsh), f =>
+                    {
+                        Shuru(f, "textBox5", "11000");
+                        f.GetType().GetMethod(fangfa, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+                    });
+                }
+                // 10 t left plus the 18 t the record was charged
+                Assert.Equal(28.0, Convert.ToDouble(AccessHelper.ExecuteScalar(main.SQL, "select yudun from danwei where danweiname='甲公司'")));
+            }
+        }
+
+        [Fact]
         public void Cancelling_a_settlement_reopens_the_record()
         {
             string lsh = Jilu("0006", 30000, 12000, "已结算");
