@@ -363,11 +363,12 @@ namespace JALBELIO {
 											MessageBox.Show(string.Concat(new string[]{"您启用了按", Form1denglu.main.bei2name, "累计，但没选择", Form1denglu.main.bei2name, "本次过磅不纳入累计！"}), "按确定继续");
 										} else {
 											try {
-												// The totals add this slip to the sums over earlier
+												// The totals add this slip to the sums over the other
 												// rows. Those rows are selected by net above zero in
 												// locked mode, otherwise by wancheng '1', and in
 												// both cases by the grouping field and the day
-												// condition in dangriziduan.
+												// condition in dangriziduan; the slip's own stored
+												// row is left out, as it is added below.
 												string totalsSql = "select count(*),sum(shizhong),sum(fangliang),sum(feiyong) from chengzhong where ";
 												if (Form1denglu.main.suodingmaopi == "1") {
 													totalsSql += " jingzhong > 0 ";
@@ -397,8 +398,8 @@ namespace JALBELIO {
 														}
 													}
 												}
-												totalsSql = totalsSql + " and " + Form1denglu.main.dangriziduan;
-												DataTable dataTable = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, totalsSql);
+												totalsSql = totalsSql + " and liushuihao <> @p0 and " + Form1denglu.main.dangriziduan;
+												DataTable dataTable = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, totalsSql, this.textBox20.Text.Trim());
 												foreach (DataRow dataRow in dataTable.Rows) {
 													// SUM over no matching rows gives NULL, and its text
 													// is empty, so the Parse throws with tripCount

@@ -237,6 +237,27 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Re_saving_a_completed_slip_counts_it_once_in_the_running_totals()
+        {
+            Jilu("0010", 30000, 12000);
+            string lsh = Jilu("0011", 30000, 12000);
+            main.qiyongjinhuo = "44";
+            main.qiyongtongji = "1";
+            main.suodingmaopi = "0";
+            main.tongjifangshi = "danwei";
+            using (new Tanchuang())
+            {
+                Bianji(new BalanceEditForm(lsh), f =>
+                {
+                    Shuru(f, "textBox5", "11000");
+                    Kong<Button>(f, "button1").PerformClick();
+                });
+            }
+            DataRow r = Hang(lsh);
+            Assert.Equal(new object[] { 2.0, 37000.0 }, new object[] { Convert.ToDouble(r["leijicheci"]), Convert.ToDouble(r["leijizhong"]) });
+        }
+
+        [Fact]
         public void Cancelling_a_settlement_reopens_the_record()
         {
             string lsh = Jilu("0006", 30000, 12000, "已结算");
