@@ -1249,13 +1249,18 @@ namespace JALBELIO
                         {
                             // A non-numeric value[1] throws here. The outer catch then skips the
                             // price, freight and shoufeipanduan steps. A chosen spec whose amount
-                            // is zero or less leaves chexingjine and chexingjianse unchanged.
+                            // is zero or less resets chexingjine to 0.
                             if (double.Parse(value[1]) > 0.0)
                             {
                                 this.chexingjine = double.Parse(value[1]);
                                 this.chexingjianse = true;
                                 this.textBox9.Text = value[1];
                                 this.label39.Text = this.chexingjine.ToString();
+                            }
+                            else
+                            {
+                                this.chexingjine = 0.0;
+                                this.chexingjianse = true;
                             }
                         }
                         else
