@@ -191,6 +191,27 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void A_spec_without_a_vehicle_fee_picked_after_one_with_a_fee_is_charged_by_weight_at_its_price()
+        {
+            main.qiyongchexing = "1";
+            main.qiyongdanjia = "1";
+            main.zhijiedanjia = "3";
+            main.bei5jin = "0";
+            Form2main.Zhixing(main.SQL, "insert into guige(name,jine,danjia) values('中型车',100,0)");
+            Form2main.Zhixing(main.SQL, "insert into guige(name,jine,danjia) values('微型车',0,10)");
+            string liushui = Guobang("mz", "A99999", "30000");
+            Ellanor123 f = Shang("pz", "A99999", "10000");
+            var guige = new Queue<string>(new[] { "中型车", "微型车" });
+            tanchuang.Dang<Guige>(g => { g.shaixuan(guige.Dequeue()); g.xuanding(); });
+            Yun(f, "button12_Click");
+            Yun(f, "button12_Click");
+            Queding(f);
+            DataRow r = Jilu(liushui);
+            // 20 t at the small vehicle's 10 a tonne
+            Assert.Equal(new[] { 10.0, 200.0 }, new[] { r["danjia"], r["feiyong"] }.Select(Convert.ToDouble));
+        }
+
+        [Fact]
         public void A_typed_tare_in_tonnes_shows_the_net_with_its_decimals()
         {
             main.kgdun = "吨";
