@@ -13,6 +13,9 @@ namespace JALBELIO
             string sqlStr;
             string print;
             string str;
+            // 语句里的值作参数 (@p0, @p1 …): p 记下一个值, 返回它的参数名; 每条语句开头清空 canshu
+            var canshu = new System.Collections.Generic.List<object>();
+            Func<object, string> p = zhi => { canshu.Add(Convert.ToString(zhi)); return "@p" + (canshu.Count - 1); };
             try
             {
                 JALBELIO.Form1denglu.main.youcaozuo = true;
@@ -133,8 +136,8 @@ namespace JALBELIO
                     {
                         if ((JALBELIO.Form1denglu.main.fajianbaocun == "11") && (this.comboBox4.Text.Trim().Length > 0))
                         {
-                            string strSel = "select jinchuleibie from guige where name='" + this.comboBox4.Text.Trim() + "' ";
-                            DataTable table = AccessHelper.ExecuteDataTable(JALBELIO.Form1denglu.main.SQL, strSel);
+                            string strSel = "select jinchuleibie from guige where name=@p0 ";
+                            DataTable table = AccessHelper.ExecuteDataTable(JALBELIO.Form1denglu.main.SQL, strSel, this.comboBox4.Text.Trim());
                             foreach (DataRow row in table.Rows)
                             {
                                 this.fengding = Convert.ToDouble(row["jinchuleibie"].ToString());
@@ -244,6 +247,7 @@ namespace JALBELIO
                         {
                             try
                             {
+                                canshu.Clear();
                                 string strSel = "select count(*),sum(shizhong),sum(fangliang),sum(feiyong) from chengzhong where ";
                                 try
                                 {
@@ -257,30 +261,30 @@ namespace JALBELIO
                                     }
                                     if (JALBELIO.Form1denglu.main.tongjifangshi == "pinming")
                                     {
-                                        strSel = strSel + "and pinming = '" + this.comboBox2.Text.Trim() + "' ";
+                                        strSel = strSel + "and pinming = " + p(this.comboBox2.Text.Trim()) + " ";
                                     }
                                     else if (JALBELIO.Form1denglu.main.tongjifangshi == "danwei")
                                     {
-                                        strSel = strSel + "and danwei = '" + this.comboBox3.Text.Trim() + "' ";
+                                        strSel = strSel + "and danwei = " + p(this.comboBox3.Text.Trim()) + " ";
                                     }
                                     else if (JALBELIO.Form1denglu.main.tongjifangshi == "guige")
                                     {
-                                        strSel = strSel + "and guige = '" + this.comboBox4.Text.Trim() + "' ";
+                                        strSel = strSel + "and guige = " + p(this.comboBox4.Text.Trim()) + " ";
                                     }
                                     else if (JALBELIO.Form1denglu.main.tongjifangshi == "bei1")
                                     {
-                                        strSel = strSel + "and bei1 = '" + this.comboBox5.Text.Trim() + "' ";
+                                        strSel = strSel + "and bei1 = " + p(this.comboBox5.Text.Trim()) + " ";
                                     }
                                     else if (JALBELIO.Form1denglu.main.tongjifangshi == "bei2")
                                     {
-                                        strSel = strSel + "and bei2 = '" + this.comboBox6.Text.Trim() + "' ";
+                                        strSel = strSel + "and bei2 = " + p(this.comboBox6.Text.Trim()) + " ";
                                     }
                                     else if (JALBELIO.Form1denglu.main.tongjifangshi == "chehao")
                                     {
-                                        strSel = strSel + "and chehao = '" + text + "' ";
+                                        strSel = strSel + "and chehao = " + p(text) + " ";
                                     }
                                     strSel = strSel + " and " + JALBELIO.Form1denglu.main.dangriziduan;
-                                    DataTable table2 = AccessHelper.ExecuteDataTable(JALBELIO.Form1denglu.main.SQL, strSel);
+                                    DataTable table2 = AccessHelper.ExecuteDataTable(JALBELIO.Form1denglu.main.SQL, strSel, canshu.ToArray());
                                     foreach (DataRow row2 in table2.Rows)
                                     {
                                         num4 = double.Parse(row2[0].ToString()) + 1.0;

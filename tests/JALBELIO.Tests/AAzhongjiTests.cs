@@ -449,5 +449,29 @@ namespace JALBELIO.Tests
             Assert.Equal(0, Jilu("N1").Rows.Count);
             Assert.Equal(1, Jilu("N2").Rows.Count);
         }
+
+        [Fact]
+        public void Fee_cap_of_a_spec_named_with_an_apostrophe_limits_the_fee()
+        {
+            main.qiyongdanjia = "1";
+            main.zhijiedanjia = "0";
+            main.fajianbaocun = "11";
+            AccessHelper.ExecuteNonQuery(main.SQL, "delete from guige");
+            AccessHelper.ExecuteNonQuery(main.SQL, "insert into guige(name,jinchuleibie) values(@p0,'100')", "5'号");
+            Maozhong(DateTime.Now.ToString("yyyy-MM-dd") + " 000001", "C300", 25360, DateTime.Today.AddSeconds(80));
+            using (new Tanchuang().Dang<Fengdingtishi>(d => d.Close()))
+            {
+                Zhongliang("15320");
+                Chuangkou("pz", f =>
+                {
+                    Chehao(f, "C300");
+                    K<ComboBox>(f, "comboBox4").Text = "5'号";
+                    K<TextBox>(f, "textBox4").Text = "20";
+                    K<Button>(f, "button4").PerformClick();
+                    K<Button>(f, "button5").PerformClick();
+                });
+            }
+            Assert.Equal(100.0, Convert.ToDouble(Jilu("C300").Rows[0]["feiyong"]));
+        }
     }
 }
