@@ -1083,8 +1083,9 @@ namespace JALBELIO
                                     }
                                     else if (JALBELIO.Form1denglu.main.chongfu == "2")
                                     {
-                                        sqlStr = "UPDATE chengzhong set tiaoma='" + this.tiaomacode + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',wancheng = '1' where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "' and wancheng = '0'";
-                                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, sqlStr);
+                                        canshu.Clear();
+                                        sqlStr = "UPDATE chengzhong set tiaoma=" + p(this.tiaomacode) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",wancheng = '1' where chehao= " + p(this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()) + " and wancheng = '0'";
+                                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, sqlStr, canshu.ToArray());
                                         this.maoi = 0;
                                         this.baocunhanshu();
                                         this.gengxinbaocunshijian();
@@ -1092,10 +1093,10 @@ namespace JALBELIO
                                     }
                                     else if (JALBELIO.Form1denglu.main.chongfu == "3")
                                     {
-                                        string sqlQuery = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "'and wancheng='0' ";
+                                        string sqlQuery = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao=@p0 and wancheng='0' ";
                                         try
                                         {
-                                            foreach (DataRow row3 in AccessHelper.ExecuteDataTable(JALBELIO.Form1denglu.main.SQL, sqlQuery).Rows)
+                                            foreach (DataRow row3 in AccessHelper.ExecuteDataTable(JALBELIO.Form1denglu.main.SQL, sqlQuery, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()).Rows)
                                             {
                                                 this.liushuihaol.Text = row3[0].ToString();
                                                 this.zidingliushui.Text = row3[1].ToString();
@@ -1142,8 +1143,8 @@ namespace JALBELIO
                                     }
                                     else if (JALBELIO.Form1denglu.main.chongfu == "1")
                                     {
-                                        sqlStr = "DELETE FROM chengzhong where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "' and wancheng='0'";
-                                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, sqlStr);
+                                        sqlStr = "DELETE FROM chengzhong where chehao=@p0 and wancheng='0'";
+                                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, sqlStr, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim());
                                         this.maoi = 0;
                                         this.baocunhanshu();
                                         this.zidongzhuangtai();
@@ -1798,8 +1799,9 @@ namespace JALBELIO
                             }
                             else if (JALBELIO.Form1denglu.main.chongfu == "2")
                             {
-                                sqlStr = "UPDATE chengzhong set tiaoma='" + this.tiaomacode + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',wancheng = '1' where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "'and wancheng='2' ";
-                                AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, sqlStr);
+                                canshu.Clear();
+                                sqlStr = "UPDATE chengzhong set tiaoma=" + p(this.tiaomacode) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",wancheng = '1' where chehao= " + p(this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()) + " and wancheng='2' ";
+                                AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, sqlStr, canshu.ToArray());
                                 this.pii = 0;
                                 this.baocunhanshu();
                                 this.gengxinbaocunshijian();
@@ -1807,10 +1809,10 @@ namespace JALBELIO
                             }
                             else if (JALBELIO.Form1denglu.main.chongfu == "3")
                             {
-                                string sqlQuery = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "'and wancheng='2' ";
+                                string sqlQuery = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao=@p0 and wancheng='2' ";
                                 try
                                 {
-                                    DataTable table6 = AccessHelper.ExecuteDataTable(JALBELIO.Form1denglu.main.SQL, sqlQuery);
+                                    DataTable table6 = AccessHelper.ExecuteDataTable(JALBELIO.Form1denglu.main.SQL, sqlQuery, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim());
                                     string str18;
                                     foreach (DataRow row6 in table6.Rows)
                                     {
@@ -1936,8 +1938,8 @@ namespace JALBELIO
                             }
                             else if (JALBELIO.Form1denglu.main.chongfu == "1")
                             {
-                                sqlStr = "DELETE FROM chengzhong where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "'and wancheng='2'";
-                                AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, sqlStr);
+                                sqlStr = "DELETE FROM chengzhong where chehao=@p0 and wancheng='2'";
+                                AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, sqlStr, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim());
                                 this.pii = 0;
                                 this.baocunhanshu();
                                 this.zidongzhuangtai();
@@ -2414,8 +2416,8 @@ namespace JALBELIO
                 {
                     if (JALBELIO.Form1denglu.main.qiyongxp == "2")
                     {
-                        sqlStr = "UPDATE yuzhuang set beiyong3 = 1 where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "' and beiyong3 = 0";
-                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, sqlStr);
+                        sqlStr = "UPDATE yuzhuang set beiyong3 = 1 where chehao=@p0 and beiyong3 = 0";
+                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, sqlStr, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim());
                         JALBELIO.Form1denglu.main.pizhs.Remove(this.textBox3.Text.Trim());
                     }
                 }

@@ -451,6 +451,24 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Repeat_gross_of_a_plate_with_an_apostrophe_replaces_only_its_own_pending_gross()
+        {
+            string liushuihao = DateTime.Now.ToString("yyyy-MM-dd") + " 000009";
+            Maozhong(liushuihao, "京A'1", 20000, DateTime.Today.AddSeconds(90));
+            Maozhong(DateTime.Now.ToString("yyyy-MM-dd") + " 000008", "京A1", 21000, DateTime.Today.AddSeconds(80));
+            main.chongfu = "1";
+            using (new Tanchuang().Dang<Chongfuguobang>(d => Anniu(d, "继续过磅").PerformClick()))
+            {
+                Zhongliang("25360");
+                Chuangkou("mz", f => Guobang(f, "京A'1"));
+            }
+            DataRow neu = Jilu("京A'1").Rows.Cast<DataRow>().Single();
+            Assert.NotEqual(liushuihao, neu["liushuihao"]);
+            Assert.Equal(25360.0, Convert.ToDouble(neu["maozhong"]));
+            Assert.Equal(1, Jilu("京A1").Rows.Count);
+        }
+
+        [Fact]
         public void Fee_cap_of_a_spec_named_with_an_apostrophe_limits_the_fee()
         {
             main.qiyongdanjia = "1";
