@@ -400,21 +400,22 @@ namespace JALBELIO
                         this.chanshengliushuihao();
                         try
                         {
-                            print = "INSERT INTO chengzhong(kahao,zhenghao,tiaoma,fajian1,fajian2,beiyongjine,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,jinxiaoliushui,leixing,bei6,bei7,yunfeidanjia,yingjieyunfei,yunfeijine,yunfeidaxie,kouyunfei,kouhuokuan,jiesuan,bei3,bei4,bei5,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yucunliushui,shuifenkouzhong,yuanfa,sunhao,leijicheci,leijifang,leijizhong,leijijine,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,shijikouliang,shizhong,lingkou,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,wancheng,zhongliang,maozhongsibang,lingkoupinming,maozhongshijian,pizhongsibang,danjia,bei1,feiyong2,bei2,guige,jinedaxie,fahuoyuan)values('" + str2 + "','" + this.textBox3.Text.Trim() + "','" + this.tiaomacode + "','" + this.bencicunshu + "','" + this.leijifahuo + "','" + this.chalv.ToString("f2") + "','" + this.tebieshu1 + "','" + this.tebieshu2 + "','" + this.chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "'," + string.Concat(new object[] { "'", this.jinxiaoneil.Text.Trim(), "','", this.comboBox10.Text.Trim(), "','", this.comboBox11.Text.Trim(), "','", this.comboBox12.Text.Trim(), "','", double.Parse(this.textBox37.Text.Trim()), "','", double.Parse(this.textBox48.Text.Trim()), "','", double.Parse(this.textBox39.Text.Trim()), "','", JALBELIO.Form1denglu.main.shijianqidian, "','", double.Parse(this.textBox41.Text.Trim()), "','", double.Parse(this.textBox43.Text.Trim()), "','_','", this.comboBox7.Text.Trim(), "','", this.comboBox8.Text.Trim(), "','", this.comboBox9.Text.Trim(), "','", this.zidingliushui.Text, "','", JALBELIO.Form1denglu.main.diqu, "','", JALBELIO.Form1denglu.main.quhao, "','", JALBELIO.Form1denglu.main.gongsi, "','", this.pzyichang, "','", this.ycxinxi, "','", this.yucunliushui, "','", this.hetongyue, "'," });
+                            canshu.Clear();
+                            print = "INSERT INTO chengzhong(kahao,zhenghao,tiaoma,fajian1,fajian2,beiyongjine,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,jinxiaoliushui,leixing,bei6,bei7,yunfeidanjia,yingjieyunfei,yunfeijine,yunfeidaxie,kouyunfei,kouhuokuan,jiesuan,bei3,bei4,bei5,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yucunliushui,shuifenkouzhong,yuanfa,sunhao,leijicheci,leijifang,leijizhong,leijijine,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,shijikouliang,shizhong,lingkou,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,wancheng,zhongliang,maozhongsibang,lingkoupinming,maozhongshijian,pizhongsibang,danjia,bei1,feiyong2,bei2,guige,jinedaxie,fahuoyuan)values(" + p(str2) + "," + p(this.textBox3.Text.Trim()) + "," + p(this.tiaomacode) + "," + p(this.bencicunshu) + "," + p(this.leijifahuo) + "," + p(this.chalv.ToString("f2")) + "," + p(this.tebieshu1) + "," + p(this.tebieshu2) + "," + p(this.chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + "," + string.Concat(new object[] { p(this.jinxiaoneil.Text.Trim()), ",", p(this.comboBox10.Text.Trim()), ",", p(this.comboBox11.Text.Trim()), ",", p(this.comboBox12.Text.Trim()), ",", p(double.Parse(this.textBox37.Text.Trim())), ",", p(double.Parse(this.textBox48.Text.Trim())), ",", p(double.Parse(this.textBox39.Text.Trim())), ",", p(JALBELIO.Form1denglu.main.shijianqidian), ",", p(double.Parse(this.textBox41.Text.Trim())), ",", p(double.Parse(this.textBox43.Text.Trim())), ",'_',", p(this.comboBox7.Text.Trim()), ",", p(this.comboBox8.Text.Trim()), ",", p(this.comboBox9.Text.Trim()), ",", p(this.zidingliushui.Text), ",", p(JALBELIO.Form1denglu.main.diqu), ",", p(JALBELIO.Form1denglu.main.quhao), ",", p(JALBELIO.Form1denglu.main.gongsi), ",", p(this.pzyichang), ",", p(this.ycxinxi), ",", p(this.yucunliushui), ",", p(this.hetongyue), "," });
                             if (JALBELIO.Form1denglu.main.kgdun == "kg")
                             {
-                                print = print + "'" + double.Parse(this.textBox6.Text.Trim()) + "','" + double.Parse(this.textBox7.Text.Trim()) + "','" + num4 + "','" + num5 + "','" + num6 + "','" + num7 + "','" + num + "','" + this.liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + this.comboBox2.Text.Trim() + "','" + this.comboBox3.Text.Trim() + "','" + double.Parse(this.textBox8.Text) + "','" + double.Parse(this.textBox1.Text) + "','" + double.Parse(this.label23.Text) + "','" + this.shijikouliang + "','" + double.Parse(this.label38.Text) + "','" + this.textBox5.Text.Trim() + "'";
+                                print = print + p(double.Parse(this.textBox6.Text.Trim())) + "," + p(double.Parse(this.textBox7.Text.Trim())) + "," + p(num4) + "," + p(num5) + "," + p(num6) + "," + p(num7) + "," + p(num) + "," + p(this.liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(this.comboBox2.Text.Trim()) + "," + p(this.comboBox3.Text.Trim()) + "," + p(double.Parse(this.textBox8.Text)) + "," + p(double.Parse(this.textBox1.Text)) + "," + p(double.Parse(this.label23.Text)) + "," + p(this.shijikouliang) + "," + p(double.Parse(this.label38.Text)) + "," + p(this.textBox5.Text.Trim());
                             }
                             else if (JALBELIO.Form1denglu.main.gongshikouzhong == "相加")
                             {
-                                print = print + "'" + (double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "','" + (double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "','" + num4 + "','" + num5 + "','" + num6 + "','" + num7 + "','" + num + "','" + this.liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + this.comboBox2.Text.Trim() + "','" + this.comboBox3.Text.Trim() + "','" + (double.Parse(this.textBox8.Text) * 1000.0) + "','" + (double.Parse(this.textBox1.Text) * 1000.0) + "','" + (double.Parse(this.label23.Text) * 1000.0) + "','" + (double.Parse(this.shijikouliang.Trim()) * 1000.0) + "','" + (double.Parse(this.label38.Text) * 1000.0) + "','" + (double.Parse(this.textBox5.Text.Trim()) * 1000.0) + "'";
+                                print = print + p(double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "," + p(double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "," + p(num4) + "," + p(num5) + "," + p(num6) + "," + p(num7) + "," + p(num) + "," + p(this.liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(this.comboBox2.Text.Trim()) + "," + p(this.comboBox3.Text.Trim()) + "," + p(double.Parse(this.textBox8.Text) * 1000.0) + "," + p(double.Parse(this.textBox1.Text) * 1000.0) + "," + p(double.Parse(this.label23.Text) * 1000.0) + "," + p(double.Parse(this.shijikouliang.Trim()) * 1000.0) + "," + p(double.Parse(this.label38.Text) * 1000.0) + "," + p(double.Parse(this.textBox5.Text.Trim()) * 1000.0);
                             }
                             else
                             {
-                                print = print + "'" + (double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "','" + (double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "','" + num4 + "','" + num5 + "','" + num6 + "','" + num7 + "','" + num + "','" + this.liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + this.comboBox2.Text.Trim() + "','" + this.comboBox3.Text.Trim() + "','" + (double.Parse(this.textBox8.Text) * 1000.0) + "','" + (double.Parse(this.textBox1.Text) * 1000.0) + "','" + (double.Parse(this.label23.Text) * 1000.0) + "','" + (double.Parse(this.shijikouliang.Trim()) * 1000.0) + "','" + (double.Parse(this.label38.Text) * 1000.0) + "','" + this.textBox5.Text.Trim() + "'";
+                                print = print + p(double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "," + p(double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "," + p(num4) + "," + p(num5) + "," + p(num6) + "," + p(num7) + "," + p(num) + "," + p(this.liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(this.comboBox2.Text.Trim()) + "," + p(this.comboBox3.Text.Trim()) + "," + p(double.Parse(this.textBox8.Text) * 1000.0) + "," + p(double.Parse(this.textBox1.Text) * 1000.0) + "," + p(double.Parse(this.label23.Text) * 1000.0) + "," + p(double.Parse(this.shijikouliang.Trim()) * 1000.0) + "," + p(double.Parse(this.label38.Text) * 1000.0) + "," + p(this.textBox5.Text.Trim());
                             }
-                            print = print + ",'" + this.pizhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + this.label25.Text.Trim() + "','" + this.textBox11.Text.Trim() + "','" + this.textBox12.Text.Trim() + "','" + double.Parse(this.textBox9.Text) + "','1','" + this.zhongliang + "','" + this.maozhongsibangl.Text + "','" + this.comboBox1.Text.Trim() + "','" + this.maozhongshijianl.Text.Trim() + "','" + this.pizhongsibangl.Text + "','" + this.textBox4.Text + "','" + this.comboBox5.Text + "','" + double.Parse(this.label39.Text) + "','" + this.comboBox6.Text + "','" + this.comboBox4.Text + "','" + JinDaxie.ConvertSum(this.textBox9.Text) + "','" + JALBELIO.Form1denglu.main.getzhibanliushui() + "')";
-                            AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print);
+                            print = print + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + "," + p(this.label25.Text.Trim()) + "," + p(this.textBox11.Text.Trim()) + "," + p(this.textBox12.Text.Trim()) + "," + p(double.Parse(this.textBox9.Text)) + ",'1'," + p(this.zhongliang) + "," + p(this.maozhongsibangl.Text) + "," + p(this.comboBox1.Text.Trim()) + "," + p(this.maozhongshijianl.Text.Trim()) + "," + p(this.pizhongsibangl.Text) + "," + p(this.textBox4.Text) + "," + p(this.comboBox5.Text) + "," + p(double.Parse(this.label39.Text)) + "," + p(this.comboBox6.Text) + "," + p(this.comboBox4.Text) + "," + p(JinDaxie.ConvertSum(this.textBox9.Text)) + "," + p(JALBELIO.Form1denglu.main.getzhibanliushui()) + ")";
+                            AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print, canshu.ToArray());
                         }
                         catch (Exception ex)
                         {
@@ -425,23 +426,24 @@ namespace JALBELIO
                     }
                     else
                     {
-                        sqlStr = "UPDATE chengzhong set beiyongjine ='" + this.chalv.ToString("f2") + "',tiaoma='" + this.tiaomacode + "',fajian1 = '" + this.bencicunshu + "',fajian2 = '" + this.leijifahuo + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',tebiewenzi='" + this.chazhangliushui.Text.Trim() + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + this.jinxiaoneil.Text.Trim() + "',leixing='" + this.comboBox10.Text.Trim() + "',jiesuan='_',bei3='" + this.comboBox7.Text.Trim() + "',bei4='" + this.comboBox8.Text.Trim() + "',bei5='" + this.comboBox9.Text.Trim() + "',zidingliushui ='" + this.zidingliushui.Text + "',diqu = '" + JALBELIO.Form1denglu.main.diqu + "',quhao = '" + JALBELIO.Form1denglu.main.quhao + "',gongsi = '" + JALBELIO.Form1denglu.main.gongsi + "',pizhongyichang = '" + this.pzyichang + "',yichangxinxi = '" + this.ycxinxi + "',yucunliushui = '" + this.yucunliushui + "',";
+                        canshu.Clear();
+                        sqlStr = "UPDATE chengzhong set beiyongjine =" + p(this.chalv.ToString("f2")) + ",tiaoma=" + p(this.tiaomacode) + ",fajian1 = " + p(this.bencicunshu) + ",fajian2 = " + p(this.leijifahuo) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",tebiewenzi=" + p(this.chazhangliushui.Text.Trim()) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(this.jinxiaoneil.Text.Trim()) + ",leixing=" + p(this.comboBox10.Text.Trim()) + ",jiesuan='_',bei3=" + p(this.comboBox7.Text.Trim()) + ",bei4=" + p(this.comboBox8.Text.Trim()) + ",bei5=" + p(this.comboBox9.Text.Trim()) + ",zidingliushui =" + p(this.zidingliushui.Text) + ",diqu = " + p(JALBELIO.Form1denglu.main.diqu) + ",quhao = " + p(JALBELIO.Form1denglu.main.quhao) + ",gongsi = " + p(JALBELIO.Form1denglu.main.gongsi) + ",pizhongyichang = " + p(this.pzyichang) + ",yichangxinxi = " + p(this.ycxinxi) + ",yucunliushui = " + p(this.yucunliushui) + ",";
                         if (this.yuanlaiyunfei == "0")
                         {
-                            sqlStr = sqlStr + "fahuoyuan = '" + JALBELIO.Form1denglu.main.getzhibanliushui() + "',";
+                            sqlStr = sqlStr + "fahuoyuan = " + p(JALBELIO.Form1denglu.main.getzhibanliushui()) + ",";
                         }
-                        print = sqlStr + "shuifenkouzhong='" + this.hetongyue + "',bei6='" + this.comboBox11.Text.Trim() + "',bei7='" + this.comboBox12.Text.Trim() + "',yunfeidanjia='" + double.Parse(this.textBox37.Text.Trim()) + "',yingjieyunfei='" + double.Parse(this.textBox48.Text.Trim()) + "',yunfeijine='" + double.Parse(this.textBox39.Text.Trim()) + "',yunfeidaxie='" + JALBELIO.Form1denglu.main.shijianqidian + "',kouyunfei='" + double.Parse(this.textBox41.Text.Trim()) + "',kouhuokuan='" + double.Parse(this.textBox43.Text.Trim()) + "',";
+                        print = sqlStr + "shuifenkouzhong=" + p(this.hetongyue) + ",bei6=" + p(this.comboBox11.Text.Trim()) + ",bei7=" + p(this.comboBox12.Text.Trim()) + ",yunfeidanjia=" + p(double.Parse(this.textBox37.Text.Trim())) + ",yingjieyunfei=" + p(double.Parse(this.textBox48.Text.Trim())) + ",yunfeijine=" + p(double.Parse(this.textBox39.Text.Trim())) + ",yunfeidaxie=" + p(JALBELIO.Form1denglu.main.shijianqidian) + ",kouyunfei=" + p(double.Parse(this.textBox41.Text.Trim())) + ",kouhuokuan=" + p(double.Parse(this.textBox43.Text.Trim())) + ",";
                         if (JALBELIO.Form1denglu.main.kgdun == "kg")
                         {
-                            print = print + "yuanfa = '" + double.Parse(this.textBox6.Text.Trim()) + "',sunhao='" + double.Parse(this.textBox7.Text.Trim()) + "',leijicheci='" + num4 + "',leijifang='" + num5 + "',leijizhong='" + num6 + "',leijijine='" + num7 + "',lingkou2='" + num + "',zhefangxishu='" + this.textBox11.Text.Trim() + "',fangliang='" + this.textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(this.textBox9.Text) + "',pinming='" + this.comboBox2.Text.Trim() + "',danwei='" + this.comboBox3.Text.Trim() + "',maozhong='" + double.Parse(this.textBox8.Text) + "',pizhong='" + double.Parse(this.textBox1.Text) + "',jingzhong='" + double.Parse(this.label23.Text) + "',maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang='" + this.pizhongsibangl.Text + "',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie='" + this.label25.Text.Trim() + "',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',zhongliang='" + this.zhongliang + "',shijikouliang='" + this.shijikouliang + "',lingkoupinming='" + this.comboBox1.Text.Trim() + "',lingkou='" + this.textBox5.Text.Trim() + "',shizhong='" + double.Parse(this.label38.Text) + "' ,wancheng='1',danjia='" + this.textBox4.Text + "',bei1='" + this.comboBox5.Text + "',bei2='" + this.comboBox6.Text + "',guige='" + this.comboBox4.Text + "'";
+                            print = print + "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim())) + ",sunhao=" + p(double.Parse(this.textBox7.Text.Trim())) + ",leijicheci=" + p(num4) + ",leijifang=" + p(num5) + ",leijizhong=" + p(num6) + ",leijijine=" + p(num7) + ",lingkou2=" + p(num) + ",zhefangxishu=" + p(this.textBox11.Text.Trim()) + ",fangliang=" + p(this.textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(this.textBox9.Text)) + ",pinming=" + p(this.comboBox2.Text.Trim()) + ",danwei=" + p(this.comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(this.textBox8.Text)) + ",pizhong=" + p(double.Parse(this.textBox1.Text)) + ",jingzhong=" + p(double.Parse(this.label23.Text)) + ",maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=" + p(this.pizhongsibangl.Text) + ",maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=" + p(this.label25.Text.Trim()) + ",feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",zhongliang=" + p(this.zhongliang) + ",shijikouliang=" + p(this.shijikouliang) + ",lingkoupinming=" + p(this.comboBox1.Text.Trim()) + ",lingkou=" + p(this.textBox5.Text.Trim()) + ",shizhong=" + p(double.Parse(this.label38.Text)) + " ,wancheng='1',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(this.comboBox5.Text) + ",bei2=" + p(this.comboBox6.Text) + ",guige=" + p(this.comboBox4.Text);
                         }
                         else if (JALBELIO.Form1denglu.main.gongshikouzhong == "相加")
                         {
-                            print = print + "yuanfa = '" + (double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "',sunhao = '" + (double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "',leijicheci='" + num4 + "',leijifang='" + num5 + "',leijizhong='" + num6 + "',leijijine='" + num7 + "',lingkou2='" + num + "',zhefangxishu='" + this.textBox11.Text.Trim() + "',fangliang='" + this.textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(this.textBox9.Text) + "',pinming='" + this.comboBox2.Text.Trim() + "',danwei='" + this.comboBox3.Text.Trim() + "',maozhong='" + (double.Parse(this.textBox8.Text) * 1000.0) + "',pizhong='" + (double.Parse(this.textBox1.Text) * 1000.0) + "',jingzhong='" + (double.Parse(this.label23.Text) * 1000.0) + "',maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang='" + this.pizhongsibangl.Text + "',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie='" + this.label25.Text.Trim() + "',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',zhongliang='" + this.zhongliang + "',shijikouliang='" + (double.Parse(this.shijikouliang.Trim()) * 1000.0) + "',lingkoupinming='" + this.comboBox1.Text.Trim() + "',lingkou='" + (double.Parse(this.textBox5.Text.Trim()) * 1000.0) + "',shizhong='" + (double.Parse(this.label38.Text) * 1000.0) + "' ,wancheng='1',danjia='" + this.textBox4.Text + "',bei1='" + this.comboBox5.Text + "',bei2='" + this.comboBox6.Text + "',guige='" + this.comboBox4.Text + "'";
+                            print = print + "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim()) * 1000.0) + ",sunhao = " + p(double.Parse(this.textBox7.Text.Trim()) * 1000.0) + ",leijicheci=" + p(num4) + ",leijifang=" + p(num5) + ",leijizhong=" + p(num6) + ",leijijine=" + p(num7) + ",lingkou2=" + p(num) + ",zhefangxishu=" + p(this.textBox11.Text.Trim()) + ",fangliang=" + p(this.textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(this.textBox9.Text)) + ",pinming=" + p(this.comboBox2.Text.Trim()) + ",danwei=" + p(this.comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(this.textBox8.Text) * 1000.0) + ",pizhong=" + p(double.Parse(this.textBox1.Text) * 1000.0) + ",jingzhong=" + p(double.Parse(this.label23.Text) * 1000.0) + ",maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=" + p(this.pizhongsibangl.Text) + ",maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=" + p(this.label25.Text.Trim()) + ",feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",zhongliang=" + p(this.zhongliang) + ",shijikouliang=" + p(double.Parse(this.shijikouliang.Trim()) * 1000.0) + ",lingkoupinming=" + p(this.comboBox1.Text.Trim()) + ",lingkou=" + p(double.Parse(this.textBox5.Text.Trim()) * 1000.0) + ",shizhong=" + p(double.Parse(this.label38.Text) * 1000.0) + " ,wancheng='1',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(this.comboBox5.Text) + ",bei2=" + p(this.comboBox6.Text) + ",guige=" + p(this.comboBox4.Text);
                         }
                         else
                         {
-                            print = print + "yuanfa = '" + (double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "',sunhao = '" + (double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "',leijicheci='" + num4 + "',leijifang='" + num5 + "',leijizhong='" + num6 + "',leijijine='" + num7 + "',lingkou2='" + num + "',zhefangxishu='" + this.textBox11.Text.Trim() + "',fangliang='" + this.textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(this.textBox9.Text) + "',pinming='" + this.comboBox2.Text.Trim() + "',danwei='" + this.comboBox3.Text.Trim() + "',maozhong='" + (double.Parse(this.textBox8.Text) * 1000.0) + "',pizhong='" + (double.Parse(this.textBox1.Text) * 1000.0) + "',jingzhong='" + (double.Parse(this.label23.Text) * 1000.0) + "',maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang='" + this.pizhongsibangl.Text + "',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie='" + this.label25.Text.Trim() + "',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',zhongliang='" + this.zhongliang + "',shijikouliang='" + (double.Parse(this.shijikouliang.Trim()) * 1000.0) + "',lingkoupinming='" + this.comboBox1.Text.Trim() + "',lingkou='" + this.textBox5.Text.Trim() + "',shizhong='" + (double.Parse(this.label38.Text) * 1000.0) + "' ,wancheng='1',danjia='" + this.textBox4.Text + "',bei1='" + this.comboBox5.Text + "',bei2='" + this.comboBox6.Text + "',guige='" + this.comboBox4.Text + "'";
+                            print = print + "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim()) * 1000.0) + ",sunhao = " + p(double.Parse(this.textBox7.Text.Trim()) * 1000.0) + ",leijicheci=" + p(num4) + ",leijifang=" + p(num5) + ",leijizhong=" + p(num6) + ",leijijine=" + p(num7) + ",lingkou2=" + p(num) + ",zhefangxishu=" + p(this.textBox11.Text.Trim()) + ",fangliang=" + p(this.textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(this.textBox9.Text)) + ",pinming=" + p(this.comboBox2.Text.Trim()) + ",danwei=" + p(this.comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(this.textBox8.Text) * 1000.0) + ",pizhong=" + p(double.Parse(this.textBox1.Text) * 1000.0) + ",jingzhong=" + p(double.Parse(this.label23.Text) * 1000.0) + ",maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=" + p(this.pizhongsibangl.Text) + ",maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=" + p(this.label25.Text.Trim()) + ",feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",zhongliang=" + p(this.zhongliang) + ",shijikouliang=" + p(double.Parse(this.shijikouliang.Trim()) * 1000.0) + ",lingkoupinming=" + p(this.comboBox1.Text.Trim()) + ",lingkou=" + p(this.textBox5.Text.Trim()) + ",shizhong=" + p(double.Parse(this.label38.Text) * 1000.0) + " ,wancheng='1',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(this.comboBox5.Text) + ",bei2=" + p(this.comboBox6.Text) + ",guige=" + p(this.comboBox4.Text);
                         }
                         if (((JALBELIO.Form1denglu.main.zongzhongshoufei == "1") && ((JALBELIO.Form1denglu.main.qiyongdanjia != "0") || (JALBELIO.Form1denglu.main.kaiqishoufei != "0"))) && (this.maopi == "pz"))
                         {
@@ -449,12 +451,12 @@ namespace JALBELIO
                         }
                         else
                         {
-                            print = print + ",feiyong='" + double.Parse(this.textBox9.Text) + "'";
+                            print = print + ",feiyong=" + p(double.Parse(this.textBox9.Text));
                         }
-                        print = print + " where liushuihao='" + this.liushuihaol.Text.Trim() + "'";
+                        print = print + " where liushuihao=" + p(this.liushuihaol.Text.Trim());
                         try
                         {
-                            AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print);
+                            AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print, canshu.ToArray());
                             if (this.maopi == "pz")
                             {
                                 JALBELIO.Form1denglu.main.maozhs.Remove(this.textBox3.Text.Trim());
@@ -471,22 +473,23 @@ namespace JALBELIO
                         this.zidongzhuangtai();
                     }
                     double num8 = this.dayincishu + 1.0;
-                    sqlStr = "UPDATE emp set tiaoma='" + this.tiaomacode + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + this.jinxiaoneil.Text.Trim() + "',leixing='" + this.comboBox10.Text.Trim() + "',jiesuan=' ',bei3='" + this.comboBox7.Text.Trim() + "',bei4='" + this.comboBox8.Text.Trim() + "',bei5='" + this.comboBox9.Text.Trim() + "',leijicheci='" + num4 + "',leijifang='" + num5 + "',leijizhong='" + num6 + "',leijijine='" + num7 + "',dayincishu='" + num8 + "',kgdun='" + JALBELIO.Form1denglu.main.kgdun + "',";
+                    canshu.Clear();
+                    sqlStr = "UPDATE emp set tiaoma=" + p(this.tiaomacode) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(this.jinxiaoneil.Text.Trim()) + ",leixing=" + p(this.comboBox10.Text.Trim()) + ",jiesuan=' ',bei3=" + p(this.comboBox7.Text.Trim()) + ",bei4=" + p(this.comboBox8.Text.Trim()) + ",bei5=" + p(this.comboBox9.Text.Trim()) + ",leijicheci=" + p(num4) + ",leijifang=" + p(num5) + ",leijizhong=" + p(num6) + ",leijijine=" + p(num7) + ",dayincishu=" + p(num8) + ",kgdun=" + p(JALBELIO.Form1denglu.main.kgdun) + ",";
                     sqlStr = sqlStr + "fujian1=' ',fujian2=' ',fujian3=' ',fujian4=' ',fujian5=' ',fujian6=' ',fajian3=' ',baoguanyijian=' ',";
-                    sqlStr = sqlStr + "bangfeiname='" + JALBELIO.Form1denglu.main.bangfeiname + "',danweiname='" + JALBELIO.Form1denglu.main.danweiname + "',dianhua='" + JALBELIO.Form1denglu.main.dianhua + "',dibuwenzi='" + JALBELIO.Form1denglu.main.dibuwenzi + "',jianbang='" + JALBELIO.Form1denglu.main.jianbang + "',baoguan='" + JALBELIO.Form1denglu.main.baoguan + "',siji='" + JALBELIO.Form1denglu.main.siji + "',yilian='" + JALBELIO.Form1denglu.main.yilian + "',erlian='" + JALBELIO.Form1denglu.main.erlian + "',sanlian='" + JALBELIO.Form1denglu.main.sanlian + "',silian='" + JALBELIO.Form1denglu.main.silian + "',wulian='" + JALBELIO.Form1denglu.main.wulian + "',";
-                    sqlStr = sqlStr + "bei6='" + this.comboBox11.Text.Trim() + "',bei7='" + this.comboBox12.Text.Trim() + "',";
+                    sqlStr = sqlStr + "bangfeiname=" + p(JALBELIO.Form1denglu.main.bangfeiname) + ",danweiname=" + p(JALBELIO.Form1denglu.main.danweiname) + ",dianhua=" + p(JALBELIO.Form1denglu.main.dianhua) + ",dibuwenzi=" + p(JALBELIO.Form1denglu.main.dibuwenzi) + ",jianbang=" + p(JALBELIO.Form1denglu.main.jianbang) + ",baoguan=" + p(JALBELIO.Form1denglu.main.baoguan) + ",siji=" + p(JALBELIO.Form1denglu.main.siji) + ",yilian=" + p(JALBELIO.Form1denglu.main.yilian) + ",erlian=" + p(JALBELIO.Form1denglu.main.erlian) + ",sanlian=" + p(JALBELIO.Form1denglu.main.sanlian) + ",silian=" + p(JALBELIO.Form1denglu.main.silian) + ",wulian=" + p(JALBELIO.Form1denglu.main.wulian) + ",";
+                    sqlStr = sqlStr + "bei6=" + p(this.comboBox11.Text.Trim()) + ",bei7=" + p(this.comboBox12.Text.Trim()) + ",";
                     if (JALBELIO.Form1denglu.main.gongshikouzhong.Trim() == "相乘")
                     {
-                        sqlStr = sqlStr + "kouliangname = '" + this.comboBox1.Text + "',";
+                        sqlStr = sqlStr + "kouliangname = " + p(this.comboBox1.Text) + ",";
                     }
                     else
                     {
-                        sqlStr = sqlStr + "kouliangname = '" + JALBELIO.Form1denglu.main.kouliangname + "',";
+                        sqlStr = sqlStr + "kouliangname = " + p(JALBELIO.Form1denglu.main.kouliangname) + ",";
                     }
-                    sqlStr = sqlStr + "zidingliushui ='" + this.zidingliushui.Text + "',diqu = '" + JALBELIO.Form1denglu.main.diqu + "',quhao = '" + JALBELIO.Form1denglu.main.quhao + "',gongsi = '" + JALBELIO.Form1denglu.main.gongsi + "',yichangxinxi = '" + this.ycxinxi + "',";
+                    sqlStr = sqlStr + "zidingliushui =" + p(this.zidingliushui.Text) + ",diqu = " + p(JALBELIO.Form1denglu.main.diqu) + ",quhao = " + p(JALBELIO.Form1denglu.main.quhao) + ",gongsi = " + p(JALBELIO.Form1denglu.main.gongsi) + ",yichangxinxi = " + p(this.ycxinxi) + ",";
                     if (JALBELIO.Form1denglu.main.liushuiguize == "chazhang")
                     {
-                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.chazhangliushui.Text.Trim() + "',";
+                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(this.chazhangliushui.Text.Trim()) + ",";
                     }
                     else if (JALBELIO.Form1denglu.main.suodingmaopi == "0")
                     {
@@ -494,33 +497,33 @@ namespace JALBELIO
                         {
                             if (JALBELIO.Form1denglu.main.liushuiguize == "riqi")
                             {
-                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.liushuihaol.Text.Substring(Form1denglu.main.kongge(this.liushuihaol.Text)) + "',";
+                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(this.liushuihaol.Text.Substring(Form1denglu.main.kongge(this.liushuihaol.Text))) + ",";
                             }
                             else
                             {
-                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.zidingliushui.Text.Substring(Form1denglu.main.kongge(this.zidingliushui.Text)) + "',";
+                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(this.zidingliushui.Text.Substring(Form1denglu.main.kongge(this.zidingliushui.Text))) + ",";
                             }
                         }
                         else if (JALBELIO.Form1denglu.main.liushuiguize == "riqi")
                         {
-                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + this.liushuihaol.Text + "',";
+                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(this.liushuihaol.Text) + ",";
                         }
                         else
                         {
-                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + this.zidingliushui.Text + "',";
+                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(this.zidingliushui.Text) + ",";
                         }
                     }
                     else if (JALBELIO.Form1denglu.main.liushuiyangshi == "1")
                     {
-                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + this.jinxiaoneil.Text + "',";
+                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(this.jinxiaoneil.Text) + ",";
                     }
                     else if (JALBELIO.Form1denglu.main.liushuiyangshi == "3")
                     {
-                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + this.jinxiaoneil.Text + "',";
+                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(this.jinxiaoneil.Text) + ",";
                     }
                     else
                     {
-                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.jinxiaoneil.Text + "',";
+                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(this.jinxiaoneil.Text) + ",";
                     }
                     try
                     {
@@ -530,7 +533,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "fajian1='" + this.bencicunshu.ToString() + "',";
+                            sqlStr = sqlStr + "fajian1=" + p(this.bencicunshu.ToString()) + ",";
                         }
                         if (this.leijifahuo == 0.0)
                         {
@@ -538,7 +541,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "fajian2='" + this.leijifahuo.ToString() + "',";
+                            sqlStr = sqlStr + "fajian2=" + p(this.leijifahuo.ToString()) + ",";
                         }
                         if ((this.textBox6.Text.Trim().Length == 0) || (this.textBox6.Text.Trim() == "0"))
                         {
@@ -546,7 +549,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "yuanfa='" + this.textBox6.Text + "',";
+                            sqlStr = sqlStr + "yuanfa=" + p(this.textBox6.Text) + ",";
                         }
                         if ((this.textBox37.Text.Trim().Length == 0) || (this.textBox37.Text.Trim() == "0"))
                         {
@@ -554,7 +557,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "yunfeidanjia='" + this.textBox37.Text.Trim() + "',";
+                            sqlStr = sqlStr + "yunfeidanjia=" + p(this.textBox37.Text.Trim()) + ",";
                         }
                         if ((this.textBox48.Text.Trim().Length == 0) || (this.textBox48.Text.Trim() == "0"))
                         {
@@ -562,7 +565,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "yingjieyunfei='" + this.textBox48.Text.Trim() + "',";
+                            sqlStr = sqlStr + "yingjieyunfei=" + p(this.textBox48.Text.Trim()) + ",";
                         }
                         if ((this.textBox39.Text.Trim().Length == 0) || (this.textBox39.Text.Trim() == "0"))
                         {
@@ -570,7 +573,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "yunfeijine='" + this.textBox39.Text.Trim() + "',yunfeidaxie='" + JinDaxie.ConvertSum(this.textBox39.Text.Trim()) + "',";
+                            sqlStr = sqlStr + "yunfeijine=" + p(this.textBox39.Text.Trim()) + ",yunfeidaxie=" + p(JinDaxie.ConvertSum(this.textBox39.Text.Trim())) + ",";
                         }
                         if ((this.textBox41.Text.Trim().Length == 0) || (this.textBox41.Text.Trim() == "0"))
                         {
@@ -578,7 +581,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "kouyunfei='" + this.textBox41.Text.Trim() + "',";
+                            sqlStr = sqlStr + "kouyunfei=" + p(this.textBox41.Text.Trim()) + ",";
                         }
                         if (this.hetongyue == 0.0)
                         {
@@ -586,7 +589,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "hetongyue='" + this.hetongyue + "',";
+                            sqlStr = sqlStr + "hetongyue=" + p(this.hetongyue) + ",";
                         }
                         if ((this.textBox7.Text.Trim().Length == 0) || (this.textBox7.Text.Trim() == "0"))
                         {
@@ -594,7 +597,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "sunhao='" + this.textBox7.Text + "',";
+                            sqlStr = sqlStr + "sunhao=" + p(this.textBox7.Text) + ",";
                         }
                         if ((this.yucunliushui.Length > 2) && (JALBELIO.Form1denglu.main.erhao == "44"))
                         {
@@ -608,7 +611,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqlStr = sqlStr + "danjia='" + this.textBox4.Text + "',";
+                                sqlStr = sqlStr + "danjia=" + p(this.textBox4.Text) + ",";
                             }
                             if ((this.textBox43.Text.Trim().Length == 0) || (this.textBox43.Text.Trim() == "0"))
                             {
@@ -616,7 +619,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqlStr = sqlStr + "kouhuokuan='" + this.textBox43.Text.Trim() + "',";
+                                sqlStr = sqlStr + "kouhuokuan=" + p(this.textBox43.Text.Trim()) + ",";
                             }
                             if ((this.textBox9.Text.Trim().Length == 0) || (this.textBox9.Text.Trim() == "0"))
                             {
@@ -624,7 +627,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqlStr = sqlStr + "jinedaxie='" + JinDaxie.ConvertSum(this.textBox9.Text) + "',feiyong='" + this.textBox9.Text + "',";
+                                sqlStr = sqlStr + "jinedaxie=" + p(JinDaxie.ConvertSum(this.textBox9.Text)) + ",feiyong=" + p(this.textBox9.Text) + ",";
                             }
                             if ((this.label39.Text.Trim().Length == 0) || (this.label39.Text.Trim() == "0"))
                             {
@@ -632,7 +635,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqlStr = sqlStr + "feiyong2='" + this.label39.Text.Trim() + "',";
+                                sqlStr = sqlStr + "feiyong2=" + p(this.label39.Text.Trim()) + ",";
                             }
                         }
                         if ((this.textBox2.Text.Trim().Length == 0) || (this.textBox2.Text.Trim() == "0"))
@@ -641,7 +644,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "lingkou2='" + this.textBox2.Text + "',";
+                            sqlStr = sqlStr + "lingkou2=" + p(this.textBox2.Text) + ",";
                         }
                         if ((this.textBox11.Text.Trim().Length == 0) || (this.textBox11.Text.Trim() == "0"))
                         {
@@ -649,7 +652,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "zhefangxishu='" + this.textBox11.Text + "',";
+                            sqlStr = sqlStr + "zhefangxishu=" + p(this.textBox11.Text) + ",";
                         }
                         if ((this.textBox12.Text.Trim().Length == 0) || (this.textBox12.Text.Trim() == "0"))
                         {
@@ -657,7 +660,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "fangliang='" + this.textBox12.Text + "',";
+                            sqlStr = sqlStr + "fangliang=" + p(this.textBox12.Text) + ",";
                         }
                         if ((this.textBox1.Text.Trim().Length == 0) || (this.textBox1.Text.Trim() == "0"))
                         {
@@ -665,7 +668,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "pizhong='" + this.textBox1.Text + "',";
+                            sqlStr = sqlStr + "pizhong=" + p(this.textBox1.Text) + ",";
                         }
                         if ((this.label23.Text.Trim().Length == 0) || (this.label23.Text.Trim() == "0"))
                         {
@@ -673,7 +676,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "jingzhong='" + this.label23.Text + "',daxie='" + this.label25.Text.Trim() + "',";
+                            sqlStr = sqlStr + "jingzhong=" + p(this.label23.Text) + ",daxie=" + p(this.label25.Text.Trim()) + ",";
                         }
                         if ((this.textBox8.Text.Trim().Length == 0) || (this.textBox8.Text.Trim() == "0"))
                         {
@@ -681,7 +684,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "maozhong='" + this.textBox8.Text + "',";
+                            sqlStr = sqlStr + "maozhong=" + p(this.textBox8.Text) + ",";
                         }
                         if ((this.textBox5.Text.Trim().Length == 0) || (this.textBox5.Text.Trim() == "0"))
                         {
@@ -689,7 +692,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "lingkou='" + this.textBox5.Text.Trim() + "',";
+                            sqlStr = sqlStr + "lingkou=" + p(this.textBox5.Text.Trim()) + ",";
                         }
                         if (this.shijikouliang == "0")
                         {
@@ -697,7 +700,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "shijikouliang='" + this.shijikouliang + "',";
+                            sqlStr = sqlStr + "shijikouliang=" + p(this.shijikouliang) + ",";
                         }
                         if ((this.label38.Text.Trim().Length == 0) || (this.label38.Text.Trim() == "0"))
                         {
@@ -705,24 +708,24 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "shizhong='" + this.label38.Text + "',";
+                            sqlStr = sqlStr + "shizhong=" + p(this.label38.Text) + ",";
                         }
                     }
                     catch
                     {
                     }
-                    print = sqlStr + "chehao='" + text.Trim() + "',bilishoufei='" + JALBELIO.Form1denglu.main.bilishoufei + "',pinming='" + this.comboBox2.Text.Trim() + "',danwei='" + this.comboBox3.Text.Trim() + "',";
-                    print = print + "maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang='" + this.pizhongsibangl.Text + "',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
-                    print = print + "gongsiname='" + JALBELIO.Form1denglu.main.gongsiname + "',zhongliang='" + this.zhongliang + "',lingkoupinming='" + this.comboBox1.Text.Trim() + "'";
+                    print = sqlStr + "chehao=" + p(text.Trim()) + ",bilishoufei=" + p(JALBELIO.Form1denglu.main.bilishoufei) + ",pinming=" + p(this.comboBox2.Text.Trim()) + ",danwei=" + p(this.comboBox3.Text.Trim()) + ",";
+                    print = print + "maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=" + p(this.pizhongsibangl.Text) + ",maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",";
+                    print = print + "gongsiname=" + p(JALBELIO.Form1denglu.main.gongsiname) + ",zhongliang=" + p(this.zhongliang) + ",lingkoupinming=" + p(this.comboBox1.Text.Trim());
                     try
                     {
                         if (this.maozhongshijianl.Text.Trim().Length == 0)
                         {
-                            print = print + ",chuchangshijian=' ',ruchangshijian='" + this.pizhongshijianl.Text.Trim() + "'";
+                            print = print + ",chuchangshijian=' ',ruchangshijian=" + p(this.pizhongshijianl.Text.Trim());
                         }
                         else if (this.pizhongshijianl.Text.Trim().Length == 0)
                         {
-                            print = print + ",chuchangshijian=' ',ruchangshijian='" + this.maozhongshijianl.Text.Trim() + "'";
+                            print = print + ",chuchangshijian=' ',ruchangshijian=" + p(this.maozhongshijianl.Text.Trim());
                         }
                         else
                         {
@@ -730,19 +733,19 @@ namespace JALBELIO
                             DateTime time2 = DateTime.Parse(this.pizhongshijianl.Text.Trim());
                             if (time > time2)
                             {
-                                print = print + ",chuchangshijian='" + this.maozhongshijianl.Text.Trim() + "',ruchangshijian='" + this.pizhongshijianl.Text.Trim() + "'";
+                                print = print + ",chuchangshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(this.pizhongshijianl.Text.Trim());
                             }
                             else
                             {
-                                print = print + ",chuchangshijian='" + this.pizhongshijianl.Text.Trim() + "',ruchangshijian='" + this.maozhongshijianl.Text.Trim() + "'";
+                                print = print + ",chuchangshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(this.maozhongshijianl.Text.Trim());
                             }
                         }
                     }
                     catch
                     {
                     }
-                    print = print + ",bei1='" + this.comboBox5.Text + "',bei2='" + this.comboBox6.Text + "',guige='" + this.comboBox4.Text + "'";
-                    AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.strDSNbendi, print);
+                    print = print + ",bei1=" + p(this.comboBox5.Text) + ",bei2=" + p(this.comboBox6.Text) + ",guige=" + p(this.comboBox4.Text);
+                    AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.strDSNbendi, print, canshu.ToArray());
                     this.buchongpaishe();
                     if (JALBELIO.Form1denglu.main.shipin == "1")
                     {
@@ -861,20 +864,21 @@ namespace JALBELIO
                     }
                     if ((JALBELIO.Form1denglu.main.qiyongkoujia == "11") && this.checkBox3.Checked)
                     {
+                        canshu.Clear();
                         print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei3,jiesuan,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan,feiyong,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi)";
                         this.chanshengliushuihao();
                         string str6 = "2";
-                        print = print + "values('" + str2 + "','" + this.tiaomacode + "','0','0','" + JALBELIO.Form1denglu.main.shijianqidian + "','" + this.tebieshu1 + "','" + this.tebieshu2 + "','" + this.chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "','" + this.yucunliushui + "','" + this.jinxiaoneil.Text.Trim() + "','" + this.comboBox10.Text + "','" + this.comboBox7.Text + "','_',";
+                        print = print + "values(" + p(str2) + "," + p(this.tiaomacode) + ",'0','0'," + p(JALBELIO.Form1denglu.main.shijianqidian) + "," + p(this.tebieshu1) + "," + p(this.tebieshu2) + "," + p(this.chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(this.yucunliushui) + "," + p(this.jinxiaoneil.Text.Trim()) + "," + p(this.comboBox10.Text) + "," + p(this.comboBox7.Text) + ",'_',";
                         if (JALBELIO.Form1denglu.main.kgdun == "kg")
                         {
-                            print = print + "'0','0','0','" + this.liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + this.comboBox2.Text.Trim() + "','" + this.comboBox3.Text.Trim() + "','0','" + double.Parse(this.textBox1.Text) + "','0','','" + this.pizhongsibangl.Text + "','" + this.pizhongshijianl.Text.Trim() + "','" + this.pizhongshijianl.Text.Trim() + "','" + DateTime.Now.AddSeconds(2.0).ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + this.textBox11.Text.Trim() + "','" + this.textBox12.Text.Trim() + "','0','0','" + this.comboBox1.Text.Trim() + "','0','0','" + str6 + "','0','" + this.comboBox5.Text + "','0','" + this.comboBox6.Text + "','" + this.comboBox4.Text.Trim() + "','零','" + this.textBox3.Text.Trim() + "','" + JALBELIO.Form1denglu.main.getzhibanliushui() + "'";
+                            print = print + "'0','0','0'," + p(this.liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(this.comboBox2.Text.Trim()) + "," + p(this.comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(this.textBox1.Text)) + ",'0',''," + p(this.pizhongsibangl.Text) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.AddSeconds(2.0).ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(this.textBox11.Text.Trim()) + "," + p(this.textBox12.Text.Trim()) + ",'0','0'," + p(this.comboBox1.Text.Trim()) + ",'0','0'," + p(str6) + ",'0'," + p(this.comboBox5.Text) + ",'0'," + p(this.comboBox6.Text) + "," + p(this.comboBox4.Text.Trim()) + ",'零'," + p(this.textBox3.Text.Trim()) + "," + p(JALBELIO.Form1denglu.main.getzhibanliushui());
                         }
                         else
                         {
-                            print = print + "'0','0','0','" + this.liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + this.comboBox2.Text.Trim() + "','" + this.comboBox3.Text.Trim() + "','0','" + (double.Parse(this.textBox1.Text) * 1000.0) + "','0','','" + this.pizhongsibangl.Text + "','" + this.pizhongshijianl.Text.Trim() + "','" + this.pizhongshijianl.Text.Trim() + "','" + DateTime.Now.AddSeconds(2.0).ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + this.textBox11.Text.Trim() + "','" + this.textBox12.Text.Trim() + "','0','0','" + this.comboBox1.Text.Trim() + "','0','0','" + str6 + "','0','" + this.comboBox5.Text + "','0','" + this.comboBox6.Text + "','" + this.comboBox4.Text.Trim() + "','零','" + this.textBox3.Text.Trim() + "','" + JALBELIO.Form1denglu.main.getzhibanliushui() + "'";
+                            print = print + "'0','0','0'," + p(this.liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(this.comboBox2.Text.Trim()) + "," + p(this.comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(this.textBox1.Text) * 1000.0) + ",'0',''," + p(this.pizhongsibangl.Text) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.AddSeconds(2.0).ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(this.textBox11.Text.Trim()) + "," + p(this.textBox12.Text.Trim()) + ",'0','0'," + p(this.comboBox1.Text.Trim()) + ",'0','0'," + p(str6) + ",'0'," + p(this.comboBox5.Text) + ",'0'," + p(this.comboBox6.Text) + "," + p(this.comboBox4.Text.Trim()) + ",'零'," + p(this.textBox3.Text.Trim()) + "," + p(JALBELIO.Form1denglu.main.getzhibanliushui());
                         }
-                        print = print + ",'0','" + this.zidingliushui.Text + "','" + JALBELIO.Form1denglu.main.diqu + "','" + JALBELIO.Form1denglu.main.quhao + "','" + JALBELIO.Form1denglu.main.gongsi + "','" + this.pzyichang + "','" + this.ycxinxi + "')";
-                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print);
+                        print = print + ",'0'," + p(this.zidingliushui.Text) + "," + p(JALBELIO.Form1denglu.main.diqu) + "," + p(JALBELIO.Form1denglu.main.quhao) + "," + p(JALBELIO.Form1denglu.main.gongsi) + "," + p(this.pzyichang) + "," + p(this.ycxinxi) + ")";
+                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print, canshu.ToArray());
                         this.buchongpaishe();
                         if (JALBELIO.Form1denglu.main.shipin == "1")
                         {
@@ -1041,6 +1045,7 @@ namespace JALBELIO
                                 }
                                 try
                                 {
+                                    canshu.Clear();
                                     print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,beiyongjine,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei6,bei7,yunfeidanjia,yingjieyunfei,yunfeijine,yunfeidaxie,kouyunfei,kouhuokuan,jiesuan,bei3,bei4,bei5,shuifenkouzhong,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,wancheng,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi)";
                                     if (this.maoi == 0)
                                     {
@@ -1064,21 +1069,21 @@ namespace JALBELIO
                                                 str7 = "1";
                                             }
                                         }
-                                        print = print + "values('" + str2 + "','" + this.tiaomacode + "','" + this.bencicunshu + "','" + this.leijifahuo + "','" + this.chalv.ToString("f2") + "','" + this.tebieshu1 + "','" + this.tebieshu2 + "','" + this.chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "',";
-                                        print = print + "'" + this.yucunliushui + "','" + this.jinxiaoneil.Text.Trim() + "','" + this.comboBox10.Text.Trim() + "','" + this.comboBox11.Text.Trim() + "','" + this.comboBox12.Text.Trim() + "','" + double.Parse(this.textBox37.Text.Trim()) + "','" + double.Parse(this.textBox48.Text.Trim()) + "','" + double.Parse(this.textBox39.Text.Trim()) + "','" + JALBELIO.Form1denglu.main.shijianqidian + "','" + double.Parse(this.textBox41.Text.Trim()) + "','" + double.Parse(this.textBox43.Text.Trim()) + "','_','" + this.comboBox7.Text.Trim() + "','" + this.comboBox8.Text.Trim() + "','" + this.comboBox9.Text.Trim() + "','" + this.hetongyue + "',";
+                                        print = print + "values(" + p(str2) + "," + p(this.tiaomacode) + "," + p(this.bencicunshu) + "," + p(this.leijifahuo) + "," + p(this.chalv.ToString("f2")) + "," + p(this.tebieshu1) + "," + p(this.tebieshu2) + "," + p(this.chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",";
+                                        print = print + p(this.yucunliushui) + "," + p(this.jinxiaoneil.Text.Trim()) + "," + p(this.comboBox10.Text.Trim()) + "," + p(this.comboBox11.Text.Trim()) + "," + p(this.comboBox12.Text.Trim()) + "," + p(double.Parse(this.textBox37.Text.Trim())) + "," + p(double.Parse(this.textBox48.Text.Trim())) + "," + p(double.Parse(this.textBox39.Text.Trim())) + "," + p(JALBELIO.Form1denglu.main.shijianqidian) + "," + p(double.Parse(this.textBox41.Text.Trim())) + "," + p(double.Parse(this.textBox43.Text.Trim())) + ",'_'," + p(this.comboBox7.Text.Trim()) + "," + p(this.comboBox8.Text.Trim()) + "," + p(this.comboBox9.Text.Trim()) + "," + p(this.hetongyue) + ",";
                                         if (JALBELIO.Form1denglu.main.kgdun == "kg")
                                         {
-                                            print = print + "'" + double.Parse(this.textBox6.Text.Trim()) + "','" + double.Parse(this.textBox7.Text.Trim()) + "','" + num + "','" + this.liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + this.comboBox2.Text.Trim() + "','" + this.comboBox3.Text.Trim() + "','" + double.Parse(this.textBox8.Text) + "','0','0','" + this.maozhongsibangl.Text + "','','" + this.maozhongshijianl.Text.Trim() + "','" + this.maozhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + this.textBox11.Text.Trim() + "','" + this.textBox12.Text.Trim() + "','" + double.Parse(this.textBox9.Text) + "','" + str7 + "','" + this.zhongliang + "','" + this.shijikouliang + "','" + this.comboBox1.Text.Trim() + "','" + this.textBox5.Text.Trim() + "','0','" + this.textBox4.Text + "','" + this.comboBox5.Text + "','" + double.Parse(this.label39.Text.Trim()) + "','" + this.comboBox6.Text + "','" + this.comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(this.textBox9.Text) + "','" + this.textBox3.Text.Trim() + "','" + JALBELIO.Form1denglu.main.getzhibanliushui() + "','" + this.zidingliushui.Text + "','" + JALBELIO.Form1denglu.main.diqu + "','" + JALBELIO.Form1denglu.main.quhao + "','" + JALBELIO.Form1denglu.main.gongsi + "','" + this.pzyichang + "','" + this.ycxinxi + "')";
+                                            print = print + p(double.Parse(this.textBox6.Text.Trim())) + "," + p(double.Parse(this.textBox7.Text.Trim())) + "," + p(num) + "," + p(this.liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(this.comboBox2.Text.Trim()) + "," + p(this.comboBox3.Text.Trim()) + "," + p(double.Parse(this.textBox8.Text)) + ",'0','0'," + p(this.maozhongsibangl.Text) + ",''," + p(this.maozhongshijianl.Text.Trim()) + "," + p(this.maozhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(this.textBox11.Text.Trim()) + "," + p(this.textBox12.Text.Trim()) + "," + p(double.Parse(this.textBox9.Text)) + "," + p(str7) + "," + p(this.zhongliang) + "," + p(this.shijikouliang) + "," + p(this.comboBox1.Text.Trim()) + "," + p(this.textBox5.Text.Trim()) + ",'0'," + p(this.textBox4.Text) + "," + p(this.comboBox5.Text) + "," + p(double.Parse(this.label39.Text.Trim())) + "," + p(this.comboBox6.Text) + "," + p(this.comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(this.textBox9.Text)) + "," + p(this.textBox3.Text.Trim()) + "," + p(JALBELIO.Form1denglu.main.getzhibanliushui()) + "," + p(this.zidingliushui.Text) + "," + p(JALBELIO.Form1denglu.main.diqu) + "," + p(JALBELIO.Form1denglu.main.quhao) + "," + p(JALBELIO.Form1denglu.main.gongsi) + "," + p(this.pzyichang) + "," + p(this.ycxinxi) + ")";
                                         }
                                         else if (JALBELIO.Form1denglu.main.gongshikouzhong == "相加")
                                         {
-                                            print = print + "'" + (double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "','" + (double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "','" + num + "','" + this.liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + this.comboBox2.Text.Trim() + "','" + this.comboBox3.Text.Trim() + "','" + (double.Parse(this.textBox8.Text) * 1000.0) + "','0','0','" + this.maozhongsibangl.Text + "','','" + this.maozhongshijianl.Text.Trim() + "','" + this.maozhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + this.textBox11.Text.Trim() + "','" + this.textBox12.Text.Trim() + "','" + double.Parse(this.textBox9.Text) + "','" + str7 + "','" + this.zhongliang + "','" + (double.Parse(this.shijikouliang.Trim()) * 1000.0) + "','" + this.comboBox1.Text.Trim() + "','" + (double.Parse(this.textBox5.Text.Trim()) * 1000.0) + "','0','" + this.textBox4.Text + "','" + this.comboBox5.Text + "','" + double.Parse(this.label39.Text.Trim()) + "','" + this.comboBox6.Text + "','" + this.comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(this.textBox9.Text) + "','" + this.textBox3.Text.Trim() + "','" + JALBELIO.Form1denglu.main.getzhibanliushui() + "','" + this.zidingliushui.Text + "','" + JALBELIO.Form1denglu.main.diqu + "','" + JALBELIO.Form1denglu.main.quhao + "','" + JALBELIO.Form1denglu.main.gongsi + "','" + this.pzyichang + "','" + this.ycxinxi + "')";
+                                            print = print + p(double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "," + p(double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "," + p(num) + "," + p(this.liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(this.comboBox2.Text.Trim()) + "," + p(this.comboBox3.Text.Trim()) + "," + p(double.Parse(this.textBox8.Text) * 1000.0) + ",'0','0'," + p(this.maozhongsibangl.Text) + ",''," + p(this.maozhongshijianl.Text.Trim()) + "," + p(this.maozhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(this.textBox11.Text.Trim()) + "," + p(this.textBox12.Text.Trim()) + "," + p(double.Parse(this.textBox9.Text)) + "," + p(str7) + "," + p(this.zhongliang) + "," + p(double.Parse(this.shijikouliang.Trim()) * 1000.0) + "," + p(this.comboBox1.Text.Trim()) + "," + p(double.Parse(this.textBox5.Text.Trim()) * 1000.0) + ",'0'," + p(this.textBox4.Text) + "," + p(this.comboBox5.Text) + "," + p(double.Parse(this.label39.Text.Trim())) + "," + p(this.comboBox6.Text) + "," + p(this.comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(this.textBox9.Text)) + "," + p(this.textBox3.Text.Trim()) + "," + p(JALBELIO.Form1denglu.main.getzhibanliushui()) + "," + p(this.zidingliushui.Text) + "," + p(JALBELIO.Form1denglu.main.diqu) + "," + p(JALBELIO.Form1denglu.main.quhao) + "," + p(JALBELIO.Form1denglu.main.gongsi) + "," + p(this.pzyichang) + "," + p(this.ycxinxi) + ")";
                                         }
                                         else
                                         {
-                                            print = print + "'" + (double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "','" + (double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "','" + num + "','" + this.liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + this.comboBox2.Text.Trim() + "','" + this.comboBox3.Text.Trim() + "','" + (double.Parse(this.textBox8.Text) * 1000.0) + "','0','0','" + this.maozhongsibangl.Text + "','','" + this.maozhongshijianl.Text.Trim() + "','" + this.maozhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + this.textBox11.Text.Trim() + "','" + this.textBox12.Text.Trim() + "','" + double.Parse(this.textBox9.Text) + "','" + str7 + "','" + this.zhongliang + "','" + (double.Parse(this.shijikouliang.Trim()) * 1000.0) + "','" + this.comboBox1.Text.Trim() + "','" + this.textBox5.Text.Trim() + "','0','" + this.textBox4.Text + "','" + this.comboBox5.Text + "','" + double.Parse(this.label39.Text.Trim()) + "','" + this.comboBox6.Text + "','" + this.comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(this.textBox9.Text) + "','" + this.textBox3.Text.Trim() + "','" + JALBELIO.Form1denglu.main.getzhibanliushui() + "','" + this.zidingliushui.Text + "','" + JALBELIO.Form1denglu.main.diqu + "','" + JALBELIO.Form1denglu.main.quhao + "','" + JALBELIO.Form1denglu.main.gongsi + "','" + this.pzyichang + "','" + this.ycxinxi + "')";
+                                            print = print + p(double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "," + p(double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "," + p(num) + "," + p(this.liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(this.comboBox2.Text.Trim()) + "," + p(this.comboBox3.Text.Trim()) + "," + p(double.Parse(this.textBox8.Text) * 1000.0) + ",'0','0'," + p(this.maozhongsibangl.Text) + ",''," + p(this.maozhongshijianl.Text.Trim()) + "," + p(this.maozhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(this.textBox11.Text.Trim()) + "," + p(this.textBox12.Text.Trim()) + "," + p(double.Parse(this.textBox9.Text)) + "," + p(str7) + "," + p(this.zhongliang) + "," + p(double.Parse(this.shijikouliang.Trim()) * 1000.0) + "," + p(this.comboBox1.Text.Trim()) + "," + p(this.textBox5.Text.Trim()) + ",'0'," + p(this.textBox4.Text) + "," + p(this.comboBox5.Text) + "," + p(double.Parse(this.label39.Text.Trim())) + "," + p(this.comboBox6.Text) + "," + p(this.comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(this.textBox9.Text)) + "," + p(this.textBox3.Text.Trim()) + "," + p(JALBELIO.Form1denglu.main.getzhibanliushui()) + "," + p(this.zidingliushui.Text) + "," + p(JALBELIO.Form1denglu.main.diqu) + "," + p(JALBELIO.Form1denglu.main.quhao) + "," + p(JALBELIO.Form1denglu.main.gongsi) + "," + p(this.pzyichang) + "," + p(this.ycxinxi) + ")";
                                         }
-                                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print);
+                                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print, canshu.ToArray());
                                         this.zidongzhuangtai();
                                     }
                                     else if (JALBELIO.Form1denglu.main.chongfu == "2")
@@ -1113,25 +1118,26 @@ namespace JALBELIO
                                                 }
                                             }
                                             string str9 = "毛重" + DateTime.Now.AddMinutes(-1.0).ToString("yyyy-MM-dd HH:mm:ss");
-                                            sqlStr = "UPDATE chengzhong set beiyongjine='" + this.chalv.ToString("f2") + "',tiaoma='" + this.tiaomacode + "',fajian1 = '" + this.bencicunshu + "',fajian2 = '" + this.leijifahuo + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',yucunliushui='" + this.yucunliushui + "',leixing='" + this.comboBox10.Text.Trim() + "',jiesuan='_',bei3='" + this.comboBox7.Text.Trim() + "',bei4='" + this.comboBox8.Text.Trim() + "',bei5='" + this.comboBox9.Text.Trim() + "',zidingliushui ='" + this.zidingliushui.Text + "',diqu = '" + JALBELIO.Form1denglu.main.diqu + "',quhao = '" + JALBELIO.Form1denglu.main.quhao + "',gongsi = '" + JALBELIO.Form1denglu.main.gongsi + "',pizhongyichang = '" + this.pzyichang + "',yichangxinxi = '" + this.ycxinxi + "',";
-                                            print = sqlStr + "shuifenkouzhong='" + this.hetongyue + "',bei6='" + this.comboBox11.Text.Trim() + "',bei7='" + this.comboBox12.Text.Trim() + "',yunfeidanjia='" + double.Parse(this.textBox37.Text.Trim()) + "',yingjieyunfei='" + double.Parse(this.textBox48.Text.Trim()) + "',yunfeijine='" + double.Parse(this.textBox39.Text.Trim()) + "',yunfeidaxie='" + str9 + "',kouyunfei='" + double.Parse(this.textBox41.Text.Trim()) + "',kouhuokuan='" + double.Parse(this.textBox43.Text.Trim()) + "',";
+                                            canshu.Clear();
+                                            sqlStr = "UPDATE chengzhong set beiyongjine=" + p(this.chalv.ToString("f2")) + ",tiaoma=" + p(this.tiaomacode) + ",fajian1 = " + p(this.bencicunshu) + ",fajian2 = " + p(this.leijifahuo) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",yucunliushui=" + p(this.yucunliushui) + ",leixing=" + p(this.comboBox10.Text.Trim()) + ",jiesuan='_',bei3=" + p(this.comboBox7.Text.Trim()) + ",bei4=" + p(this.comboBox8.Text.Trim()) + ",bei5=" + p(this.comboBox9.Text.Trim()) + ",zidingliushui =" + p(this.zidingliushui.Text) + ",diqu = " + p(JALBELIO.Form1denglu.main.diqu) + ",quhao = " + p(JALBELIO.Form1denglu.main.quhao) + ",gongsi = " + p(JALBELIO.Form1denglu.main.gongsi) + ",pizhongyichang = " + p(this.pzyichang) + ",yichangxinxi = " + p(this.ycxinxi) + ",";
+                                            print = sqlStr + "shuifenkouzhong=" + p(this.hetongyue) + ",bei6=" + p(this.comboBox11.Text.Trim()) + ",bei7=" + p(this.comboBox12.Text.Trim()) + ",yunfeidanjia=" + p(double.Parse(this.textBox37.Text.Trim())) + ",yingjieyunfei=" + p(double.Parse(this.textBox48.Text.Trim())) + ",yunfeijine=" + p(double.Parse(this.textBox39.Text.Trim())) + ",yunfeidaxie=" + p(str9) + ",kouyunfei=" + p(double.Parse(this.textBox41.Text.Trim())) + ",kouhuokuan=" + p(double.Parse(this.textBox43.Text.Trim())) + ",";
                                             if (this.yuanlaiyunfei == "0")
                                             {
-                                                print = print + "fahuoyuan='" + JALBELIO.Form1denglu.main.getzhibanliushui() + "',";
+                                                print = print + "fahuoyuan=" + p(JALBELIO.Form1denglu.main.getzhibanliushui()) + ",";
                                             }
                                             if (JALBELIO.Form1denglu.main.kgdun == "kg")
                                             {
-                                                print = print + "yuanfa = '" + double.Parse(this.textBox6.Text.Trim()) + "',sunhao = '" + double.Parse(this.textBox7.Text.Trim()) + "',lingkou2='" + num + "',zhenghao='" + this.textBox3.Text.Trim() + "',zhefangxishu='" + this.textBox11.Text.Trim() + "',fangliang='" + this.textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(this.textBox9.Text) + "',pinming='" + this.comboBox2.Text.Trim() + "',danwei='" + this.comboBox3.Text.Trim() + "',maozhong='" + double.Parse(this.textBox8.Text) + "',pizhong='0',jingzhong='0',maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang=' ',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.maozhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong='" + double.Parse(this.textBox9.Text) + "',zhongliang='" + this.zhongliang + "',shijikouliang='" + this.shijikouliang + "',lingkoupinming='" + this.comboBox1.Text.Trim() + "',lingkou='" + this.textBox5.Text.Trim() + "',shizhong='0',danjia='" + this.textBox4.Text + "',bei1='" + this.comboBox5.Text + "',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',bei2='" + this.comboBox6.Text + "',guige='" + this.comboBox4.Text + "' where liushuihao='" + this.liushuihaol.Text.Trim() + "'";
+                                                print = print + "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim())) + ",sunhao = " + p(double.Parse(this.textBox7.Text.Trim())) + ",lingkou2=" + p(num) + ",zhenghao=" + p(this.textBox3.Text.Trim()) + ",zhefangxishu=" + p(this.textBox11.Text.Trim()) + ",fangliang=" + p(this.textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(this.textBox9.Text)) + ",pinming=" + p(this.comboBox2.Text.Trim()) + ",danwei=" + p(this.comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(this.textBox8.Text)) + ",pizhong='0',jingzhong='0',maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=' ',maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong=" + p(double.Parse(this.textBox9.Text)) + ",zhongliang=" + p(this.zhongliang) + ",shijikouliang=" + p(this.shijikouliang) + ",lingkoupinming=" + p(this.comboBox1.Text.Trim()) + ",lingkou=" + p(this.textBox5.Text.Trim()) + ",shizhong='0',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(this.comboBox5.Text) + ",feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",bei2=" + p(this.comboBox6.Text) + ",guige=" + p(this.comboBox4.Text) + " where liushuihao=" + p(this.liushuihaol.Text.Trim());
                                             }
                                             else if (JALBELIO.Form1denglu.main.gongshikouzhong == "相加")
                                             {
-                                                print = print + "yuanfa = '" + (double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "',sunhao = '" + (double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "',lingkou2='" + num + "',zhenghao='" + this.textBox3.Text.Trim() + "',zhefangxishu='" + this.textBox11.Text.Trim() + "',fangliang='" + this.textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(this.textBox9.Text) + "',pinming='" + this.comboBox2.Text.Trim() + "',danwei='" + this.comboBox3.Text.Trim() + "',maozhong='" + (double.Parse(this.textBox8.Text) * 1000.0) + "',pizhong='0',jingzhong='0',maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang=' ',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.maozhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong='" + double.Parse(this.textBox9.Text) + "',zhongliang='" + this.zhongliang + "',shijikouliang='" + (double.Parse(this.shijikouliang.Trim()) * 1000.0) + "',lingkoupinming='" + this.comboBox1.Text.Trim() + "',lingkou='" + (double.Parse(this.textBox5.Text.Trim()) * 1000.0) + "',shizhong='0',danjia='" + this.textBox4.Text + "',bei1='" + this.comboBox5.Text + "',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',bei2='" + this.comboBox6.Text + "',guige='" + this.comboBox4.Text + "' where liushuihao='" + this.liushuihaol.Text.Trim() + "'";
+                                                print = print + "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim()) * 1000.0) + ",sunhao = " + p(double.Parse(this.textBox7.Text.Trim()) * 1000.0) + ",lingkou2=" + p(num) + ",zhenghao=" + p(this.textBox3.Text.Trim()) + ",zhefangxishu=" + p(this.textBox11.Text.Trim()) + ",fangliang=" + p(this.textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(this.textBox9.Text)) + ",pinming=" + p(this.comboBox2.Text.Trim()) + ",danwei=" + p(this.comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(this.textBox8.Text) * 1000.0) + ",pizhong='0',jingzhong='0',maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=' ',maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong=" + p(double.Parse(this.textBox9.Text)) + ",zhongliang=" + p(this.zhongliang) + ",shijikouliang=" + p(double.Parse(this.shijikouliang.Trim()) * 1000.0) + ",lingkoupinming=" + p(this.comboBox1.Text.Trim()) + ",lingkou=" + p(double.Parse(this.textBox5.Text.Trim()) * 1000.0) + ",shizhong='0',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(this.comboBox5.Text) + ",feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",bei2=" + p(this.comboBox6.Text) + ",guige=" + p(this.comboBox4.Text) + " where liushuihao=" + p(this.liushuihaol.Text.Trim());
                                             }
                                             else
                                             {
-                                                print = print + "yuanfa = '" + (double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "',sunhao = '" + (double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "',lingkou2='" + num + "',zhenghao='" + this.textBox3.Text.Trim() + "',zhefangxishu='" + this.textBox11.Text.Trim() + "',fangliang='" + this.textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(this.textBox9.Text) + "',pinming='" + this.comboBox2.Text.Trim() + "',danwei='" + this.comboBox3.Text.Trim() + "',maozhong='" + (double.Parse(this.textBox8.Text) * 1000.0) + "',pizhong='0',jingzhong='0',maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang=' ',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.maozhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong='" + double.Parse(this.textBox9.Text) + "',zhongliang='" + this.zhongliang + "',shijikouliang='" + (double.Parse(this.shijikouliang.Trim()) * 1000.0) + "',lingkoupinming='" + this.comboBox1.Text.Trim() + "',lingkou='" + this.textBox5.Text.Trim() + "',shizhong='0',danjia='" + this.textBox4.Text + "',bei1='" + this.comboBox5.Text + "',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',bei2='" + this.comboBox6.Text + "',guige='" + this.comboBox4.Text + "' where liushuihao='" + this.liushuihaol.Text.Trim() + "'";
+                                                print = print + "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim()) * 1000.0) + ",sunhao = " + p(double.Parse(this.textBox7.Text.Trim()) * 1000.0) + ",lingkou2=" + p(num) + ",zhenghao=" + p(this.textBox3.Text.Trim()) + ",zhefangxishu=" + p(this.textBox11.Text.Trim()) + ",fangliang=" + p(this.textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(this.textBox9.Text)) + ",pinming=" + p(this.comboBox2.Text.Trim()) + ",danwei=" + p(this.comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(this.textBox8.Text) * 1000.0) + ",pizhong='0',jingzhong='0',maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=' ',maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong=" + p(double.Parse(this.textBox9.Text)) + ",zhongliang=" + p(this.zhongliang) + ",shijikouliang=" + p(double.Parse(this.shijikouliang.Trim()) * 1000.0) + ",lingkoupinming=" + p(this.comboBox1.Text.Trim()) + ",lingkou=" + p(this.textBox5.Text.Trim()) + ",shizhong='0',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(this.comboBox5.Text) + ",feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",bei2=" + p(this.comboBox6.Text) + ",guige=" + p(this.comboBox4.Text) + " where liushuihao=" + p(this.liushuihaol.Text.Trim());
                                             }
-                                            AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print);
+                                            AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print, canshu.ToArray());
                                         }
                                         catch
                                         {
@@ -1225,19 +1231,20 @@ namespace JALBELIO
                                     }
                                     JALBELIO.Form1denglu.main.taoda = "0";
                                     double num9 = this.dayincishu + 1.0;
-                                    sqlStr = "UPDATE emp set tiaoma='" + this.tiaomacode + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + this.jinxiaoneil.Text.Trim() + "',leixing='" + this.comboBox10.Text.Trim() + "',jiesuan=' ',bei3='" + this.comboBox7.Text.Trim() + "',bei4='" + this.comboBox8.Text.Trim() + "',bei5='" + this.comboBox9.Text.Trim() + "',";
+                                    canshu.Clear();
+                                    sqlStr = "UPDATE emp set tiaoma=" + p(this.tiaomacode) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(this.jinxiaoneil.Text.Trim()) + ",leixing=" + p(this.comboBox10.Text.Trim()) + ",jiesuan=' ',bei3=" + p(this.comboBox7.Text.Trim()) + ",bei4=" + p(this.comboBox8.Text.Trim()) + ",bei5=" + p(this.comboBox9.Text.Trim()) + ",";
                                     sqlStr = sqlStr + "fujian1=' ',fujian2=' ',fujian3=' ',fujian4=' ',fujian5=' ',fujian6=' ',";
-                                    sqlStr = sqlStr + "bangfeiname='" + JALBELIO.Form1denglu.main.bangfeiname + "',danweiname='" + JALBELIO.Form1denglu.main.danweiname + "',dianhua='" + JALBELIO.Form1denglu.main.dianhua + "',dibuwenzi='" + JALBELIO.Form1denglu.main.dibuwenzi + "',jianbang='" + JALBELIO.Form1denglu.main.jianbang + "',baoguan='" + JALBELIO.Form1denglu.main.baoguan + "',siji='" + JALBELIO.Form1denglu.main.siji + "',yilian='" + JALBELIO.Form1denglu.main.yilian + "',erlian='" + JALBELIO.Form1denglu.main.erlian + "',sanlian='" + JALBELIO.Form1denglu.main.sanlian + "',silian='" + JALBELIO.Form1denglu.main.silian + "',wulian='" + JALBELIO.Form1denglu.main.wulian + "',";
-                                    sqlStr = sqlStr + "bei6='" + this.comboBox11.Text.Trim() + "',bei7='" + this.comboBox12.Text.Trim() + "',";
+                                    sqlStr = sqlStr + "bangfeiname=" + p(JALBELIO.Form1denglu.main.bangfeiname) + ",danweiname=" + p(JALBELIO.Form1denglu.main.danweiname) + ",dianhua=" + p(JALBELIO.Form1denglu.main.dianhua) + ",dibuwenzi=" + p(JALBELIO.Form1denglu.main.dibuwenzi) + ",jianbang=" + p(JALBELIO.Form1denglu.main.jianbang) + ",baoguan=" + p(JALBELIO.Form1denglu.main.baoguan) + ",siji=" + p(JALBELIO.Form1denglu.main.siji) + ",yilian=" + p(JALBELIO.Form1denglu.main.yilian) + ",erlian=" + p(JALBELIO.Form1denglu.main.erlian) + ",sanlian=" + p(JALBELIO.Form1denglu.main.sanlian) + ",silian=" + p(JALBELIO.Form1denglu.main.silian) + ",wulian=" + p(JALBELIO.Form1denglu.main.wulian) + ",";
+                                    sqlStr = sqlStr + "bei6=" + p(this.comboBox11.Text.Trim()) + ",bei7=" + p(this.comboBox12.Text.Trim()) + ",";
                                     if (JALBELIO.Form1denglu.main.gongshikouzhong.Trim() == "相乘")
                                     {
-                                        sqlStr = sqlStr + "kouliangname = '" + this.comboBox1.Text + "',";
+                                        sqlStr = sqlStr + "kouliangname = " + p(this.comboBox1.Text) + ",";
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "kouliangname = '" + JALBELIO.Form1denglu.main.kouliangname + "',";
+                                        sqlStr = sqlStr + "kouliangname = " + p(JALBELIO.Form1denglu.main.kouliangname) + ",";
                                     }
-                                    sqlStr = sqlStr + "zidingliushui ='" + this.zidingliushui.Text + "',diqu = '" + JALBELIO.Form1denglu.main.diqu + "',quhao = '" + JALBELIO.Form1denglu.main.quhao + "',gongsi = '" + JALBELIO.Form1denglu.main.gongsi + "',yichangxinxi = '" + this.ycxinxi + "',";
+                                    sqlStr = sqlStr + "zidingliushui =" + p(this.zidingliushui.Text) + ",diqu = " + p(JALBELIO.Form1denglu.main.diqu) + ",quhao = " + p(JALBELIO.Form1denglu.main.quhao) + ",gongsi = " + p(JALBELIO.Form1denglu.main.gongsi) + ",yichangxinxi = " + p(this.ycxinxi) + ",";
                                     try
                                     {
                                         if (this.bencicunshu == 0.0)
@@ -1246,7 +1253,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "fajian1='" + this.bencicunshu.ToString() + "',";
+                                            sqlStr = sqlStr + "fajian1=" + p(this.bencicunshu.ToString()) + ",";
                                         }
                                         if (this.leijifahuo == 0.0)
                                         {
@@ -1254,7 +1261,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "fajian2='" + this.leijifahuo.ToString() + "',";
+                                            sqlStr = sqlStr + "fajian2=" + p(this.leijifahuo.ToString()) + ",";
                                         }
                                         if ((this.textBox6.Text.Trim().Length == 0) || (this.textBox6.Text.Trim() == "0"))
                                         {
@@ -1262,7 +1269,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "yuanfa='" + this.textBox6.Text + "',";
+                                            sqlStr = sqlStr + "yuanfa=" + p(this.textBox6.Text) + ",";
                                         }
                                         if ((this.textBox37.Text.Trim().Length == 0) || (this.textBox37.Text.Trim() == "0"))
                                         {
@@ -1270,7 +1277,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "yunfeidanjia='" + this.textBox37.Text.Trim() + "',";
+                                            sqlStr = sqlStr + "yunfeidanjia=" + p(this.textBox37.Text.Trim()) + ",";
                                         }
                                         if ((this.textBox48.Text.Trim().Length == 0) || (this.textBox48.Text.Trim() == "0"))
                                         {
@@ -1278,7 +1285,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "yingjieyunfei='" + this.textBox48.Text.Trim() + "',";
+                                            sqlStr = sqlStr + "yingjieyunfei=" + p(this.textBox48.Text.Trim()) + ",";
                                         }
                                         if ((this.textBox39.Text.Trim().Length == 0) || (this.textBox39.Text.Trim() == "0"))
                                         {
@@ -1286,7 +1293,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "yunfeijine='" + this.textBox39.Text.Trim() + "',yunfeidaxie='" + JinDaxie.ConvertSum(this.textBox39.Text.Trim()) + "',";
+                                            sqlStr = sqlStr + "yunfeijine=" + p(this.textBox39.Text.Trim()) + ",yunfeidaxie=" + p(JinDaxie.ConvertSum(this.textBox39.Text.Trim())) + ",";
                                         }
                                         if ((this.textBox41.Text.Trim().Length == 0) || (this.textBox41.Text.Trim() == "0"))
                                         {
@@ -1294,7 +1301,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "kouyunfei='" + this.textBox41.Text.Trim() + "',";
+                                            sqlStr = sqlStr + "kouyunfei=" + p(this.textBox41.Text.Trim()) + ",";
                                         }
                                         if (this.hetongyue == 0.0)
                                         {
@@ -1302,7 +1309,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "hetongyue='" + this.hetongyue + "',";
+                                            sqlStr = sqlStr + "hetongyue=" + p(this.hetongyue) + ",";
                                         }
                                         if ((this.textBox7.Text.Trim().Length == 0) || (this.textBox7.Text.Trim() == "0"))
                                         {
@@ -1310,7 +1317,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "sunhao='" + this.textBox7.Text + "',";
+                                            sqlStr = sqlStr + "sunhao=" + p(this.textBox7.Text) + ",";
                                         }
                                         if ((this.yucunliushui.Length > 2) && (JALBELIO.Form1denglu.main.erhao == "44"))
                                         {
@@ -1324,7 +1331,7 @@ namespace JALBELIO
                                             }
                                             else
                                             {
-                                                sqlStr = sqlStr + "danjia='" + this.textBox4.Text + "',";
+                                                sqlStr = sqlStr + "danjia=" + p(this.textBox4.Text) + ",";
                                             }
                                             if ((this.textBox43.Text.Trim().Length == 0) || (this.textBox43.Text.Trim() == "0"))
                                             {
@@ -1332,7 +1339,7 @@ namespace JALBELIO
                                             }
                                             else
                                             {
-                                                sqlStr = sqlStr + "kouhuokuan='" + this.textBox43.Text.Trim() + "',";
+                                                sqlStr = sqlStr + "kouhuokuan=" + p(this.textBox43.Text.Trim()) + ",";
                                             }
                                             if ((this.textBox9.Text.Trim().Length == 0) || (this.textBox9.Text.Trim() == "0"))
                                             {
@@ -1340,7 +1347,7 @@ namespace JALBELIO
                                             }
                                             else
                                             {
-                                                sqlStr = sqlStr + "jinedaxie='" + JinDaxie.ConvertSum(this.textBox9.Text) + "',feiyong='" + this.textBox9.Text + "',";
+                                                sqlStr = sqlStr + "jinedaxie=" + p(JinDaxie.ConvertSum(this.textBox9.Text)) + ",feiyong=" + p(this.textBox9.Text) + ",";
                                             }
                                             if ((this.label39.Text.Trim().Length == 0) || (this.label39.Text.Trim() == "0"))
                                             {
@@ -1348,7 +1355,7 @@ namespace JALBELIO
                                             }
                                             else
                                             {
-                                                sqlStr = sqlStr + "feiyong2='" + this.label39.Text.Trim() + "',";
+                                                sqlStr = sqlStr + "feiyong2=" + p(this.label39.Text.Trim()) + ",";
                                             }
                                         }
                                         if ((this.textBox2.Text.Trim().Length == 0) || (this.textBox2.Text.Trim() == "0"))
@@ -1357,7 +1364,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "lingkou2='" + this.textBox2.Text + "',";
+                                            sqlStr = sqlStr + "lingkou2=" + p(this.textBox2.Text) + ",";
                                         }
                                         if ((this.textBox11.Text.Trim().Length == 0) || (this.textBox11.Text.Trim() == "0"))
                                         {
@@ -1365,7 +1372,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "zhefangxishu='" + this.textBox11.Text + "',";
+                                            sqlStr = sqlStr + "zhefangxishu=" + p(this.textBox11.Text) + ",";
                                         }
                                         if ((this.textBox12.Text.Trim().Length == 0) || (this.textBox12.Text.Trim() == "0"))
                                         {
@@ -1373,7 +1380,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "fangliang='" + this.textBox12.Text + "',";
+                                            sqlStr = sqlStr + "fangliang=" + p(this.textBox12.Text) + ",";
                                         }
                                         if ((this.textBox1.Text.Trim().Length == 0) || (this.textBox1.Text.Trim() == "0"))
                                         {
@@ -1381,7 +1388,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "pizhong='" + this.textBox1.Text + "',";
+                                            sqlStr = sqlStr + "pizhong=" + p(this.textBox1.Text) + ",";
                                         }
                                         if ((this.label23.Text.Trim().Length == 0) || (this.label23.Text.Trim() == "0"))
                                         {
@@ -1389,7 +1396,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "jingzhong='" + this.label23.Text + "',daxie='" + this.label25.Text.Trim() + "',";
+                                            sqlStr = sqlStr + "jingzhong=" + p(this.label23.Text) + ",daxie=" + p(this.label25.Text.Trim()) + ",";
                                         }
                                         if ((this.textBox8.Text.Trim().Length == 0) || (this.textBox8.Text.Trim() == "0"))
                                         {
@@ -1397,7 +1404,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "maozhong='" + this.textBox8.Text + "',";
+                                            sqlStr = sqlStr + "maozhong=" + p(this.textBox8.Text) + ",";
                                         }
                                         if ((this.textBox5.Text.Trim().Length == 0) || (this.textBox5.Text.Trim() == "0"))
                                         {
@@ -1405,7 +1412,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "lingkou='" + this.textBox5.Text.Trim() + "',";
+                                            sqlStr = sqlStr + "lingkou=" + p(this.textBox5.Text.Trim()) + ",";
                                         }
                                         if (this.shijikouliang == "0")
                                         {
@@ -1413,7 +1420,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "shijikouliang='" + this.shijikouliang + "',";
+                                            sqlStr = sqlStr + "shijikouliang=" + p(this.shijikouliang) + ",";
                                         }
                                         if ((this.label38.Text.Trim().Length == 0) || (this.label38.Text.Trim() == "0"))
                                         {
@@ -1421,7 +1428,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "shizhong='" + this.label38.Text + "',";
+                                            sqlStr = sqlStr + "shizhong=" + p(this.label38.Text) + ",";
                                         }
                                     }
                                     catch
@@ -1429,7 +1436,7 @@ namespace JALBELIO
                                     }
                                     if (JALBELIO.Form1denglu.main.liushuiguize == "chazhang")
                                     {
-                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.chazhangliushui.Text.Trim() + "',";
+                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(this.chazhangliushui.Text.Trim()) + ",";
                                     }
                                     else if (JALBELIO.Form1denglu.main.suodingmaopi == "0")
                                     {
@@ -1437,44 +1444,44 @@ namespace JALBELIO
                                         {
                                             if (JALBELIO.Form1denglu.main.liushuiguize == "riqi")
                                             {
-                                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.liushuihaol.Text.Substring(Form1denglu.main.kongge(this.liushuihaol.Text)) + "',";
+                                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(this.liushuihaol.Text.Substring(Form1denglu.main.kongge(this.liushuihaol.Text))) + ",";
                                             }
                                             else
                                             {
-                                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.zidingliushui.Text.Substring(Form1denglu.main.kongge(this.zidingliushui.Text)) + "',";
+                                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(this.zidingliushui.Text.Substring(Form1denglu.main.kongge(this.zidingliushui.Text))) + ",";
                                             }
                                         }
                                         else if (JALBELIO.Form1denglu.main.liushuiguize == "riqi")
                                         {
-                                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + this.liushuihaol.Text + "',";
+                                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(this.liushuihaol.Text) + ",";
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + this.zidingliushui.Text + "',";
+                                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(this.zidingliushui.Text) + ",";
                                         }
                                     }
                                     else if (JALBELIO.Form1denglu.main.liushuiyangshi == "1")
                                     {
-                                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + this.jinxiaoneil.Text + "',";
+                                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(this.jinxiaoneil.Text) + ",";
                                     }
                                     else if (JALBELIO.Form1denglu.main.liushuiyangshi == "3")
                                     {
-                                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + this.jinxiaoneil.Text + "',";
+                                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(this.jinxiaoneil.Text) + ",";
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.jinxiaoneil.Text + "',";
+                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(this.jinxiaoneil.Text) + ",";
                                     }
-                                    print = sqlStr + "dayincishu='" + num9 + "',kgdun='" + JALBELIO.Form1denglu.main.kgdun + "',chehao='" + text.Trim() + "',pinming='" + this.comboBox2.Text.Trim() + "',danwei='" + this.comboBox3.Text.Trim() + "',bilishoufei='" + JALBELIO.Form1denglu.main.bilishoufei + "',maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang=' ',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian=' ',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',gongsiname='" + JALBELIO.Form1denglu.main.gongsiname + "',zhongliang='" + this.zhongliang + "',lingkoupinming='" + this.comboBox1.Text.Trim() + "'";
+                                    print = sqlStr + "dayincishu=" + p(num9) + ",kgdun=" + p(JALBELIO.Form1denglu.main.kgdun) + ",chehao=" + p(text.Trim()) + ",pinming=" + p(this.comboBox2.Text.Trim()) + ",danwei=" + p(this.comboBox3.Text.Trim()) + ",bilishoufei=" + p(JALBELIO.Form1denglu.main.bilishoufei) + ",maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=' ',maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=' ',riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",gongsiname=" + p(JALBELIO.Form1denglu.main.gongsiname) + ",zhongliang=" + p(this.zhongliang) + ",lingkoupinming=" + p(this.comboBox1.Text.Trim());
                                     try
                                     {
                                         if (this.maozhongshijianl.Text.Trim().Length == 0)
                                         {
-                                            print = print + ",chuchangshijian=' ',ruchangshijian='" + this.pizhongshijianl.Text.Trim() + "'";
+                                            print = print + ",chuchangshijian=' ',ruchangshijian=" + p(this.pizhongshijianl.Text.Trim());
                                         }
                                         else if (this.pizhongshijianl.Text.Trim().Length == 0)
                                         {
-                                            print = print + ",chuchangshijian=' ',ruchangshijian='" + this.maozhongshijianl.Text.Trim() + "'";
+                                            print = print + ",chuchangshijian=' ',ruchangshijian=" + p(this.maozhongshijianl.Text.Trim());
                                         }
                                         else
                                         {
@@ -1482,19 +1489,19 @@ namespace JALBELIO
                                             DateTime time3 = DateTime.Parse(this.pizhongshijianl.Text.Trim());
                                             if (time2 > time3)
                                             {
-                                                print = print + ",chuchangshijian='" + this.maozhongshijianl.Text.Trim() + "',ruchangshijian='" + this.pizhongshijianl.Text.Trim() + "'";
+                                                print = print + ",chuchangshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(this.pizhongshijianl.Text.Trim());
                                             }
                                             else
                                             {
-                                                print = print + ",chuchangshijian='" + this.pizhongshijianl.Text.Trim() + "',ruchangshijian='" + this.maozhongshijianl.Text.Trim() + "'";
+                                                print = print + ",chuchangshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(this.maozhongshijianl.Text.Trim());
                                             }
                                         }
                                     }
                                     catch
                                     {
                                     }
-                                    print = print + ",bei1='" + this.comboBox5.Text + "',bei2='" + this.comboBox6.Text + "',guige='" + this.comboBox4.Text.Trim() + "'";
-                                    AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.strDSNbendi, print);
+                                    print = print + ",bei1=" + p(this.comboBox5.Text) + ",bei2=" + p(this.comboBox6.Text) + ",guige=" + p(this.comboBox4.Text.Trim());
+                                    AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.strDSNbendi, print, canshu.ToArray());
                                     JALBELIO.Form1denglu.main.maozhs.Remove(this.textBox3.Text.Trim());
                                     JALBELIO.Form1denglu.main.maozhs.Add(this.textBox3.Text.Trim());
                                     JALBELIO.Form1denglu.main.maopibangfei = "mao";
@@ -1570,6 +1577,7 @@ namespace JALBELIO
                                 }
                                 if ((str16.Trim().Length == 0) || str16.Contains("车辆"))
                                 {
+                                    canshu.Clear();
                                     print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei6,bei7,yunfeidanjia,yingjieyunfei,yunfeijine,yunfeidaxie,kouyunfei,kouhuokuan,jiesuan,bei3,bei4,bei5,shuifenkouzhong,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan,feiyong,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi)";
                                     this.chanshengliushuihao();
                                     if (this.textBox5.Text.Trim().Length == 0)
@@ -1591,30 +1599,30 @@ namespace JALBELIO
                                             text2 = "1";
                                         }
                                     }
-                                    print = print + "values('" + str2 + "','" + this.tiaomacode + "','" + this.bencicunshu + "','" + this.leijifahuo + "','" + this.tebieshu1 + "','" + this.tebieshu2 + "','" + this.chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "',";
-                                    print = print + "'" + this.yucunliushui + "','" + this.jinxiaoneil.Text.Trim() + "','" + this.comboBox10.Text.Trim() + "','" + this.comboBox11.Text.Trim() + "','" + this.comboBox12.Text.Trim() + "','" + double.Parse(this.textBox37.Text.Trim()) + "','" + double.Parse(this.textBox48.Text.Trim()) + "','" + double.Parse(this.textBox39.Text.Trim()) + "','" + JALBELIO.Form1denglu.main.shijianqidian + "','" + double.Parse(this.textBox41.Text.Trim()) + "','" + double.Parse(this.textBox43.Text.Trim()) + "','_','" + this.comboBox7.Text.Trim() + "','" + this.comboBox8.Text.Trim() + "','" + this.comboBox9.Text.Trim() + "','" + this.hetongyue + "',";
+                                    print = print + "values(" + p(str2) + "," + p(this.tiaomacode) + "," + p(this.bencicunshu) + "," + p(this.leijifahuo) + "," + p(this.tebieshu1) + "," + p(this.tebieshu2) + "," + p(this.chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",";
+                                    print = print + p(this.yucunliushui) + "," + p(this.jinxiaoneil.Text.Trim()) + "," + p(this.comboBox10.Text.Trim()) + "," + p(this.comboBox11.Text.Trim()) + "," + p(this.comboBox12.Text.Trim()) + "," + p(double.Parse(this.textBox37.Text.Trim())) + "," + p(double.Parse(this.textBox48.Text.Trim())) + "," + p(double.Parse(this.textBox39.Text.Trim())) + "," + p(JALBELIO.Form1denglu.main.shijianqidian) + "," + p(double.Parse(this.textBox41.Text.Trim())) + "," + p(double.Parse(this.textBox43.Text.Trim())) + ",'_'," + p(this.comboBox7.Text.Trim()) + "," + p(this.comboBox8.Text.Trim()) + "," + p(this.comboBox9.Text.Trim()) + "," + p(this.hetongyue) + ",";
                                     if (JALBELIO.Form1denglu.main.kgdun == "kg")
                                     {
-                                        print = print + "'" + double.Parse(this.textBox6.Text.Trim()) + "','" + double.Parse(this.textBox7.Text.Trim()) + "','" + num + "','" + this.liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + this.comboBox2.Text.Trim() + "','" + this.comboBox3.Text.Trim() + "','0','" + double.Parse(this.textBox1.Text) + "','0','','" + this.pizhongsibangl.Text + "','" + this.pizhongshijianl.Text.Trim() + "','" + this.pizhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + this.textBox11.Text.Trim() + "','" + this.textBox12.Text.Trim() + "','" + this.zhongliang + "','" + this.shijikouliang + "','" + this.comboBox1.Text.Trim() + "','" + this.textBox5.Text.Trim() + "','0','" + text2 + "','" + this.textBox4.Text + "','" + this.comboBox5.Text + "','" + double.Parse(this.label39.Text.Trim()) + "','" + this.comboBox6.Text + "','" + this.comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(this.textBox9.Text) + "','" + this.textBox3.Text.Trim() + "','" + JALBELIO.Form1denglu.main.getzhibanliushui() + "'";
+                                        print = print + p(double.Parse(this.textBox6.Text.Trim())) + "," + p(double.Parse(this.textBox7.Text.Trim())) + "," + p(num) + "," + p(this.liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(this.comboBox2.Text.Trim()) + "," + p(this.comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(this.textBox1.Text)) + ",'0',''," + p(this.pizhongsibangl.Text) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(this.textBox11.Text.Trim()) + "," + p(this.textBox12.Text.Trim()) + "," + p(this.zhongliang) + "," + p(this.shijikouliang) + "," + p(this.comboBox1.Text.Trim()) + "," + p(this.textBox5.Text.Trim()) + ",'0'," + p(text2) + "," + p(this.textBox4.Text) + "," + p(this.comboBox5.Text) + "," + p(double.Parse(this.label39.Text.Trim())) + "," + p(this.comboBox6.Text) + "," + p(this.comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(this.textBox9.Text)) + "," + p(this.textBox3.Text.Trim()) + "," + p(JALBELIO.Form1denglu.main.getzhibanliushui());
                                     }
                                     else if (JALBELIO.Form1denglu.main.gongshikouzhong == "相加")
                                     {
-                                        print = print + "'" + (double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "','" + (double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "','" + num + "','" + this.liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + this.comboBox2.Text.Trim() + "','" + this.comboBox3.Text.Trim() + "','0','" + (double.Parse(this.textBox1.Text) * 1000.0) + "','0','','" + this.pizhongsibangl.Text + "','" + this.pizhongshijianl.Text.Trim() + "','" + this.pizhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + this.textBox11.Text.Trim() + "','" + this.textBox12.Text.Trim() + "','" + this.zhongliang + "','" + (double.Parse(this.shijikouliang.Trim()) * 1000.0) + "','" + this.comboBox1.Text.Trim() + "','" + (double.Parse(this.textBox5.Text.Trim()) * 1000.0) + "','0','" + text2 + "','" + this.textBox4.Text + "','" + this.comboBox5.Text + "','" + double.Parse(this.label39.Text.Trim()) + "','" + this.comboBox6.Text + "','" + this.comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(this.textBox9.Text) + "','" + this.textBox3.Text.Trim() + "','" + JALBELIO.Form1denglu.main.getzhibanliushui() + "'";
+                                        print = print + p(double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "," + p(double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "," + p(num) + "," + p(this.liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(this.comboBox2.Text.Trim()) + "," + p(this.comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(this.textBox1.Text) * 1000.0) + ",'0',''," + p(this.pizhongsibangl.Text) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(this.textBox11.Text.Trim()) + "," + p(this.textBox12.Text.Trim()) + "," + p(this.zhongliang) + "," + p(double.Parse(this.shijikouliang.Trim()) * 1000.0) + "," + p(this.comboBox1.Text.Trim()) + "," + p(double.Parse(this.textBox5.Text.Trim()) * 1000.0) + ",'0'," + p(text2) + "," + p(this.textBox4.Text) + "," + p(this.comboBox5.Text) + "," + p(double.Parse(this.label39.Text.Trim())) + "," + p(this.comboBox6.Text) + "," + p(this.comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(this.textBox9.Text)) + "," + p(this.textBox3.Text.Trim()) + "," + p(JALBELIO.Form1denglu.main.getzhibanliushui());
                                     }
                                     else
                                     {
-                                        print = print + "'" + (double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "','" + (double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "','" + num + "','" + this.liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + this.comboBox2.Text.Trim() + "','" + this.comboBox3.Text.Trim() + "','0','" + (double.Parse(this.textBox1.Text) * 1000.0) + "','0','','" + this.pizhongsibangl.Text + "','" + this.pizhongshijianl.Text.Trim() + "','" + this.pizhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + this.textBox11.Text.Trim() + "','" + this.textBox12.Text.Trim() + "','" + this.zhongliang + "','" + (double.Parse(this.shijikouliang.Trim()) * 1000.0) + "','" + this.comboBox1.Text.Trim() + "','" + this.textBox5.Text.Trim() + "','0','" + text2 + "','" + this.textBox4.Text + "','" + this.comboBox5.Text + "','" + double.Parse(this.label39.Text.Trim()) + "','" + this.comboBox6.Text + "','" + this.comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(this.textBox9.Text) + "','" + this.textBox3.Text.Trim() + "','" + JALBELIO.Form1denglu.main.getzhibanliushui() + "'";
+                                        print = print + p(double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "," + p(double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "," + p(num) + "," + p(this.liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(this.comboBox2.Text.Trim()) + "," + p(this.comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(this.textBox1.Text) * 1000.0) + ",'0',''," + p(this.pizhongsibangl.Text) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(this.textBox11.Text.Trim()) + "," + p(this.textBox12.Text.Trim()) + "," + p(this.zhongliang) + "," + p(double.Parse(this.shijikouliang.Trim()) * 1000.0) + "," + p(this.comboBox1.Text.Trim()) + "," + p(this.textBox5.Text.Trim()) + ",'0'," + p(text2) + "," + p(this.textBox4.Text) + "," + p(this.comboBox5.Text) + "," + p(double.Parse(this.label39.Text.Trim())) + "," + p(this.comboBox6.Text) + "," + p(this.comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(this.textBox9.Text)) + "," + p(this.textBox3.Text.Trim()) + "," + p(JALBELIO.Form1denglu.main.getzhibanliushui());
                                     }
                                     if ((JALBELIO.Form1denglu.main.zongzhongshoufei == "1") && ((JALBELIO.Form1denglu.main.qiyongdanjia != "0") || (JALBELIO.Form1denglu.main.kaiqishoufei != "0")))
                                     {
                                         JALBELIO.Form1denglu.main.shimaoshipi = "pishoufei";
-                                        print = print + ",'0','" + this.zidingliushui.Text + "','" + JALBELIO.Form1denglu.main.diqu + "','" + JALBELIO.Form1denglu.main.quhao + "','" + JALBELIO.Form1denglu.main.gongsi + "','" + this.pzyichang + "','" + this.ycxinxi + "')";
+                                        print = print + ",'0'," + p(this.zidingliushui.Text) + "," + p(JALBELIO.Form1denglu.main.diqu) + "," + p(JALBELIO.Form1denglu.main.quhao) + "," + p(JALBELIO.Form1denglu.main.gongsi) + "," + p(this.pzyichang) + "," + p(this.ycxinxi) + ")";
                                     }
                                     else
                                     {
-                                        print = print + ",'" + double.Parse(this.textBox9.Text) + "','" + this.zidingliushui.Text + "','" + JALBELIO.Form1denglu.main.diqu + "','" + JALBELIO.Form1denglu.main.quhao + "','" + JALBELIO.Form1denglu.main.gongsi + "','" + this.pzyichang + "','" + this.ycxinxi + "')";
+                                        print = print + "," + p(double.Parse(this.textBox9.Text)) + "," + p(this.zidingliushui.Text) + "," + p(JALBELIO.Form1denglu.main.diqu) + "," + p(JALBELIO.Form1denglu.main.quhao) + "," + p(JALBELIO.Form1denglu.main.gongsi) + "," + p(this.pzyichang) + "," + p(this.ycxinxi) + ")";
                                     }
-                                    AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print);
+                                    AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print, canshu.ToArray());
                                     this.buchongpaishe();
                                     if (JALBELIO.Form1denglu.main.shipin == "1")
                                     {
@@ -1677,20 +1685,21 @@ namespace JALBELIO
                                         this.jinxiaoneil.Text = str16;
                                         JALBELIO.Form1denglu.main.zhuatupian("pi", this.liushuihaol.Text, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim(), this.textBox1.Text, this.jinxiaoneil.Text);
                                         JALBELIO.Form1denglu.main.maopibangfei = "pi";
-                                        sqlStr = "UPDATE chechehao set diqu = '" + JALBELIO.Form1denglu.main.diqu + "',gongsi = '" + JALBELIO.Form1denglu.main.gongsi + "',pinming='" + this.comboBox2.Text.Trim() + "',danwei='" + this.comboBox3.Text.Trim() + "',guige='" + this.comboBox4.Text.Trim() + "',bei1='" + this.comboBox5.Text.Trim() + "',bei2='" + this.comboBox6.Text.Trim() + "',bei3='" + this.comboBox7.Text.Trim() + "',";
+                                        canshu.Clear();
+                                        sqlStr = "UPDATE chechehao set diqu = " + p(JALBELIO.Form1denglu.main.diqu) + ",gongsi = " + p(JALBELIO.Form1denglu.main.gongsi) + ",pinming=" + p(this.comboBox2.Text.Trim()) + ",danwei=" + p(this.comboBox3.Text.Trim()) + ",guige=" + p(this.comboBox4.Text.Trim()) + ",bei1=" + p(this.comboBox5.Text.Trim()) + ",bei2=" + p(this.comboBox6.Text.Trim()) + ",bei3=" + p(this.comboBox7.Text.Trim()) + ",";
                                         if (JALBELIO.Form1denglu.main.kgdun == "kg")
                                         {
-                                            sqlStr = sqlStr + "pizhong='" + double.Parse(this.textBox1.Text.Trim()) + "',";
+                                            sqlStr = sqlStr + "pizhong=" + p(double.Parse(this.textBox1.Text.Trim())) + ",";
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "pizhong='" + (double.Parse(this.textBox1.Text.Trim()) * 1000.0) + "',";
+                                            sqlStr = sqlStr + "pizhong=" + p(double.Parse(this.textBox1.Text.Trim()) * 1000.0) + ",";
                                         }
-                                        print = sqlStr + "pizhongsibang='" + JALBELIO.Form1denglu.main.name + "',pizhongshijian='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' ";
-                                        print = print + " where liushuihao='" + str16 + "'";
+                                        print = sqlStr + "pizhongsibang=" + p(JALBELIO.Form1denglu.main.name) + ",pizhongshijian=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + " ";
+                                        print = print + " where liushuihao=" + p(str16);
                                         try
                                         {
-                                            AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print);
+                                            AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print, canshu.ToArray());
                                             this.buchongpaishe();
                                             this.textBox6.ReadOnly = true;
                                             this.textBox7.ReadOnly = true;
@@ -1831,27 +1840,28 @@ namespace JALBELIO
                                         this.jinxiaoneil.Text = row6[2].ToString();
                                     }
                                     str18 = "皮重" + DateTime.Now.AddMinutes(-1.0).ToString("yyyy-MM-dd HH:mm:ss");
-                                    sqlStr = "UPDATE chengzhong set beiyongjine='" + this.chalv.ToString("f2") + "',tiaoma='" + this.tiaomacode + "',fajian1 = '" + this.bencicunshu + "',fajian2 = '" + this.leijifahuo + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',yucunliushui='" + this.yucunliushui + "',leixing='" + this.comboBox10.Text.Trim() + "',jiesuan='_',bei3='" + this.comboBox7.Text.Trim() + "',bei4='" + this.comboBox8.Text.Trim() + "',bei5='" + this.comboBox9.Text.Trim() + "',zidingliushui ='" + this.zidingliushui.Text + "',diqu = '" + JALBELIO.Form1denglu.main.diqu + "',quhao = '" + JALBELIO.Form1denglu.main.quhao + "',gongsi = '" + JALBELIO.Form1denglu.main.gongsi + "',pizhongyichang = '" + this.pzyichang + "',yichangxinxi = '" + this.ycxinxi + "',";
+                                    canshu.Clear();
+                                    sqlStr = "UPDATE chengzhong set beiyongjine=" + p(this.chalv.ToString("f2")) + ",tiaoma=" + p(this.tiaomacode) + ",fajian1 = " + p(this.bencicunshu) + ",fajian2 = " + p(this.leijifahuo) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",yucunliushui=" + p(this.yucunliushui) + ",leixing=" + p(this.comboBox10.Text.Trim()) + ",jiesuan='_',bei3=" + p(this.comboBox7.Text.Trim()) + ",bei4=" + p(this.comboBox8.Text.Trim()) + ",bei5=" + p(this.comboBox9.Text.Trim()) + ",zidingliushui =" + p(this.zidingliushui.Text) + ",diqu = " + p(JALBELIO.Form1denglu.main.diqu) + ",quhao = " + p(JALBELIO.Form1denglu.main.quhao) + ",gongsi = " + p(JALBELIO.Form1denglu.main.gongsi) + ",pizhongyichang = " + p(this.pzyichang) + ",yichangxinxi = " + p(this.ycxinxi) + ",";
                                     if (this.yuanlaiyunfei == "0")
                                     {
-                                        sqlStr = sqlStr + "fahuoyuan = '" + JALBELIO.Form1denglu.main.getzhibanliushui() + "',";
+                                        sqlStr = sqlStr + "fahuoyuan = " + p(JALBELIO.Form1denglu.main.getzhibanliushui()) + ",";
                                     }
-                                    print = sqlStr + "shuifenkouzhong='" + this.hetongyue + "',bei6='" + this.comboBox11.Text.Trim() + "',bei7='" + this.comboBox12.Text.Trim() + "',yunfeidanjia='" + double.Parse(this.textBox37.Text.Trim()) + "',yingjieyunfei='" + double.Parse(this.textBox48.Text.Trim()) + "',yunfeijine='" + double.Parse(this.textBox39.Text.Trim()) + "',yunfeidaxie='" + str18 + "',kouyunfei='" + double.Parse(this.textBox41.Text.Trim()) + "',kouhuokuan='" + double.Parse(this.textBox43.Text.Trim()) + "',";
+                                    print = sqlStr + "shuifenkouzhong=" + p(this.hetongyue) + ",bei6=" + p(this.comboBox11.Text.Trim()) + ",bei7=" + p(this.comboBox12.Text.Trim()) + ",yunfeidanjia=" + p(double.Parse(this.textBox37.Text.Trim())) + ",yingjieyunfei=" + p(double.Parse(this.textBox48.Text.Trim())) + ",yunfeijine=" + p(double.Parse(this.textBox39.Text.Trim())) + ",yunfeidaxie=" + p(str18) + ",kouyunfei=" + p(double.Parse(this.textBox41.Text.Trim())) + ",kouhuokuan=" + p(double.Parse(this.textBox43.Text.Trim())) + ",";
                                     if (JALBELIO.Form1denglu.main.kgdun == "kg")
                                     {
-                                        print = print + "yuanfa = '" + double.Parse(this.textBox6.Text.Trim()) + "',sunhao = '" + double.Parse(this.textBox7.Text.Trim()) + "',lingkou2='" + num + "',zhenghao='" + this.textBox3.Text.Trim() + "',zhefangxishu='" + this.textBox11.Text.Trim() + "',fangliang='" + this.textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(this.textBox9.Text) + "',pinming='" + this.comboBox2.Text.Trim() + "',danwei='" + this.comboBox3.Text.Trim() + "',maozhong='0',pizhong='" + double.Parse(this.textBox1.Text) + "',jingzhong='0',maozhongsibang=' ',pizhongsibang='" + this.pizhongsibangl.Text + "',maozhongshijian='" + this.pizhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',zhongliang='" + this.zhongliang + "',shijikouliang='" + this.shijikouliang + "',lingkoupinming='" + this.comboBox1.Text.Trim() + "',lingkou='" + this.textBox5.Text.Trim() + "',shizhong='0',danjia='" + this.textBox4.Text + "',bei1='" + this.comboBox5.Text + "',feiyong='" + double.Parse(this.textBox9.Text) + "',bei2='" + this.comboBox6.Text + "',guige='" + this.comboBox4.Text + "' where liushuihao='" + this.liushuihaol.Text.Trim() + "'";
+                                        print = print + "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim())) + ",sunhao = " + p(double.Parse(this.textBox7.Text.Trim())) + ",lingkou2=" + p(num) + ",zhenghao=" + p(this.textBox3.Text.Trim()) + ",zhefangxishu=" + p(this.textBox11.Text.Trim()) + ",fangliang=" + p(this.textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(this.textBox9.Text)) + ",pinming=" + p(this.comboBox2.Text.Trim()) + ",danwei=" + p(this.comboBox3.Text.Trim()) + ",maozhong='0',pizhong=" + p(double.Parse(this.textBox1.Text)) + ",jingzhong='0',maozhongsibang=' ',pizhongsibang=" + p(this.pizhongsibangl.Text) + ",maozhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",zhongliang=" + p(this.zhongliang) + ",shijikouliang=" + p(this.shijikouliang) + ",lingkoupinming=" + p(this.comboBox1.Text.Trim()) + ",lingkou=" + p(this.textBox5.Text.Trim()) + ",shizhong='0',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(this.comboBox5.Text) + ",feiyong=" + p(double.Parse(this.textBox9.Text)) + ",bei2=" + p(this.comboBox6.Text) + ",guige=" + p(this.comboBox4.Text) + " where liushuihao=" + p(this.liushuihaol.Text.Trim());
                                     }
                                     else if (JALBELIO.Form1denglu.main.gongshikouzhong == "相加")
                                     {
-                                        print = print + "yuanfa = '" + (double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "',sunhao = '" + (double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "',lingkou2='" + num + "',zhenghao='" + this.textBox3.Text.Trim() + "',zhefangxishu='" + this.textBox11.Text.Trim() + "',fangliang='" + this.textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(this.textBox9.Text) + "',pinming='" + this.comboBox2.Text.Trim() + "',danwei='" + this.comboBox3.Text.Trim() + "',maozhong='0',pizhong='" + (double.Parse(this.textBox1.Text) * 1000.0) + "',jingzhong='0',maozhongsibang=' ',pizhongsibang='" + this.pizhongsibangl.Text + "',maozhongshijian='" + this.pizhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',zhongliang='" + this.zhongliang + "',shijikouliang='" + (double.Parse(this.shijikouliang.Trim()) * 1000.0) + "',lingkoupinming='" + this.comboBox1.Text.Trim() + "',lingkou='" + (double.Parse(this.textBox5.Text.Trim()) * 1000.0) + "',shizhong='0',danjia='" + this.textBox4.Text + "',bei1='" + this.comboBox5.Text + "',feiyong='" + double.Parse(this.textBox9.Text) + "',bei2='" + this.comboBox6.Text + "',guige='" + this.comboBox4.Text + "' where liushuihao='" + this.liushuihaol.Text.Trim() + "'";
+                                        print = print + "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim()) * 1000.0) + ",sunhao = " + p(double.Parse(this.textBox7.Text.Trim()) * 1000.0) + ",lingkou2=" + p(num) + ",zhenghao=" + p(this.textBox3.Text.Trim()) + ",zhefangxishu=" + p(this.textBox11.Text.Trim()) + ",fangliang=" + p(this.textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(this.textBox9.Text)) + ",pinming=" + p(this.comboBox2.Text.Trim()) + ",danwei=" + p(this.comboBox3.Text.Trim()) + ",maozhong='0',pizhong=" + p(double.Parse(this.textBox1.Text) * 1000.0) + ",jingzhong='0',maozhongsibang=' ',pizhongsibang=" + p(this.pizhongsibangl.Text) + ",maozhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",zhongliang=" + p(this.zhongliang) + ",shijikouliang=" + p(double.Parse(this.shijikouliang.Trim()) * 1000.0) + ",lingkoupinming=" + p(this.comboBox1.Text.Trim()) + ",lingkou=" + p(double.Parse(this.textBox5.Text.Trim()) * 1000.0) + ",shizhong='0',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(this.comboBox5.Text) + ",feiyong=" + p(double.Parse(this.textBox9.Text)) + ",bei2=" + p(this.comboBox6.Text) + ",guige=" + p(this.comboBox4.Text) + " where liushuihao=" + p(this.liushuihaol.Text.Trim());
                                     }
                                     else
                                     {
-                                        print = print + "yuanfa = '" + (double.Parse(this.textBox6.Text.Trim()) * 1000.0) + "',sunhao = '" + (double.Parse(this.textBox7.Text.Trim()) * 1000.0) + "',lingkou2='" + num + "',zhenghao='" + this.textBox3.Text.Trim() + "',zhefangxishu='" + this.textBox11.Text.Trim() + "',fangliang='" + this.textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(this.textBox9.Text) + "',pinming='" + this.comboBox2.Text.Trim() + "',danwei='" + this.comboBox3.Text.Trim() + "',maozhong='0',pizhong='" + (double.Parse(this.textBox1.Text) * 1000.0) + "',jingzhong='0',maozhongsibang=' ',pizhongsibang='" + this.pizhongsibangl.Text + "',maozhongshijian='" + this.pizhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',zhongliang='" + this.zhongliang + "',shijikouliang='" + (double.Parse(this.shijikouliang.Trim()) * 1000.0) + "',lingkoupinming='" + this.comboBox1.Text.Trim() + "',lingkou='" + this.textBox5.Text.Trim() + "',shizhong='0',danjia='" + this.textBox4.Text + "',bei1='" + this.comboBox5.Text + "',feiyong='" + double.Parse(this.textBox9.Text) + "',bei2='" + this.comboBox6.Text + "',guige='" + this.comboBox4.Text + "' where liushuihao='" + this.liushuihaol.Text.Trim() + "'";
+                                        print = print + "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim()) * 1000.0) + ",sunhao = " + p(double.Parse(this.textBox7.Text.Trim()) * 1000.0) + ",lingkou2=" + p(num) + ",zhenghao=" + p(this.textBox3.Text.Trim()) + ",zhefangxishu=" + p(this.textBox11.Text.Trim()) + ",fangliang=" + p(this.textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(this.textBox9.Text)) + ",pinming=" + p(this.comboBox2.Text.Trim()) + ",danwei=" + p(this.comboBox3.Text.Trim()) + ",maozhong='0',pizhong=" + p(double.Parse(this.textBox1.Text) * 1000.0) + ",jingzhong='0',maozhongsibang=' ',pizhongsibang=" + p(this.pizhongsibangl.Text) + ",maozhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",zhongliang=" + p(this.zhongliang) + ",shijikouliang=" + p(double.Parse(this.shijikouliang.Trim()) * 1000.0) + ",lingkoupinming=" + p(this.comboBox1.Text.Trim()) + ",lingkou=" + p(this.textBox5.Text.Trim()) + ",shizhong='0',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(this.comboBox5.Text) + ",feiyong=" + p(double.Parse(this.textBox9.Text)) + ",bei2=" + p(this.comboBox6.Text) + ",guige=" + p(this.comboBox4.Text) + " where liushuihao=" + p(this.liushuihaol.Text.Trim());
                                     }
                                     try
                                     {
-                                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print);
+                                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print, canshu.ToArray());
                                         this.buchongpaishe();
                                         if (JALBELIO.Form1denglu.main.shipin == "1")
                                         {
@@ -1945,22 +1955,23 @@ namespace JALBELIO
                                 this.zidongzhuangtai();
                             }
                             double num11 = this.dayincishu + 1.0;
-                            sqlStr = "UPDATE emp set tiaoma='" + this.tiaomacode + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + this.jinxiaoneil.Text.Trim() + "',leixing='" + this.comboBox10.Text.Trim() + "',jiesuan=' ',bei3='" + this.comboBox7.Text.Trim() + "',bei4='" + this.comboBox8.Text.Trim() + "',bei5='" + this.comboBox9.Text.Trim() + "',";
+                            canshu.Clear();
+                            sqlStr = "UPDATE emp set tiaoma=" + p(this.tiaomacode) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(this.jinxiaoneil.Text.Trim()) + ",leixing=" + p(this.comboBox10.Text.Trim()) + ",jiesuan=' ',bei3=" + p(this.comboBox7.Text.Trim()) + ",bei4=" + p(this.comboBox8.Text.Trim()) + ",bei5=" + p(this.comboBox9.Text.Trim()) + ",";
                             sqlStr = sqlStr + "fujian1='0',fujian2='0',fujian3='0',fujian4='0',fujian5='0',fujian6='0',fajian3='0',baoguanyijian=' ',";
-                            sqlStr = sqlStr + "bangfeiname='" + JALBELIO.Form1denglu.main.bangfeiname + "',danweiname='" + JALBELIO.Form1denglu.main.danweiname + "',dianhua='" + JALBELIO.Form1denglu.main.dianhua + "',dibuwenzi='" + JALBELIO.Form1denglu.main.dibuwenzi + "',jianbang='" + JALBELIO.Form1denglu.main.jianbang + "',baoguan='" + JALBELIO.Form1denglu.main.baoguan + "',siji='" + JALBELIO.Form1denglu.main.siji + "',yilian='" + JALBELIO.Form1denglu.main.yilian + "',erlian='" + JALBELIO.Form1denglu.main.erlian + "',sanlian='" + JALBELIO.Form1denglu.main.sanlian + "',silian='" + JALBELIO.Form1denglu.main.silian + "',wulian='" + JALBELIO.Form1denglu.main.wulian + "',";
-                            sqlStr = sqlStr + "bei6='" + this.comboBox11.Text.Trim() + "',bei7='" + this.comboBox12.Text.Trim() + "',";
+                            sqlStr = sqlStr + "bangfeiname=" + p(JALBELIO.Form1denglu.main.bangfeiname) + ",danweiname=" + p(JALBELIO.Form1denglu.main.danweiname) + ",dianhua=" + p(JALBELIO.Form1denglu.main.dianhua) + ",dibuwenzi=" + p(JALBELIO.Form1denglu.main.dibuwenzi) + ",jianbang=" + p(JALBELIO.Form1denglu.main.jianbang) + ",baoguan=" + p(JALBELIO.Form1denglu.main.baoguan) + ",siji=" + p(JALBELIO.Form1denglu.main.siji) + ",yilian=" + p(JALBELIO.Form1denglu.main.yilian) + ",erlian=" + p(JALBELIO.Form1denglu.main.erlian) + ",sanlian=" + p(JALBELIO.Form1denglu.main.sanlian) + ",silian=" + p(JALBELIO.Form1denglu.main.silian) + ",wulian=" + p(JALBELIO.Form1denglu.main.wulian) + ",";
+                            sqlStr = sqlStr + "bei6=" + p(this.comboBox11.Text.Trim()) + ",bei7=" + p(this.comboBox12.Text.Trim()) + ",";
                             if (JALBELIO.Form1denglu.main.gongshikouzhong.Trim() == "相乘")
                             {
-                                sqlStr = sqlStr + "kouliangname = '" + this.comboBox1.Text + "',";
+                                sqlStr = sqlStr + "kouliangname = " + p(this.comboBox1.Text) + ",";
                             }
                             else
                             {
-                                sqlStr = sqlStr + "kouliangname = '" + JALBELIO.Form1denglu.main.kouliangname + "',";
+                                sqlStr = sqlStr + "kouliangname = " + p(JALBELIO.Form1denglu.main.kouliangname) + ",";
                             }
-                            sqlStr = sqlStr + "zidingliushui ='" + this.zidingliushui.Text + "',diqu = '" + JALBELIO.Form1denglu.main.diqu + "',quhao = '" + JALBELIO.Form1denglu.main.quhao + "',gongsi = '" + JALBELIO.Form1denglu.main.gongsi + "',yichangxinxi = '" + this.ycxinxi + "',";
+                            sqlStr = sqlStr + "zidingliushui =" + p(this.zidingliushui.Text) + ",diqu = " + p(JALBELIO.Form1denglu.main.diqu) + ",quhao = " + p(JALBELIO.Form1denglu.main.quhao) + ",gongsi = " + p(JALBELIO.Form1denglu.main.gongsi) + ",yichangxinxi = " + p(this.ycxinxi) + ",";
                             if (JALBELIO.Form1denglu.main.liushuiguize == "chazhang")
                             {
-                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.chazhangliushui.Text.Trim() + "',";
+                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(this.chazhangliushui.Text.Trim()) + ",";
                             }
                             else if (JALBELIO.Form1denglu.main.suodingmaopi == "0")
                             {
@@ -1968,33 +1979,33 @@ namespace JALBELIO
                                 {
                                     if (JALBELIO.Form1denglu.main.liushuiguize == "riqi")
                                     {
-                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.liushuihaol.Text.Substring(Form1denglu.main.kongge(this.liushuihaol.Text)) + "',";
+                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(this.liushuihaol.Text.Substring(Form1denglu.main.kongge(this.liushuihaol.Text))) + ",";
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.zidingliushui.Text.Substring(Form1denglu.main.kongge(this.zidingliushui.Text)) + "',";
+                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(this.zidingliushui.Text.Substring(Form1denglu.main.kongge(this.zidingliushui.Text))) + ",";
                                     }
                                 }
                                 else if (JALBELIO.Form1denglu.main.liushuiguize == "riqi")
                                 {
-                                    sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + this.liushuihaol.Text + "',";
+                                    sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(this.liushuihaol.Text) + ",";
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + this.zidingliushui.Text + "',";
+                                    sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(this.zidingliushui.Text) + ",";
                                 }
                             }
                             else if (JALBELIO.Form1denglu.main.liushuiyangshi == "1")
                             {
-                                sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + this.jinxiaoneil.Text + "',";
+                                sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(this.jinxiaoneil.Text) + ",";
                             }
                             else if (JALBELIO.Form1denglu.main.liushuiyangshi == "3")
                             {
-                                sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + this.jinxiaoneil.Text + "',";
+                                sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(this.jinxiaoneil.Text) + ",";
                             }
                             else
                             {
-                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + this.jinxiaoneil.Text + "',";
+                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(this.jinxiaoneil.Text) + ",";
                             }
                             try
                             {
@@ -2004,7 +2015,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "fajian1='" + this.bencicunshu.ToString() + "',";
+                                    sqlStr = sqlStr + "fajian1=" + p(this.bencicunshu.ToString()) + ",";
                                 }
                                 if (this.leijifahuo == 0.0)
                                 {
@@ -2012,7 +2023,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "fajian2='" + this.leijifahuo.ToString() + "',";
+                                    sqlStr = sqlStr + "fajian2=" + p(this.leijifahuo.ToString()) + ",";
                                 }
                                 if ((this.textBox6.Text.Trim().Length == 0) || (this.textBox6.Text.Trim() == "0"))
                                 {
@@ -2020,7 +2031,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "yuanfa='" + this.textBox6.Text + "',";
+                                    sqlStr = sqlStr + "yuanfa=" + p(this.textBox6.Text) + ",";
                                 }
                                 if ((this.textBox37.Text.Trim().Length == 0) || (this.textBox37.Text.Trim() == "0"))
                                 {
@@ -2028,7 +2039,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "yunfeidanjia='" + this.textBox37.Text.Trim() + "',";
+                                    sqlStr = sqlStr + "yunfeidanjia=" + p(this.textBox37.Text.Trim()) + ",";
                                 }
                                 if ((this.textBox48.Text.Trim().Length == 0) || (this.textBox48.Text.Trim() == "0"))
                                 {
@@ -2036,7 +2047,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "yingjieyunfei='" + this.textBox48.Text.Trim() + "',";
+                                    sqlStr = sqlStr + "yingjieyunfei=" + p(this.textBox48.Text.Trim()) + ",";
                                 }
                                 if ((this.textBox39.Text.Trim().Length == 0) || (this.textBox39.Text.Trim() == "0"))
                                 {
@@ -2044,7 +2055,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "yunfeijine='" + this.textBox39.Text.Trim() + "',yunfeidaxie='" + JinDaxie.ConvertSum(this.textBox39.Text.Trim()) + "',";
+                                    sqlStr = sqlStr + "yunfeijine=" + p(this.textBox39.Text.Trim()) + ",yunfeidaxie=" + p(JinDaxie.ConvertSum(this.textBox39.Text.Trim())) + ",";
                                 }
                                 if ((this.textBox41.Text.Trim().Length == 0) || (this.textBox41.Text.Trim() == "0"))
                                 {
@@ -2052,7 +2063,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "kouyunfei='" + this.textBox41.Text.Trim() + "',";
+                                    sqlStr = sqlStr + "kouyunfei=" + p(this.textBox41.Text.Trim()) + ",";
                                 }
                                 if (this.hetongyue == 0.0)
                                 {
@@ -2060,7 +2071,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "hetongyue='" + this.hetongyue + "',";
+                                    sqlStr = sqlStr + "hetongyue=" + p(this.hetongyue) + ",";
                                 }
                                 if ((this.textBox7.Text.Trim().Length == 0) || (this.textBox7.Text.Trim() == "0"))
                                 {
@@ -2068,7 +2079,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "sunhao='" + this.textBox7.Text + "',";
+                                    sqlStr = sqlStr + "sunhao=" + p(this.textBox7.Text) + ",";
                                 }
                                 if ((this.yucunliushui.Length > 2) && (JALBELIO.Form1denglu.main.erhao == "44"))
                                 {
@@ -2082,7 +2093,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "danjia='" + this.textBox4.Text + "',";
+                                        sqlStr = sqlStr + "danjia=" + p(this.textBox4.Text) + ",";
                                     }
                                     if ((this.textBox43.Text.Trim().Length == 0) || (this.textBox43.Text.Trim() == "0"))
                                     {
@@ -2090,7 +2101,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "kouhuokuan='" + this.textBox43.Text.Trim() + "',";
+                                        sqlStr = sqlStr + "kouhuokuan=" + p(this.textBox43.Text.Trim()) + ",";
                                     }
                                     if ((this.textBox9.Text.Trim().Length == 0) || (this.textBox9.Text.Trim() == "0"))
                                     {
@@ -2098,7 +2109,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "jinedaxie='" + JinDaxie.ConvertSum(this.textBox9.Text) + "',feiyong='" + this.textBox9.Text + "',";
+                                        sqlStr = sqlStr + "jinedaxie=" + p(JinDaxie.ConvertSum(this.textBox9.Text)) + ",feiyong=" + p(this.textBox9.Text) + ",";
                                     }
                                     if ((this.label39.Text.Trim().Length == 0) || (this.label39.Text.Trim() == "0"))
                                     {
@@ -2106,7 +2117,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "feiyong2='" + this.label39.Text.Trim() + "',";
+                                        sqlStr = sqlStr + "feiyong2=" + p(this.label39.Text.Trim()) + ",";
                                     }
                                 }
                                 if ((this.textBox2.Text.Trim().Length == 0) || (this.textBox2.Text.Trim() == "0"))
@@ -2115,7 +2126,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "lingkou2='" + this.textBox2.Text + "',";
+                                    sqlStr = sqlStr + "lingkou2=" + p(this.textBox2.Text) + ",";
                                 }
                                 if ((this.textBox11.Text.Trim().Length == 0) || (this.textBox11.Text.Trim() == "0"))
                                 {
@@ -2123,7 +2134,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "zhefangxishu='" + this.textBox11.Text + "',";
+                                    sqlStr = sqlStr + "zhefangxishu=" + p(this.textBox11.Text) + ",";
                                 }
                                 if ((this.textBox12.Text.Trim().Length == 0) || (this.textBox12.Text.Trim() == "0"))
                                 {
@@ -2131,7 +2142,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "fangliang='" + this.textBox12.Text + "',";
+                                    sqlStr = sqlStr + "fangliang=" + p(this.textBox12.Text) + ",";
                                 }
                                 if ((this.textBox1.Text.Trim().Length == 0) || (this.textBox1.Text.Trim() == "0"))
                                 {
@@ -2139,7 +2150,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "pizhong='" + this.textBox1.Text + "',";
+                                    sqlStr = sqlStr + "pizhong=" + p(this.textBox1.Text) + ",";
                                 }
                                 if ((this.label23.Text.Trim().Length == 0) || (this.label23.Text.Trim() == "0"))
                                 {
@@ -2147,7 +2158,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "jingzhong='" + this.label23.Text + "',daxie='" + this.label25.Text.Trim() + "',";
+                                    sqlStr = sqlStr + "jingzhong=" + p(this.label23.Text) + ",daxie=" + p(this.label25.Text.Trim()) + ",";
                                 }
                                 if ((this.textBox8.Text.Trim().Length == 0) || (this.textBox8.Text.Trim() == "0"))
                                 {
@@ -2155,7 +2166,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "maozhong='" + this.textBox8.Text + "',";
+                                    sqlStr = sqlStr + "maozhong=" + p(this.textBox8.Text) + ",";
                                 }
                                 if ((this.textBox5.Text.Trim().Length == 0) || (this.textBox5.Text.Trim() == "0"))
                                 {
@@ -2163,7 +2174,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "lingkou='" + this.textBox5.Text.Trim() + "',";
+                                    sqlStr = sqlStr + "lingkou=" + p(this.textBox5.Text.Trim()) + ",";
                                 }
                                 if (this.shijikouliang == "0")
                                 {
@@ -2171,7 +2182,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "shijikouliang='" + this.shijikouliang + "',";
+                                    sqlStr = sqlStr + "shijikouliang=" + p(this.shijikouliang) + ",";
                                 }
                                 if ((this.label38.Text.Trim().Length == 0) || (this.label38.Text.Trim() == "0"))
                                 {
@@ -2179,22 +2190,22 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "shizhong='" + this.label38.Text + "',";
+                                    sqlStr = sqlStr + "shizhong=" + p(this.label38.Text) + ",";
                                 }
                             }
                             catch
                             {
                             }
-                            print = sqlStr + "dayincishu='" + num11 + "',kgdun='" + JALBELIO.Form1denglu.main.kgdun + "',chehao='" + text.Trim() + "',pinming='" + this.comboBox2.Text.Trim() + "',danwei='" + this.comboBox3.Text.Trim() + "',bilishoufei='" + JALBELIO.Form1denglu.main.bilishoufei + "',maozhongsibang=' ',pizhongsibang='" + this.pizhongsibangl.Text + "',maozhongshijian=' ',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',gongsiname='" + JALBELIO.Form1denglu.main.gongsiname + "',zhongliang='" + this.zhongliang + "',lingkoupinming='" + this.comboBox1.Text.Trim() + "'";
+                            print = sqlStr + "dayincishu=" + p(num11) + ",kgdun=" + p(JALBELIO.Form1denglu.main.kgdun) + ",chehao=" + p(text.Trim()) + ",pinming=" + p(this.comboBox2.Text.Trim()) + ",danwei=" + p(this.comboBox3.Text.Trim()) + ",bilishoufei=" + p(JALBELIO.Form1denglu.main.bilishoufei) + ",maozhongsibang=' ',pizhongsibang=" + p(this.pizhongsibangl.Text) + ",maozhongshijian=' ',pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",gongsiname=" + p(JALBELIO.Form1denglu.main.gongsiname) + ",zhongliang=" + p(this.zhongliang) + ",lingkoupinming=" + p(this.comboBox1.Text.Trim());
                             try
                             {
                                 if (this.maozhongshijianl.Text.Trim().Length == 0)
                                 {
-                                    print = print + ",chuchangshijian=' ',ruchangshijian='" + this.pizhongshijianl.Text.Trim() + "'";
+                                    print = print + ",chuchangshijian=' ',ruchangshijian=" + p(this.pizhongshijianl.Text.Trim());
                                 }
                                 else if (this.pizhongshijianl.Text.Trim().Length == 0)
                                 {
-                                    print = print + ",chuchangshijian=' ',ruchangshijian='" + this.maozhongshijianl.Text.Trim() + "'";
+                                    print = print + ",chuchangshijian=' ',ruchangshijian=" + p(this.maozhongshijianl.Text.Trim());
                                 }
                                 else
                                 {
@@ -2202,19 +2213,19 @@ namespace JALBELIO
                                     DateTime time8 = DateTime.Parse(this.pizhongshijianl.Text.Trim());
                                     if (time7 > time8)
                                     {
-                                        print = print + ",chuchangshijian='" + this.maozhongshijianl.Text.Trim() + "',ruchangshijian='" + this.pizhongshijianl.Text.Trim() + "'";
+                                        print = print + ",chuchangshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(this.pizhongshijianl.Text.Trim());
                                     }
                                     else
                                     {
-                                        print = print + ",chuchangshijian='" + this.pizhongshijianl.Text.Trim() + "',ruchangshijian='" + this.maozhongshijianl.Text.Trim() + "'";
+                                        print = print + ",chuchangshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(this.maozhongshijianl.Text.Trim());
                                     }
                                 }
                             }
                             catch
                             {
                             }
-                            print = print + ",bei1='" + this.comboBox5.Text + "',bei2='" + this.comboBox6.Text + "',guige='" + this.comboBox4.Text + "'";
-                            AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.strDSNbendi, print);
+                            print = print + ",bei1=" + p(this.comboBox5.Text) + ",bei2=" + p(this.comboBox6.Text) + ",guige=" + p(this.comboBox4.Text);
+                            AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.strDSNbendi, print, canshu.ToArray());
                             JALBELIO.Form1denglu.main.pizhs.Remove(this.textBox3.Text.Trim());
                             JALBELIO.Form1denglu.main.pizhs.Add(this.textBox3.Text.Trim());
                             JALBELIO.Form1denglu.main.maopibangfei = "pi";
@@ -2303,19 +2314,20 @@ namespace JALBELIO
                                             textboxTxt = this.liushuihaol.Text;
                                         }
                                         string str27 = "皮重" + DateTime.Now.AddMinutes(-1.0).ToString("yyyy-MM-dd HH:mm:ss");
-                                        print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)values('" + str2 + "','" + this.tiaomacode + "',";
-                                        print = print + "'" + this.bencicunshu + "','" + this.leijifahuo + "','" + str27 + "','0','" + this.tebieshu1 + "','" + this.chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "','" + this.yucunliushui + "','" + textboxTxt + "','" + this.comboBox10.Text.Trim() + "','_','" + this.zidingliushui.Text + "','" + JALBELIO.Form1denglu.main.diqu + "','" + JALBELIO.Form1denglu.main.quhao + "','" + JALBELIO.Form1denglu.main.gongsi + "','" + this.pzyichang + "','" + this.ycxinxi + "','0','0','0','";
-                                        print = print + this.liushuihaol.Text + "','" + text.Trim() + "','" + this.comboBox2.Text.Trim() + "','" + this.comboBox3.Text.Trim() + "','0',";
+                                        canshu.Clear();
+                                        print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)values(" + p(str2) + "," + p(this.tiaomacode) + ",";
+                                        print = print + p(this.bencicunshu) + "," + p(this.leijifahuo) + "," + p(str27) + ",'0'," + p(this.tebieshu1) + "," + p(this.chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(this.yucunliushui) + "," + p(textboxTxt) + "," + p(this.comboBox10.Text.Trim()) + ",'_'," + p(this.zidingliushui.Text) + "," + p(JALBELIO.Form1denglu.main.diqu) + "," + p(JALBELIO.Form1denglu.main.quhao) + "," + p(JALBELIO.Form1denglu.main.gongsi) + "," + p(this.pzyichang) + "," + p(this.ycxinxi) + ",'0','0','0',";
+                                        print = print + p(this.liushuihaol.Text) + "," + p(text.Trim()) + "," + p(this.comboBox2.Text.Trim()) + "," + p(this.comboBox3.Text.Trim()) + ",'0',";
                                         if (JALBELIO.Form1denglu.main.kgdun == "kg")
                                         {
-                                            print = print + "'" + double.Parse(this.textBox8.Text) + "',";
+                                            print = print + p(double.Parse(this.textBox8.Text)) + ",";
                                         }
                                         else
                                         {
-                                            print = print + "'" + (double.Parse(this.textBox8.Text) * 1000.0) + "',";
+                                            print = print + p(double.Parse(this.textBox8.Text) * 1000.0) + ",";
                                         }
-                                        print = print + "'0','','" + this.pizhongsibangl.Text + "','" + this.pizhongshijianl.Text.Trim() + "','" + this.pizhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + this.textBox11.Text.Trim() + "','" + this.textBox12.Text.Trim() + "','0','0','0',' ','0','0','2','" + this.textBox4.Text + "','" + this.comboBox5.Text + "','0','" + this.comboBox6.Text + "','" + this.comboBox4.Text.Trim() + "','零','" + this.textBox3.Text.Trim() + "','" + JALBELIO.Form1denglu.main.getzhibanliushui() + "')";
-                                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print);
+                                        print = print + "'0',''," + p(this.pizhongsibangl.Text) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(this.textBox11.Text.Trim()) + "," + p(this.textBox12.Text.Trim()) + ",'0','0','0',' ','0','0','2'," + p(this.textBox4.Text) + "," + p(this.comboBox5.Text) + ",'0'," + p(this.comboBox6.Text) + "," + p(this.comboBox4.Text.Trim()) + ",'零'," + p(this.textBox3.Text.Trim()) + "," + p(JALBELIO.Form1denglu.main.getzhibanliushui()) + ")";
+                                        AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print, canshu.ToArray());
                                         System.Windows.Forms.MessageBox.Show("保存成功! 同时把本次" + JALBELIO.Form1denglu.main.maozhongname + ":" + this.textBox8.Text.Trim() + " 存为下次称重用的" + JALBELIO.Form1denglu.main.pizhongname, "保存成功!同时保存两条数据!");
                                         this.checkBox2.Checked = false;
                                         this.checkBox2.Enabled = false;
@@ -2364,18 +2376,19 @@ namespace JALBELIO
                                         textboxTxt = this.liushuihaol.Text;
                                     }
                                     string str28 = "毛重" + DateTime.Now.AddMinutes(-1.0).ToString("yyyy-MM-dd HH:mm:ss");
-                                    print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)values('" + str2 + "','" + this.tiaomacode + "','" + this.bencicunshu + "','" + this.leijifahuo + "','" + str28 + "','" + this.tebieshu2 + "','0','" + this.chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "','" + this.yucunliushui + "',";
-                                    print = print + "'" + textboxTxt + "','" + this.comboBox10.Text.Trim() + "','_','" + this.zidingliushui.Text + "','" + JALBELIO.Form1denglu.main.diqu + "','" + JALBELIO.Form1denglu.main.quhao + "','" + JALBELIO.Form1denglu.main.gongsi + "','" + this.pzyichang + "','" + this.ycxinxi + "','0','0','0','" + this.liushuihaol.Text + "','" + text.Trim() + "','" + this.comboBox2.Text.Trim() + "','" + this.comboBox3.Text.Trim() + "',";
+                                    canshu.Clear();
+                                    print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)values(" + p(str2) + "," + p(this.tiaomacode) + "," + p(this.bencicunshu) + "," + p(this.leijifahuo) + "," + p(str28) + "," + p(this.tebieshu2) + ",'0'," + p(this.chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(this.yucunliushui) + ",";
+                                    print = print + p(textboxTxt) + "," + p(this.comboBox10.Text.Trim()) + ",'_'," + p(this.zidingliushui.Text) + "," + p(JALBELIO.Form1denglu.main.diqu) + "," + p(JALBELIO.Form1denglu.main.quhao) + "," + p(JALBELIO.Form1denglu.main.gongsi) + "," + p(this.pzyichang) + "," + p(this.ycxinxi) + ",'0','0','0'," + p(this.liushuihaol.Text) + "," + p(text.Trim()) + "," + p(this.comboBox2.Text.Trim()) + "," + p(this.comboBox3.Text.Trim()) + ",";
                                     if (JALBELIO.Form1denglu.main.kgdun == "kg")
                                     {
-                                        print = print + "'" + double.Parse(this.textBox1.Text) + "',";
+                                        print = print + p(double.Parse(this.textBox1.Text)) + ",";
                                     }
                                     else
                                     {
-                                        print = print + "'" + (double.Parse(this.textBox1.Text) * 1000.0) + "',";
+                                        print = print + p(double.Parse(this.textBox1.Text) * 1000.0) + ",";
                                     }
-                                    print = print + "'0','0','" + this.maozhongsibangl.Text + "','','" + this.maozhongshijianl.Text.Trim() + "','" + this.maozhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + this.textBox11.Text.Trim() + "','" + this.textBox12.Text.Trim() + "','0','0','0',' ','0','0','0','" + this.textBox4.Text + "','" + this.comboBox5.Text + "','0','" + this.comboBox6.Text + "','" + this.comboBox4.Text.Trim() + "','零','" + this.textBox3.Text.Trim() + "','" + JALBELIO.Form1denglu.main.getzhibanliushui() + "')";
-                                    AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print);
+                                    print = print + "'0','0'," + p(this.maozhongsibangl.Text) + ",''," + p(this.maozhongshijianl.Text.Trim()) + "," + p(this.maozhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(this.textBox11.Text.Trim()) + "," + p(this.textBox12.Text.Trim()) + ",'0','0','0',' ','0','0','0'," + p(this.textBox4.Text) + "," + p(this.comboBox5.Text) + ",'0'," + p(this.comboBox6.Text) + "," + p(this.comboBox4.Text.Trim()) + ",'零'," + p(this.textBox3.Text.Trim()) + "," + p(JALBELIO.Form1denglu.main.getzhibanliushui()) + ")";
+                                    AccessHelper.ExecuteNonQuery(JALBELIO.Form1denglu.main.SQL, print, canshu.ToArray());
                                     System.Windows.Forms.MessageBox.Show("保存成功!  同时把本次" + JALBELIO.Form1denglu.main.pizhongname + ":" + this.textBox1.Text.Trim() + " 存为下次称重用的" + JALBELIO.Form1denglu.main.maozhongname, "保存成功!  同时保存两条数据!");
                                 }
                             }

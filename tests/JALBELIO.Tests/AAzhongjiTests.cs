@@ -451,6 +451,35 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Plate_and_names_with_an_apostrophe_are_stored_as_typed_through_gross_and_tare()
+        {
+            using (new Tanchuang())
+            {
+                Zhongliang("25360");
+                Chuangkou("mz", f =>
+                {
+                    Chehao(f, "京A'123");
+                    K<ComboBox>(f, "comboBox2").Text = "O'Neil 砂";
+                    K<Button>(f, "button4").PerformClick();
+                    K<Button>(f, "button5").PerformClick();
+                });
+                Zhongliang("15320");
+                Chuangkou("pz", f =>
+                {
+                    Chehao(f, "京A'123");
+                    K<ComboBox>(f, "comboBox3").Text = "O'Neil 公司";
+                    K<Button>(f, "button4").PerformClick();
+                    K<Button>(f, "button5").PerformClick();
+                });
+            }
+            DataRow r = Jilu("京A'123").Rows.Cast<DataRow>().Single();
+            Assert.Equal("1", r["wancheng"].ToString());
+            Assert.Equal("O'Neil 砂", r["pinming"]);
+            Assert.Equal("O'Neil 公司", r["danwei"]);
+            Assert.Equal(10040.0, Convert.ToDouble(r["jingzhong"]));
+        }
+
+        [Fact]
         public void Repeat_gross_of_a_plate_with_an_apostrophe_replaces_only_its_own_pending_gross()
         {
             string liushuihao = DateTime.Now.ToString("yyyy-MM-dd") + " 000009";
