@@ -1564,11 +1564,11 @@ namespace JALBELIO
                             }
                             if (this.pii == 0)
                             {
-                                string str15 = "select liushuihao,pizhong,pizhongshijian from chechehao where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "'";
+                                string str15 = "select liushuihao,pizhong,pizhongshijian from chechehao where chehao=@p0";
                                 string str16 = "";
                                 string str17 = "";
                                 double num10 = 0.0;
-                                DataTable table5 = AccessHelper.ExecuteDataTable(JALBELIO.Form1denglu.main.SQL, str15);
+                                DataTable table5 = AccessHelper.ExecuteDataTable(JALBELIO.Form1denglu.main.SQL, str15, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim());
                                 foreach (DataRow row5 in table5.Rows)
                                 {
                                     str16 = row5["liushuihao"].ToString();

@@ -498,6 +498,19 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Tare_first_of_a_plate_with_an_apostrophe_waits_for_its_gross()
+        {
+            using (new Tanchuang())
+            {
+                Zhongliang("15320");
+                Chuangkou("pz", f => Guobang(f, "京B'7"));
+            }
+            DataRow r = Jilu("京B'7").Rows.Cast<DataRow>().Single();
+            Assert.Equal("2", r["wancheng"].ToString());
+            Assert.Equal(15320.0, Convert.ToDouble(r["pizhong"]));
+        }
+
+        [Fact]
         public void Fee_cap_of_a_spec_named_with_an_apostrophe_limits_the_fee()
         {
             main.qiyongdanjia = "1";
