@@ -136,8 +136,8 @@ namespace JALBELIO
                     {
                         if ((Form1denglu.main.fajianbaocun == "11") && (comboBox4.Text.Trim().Length > 0))
                         {
-                            string strSel = "select jinchuleibie from guige where name='" + comboBox4.Text.Trim() + "' ";
-                            DataTable table = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, strSel);
+                            string strSel = "select jinchuleibie from guige where name=@p0 ";
+                            DataTable table = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, strSel, comboBox4.Text.Trim());
                             foreach (DataRow row in table.Rows)
                             {
                                 fengding = Convert.ToDouble(row["jinchuleibie"].ToString());
@@ -1559,11 +1559,11 @@ namespace JALBELIO
                             }
                             if (pii == 0)
                             {
-                                string str15 = "select liushuihao,pizhong,pizhongshijian from chechehao where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "'";
+                                string str15 = "select liushuihao,pizhong,pizhongshijian from chechehao where chehao=@p0";
                                 string str16 = "";
                                 string str17 = "";
                                 double num10 = 0.0;
-                                DataTable table5 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str15);
+                                DataTable table5 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, str15, chehaoBox.Text.Trim() + textBox3.Text.Trim());
                                 foreach (DataRow row5 in table5.Rows)
                                 {
                                     str16 = row5["liushuihao"].ToString();

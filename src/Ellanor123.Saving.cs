@@ -2019,11 +2019,11 @@ namespace JALBELIO
                         if (PendingTareCount == 0)
                         {
                             #region 新建车辆档案
-                            string sqlhaoma = "select liushuihao,pizhong,pizhongshijian from chechehao where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "'";
+                            string sqlhaoma = "select liushuihao,pizhong,pizhongshijian from chechehao where chehao=@p0";
                             string hao = "";
                             string shijian = "";
                             double zhi = 0;
-                            DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sqlhaoma);
+                            DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sqlhaoma, chehaoBox.Text.Trim() + textBox3.Text.Trim());
                             foreach (DataRow Rs in dt.Rows)
                             {
                                 hao = Rs["liushuihao"].ToString();

@@ -186,8 +186,8 @@ namespace JALBELIO
                         {
                             if (comboBox4.Text.Trim().Length > 0)
                             {
-                                string sql000 = "select jinchuleibie from guige where name='" + comboBox4.Text.Trim() + "' ";
-                                DataTable dt88 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql000);
+                                string sql000 = "select jinchuleibie from guige where name=@p0 ";
+                                DataTable dt88 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql000, comboBox4.Text.Trim());
                                 foreach (DataRow row in dt88.Rows)
                                 {
                                     fengding = Convert.ToDouble(row["jinchuleibie"].ToString());
@@ -1880,12 +1880,12 @@ namespace JALBELIO
                             int a1 = int.Parse(AccessHelper.ExecuteScalar(Form1denglu.main.SQL, sql0).ToString());
                             if (a1 == 0)
                             {
-                                string sqll3 = "select liushuihao,pizhong,pizhongshijian from chechehao where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "'";
+                                string sqll3 = "select liushuihao,pizhong,pizhongshijian from chechehao where chehao=@p0";
 
                                 string qiandao = "";
                                 string qiandaos = "";
                                 double maozhong = 0;
-                                DataTable dt1 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sqll3);
+                                DataTable dt1 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sqll3, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim());
                                 foreach (DataRow row1 in dt1.Rows)
                                 {
                                     qiandao = row1["liushuihao"].ToString();
