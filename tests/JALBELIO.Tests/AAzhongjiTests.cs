@@ -449,5 +449,89 @@ namespace JALBELIO.Tests
             Assert.Equal(0, Jilu("N1").Rows.Count);
             Assert.Equal(1, Jilu("N2").Rows.Count);
         }
+
+        [Fact]
+        public void Plate_and_names_with_an_apostrophe_are_stored_as_typed_through_gross_and_tare()
+        {
+            using (new Tanchuang())
+            {
+                Zhongliang("25360");
+                Chuangkou("mz", f =>
+                {
+                    Chehao(f, "京A'123");
+                    K<ComboBox>(f, "comboBox2").Text = "O'Neil 砂";
+                    K<Button>(f, "button4").PerformClick();
+                    K<Button>(f, "button5").PerformClick();
+                });
+                Zhongliang("15320");
+                Chuangkou("pz", f =>
+                {
+                    Chehao(f, "京A'123");
+                    K<ComboBox>(f, "comboBox3").Text = "O'Neil 公司";
+                    K<Button>(f, "button4").PerformClick();
+                    K<Button>(f, "button5").PerformClick();
+                });
+            }
+            DataRow r = Jilu("京A'123").Rows.Cast<DataRow>().Single();
+            Assert.Equal("1", r["wancheng"].ToString());
+            Assert.Equal("O'Neil 砂", r["pinming"]);
+            Assert.Equal("O'Neil 公司", r["danwei"]);
+            Assert.Equal(10040.0, Convert.ToDouble(r["jingzhong"]));
+        }
+
+        [Fact]
+        public void Repeat_gross_of_a_plate_with_an_apostrophe_replaces_only_its_own_pending_gross()
+        {
+            string liushuihao = DateTime.Now.ToString("yyyy-MM-dd") + " 000009";
+            Maozhong(liushuihao, "京A'1", 20000, DateTime.Today.AddSeconds(90));
+            Maozhong(DateTime.Now.ToString("yyyy-MM-dd") + " 000008", "京A1", 21000, DateTime.Today.AddSeconds(80));
+            main.chongfu = "1";
+            using (new Tanchuang().Dang<Chongfuguobang>(d => Anniu(d, "继续过磅").PerformClick()))
+            {
+                Zhongliang("25360");
+                Chuangkou("mz", f => Guobang(f, "京A'1"));
+            }
+            DataRow neu = Jilu("京A'1").Rows.Cast<DataRow>().Single();
+            Assert.NotEqual(liushuihao, neu["liushuihao"]);
+            Assert.Equal(25360.0, Convert.ToDouble(neu["maozhong"]));
+            Assert.Equal(1, Jilu("京A1").Rows.Count);
+        }
+
+        [Fact]
+        public void Tare_first_of_a_plate_with_an_apostrophe_waits_for_its_gross()
+        {
+            using (new Tanchuang())
+            {
+                Zhongliang("15320");
+                Chuangkou("pz", f => Guobang(f, "京B'7"));
+            }
+            DataRow r = Jilu("京B'7").Rows.Cast<DataRow>().Single();
+            Assert.Equal("2", r["wancheng"].ToString());
+            Assert.Equal(15320.0, Convert.ToDouble(r["pizhong"]));
+        }
+
+        [Fact]
+        public void Fee_cap_of_a_spec_named_with_an_apostrophe_limits_the_fee()
+        {
+            main.qiyongdanjia = "1";
+            main.zhijiedanjia = "0";
+            main.fajianbaocun = "11";
+            AccessHelper.ExecuteNonQuery(main.SQL, "delete from guige");
+            AccessHelper.ExecuteNonQuery(main.SQL, "insert into guige(name,jinchuleibie) values(@p0,'100')", "5'号");
+            Maozhong(DateTime.Now.ToString("yyyy-MM-dd") + " 000001", "C300", 25360, DateTime.Today.AddSeconds(80));
+            using (new Tanchuang().Dang<Fengdingtishi>(d => d.Close()))
+            {
+                Zhongliang("15320");
+                Chuangkou("pz", f =>
+                {
+                    Chehao(f, "C300");
+                    K<ComboBox>(f, "comboBox4").Text = "5'号";
+                    K<TextBox>(f, "textBox4").Text = "20";
+                    K<Button>(f, "button4").PerformClick();
+                    K<Button>(f, "button5").PerformClick();
+                });
+            }
+            Assert.Equal(100.0, Convert.ToDouble(Jilu("C300").Rows[0]["feiyong"]));
+        }
     }
 }
