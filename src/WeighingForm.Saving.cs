@@ -14,6 +14,9 @@ namespace JALBELIO
     {
         void baocunhanshu()
         {
+            // 语句里的值作参数 (@p0, @p1 …): p 记下一个值, 返回它的参数名; 每条语句开头清空 canshu
+            var canshu = new System.Collections.Generic.List<object>();
+            Func<object, string> p = zhi => { canshu.Add(Convert.ToString(zhi)); return "@p" + (canshu.Count - 1); };
             try
             {
                 if (this.checkBox4.Checked)
@@ -311,6 +314,7 @@ namespace JALBELIO
                         {
                             try
                             {
+                                canshu.Clear();
                                 string sql = "select count(*),sum(shizhong),sum(fangliang),sum(feiyong) from chengzhong where ";
                                 if (Form1denglu.main.suodingmaopi == "1")
                                 {
@@ -329,34 +333,34 @@ namespace JALBELIO
                                 }
                                 if (Form1denglu.main.tongjifangshi == "pinming")
                                 {
-                                    sql += "and pinming = '" + this.comboBox2.Text.Trim() + "' ";
+                                    sql += "and pinming = " + p(this.comboBox2.Text.Trim()) + " ";
                                 }
                                 else if (Form1denglu.main.tongjifangshi == "danwei")
                                 {
-                                    sql += "and danwei = '" + this.comboBox3.Text.Trim() + "' ";
+                                    sql += "and danwei = " + p(this.comboBox3.Text.Trim()) + " ";
                                 }
                                 else if (Form1denglu.main.tongjifangshi == "guige")
                                 {
-                                    sql += "and guige = '" + this.comboBox4.Text.Trim() + "' ";
+                                    sql += "and guige = " + p(this.comboBox4.Text.Trim()) + " ";
                                 }
                                 else if (Form1denglu.main.tongjifangshi == "bei1")
                                 {
-                                    sql += "and bei1 = '" + this.comboBox5.Text.Trim() + "' ";
+                                    sql += "and bei1 = " + p(this.comboBox5.Text.Trim()) + " ";
                                 }
                                 else if (Form1denglu.main.tongjifangshi == "bei2")
                                 {
-                                    sql += "and bei2 = '" + this.comboBox6.Text.Trim() + "' ";
+                                    sql += "and bei2 = " + p(this.comboBox6.Text.Trim()) + " ";
                                 }
                                 else if (Form1denglu.main.tongjifangshi == "chehao")
                                 {
-                                    sql += "and chehao = '" + chehao + "' ";
+                                    sql += "and chehao = " + p(chehao) + " ";
                                 }
                                 if (!(Form1denglu.main.suodingmaopi == "1" && Form1denglu.main.tongjifangshi == "bei1"))
                                 {
                                     sql += " and " + Form1denglu.main.dangriziduan;
                                 }
 
-                                DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql);
+                                DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql, canshu.ToArray());
                                 foreach (DataRow row in dt.Rows)
                                 {
                                     leijicheshuj = double.Parse(row[0].ToString()) + 1.0;
@@ -466,12 +470,13 @@ namespace JALBELIO
                                     StockSerial = " ";
                                     try
                                     {
-                                        string sql = "select bencicundun,bencicunkuan from yucunkuan where danwei='" + comboBox3.Text.Trim() + "' and biaozhi= '正在执行' ";
+                                        canshu.Clear();
+                                        string sql = "select bencicundun,bencicunkuan from yucunkuan where danwei=" + p(comboBox3.Text.Trim()) + " and biaozhi= '正在执行' ";
                                         if (Form1denglu.main.qiyongyucundun == "1")
                                         {
-                                            sql += " and pinming='" + comboBox2.Text.Trim() + "'";
+                                            sql += " and pinming=" + p(comboBox2.Text.Trim());
                                         }
-                                        DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql);
+                                        DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql, canshu.ToArray());
                                         foreach (DataRow row in dt.Rows)
                                         {
                                             if (Form1denglu.main.qiyongyucundun == "1")
@@ -537,24 +542,25 @@ namespace JALBELIO
                         this.chanshengliushuihao();
                         try
                         {
-                            string sql = "INSERT INTO chengzhong(ankou,kahao,zhenghao,tiaoma,fajian1,fajian2,shuifenkouzhong,beiyongjine,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,jinxiaoliushui,leixing,bei3,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yucunliushui,yuanfa,sunhao,leijicheci,leijifang,leijizhong,leijijine,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,wancheng,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,danjia,bei1,feiyong2,bei2,guige,jinedaxie,fahuoyuan)" + "values('" + ankoujieguo + "','" + kahao + "','" + this.textBox3.Text.Trim() + "','" + tiaomacode + "','" + bencicunshu + "','" + cumulativeDispatch + "','" + hetongyue + "','" + chalv.ToString("f2") + "','" + Form1denglu.main.shijianqidian + "','" + this.tebieshu1 + "','" + this.tebieshu2 + "','" + this.chazhangliushui.Text.Trim() + "','" + System.DateTime.Now.ToString("yyyy-MM-dd") + "','" + this.jinxiaoneil.Text.Trim() + "','" + xianjinleixing + "','" + comboBox7.Text + "','_','" + this.zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + AbnormalInfo + "','" + StockSerial + "',";
+                            canshu.Clear();
+                            string sql = "INSERT INTO chengzhong(ankou,kahao,zhenghao,tiaoma,fajian1,fajian2,shuifenkouzhong,beiyongjine,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,jinxiaoliushui,leixing,bei3,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yucunliushui,yuanfa,sunhao,leijicheci,leijifang,leijizhong,leijijine,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,wancheng,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,danjia,bei1,feiyong2,bei2,guige,jinedaxie,fahuoyuan)" + "values(" + p(ankoujieguo) + "," + p(kahao) + "," + p(this.textBox3.Text.Trim()) + "," + p(tiaomacode) + "," + p(bencicunshu) + "," + p(cumulativeDispatch) + "," + p(hetongyue) + "," + p(chalv.ToString("f2")) + "," + p(Form1denglu.main.shijianqidian) + "," + p(this.tebieshu1) + "," + p(this.tebieshu2) + "," + p(this.chazhangliushui.Text.Trim()) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(this.jinxiaoneil.Text.Trim()) + "," + p(xianjinleixing) + "," + p(comboBox7.Text) + ",'_'," + p(this.zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(AbnormalInfo) + "," + p(StockSerial) + ",";
 
                             if (Form1denglu.main.kgdun == "kg")
                             {
-                                sql += "'" + double.Parse(this.textBox6.Text) + "','" + double.Parse(this.textBox7.Text) + "','" + leijicheshuj + "','" + leijifangj + "','" + leijizhongj + "','" + leijijinej + "','" + lingkou2 + "','" + this.SerialNumberLabel.Text + "','" + chehao.Trim() + "','" + comboBox2.Text + "','" + comboBox3.Text + "','" + double.Parse(this.textBox8.Text.ToString().Trim()) + "','" + double.Parse(this.textBox1.Text) + "','" + double.Parse(this.label23.Text) + "','" + this.maozhongsibangl.Text + "','" + this.pizhongsibangl.Text + "','" + this.maozhongshijianl.Text + "','" + this.pizhongshijianl.Text + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + label25.Text.Trim() + "','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(this.textBox9.Text) + "','1','" + zhongliang + "','" + shijikouliang + "','" + comboBox1.Text.Trim() + "','" + this.textBox5.Text.Trim() + "','" + double.Parse(this.label38.Text) + "','" + this.textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(this.label39.Text) + "','" + comboBox6.Text + "','" + comboBox4.Text + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + Form1denglu.main.getzhibanliushui() + "')";
+                                sql += p(double.Parse(this.textBox6.Text)) + "," + p(double.Parse(this.textBox7.Text)) + "," + p(leijicheshuj) + "," + p(leijifangj) + "," + p(leijizhongj) + "," + p(leijijinej) + "," + p(lingkou2) + "," + p(this.SerialNumberLabel.Text) + "," + p(chehao.Trim()) + "," + p(comboBox2.Text) + "," + p(comboBox3.Text) + "," + p(double.Parse(this.textBox8.Text.ToString().Trim())) + "," + p(double.Parse(this.textBox1.Text)) + "," + p(double.Parse(this.label23.Text)) + "," + p(this.maozhongsibangl.Text) + "," + p(this.pizhongsibangl.Text) + "," + p(this.maozhongshijianl.Text) + "," + p(this.pizhongshijianl.Text) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + "," + p(label25.Text.Trim()) + "," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(this.textBox9.Text)) + ",'1'," + p(zhongliang) + "," + p(shijikouliang) + "," + p(comboBox1.Text.Trim()) + "," + p(this.textBox5.Text.Trim()) + "," + p(double.Parse(this.label38.Text)) + "," + p(this.textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(this.label39.Text)) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(Form1denglu.main.getzhibanliushui()) + ")";
                             }
                             else
                             {
                                 if (Form1denglu.main.gongshikouzhong == "相加")
                                 {
-                                    sql += "'" + double.Parse(this.textBox6.Text) * 1000 + "','" + double.Parse(this.textBox7.Text) * 1000 + "','" + leijicheshuj + "','" + leijifangj + "','" + leijizhongj + "','" + leijijinej + "','" + double.Parse(this.textBox2.Text) + "','" + this.SerialNumberLabel.Text.Trim() + "','" + chehao.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + double.Parse(this.textBox8.Text) * 1000 + "','" + double.Parse(this.textBox1.Text) * 1000 + "','" + double.Parse(this.label23.Text) * 1000 + "','" + this.maozhongsibangl.Text + "','" + this.pizhongsibangl.Text + "','" + this.maozhongshijianl.Text.Trim() + "','" + this.pizhongshijianl.Text.Trim() + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + this.label25.Text.Trim() + "','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(this.textBox9.Text) + "','1','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "','" + comboBox1.Text.Trim() + "','" + (double.Parse(this.textBox5.Text.Trim()) * 1000).ToString() + "','" + double.Parse(this.label38.Text) * 1000 + "','" + this.textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(this.label39.Text) + "','" + comboBox6.Text + "','" + comboBox4.Text + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + Form1denglu.main.getzhibanliushui() + "')";
+                                    sql += p(double.Parse(this.textBox6.Text) * 1000) + "," + p(double.Parse(this.textBox7.Text) * 1000) + "," + p(leijicheshuj) + "," + p(leijifangj) + "," + p(leijizhongj) + "," + p(leijijinej) + "," + p(double.Parse(this.textBox2.Text)) + "," + p(this.SerialNumberLabel.Text.Trim()) + "," + p(chehao.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(this.textBox8.Text) * 1000) + "," + p(double.Parse(this.textBox1.Text) * 1000) + "," + p(double.Parse(this.label23.Text) * 1000) + "," + p(this.maozhongsibangl.Text) + "," + p(this.pizhongsibangl.Text) + "," + p(this.maozhongshijianl.Text.Trim()) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + "," + p(this.label25.Text.Trim()) + "," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(this.textBox9.Text)) + ",'1'," + p(zhongliang) + "," + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + "," + p(comboBox1.Text.Trim()) + "," + p((double.Parse(this.textBox5.Text.Trim()) * 1000).ToString()) + "," + p(double.Parse(this.label38.Text) * 1000) + "," + p(this.textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(this.label39.Text)) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(Form1denglu.main.getzhibanliushui()) + ")";
                                 }
                                 else
                                 {
-                                    sql += "'" + double.Parse(this.textBox6.Text) * 1000 + "','" + double.Parse(this.textBox7.Text) * 1000 + "','" + leijicheshuj + "','" + leijifangj + "','" + leijizhongj + "','" + leijijinej + "','" + double.Parse(this.textBox2.Text) + "','" + this.SerialNumberLabel.Text.Trim() + "','" + chehao.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + double.Parse(this.textBox8.Text) * 1000 + "','" + double.Parse(this.textBox1.Text) * 1000 + "','" + double.Parse(this.label23.Text) * 1000 + "','" + this.maozhongsibangl.Text + "','" + this.pizhongsibangl.Text + "','" + this.maozhongshijianl.Text.Trim() + "','" + this.pizhongshijianl.Text.Trim() + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + this.label25.Text.Trim() + "','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(this.textBox9.Text) + "','1','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "','" + comboBox1.Text.Trim() + "','" + this.textBox5.Text.Trim() + "','" + double.Parse(this.label38.Text) * 1000 + "','" + this.textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(this.label39.Text) + "','" + comboBox6.Text + "','" + comboBox4.Text + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + Form1denglu.main.getzhibanliushui() + "')";
+                                    sql += p(double.Parse(this.textBox6.Text) * 1000) + "," + p(double.Parse(this.textBox7.Text) * 1000) + "," + p(leijicheshuj) + "," + p(leijifangj) + "," + p(leijizhongj) + "," + p(leijijinej) + "," + p(double.Parse(this.textBox2.Text)) + "," + p(this.SerialNumberLabel.Text.Trim()) + "," + p(chehao.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(this.textBox8.Text) * 1000) + "," + p(double.Parse(this.textBox1.Text) * 1000) + "," + p(double.Parse(this.label23.Text) * 1000) + "," + p(this.maozhongsibangl.Text) + "," + p(this.pizhongsibangl.Text) + "," + p(this.maozhongshijianl.Text.Trim()) + "," + p(this.pizhongshijianl.Text.Trim()) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + "," + p(this.label25.Text.Trim()) + "," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(this.textBox9.Text)) + ",'1'," + p(zhongliang) + "," + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + "," + p(comboBox1.Text.Trim()) + "," + p(this.textBox5.Text.Trim()) + "," + p(double.Parse(this.label38.Text) * 1000) + "," + p(this.textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(this.label39.Text)) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(Form1denglu.main.getzhibanliushui()) + ")";
                                 }
                             }
-                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
+                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql, canshu.ToArray());
                         }
                         catch (Exception ex)
                         {
@@ -564,20 +570,21 @@ namespace JALBELIO
                     }
                     else
                     {
-                        string sql1 = "UPDATE chengzhong set ankou = '" + ankoujieguo + "',beiyongjine ='" + chalv.ToString("f2") + "',tiaoma='" + tiaomacode + "',fajian1 = '" + bencicunshu + "',fajian2 = '" + cumulativeDispatch + "',shuifenkouzhong='" + hetongyue + "',yunfeidaxie='" + Form1denglu.main.shijianqidian + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',tebiewenzi='" + this.chazhangliushui.Text.Trim() + "',shijiliushui='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + this.jinxiaoneil.Text.Trim() + "',leixing='" + xianjinleixing + "',bei3='" + comboBox7.Text + "',jiesuan='_',zidingliushui ='" + zidingliushui.Text + "',diqu = '" + Form1denglu.main.diqu + "',quhao = '" + Form1denglu.main.quhao + "',gongsi = '" + Form1denglu.main.gongsi + "',pizhongyichang = '" + pzyichang + "',yichangxinxi = '" + AbnormalInfo + "',yucunliushui = '" + StockSerial + "',";
+                        canshu.Clear();
+                        string sql1 = "UPDATE chengzhong set ankou = " + p(ankoujieguo) + ",beiyongjine =" + p(chalv.ToString("f2")) + ",tiaoma=" + p(tiaomacode) + ",fajian1 = " + p(bencicunshu) + ",fajian2 = " + p(cumulativeDispatch) + ",shuifenkouzhong=" + p(hetongyue) + ",yunfeidaxie=" + p(Form1denglu.main.shijianqidian) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",tebiewenzi=" + p(this.chazhangliushui.Text.Trim()) + ",shijiliushui=" + p(System.DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(this.jinxiaoneil.Text.Trim()) + ",leixing=" + p(xianjinleixing) + ",bei3=" + p(comboBox7.Text) + ",jiesuan='_',zidingliushui =" + p(zidingliushui.Text) + ",diqu = " + p(Form1denglu.main.diqu) + ",quhao = " + p(Form1denglu.main.quhao) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",pizhongyichang = " + p(pzyichang) + ",yichangxinxi = " + p(AbnormalInfo) + ",yucunliushui = " + p(StockSerial) + ",";
                         if (Form1denglu.main.kgdun == "kg")
                         {
-                            sql1 += "yuanfa = '" + double.Parse(this.textBox6.Text.Trim()) + "',sunhao='" + double.Parse(this.textBox7.Text.Trim()) + "',leijicheci='" + leijicheshuj + "',leijifang='" + leijifangj + "',leijizhong='" + leijizhongj + "',leijijine='" + leijijinej + "',lingkou2='" + lingkou2 + "',fahuoyuan = '" + Form1denglu.main.getzhibanliushui() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + double.Parse(this.textBox8.Text) + "',pizhong='" + double.Parse(this.textBox1.Text) + "',jingzhong='" + double.Parse(this.label23.Text) + "',maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang='" + this.pizhongsibangl.Text + "',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie='" + label25.Text.Trim() + "',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + shijikouliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + this.textBox5.Text.Trim() + "',shizhong='" + double.Parse(this.label38.Text) + "' ,wancheng='1',danjia='" + this.textBox4.Text + "',bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                            sql1 += "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim())) + ",sunhao=" + p(double.Parse(this.textBox7.Text.Trim())) + ",leijicheci=" + p(leijicheshuj) + ",leijifang=" + p(leijifangj) + ",leijizhong=" + p(leijizhongj) + ",leijijine=" + p(leijijinej) + ",lingkou2=" + p(lingkou2) + ",fahuoyuan = " + p(Form1denglu.main.getzhibanliushui()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(this.textBox8.Text)) + ",pizhong=" + p(double.Parse(this.textBox1.Text)) + ",jingzhong=" + p(double.Parse(this.label23.Text)) + ",maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=" + p(this.pizhongsibangl.Text) + ",maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=" + p(label25.Text.Trim()) + ",feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(shijikouliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(this.textBox5.Text.Trim()) + ",shizhong=" + p(double.Parse(this.label38.Text)) + " ,wancheng='1',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
                         }
                         else
                         {
                             if (Form1denglu.main.gongshikouzhong == "相加")
                             {
-                                sql1 += "yuanfa = '" + double.Parse(this.textBox6.Text.Trim()) * 1000 + "',sunhao = '" + double.Parse(this.textBox7.Text.Trim()) * 1000 + "',leijicheci='" + leijicheshuj + "',leijifang='" + leijifangj + "',leijizhong='" + leijizhongj + "',leijijine='" + leijijinej + "',lingkou2='" + lingkou2 + "',fahuoyuan = '" + Form1denglu.main.getzhibanliushui() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + double.Parse(this.textBox8.Text) * 1000 + "',pizhong='" + double.Parse(this.textBox1.Text) * 1000 + "',jingzhong='" + double.Parse(this.label23.Text) * 1000 + "',maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang='" + this.pizhongsibangl.Text + "',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie='" + label25.Text.Trim() + "',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + (double.Parse(this.textBox5.Text.Trim()) * 1000).ToString() + "',shizhong='" + double.Parse(this.label38.Text) * 1000 + "' ,wancheng='1',danjia='" + this.textBox4.Text + "',bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                                sql1 += "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim()) * 1000) + ",sunhao = " + p(double.Parse(this.textBox7.Text.Trim()) * 1000) + ",leijicheci=" + p(leijicheshuj) + ",leijifang=" + p(leijifangj) + ",leijizhong=" + p(leijizhongj) + ",leijijine=" + p(leijijinej) + ",lingkou2=" + p(lingkou2) + ",fahuoyuan = " + p(Form1denglu.main.getzhibanliushui()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(this.textBox8.Text) * 1000) + ",pizhong=" + p(double.Parse(this.textBox1.Text) * 1000) + ",jingzhong=" + p(double.Parse(this.label23.Text) * 1000) + ",maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=" + p(this.pizhongsibangl.Text) + ",maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=" + p(label25.Text.Trim()) + ",feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p((double.Parse(this.textBox5.Text.Trim()) * 1000).ToString()) + ",shizhong=" + p(double.Parse(this.label38.Text) * 1000) + " ,wancheng='1',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
                             }
                             else
                             {
-                                sql1 += "yuanfa = '" + double.Parse(this.textBox6.Text.Trim()) * 1000 + "',sunhao = '" + double.Parse(this.textBox7.Text.Trim()) * 1000 + "',leijicheci='" + leijicheshuj + "',leijifang='" + leijifangj + "',leijizhong='" + leijizhongj + "',leijijine='" + leijijinej + "',lingkou2='" + lingkou2 + "',fahuoyuan = '" + Form1denglu.main.getzhibanliushui() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + double.Parse(this.textBox8.Text) * 1000 + "',pizhong='" + double.Parse(this.textBox1.Text) * 1000 + "',jingzhong='" + double.Parse(this.label23.Text) * 1000 + "',maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang='" + this.pizhongsibangl.Text + "',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie='" + label25.Text.Trim() + "',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + this.textBox5.Text.Trim() + "',shizhong='" + double.Parse(this.label38.Text) * 1000 + "' ,wancheng='1',danjia='" + this.textBox4.Text + "',bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                                sql1 += "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim()) * 1000) + ",sunhao = " + p(double.Parse(this.textBox7.Text.Trim()) * 1000) + ",leijicheci=" + p(leijicheshuj) + ",leijifang=" + p(leijifangj) + ",leijizhong=" + p(leijizhongj) + ",leijijine=" + p(leijijinej) + ",lingkou2=" + p(lingkou2) + ",fahuoyuan = " + p(Form1denglu.main.getzhibanliushui()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(this.textBox8.Text) * 1000) + ",pizhong=" + p(double.Parse(this.textBox1.Text) * 1000) + ",jingzhong=" + p(double.Parse(this.label23.Text) * 1000) + ",maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=" + p(this.pizhongsibangl.Text) + ",maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=" + p(label25.Text.Trim()) + ",feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(this.textBox5.Text.Trim()) + ",shizhong=" + p(double.Parse(this.label38.Text) * 1000) + " ,wancheng='1',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
                             }
                         }
                         if (Form1denglu.main.zongzhongshoufei == "1")
@@ -590,20 +597,20 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sql1 += ",feiyong='" + double.Parse(this.textBox9.Text) + "'";
+                                    sql1 += ",feiyong=" + p(double.Parse(this.textBox9.Text));
                                 }
                             }
                             else
                             {
-                                sql1 += ",feiyong='" + double.Parse(this.textBox9.Text) + "'";
+                                sql1 += ",feiyong=" + p(double.Parse(this.textBox9.Text));
                             }
                         }
                         else
                         {
-                            sql1 += ",feiyong='" + double.Parse(this.textBox9.Text) + "'";
+                            sql1 += ",feiyong=" + p(double.Parse(this.textBox9.Text));
                         }
-                        sql1 += " where liushuihao='" + SerialNumberLabel.Text.Trim() + "'";
-                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql1);
+                        sql1 += " where liushuihao=" + p(SerialNumberLabel.Text.Trim());
+                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql1, canshu.ToArray());
 
                         if (maopi == "pz")
                         {
@@ -615,29 +622,30 @@ namespace JALBELIO
                         }
                     }
                     double aa = this.dayincishu + 1.0;
-                    string sqll1 = "UPDATE emp set fuyongshijian='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',tiaoma='" + tiaomacode + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',shijiliushui='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + this.jinxiaoneil.Text.Trim() + "',leixing='" + xianjinleixing + "',bei3='" + comboBox7.Text + "',jiesuan=' ',leijicheci='" + leijicheshuj + "',leijifang='" + leijifangj + "',leijijine='" + leijijinej + "',zhefangxishu='" + textBox11.Text + "',dayincishu='" + aa + "',kgdun='" + Form1denglu.main.kgdun + "',";
+                    canshu.Clear();
+                    string sqll1 = "UPDATE emp set fuyongshijian=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",tiaoma=" + p(tiaomacode) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",shijiliushui=" + p(System.DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(this.jinxiaoneil.Text.Trim()) + ",leixing=" + p(xianjinleixing) + ",bei3=" + p(comboBox7.Text) + ",jiesuan=' ',leijicheci=" + p(leijicheshuj) + ",leijifang=" + p(leijifangj) + ",leijijine=" + p(leijijinej) + ",zhefangxishu=" + p(textBox11.Text) + ",dayincishu=" + p(aa) + ",kgdun=" + p(Form1denglu.main.kgdun) + ",";
                     if (hetongyue == 0)
                     {
                         sqll1 += "hetongyue=' ',";
                     }
                     else
                     {
-                        sqll1 += "hetongyue='" + hetongyue + "',";
+                        sqll1 += "hetongyue=" + p(hetongyue) + ",";
                     }
-                    sqll1 += "bangfeiname='" + Form1denglu.main.bangfeiname + "',danweiname='" + Form1denglu.main.danweiname + "',dianhua='" + Form1denglu.main.dianhua + "',dibuwenzi='" + Form1denglu.main.dibuwenzi + "',jianbang='" + Form1denglu.main.jianbang + "',baoguan='" + Form1denglu.main.baoguan + "',siji='" + Form1denglu.main.siji + "',yilian='" + Form1denglu.main.yilian + "',erlian='" + Form1denglu.main.erlian + "',sanlian='" + Form1denglu.main.sanlian + "',silian='" + Form1denglu.main.silian + "',wulian='" + Form1denglu.main.wulian + "',";
+                    sqll1 += "bangfeiname=" + p(Form1denglu.main.bangfeiname) + ",danweiname=" + p(Form1denglu.main.danweiname) + ",dianhua=" + p(Form1denglu.main.dianhua) + ",dibuwenzi=" + p(Form1denglu.main.dibuwenzi) + ",jianbang=" + p(Form1denglu.main.jianbang) + ",baoguan=" + p(Form1denglu.main.baoguan) + ",siji=" + p(Form1denglu.main.siji) + ",yilian=" + p(Form1denglu.main.yilian) + ",erlian=" + p(Form1denglu.main.erlian) + ",sanlian=" + p(Form1denglu.main.sanlian) + ",silian=" + p(Form1denglu.main.silian) + ",wulian=" + p(Form1denglu.main.wulian) + ",";
 
                     if (Form1denglu.main.gongshikouzhong.Trim() == "相乘")
                     {
-                        sqll1 += "kouliangname = '" + comboBox1.Text + "',";
+                        sqll1 += "kouliangname = " + p(comboBox1.Text) + ",";
                     }
                     else
                     {
-                        sqll1 += "kouliangname = '" + Form1denglu.main.kouliangname + "',";
+                        sqll1 += "kouliangname = " + p(Form1denglu.main.kouliangname) + ",";
                     }
-                    sqll1 += "zidingliushui ='" + zidingliushui.Text + "',diqu = '" + Form1denglu.main.diqu + "',quhao = '" + Form1denglu.main.quhao + "',gongsi = '" + Form1denglu.main.gongsi + "',yichangxinxi = '" + AbnormalInfo + "',";
+                    sqll1 += "zidingliushui =" + p(zidingliushui.Text) + ",diqu = " + p(Form1denglu.main.diqu) + ",quhao = " + p(Form1denglu.main.quhao) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",yichangxinxi = " + p(AbnormalInfo) + ",";
                     if (Form1denglu.main.liushuiguize == "chazhang")
                     {
-                        sqll1 += "noduan='No:',nochang = ' ',liushuihao='" + chazhangliushui.Text.Trim() + "',";
+                        sqll1 += "noduan='No:',nochang = ' ',liushuihao=" + p(chazhangliushui.Text.Trim()) + ",";
                     }
                     else if (Form1denglu.main.suodingmaopi == "0")
                     {
@@ -645,22 +653,22 @@ namespace JALBELIO
                         {
                             if (Form1denglu.main.liushuiguize == "riqi")
                             {
-                                sqll1 += "noduan='No:',nochang = ' ',liushuihao='" + SerialNumberLabel.Text.Substring(kongge(SerialNumberLabel.Text)) + "',";
+                                sqll1 += "noduan='No:',nochang = ' ',liushuihao=" + p(SerialNumberLabel.Text.Substring(kongge(SerialNumberLabel.Text))) + ",";
                             }
                             else
                             {
-                                sqll1 += "noduan='No:',nochang = ' ',liushuihao='" + zidingliushui.Text.Substring(kongge(zidingliushui.Text)) + "',";
+                                sqll1 += "noduan='No:',nochang = ' ',liushuihao=" + p(zidingliushui.Text.Substring(kongge(zidingliushui.Text))) + ",";
                             }
                         }
                         else
                         {
                             if (Form1denglu.main.liushuiguize == "riqi")
                             {
-                                sqll1 += "noduan=' ',nochang = 'No:',liushuihao='" + SerialNumberLabel.Text + "',";
+                                sqll1 += "noduan=' ',nochang = 'No:',liushuihao=" + p(SerialNumberLabel.Text) + ",";
                             }
                             else
                             {
-                                sqll1 += "noduan=' ',nochang = 'No:',liushuihao='" + zidingliushui.Text + "',";
+                                sqll1 += "noduan=' ',nochang = 'No:',liushuihao=" + p(zidingliushui.Text) + ",";
                             }
                         }
                     }
@@ -668,26 +676,26 @@ namespace JALBELIO
                     {
                         if (Form1denglu.main.liushuiyangshi == "1")
                         {
-                            sqll1 += "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                            sqll1 += "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                         }
                         else if (Form1denglu.main.liushuiyangshi == "3")
                         {
-                            sqll1 += "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                            sqll1 += "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                         }
                         else
                         {
-                            sqll1 += "noduan='No:',nochang = ' ',liushuihao='" + jinxiaoneil.Text + "',";
+                            sqll1 += "noduan='No:',nochang = ' ',liushuihao=" + p(jinxiaoneil.Text) + ",";
                         }
                     }
                     try
                     {
                         if (Form1denglu.main.kgdun == "kg")
                         {
-                            sqll1 += "leijizhong='" + leijizhongj + "',";
+                            sqll1 += "leijizhong=" + p(leijizhongj) + ",";
                         }
                         else
                         {
-                            sqll1 += "leijizhong='" + leijizhongj / 1000 + "',";
+                            sqll1 += "leijizhong=" + p(leijizhongj / 1000) + ",";
                         }
                         if (bencicunshu == 0.0)
                         {
@@ -695,7 +703,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqll1 += "fajian1='" + bencicunshu + "',";
+                            sqll1 += "fajian1=" + p(bencicunshu) + ",";
                         }
                         if (cumulativeDispatch == 0.0)
                         {
@@ -703,7 +711,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqll1 += "fajian2='" + cumulativeDispatch + "',";
+                            sqll1 += "fajian2=" + p(cumulativeDispatch) + ",";
                         }
                         if (shijikouliang == "0")
                         {
@@ -711,7 +719,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqll1 += "shijikouliang='" + shijikouliang + "',";
+                            sqll1 += "shijikouliang=" + p(shijikouliang) + ",";
                         }
                         if (this.textBox6.Text.Trim().Length == 0 || this.textBox6.Text.Trim() == "0")
                         {
@@ -719,7 +727,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqll1 += "yuanfa='" + this.textBox6.Text + "',";
+                            sqll1 += "yuanfa=" + p(this.textBox6.Text) + ",";
                         }
                         if (this.textBox7.Text.Trim().Length == 0 || this.textBox7.Text.Trim() == "0")
                         {
@@ -727,7 +735,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqll1 += "sunhao='" + this.textBox7.Text + "',";
+                            sqll1 += "sunhao=" + p(this.textBox7.Text) + ",";
                         }
                         if (this.textBox2.Text.Trim().Length == 0 || this.textBox2.Text.Trim() == "0")
                         {
@@ -735,7 +743,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqll1 += "lingkou2='" + this.textBox2.Text + "',";
+                            sqll1 += "lingkou2=" + p(this.textBox2.Text) + ",";
                         }
                         if (this.textBox8.Text.Trim().Length == 0 || this.textBox8.Text.Trim() == "0")
                         {
@@ -743,7 +751,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqll1 += "maozhong='" + this.textBox8.Text + "',";
+                            sqll1 += "maozhong=" + p(this.textBox8.Text) + ",";
                         }
                         if (this.textBox12.Text.Trim().Length == 0 || this.textBox12.Text.Trim() == "0")
                         {
@@ -751,7 +759,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqll1 += "fangliang='" + this.textBox12.Text + "',";
+                            sqll1 += "fangliang=" + p(this.textBox12.Text) + ",";
                         }
 
                         if (Form1denglu.main.beiyongX4 == "1" && !checkBox4.Checked)
@@ -770,7 +778,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqll1 += "jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',feiyong='" + this.textBox9.Text + "',";
+                                sqll1 += "jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",feiyong=" + p(this.textBox9.Text) + ",";
                             }
                             if (this.textBox4.Text.Trim().Length == 0 || this.textBox4.Text.Trim() == "0")
                             {
@@ -778,7 +786,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqll1 += "danjia='" + this.textBox4.Text + "',";
+                                sqll1 += "danjia=" + p(this.textBox4.Text) + ",";
                             }
                             if (this.label39.Text.Trim().Length == 0 || this.label39.Text.Trim() == "0")
                             {
@@ -786,7 +794,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqll1 += "feiyong2='" + this.label39.Text.Trim() + "',";
+                                sqll1 += "feiyong2=" + p(this.label39.Text.Trim()) + ",";
                             }
                         }
                         if (this.label23.Text.Trim().Length == 0 || this.label23.Text.Trim() == "0")
@@ -795,7 +803,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqll1 += "jingzhong='" + this.label23.Text + "',daxie='" + label25.Text.Trim() + "',";
+                            sqll1 += "jingzhong=" + p(this.label23.Text) + ",daxie=" + p(label25.Text.Trim()) + ",";
                         }
                         if (this.label38.Text.Trim().Length == 0 || this.label38.Text.Trim() == "0")
                         {
@@ -803,7 +811,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqll1 += "shizhong='" + this.label38.Text + "',";
+                            sqll1 += "shizhong=" + p(this.label38.Text) + ",";
                         }
                         if (this.textBox5.Text.Trim().Length == 0 || this.textBox5.Text.Trim() == "0")
                         {
@@ -811,7 +819,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqll1 += " lingkou='" + this.textBox5.Text.Trim() + "',";
+                            sqll1 += " lingkou=" + p(this.textBox5.Text.Trim()) + ",";
                         }
                         if (this.textBox1.Text.Trim().Length == 0 || this.textBox1.Text.Trim() == "0")
                         {
@@ -819,25 +827,25 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqll1 += "pizhong='" + this.textBox1.Text + "',";
+                            sqll1 += "pizhong=" + p(this.textBox1.Text) + ",";
                         }
                     }
                     catch
                     {
                     }
-                    sqll1 += "chehao='" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "',bilishoufei='" + dangqianbili.ToString() + "',pinming='" + comboBox2.Text.Trim() + "',";
-                    sqll1 += "danwei='" + comboBox3.Text.Trim() + "',";
-                    sqll1 += "maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang='" + this.pizhongsibangl.Text + "',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
-                    sqll1 += "zhongliang='" + zhongliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "' ";
+                    sqll1 += "chehao=" + p(this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()) + ",bilishoufei=" + p(dangqianbili.ToString()) + ",pinming=" + p(comboBox2.Text.Trim()) + ",";
+                    sqll1 += "danwei=" + p(comboBox3.Text.Trim()) + ",";
+                    sqll1 += "maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=" + p(this.pizhongsibangl.Text) + ",maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",";
+                    sqll1 += "zhongliang=" + p(zhongliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + " ";
                     try
                     {
                         if (this.maozhongshijianl.Text.Trim().Length == 0)
                         {
-                            sqll1 += ",chuchangshijian=' ',ruchangshijian='" + this.pizhongshijianl.Text.Trim() + "'";
+                            sqll1 += ",chuchangshijian=' ',ruchangshijian=" + p(this.pizhongshijianl.Text.Trim());
                         }
                         else if (this.pizhongshijianl.Text.Trim().Length == 0)
                         {
-                            sqll1 += ",chuchangshijian=' ',ruchangshijian='" + this.maozhongshijianl.Text.Trim() + "'";
+                            sqll1 += ",chuchangshijian=' ',ruchangshijian=" + p(this.maozhongshijianl.Text.Trim());
                         }
                         else
                         {
@@ -845,19 +853,19 @@ namespace JALBELIO
                             DateTime dtpizhong = DateTime.Parse(this.pizhongshijianl.Text.Trim());
                             if (dtmaozhong > dtpizhong)
                             {
-                                sqll1 += ",chuchangshijian='" + this.maozhongshijianl.Text.Trim() + "',ruchangshijian='" + pizhongshijianl.Text.Trim() + "'";
+                                sqll1 += ",chuchangshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(pizhongshijianl.Text.Trim());
                             }
                             else
                             {
-                                sqll1 += ",chuchangshijian='" + this.pizhongshijianl.Text.Trim() + "',ruchangshijian='" + maozhongshijianl.Text.Trim() + "'";
+                                sqll1 += ",chuchangshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(maozhongshijianl.Text.Trim());
                             }
                         }
                     }
                     catch (Exception e)
                     {
                     }
-                    sqll1 += ",bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
-                    AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sqll1);
+                    sqll1 += ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
+                    AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sqll1, canshu.ToArray());
                     buchongpaishe();
                     this.zidongzhuangtai();
                     this.textBox6.ReadOnly = true;
@@ -990,18 +998,19 @@ namespace JALBELIO
                             string sql = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei3,jiesuan,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan,feiyong,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi)";
                             this.chanshengliushuihao();
                             string shifouduandian = "2";
-                            string sql2 = sql + "values('" + kahao + "','" + tiaomacode + "','0','0','" + Form1denglu.main.shijianqidian + "','" + tebieshu1 + "','" + tebieshu2 + "','" + chazhangliushui.Text.Trim() + "','" + System.DateTime.Now.ToString("yyyy-MM-dd") + "','" + StockSerial + "','" + jinxiaoneil.Text.Trim() + "','" + xianjinleixing + "','" + comboBox7.Text + "','_',";
+                            canshu.Clear();
+                            string sql2 = sql + "values(" + p(kahao) + "," + p(tiaomacode) + ",'0','0'," + p(Form1denglu.main.shijianqidian) + "," + p(tebieshu1) + "," + p(tebieshu2) + "," + p(chazhangliushui.Text.Trim()) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(StockSerial) + "," + p(jinxiaoneil.Text.Trim()) + "," + p(xianjinleixing) + "," + p(comboBox7.Text) + ",'_',";
 
                             if (Form1denglu.main.kgdun == "kg")
                             {
-                                sql2 += "'0','0','0','" + SerialNumberLabel.Text.Trim() + "','" + chehao.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + double.Parse(this.textBox1.Text) + "','0','','" + this.pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + System.DateTime.Now.AddSeconds(2).ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','0','0','" + comboBox1.Text.Trim() + "','0','0','" + shifouduandian + "','0','" + comboBox5.Text + "','0','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','零','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                                sql2 += "'0','0','0'," + p(SerialNumberLabel.Text.Trim()) + "," + p(chehao.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(this.textBox1.Text)) + ",'0',''," + p(this.pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(System.DateTime.Now.AddSeconds(2).ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + ",'0','0'," + p(comboBox1.Text.Trim()) + ",'0','0'," + p(shifouduandian) + ",'0'," + p(comboBox5.Text) + ",'0'," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + ",'零'," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                             }
                             else
                             {
-                                sql2 += "'0','0','0','" + SerialNumberLabel.Text.Trim() + "','" + chehao.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + double.Parse(this.textBox1.Text) * 1000 + "','0','','" + this.pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + System.DateTime.Now.AddSeconds(2).ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','0','0','" + comboBox1.Text.Trim() + "','0','0','" + shifouduandian + "','0','" + comboBox5.Text + "','0','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','零','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                                sql2 += "'0','0','0'," + p(SerialNumberLabel.Text.Trim()) + "," + p(chehao.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(this.textBox1.Text) * 1000) + ",'0',''," + p(this.pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(System.DateTime.Now.AddSeconds(2).ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + ",'0','0'," + p(comboBox1.Text.Trim()) + ",'0','0'," + p(shifouduandian) + ",'0'," + p(comboBox5.Text) + ",'0'," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + ",'零'," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                             }
-                            sql2 += ",'0','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + AbnormalInfo + "')";
-                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql2);
+                            sql2 += ",'0'," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(AbnormalInfo) + ")";
+                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql2, canshu.ToArray());
                             buchongpaishe();
                             if (Form1denglu.main.shipin == "1")
                             {
@@ -1151,24 +1160,25 @@ namespace JALBELIO
                                             }
                                         }
 
-                                        string sql2 = sql + "values('" + ankoujieguo + "','" + kahao + "','" + tiaomacode + "','" + bencicunshu + "','" + cumulativeDispatch + "','" + chalv.ToString("f2") + "','" + Form1denglu.main.shijianqidian + "','" + this.tebieshu1 + "','" + this.tebieshu2 + "','" + this.chazhangliushui.Text.Trim() + "','" + System.DateTime.Now.ToString("yyyy-MM-dd") + "','" + this.StockSerial + "','" + this.jinxiaoneil.Text.Trim() + "','" + xianjinleixing + "','" + comboBox7.Text + "','_',";
+                                        canshu.Clear();
+                                        string sql2 = sql + "values(" + p(ankoujieguo) + "," + p(kahao) + "," + p(tiaomacode) + "," + p(bencicunshu) + "," + p(cumulativeDispatch) + "," + p(chalv.ToString("f2")) + "," + p(Form1denglu.main.shijianqidian) + "," + p(this.tebieshu1) + "," + p(this.tebieshu2) + "," + p(this.chazhangliushui.Text.Trim()) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(this.StockSerial) + "," + p(this.jinxiaoneil.Text.Trim()) + "," + p(xianjinleixing) + "," + p(comboBox7.Text) + ",'_',";
 
                                         if (Form1denglu.main.kgdun == "kg")
                                         {
-                                            sql2 += "'" + double.Parse(this.textBox6.Text.Trim()) + "','" + double.Parse(this.textBox7.Text.Trim()) + "','" + lingkou2 + "','" + SerialNumberLabel.Text.Trim() + "','" + chehao.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + double.Parse(this.textBox8.Text) + "','0','0','" + maozhongsibangl.Text + "','','" + maozhongshijianl.Text.Trim() + "','" + maozhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(this.textBox9.Text) + "','" + wancheng + "','" + zhongliang + "','" + shijikouliang + "','" + comboBox1.Text.Trim() + "','" + this.textBox5.Text.Trim() + "','0','" + this.textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(this.label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "','" + this.zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + AbnormalInfo + "')";
+                                            sql2 += p(double.Parse(this.textBox6.Text.Trim())) + "," + p(double.Parse(this.textBox7.Text.Trim())) + "," + p(lingkou2) + "," + p(SerialNumberLabel.Text.Trim()) + "," + p(chehao.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(this.textBox8.Text)) + ",'0','0'," + p(maozhongsibangl.Text) + ",''," + p(maozhongshijianl.Text.Trim()) + "," + p(maozhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(this.textBox9.Text)) + "," + p(wancheng) + "," + p(zhongliang) + "," + p(shijikouliang) + "," + p(comboBox1.Text.Trim()) + "," + p(this.textBox5.Text.Trim()) + ",'0'," + p(this.textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(this.label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + "," + p(this.zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(AbnormalInfo) + ")";
                                         }
                                         else
                                         {
                                             if (Form1denglu.main.gongshikouzhong == "相加")
                                             {
-                                                sql2 += "'" + double.Parse(this.textBox6.Text.Trim()) * 1000 + "','" + double.Parse(this.textBox7.Text.Trim()) * 1000 + "','" + lingkou2 + "','" + this.SerialNumberLabel.Text.Trim() + "','" + chehao.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + double.Parse(this.textBox8.Text) * 1000 + "','0','0','" + this.maozhongsibangl.Text + "','','" + this.maozhongshijianl.Text.Trim() + "','" + this.maozhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(this.textBox9.Text) + "','" + wancheng + "','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "','" + comboBox1.Text.Trim() + "','" + (double.Parse(this.textBox5.Text.Trim()) * 1000).ToString() + "','0','" + this.textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(this.label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "','" + this.zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + AbnormalInfo + "')";
+                                                sql2 += p(double.Parse(this.textBox6.Text.Trim()) * 1000) + "," + p(double.Parse(this.textBox7.Text.Trim()) * 1000) + "," + p(lingkou2) + "," + p(this.SerialNumberLabel.Text.Trim()) + "," + p(chehao.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(this.textBox8.Text) * 1000) + ",'0','0'," + p(this.maozhongsibangl.Text) + ",''," + p(this.maozhongshijianl.Text.Trim()) + "," + p(this.maozhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(this.textBox9.Text)) + "," + p(wancheng) + "," + p(zhongliang) + "," + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + "," + p(comboBox1.Text.Trim()) + "," + p((double.Parse(this.textBox5.Text.Trim()) * 1000).ToString()) + ",'0'," + p(this.textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(this.label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + "," + p(this.zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(AbnormalInfo) + ")";
                                             }
                                             else
                                             {
-                                                sql2 += "'" + double.Parse(this.textBox6.Text.Trim()) * 1000 + "','" + double.Parse(this.textBox7.Text.Trim()) * 1000 + "','" + lingkou2 + "','" + this.SerialNumberLabel.Text.Trim() + "','" + chehao.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + double.Parse(this.textBox8.Text) * 1000 + "','0','0','" + this.maozhongsibangl.Text + "','','" + this.maozhongshijianl.Text.Trim() + "','" + this.maozhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(this.textBox9.Text) + "','" + wancheng + "','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "','" + comboBox1.Text.Trim() + "','" + this.textBox5.Text.Trim() + "','0','" + this.textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(this.label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "','" + this.zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + AbnormalInfo + "')";
+                                                sql2 += p(double.Parse(this.textBox6.Text.Trim()) * 1000) + "," + p(double.Parse(this.textBox7.Text.Trim()) * 1000) + "," + p(lingkou2) + "," + p(this.SerialNumberLabel.Text.Trim()) + "," + p(chehao.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(this.textBox8.Text) * 1000) + ",'0','0'," + p(this.maozhongsibangl.Text) + ",''," + p(this.maozhongshijianl.Text.Trim()) + "," + p(this.maozhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(this.textBox9.Text)) + "," + p(wancheng) + "," + p(zhongliang) + "," + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + "," + p(comboBox1.Text.Trim()) + "," + p(this.textBox5.Text.Trim()) + ",'0'," + p(this.textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(this.label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + "," + p(this.zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(AbnormalInfo) + ")";
                                             }
                                         }
-                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql2);
+                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql2, canshu.ToArray());
                                         this.textBox6.ReadOnly = true;
                                         this.textBox7.ReadOnly = true;
                                         this.textBox8.ReadOnly = true;
@@ -1232,10 +1242,10 @@ namespace JALBELIO
                                     }
                                     else if (Form1denglu.main.chongfu == "3")
                                     {
-                                        string sql1 = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "' and wancheng = '0' ";
+                                        string sql1 = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao=@p0 and wancheng = '0' ";
                                         try
                                         {
-                                            DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql1);
+                                            DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql1, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim());
                                             foreach (DataRow row in dt.Rows)
                                             {
                                                 this.SerialNumberLabel.Text = row[0].ToString();
@@ -1253,25 +1263,26 @@ namespace JALBELIO
                                                 }
                                             }
                                             string sql2 = "毛重" + DateTime.Now.AddMinutes(-2).ToString("yyyy-MM-dd HH:mm:ss");
-                                            string sql3 = "UPDATE chengzhong set beiyongjine='" + chalv.ToString("f2") + "',tiaoma='" + tiaomacode + "',fajian1 = '" + bencicunshu + "',fajian2 = '" + cumulativeDispatch + "',yunfeidaxie='" + sql2 + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',shijiliushui='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "',yucunliushui='" + StockSerial + "',leixing='" + xianjinleixing + "',bei3='" + comboBox7.Text + "',jiesuan='_',zidingliushui ='" + zidingliushui.Text + "',diqu = '" + Form1denglu.main.diqu + "',quhao = '" + Form1denglu.main.quhao + "',gongsi = '" + Form1denglu.main.gongsi + "',pizhongyichang = '" + pzyichang + "',yichangxinxi = '" + AbnormalInfo + "',";
+                                            canshu.Clear();
+                                            string sql3 = "UPDATE chengzhong set beiyongjine=" + p(chalv.ToString("f2")) + ",tiaoma=" + p(tiaomacode) + ",fajian1 = " + p(bencicunshu) + ",fajian2 = " + p(cumulativeDispatch) + ",yunfeidaxie=" + p(sql2) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",shijiliushui=" + p(System.DateTime.Now.ToString("yyyy-MM-dd")) + ",yucunliushui=" + p(StockSerial) + ",leixing=" + p(xianjinleixing) + ",bei3=" + p(comboBox7.Text) + ",jiesuan='_',zidingliushui =" + p(zidingliushui.Text) + ",diqu = " + p(Form1denglu.main.diqu) + ",quhao = " + p(Form1denglu.main.quhao) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",pizhongyichang = " + p(pzyichang) + ",yichangxinxi = " + p(AbnormalInfo) + ",";
 
                                             if (Form1denglu.main.kgdun == "kg")
                                             {
-                                                sql3 += "yuanfa = '" + double.Parse(this.textBox6.Text.Trim()) + "',sunhao= '" + double.Parse(this.textBox7.Text.Trim()) + "',lingkou2='" + lingkou2 + "',fahuoyuan = '" + Form1denglu.main.getzhibanliushui() + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + double.Parse(this.textBox8.Text) + "',pizhong='0',jingzhong='0',maozhongsibang='" + maozhongsibangl.Text + "',pizhongsibang=' ',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.maozhongshijianl.Text.Trim() + "',riqi='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong='" + double.Parse(this.textBox9.Text) + "',zhongliang='" + zhongliang + "',shijikouliang='" + shijikouliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + this.textBox5.Text.Trim() + "',shizhong='0',danjia='" + this.textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' ";
+                                                sql3 += "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim())) + ",sunhao= " + p(double.Parse(this.textBox7.Text.Trim())) + ",lingkou2=" + p(lingkou2) + ",fahuoyuan = " + p(Form1denglu.main.getzhibanliushui()) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(this.textBox8.Text)) + ",pizhong='0',jingzhong='0',maozhongsibang=" + p(maozhongsibangl.Text) + ",pizhongsibang=' ',maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",riqi=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong=" + p(double.Parse(this.textBox9.Text)) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(shijikouliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(this.textBox5.Text.Trim()) + ",shizhong='0',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " ";
                                             }
                                             else
                                             {
                                                 if (Form1denglu.main.gongshikouzhong == "相加")
                                                 {
-                                                    sql3 += "yuanfa = '" + double.Parse(this.textBox6.Text.Trim()) * 1000 + "',sunhao= '" + double.Parse(this.textBox7.Text.Trim()) * 1000 + "',lingkou2='" + lingkou2 + "',fahuoyuan = '" + Form1denglu.main.getzhibanliushui() + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + double.Parse(this.textBox8.Text) * 1000 + "',pizhong='0',jingzhong='0',maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang=' ',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.maozhongshijianl.Text.Trim() + "',riqi='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong='" + double.Parse(this.textBox9.Text) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + (double.Parse(this.textBox5.Text.Trim()) * 1000).ToString() + "',shizhong='0',danjia='" + this.textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' ";
+                                                    sql3 += "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim()) * 1000) + ",sunhao= " + p(double.Parse(this.textBox7.Text.Trim()) * 1000) + ",lingkou2=" + p(lingkou2) + ",fahuoyuan = " + p(Form1denglu.main.getzhibanliushui()) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(this.textBox8.Text) * 1000) + ",pizhong='0',jingzhong='0',maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=' ',maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",riqi=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong=" + p(double.Parse(this.textBox9.Text)) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p((double.Parse(this.textBox5.Text.Trim()) * 1000).ToString()) + ",shizhong='0',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " ";
                                                 }
                                                 else
                                                 {
-                                                    sql3 += "yuanfa = '" + double.Parse(this.textBox6.Text.Trim()) * 1000 + "',sunhao= '" + double.Parse(this.textBox7.Text.Trim()) * 1000 + "',lingkou2='" + lingkou2 + "',fahuoyuan = '" + Form1denglu.main.getzhibanliushui() + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + double.Parse(this.textBox8.Text) * 1000 + "',pizhong='0',jingzhong='0',maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang=' ',maozhongshijian='" + this.maozhongshijianl.Text.Trim() + "',pizhongshijian='" + this.maozhongshijianl.Text.Trim() + "',riqi='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong='" + double.Parse(this.textBox9.Text) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + this.textBox5.Text.Trim() + "',shizhong='0',danjia='" + this.textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' ";
+                                                    sql3 += "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim()) * 1000) + ",sunhao= " + p(double.Parse(this.textBox7.Text.Trim()) * 1000) + ",lingkou2=" + p(lingkou2) + ",fahuoyuan = " + p(Form1denglu.main.getzhibanliushui()) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(this.textBox8.Text) * 1000) + ",pizhong='0',jingzhong='0',maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=' ',maozhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",riqi=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong=" + p(double.Parse(this.textBox9.Text)) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(this.textBox5.Text.Trim()) + ",shizhong='0',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " ";
                                                 }
                                             }
-                                            sql3 += " where liushuihao='" + this.SerialNumberLabel.Text.Trim() + "'";
-                                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
+                                            sql3 += " where liushuihao=" + p(this.SerialNumberLabel.Text.Trim());
+                                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3, canshu.ToArray());
                                         }
                                         catch { }
                                         if (Form1denglu.main.liushuiguize == "dangri")
@@ -1351,29 +1362,30 @@ namespace JALBELIO
 
 
                                     double bb = this.dayincishu + 1.0;
-                                    string sqll1 = "UPDATE emp set fuyongshijian='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',tiaoma='" + tiaomacode + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',shijiliushui='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + this.jinxiaoneil.Text.Trim() + "',leixing='" + xianjinleixing + "',bei3='" + comboBox7.Text + "',jiesuan=' ',";
+                                    canshu.Clear();
+                                    string sqll1 = "UPDATE emp set fuyongshijian=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",tiaoma=" + p(tiaomacode) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",shijiliushui=" + p(System.DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(this.jinxiaoneil.Text.Trim()) + ",leixing=" + p(xianjinleixing) + ",bei3=" + p(comboBox7.Text) + ",jiesuan=' ',";
                                     if (hetongyue == 0)
                                     {
                                         sqll1 += "hetongyue=' ',";
                                     }
                                     else
                                     {
-                                        sqll1 += "hetongyue='" + hetongyue + "',";
+                                        sqll1 += "hetongyue=" + p(hetongyue) + ",";
                                     }
-                                    sqll1 += "bangfeiname='" + Form1denglu.main.bangfeiname + "',danweiname='" + Form1denglu.main.danweiname + "',dianhua='" + Form1denglu.main.dianhua + "',dibuwenzi='" + Form1denglu.main.dibuwenzi + "',jianbang='" + Form1denglu.main.jianbang + "',baoguan='" + Form1denglu.main.baoguan + "',siji='" + Form1denglu.main.siji + "',yilian='" + Form1denglu.main.yilian + "',erlian='" + Form1denglu.main.erlian + "',sanlian='" + Form1denglu.main.sanlian + "',silian='" + Form1denglu.main.silian + "',wulian='" + Form1denglu.main.wulian + "',";
+                                    sqll1 += "bangfeiname=" + p(Form1denglu.main.bangfeiname) + ",danweiname=" + p(Form1denglu.main.danweiname) + ",dianhua=" + p(Form1denglu.main.dianhua) + ",dibuwenzi=" + p(Form1denglu.main.dibuwenzi) + ",jianbang=" + p(Form1denglu.main.jianbang) + ",baoguan=" + p(Form1denglu.main.baoguan) + ",siji=" + p(Form1denglu.main.siji) + ",yilian=" + p(Form1denglu.main.yilian) + ",erlian=" + p(Form1denglu.main.erlian) + ",sanlian=" + p(Form1denglu.main.sanlian) + ",silian=" + p(Form1denglu.main.silian) + ",wulian=" + p(Form1denglu.main.wulian) + ",";
                                     if (Form1denglu.main.gongshikouzhong.Trim() == "相乘")
                                     {
-                                        sqll1 += "kouliangname = '" + comboBox1.Text + "',";
+                                        sqll1 += "kouliangname = " + p(comboBox1.Text) + ",";
                                     }
                                     else
                                     {
-                                        sqll1 += "kouliangname = '" + Form1denglu.main.kouliangname + "',";
+                                        sqll1 += "kouliangname = " + p(Form1denglu.main.kouliangname) + ",";
                                     }
-                                    sqll1 += "zidingliushui ='" + zidingliushui.Text + "',diqu = '" + Form1denglu.main.diqu + "',quhao = '" + Form1denglu.main.quhao + "',gongsi = '" + Form1denglu.main.gongsi + "',yichangxinxi = '" + AbnormalInfo + "',";
+                                    sqll1 += "zidingliushui =" + p(zidingliushui.Text) + ",diqu = " + p(Form1denglu.main.diqu) + ",quhao = " + p(Form1denglu.main.quhao) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",yichangxinxi = " + p(AbnormalInfo) + ",";
 
                                     if (Form1denglu.main.liushuiguize == "chazhang")
                                     {
-                                        sqll1 += "noduan='No:',nochang = ' ',liushuihao='" + chazhangliushui.Text.Trim() + "',";
+                                        sqll1 += "noduan='No:',nochang = ' ',liushuihao=" + p(chazhangliushui.Text.Trim()) + ",";
                                     }
                                     else if (Form1denglu.main.suodingmaopi == "0")
                                     {
@@ -1381,11 +1393,11 @@ namespace JALBELIO
                                         {
                                             if (Form1denglu.main.liushuiguize == "riqi")
                                             {
-                                                sqll1 += "noduan='No:',nochang = ' ',liushuihao='" + SerialNumberLabel.Text.Substring(kongge(SerialNumberLabel.Text)) + "',";
+                                                sqll1 += "noduan='No:',nochang = ' ',liushuihao=" + p(SerialNumberLabel.Text.Substring(kongge(SerialNumberLabel.Text))) + ",";
                                             }
                                             else
                                             {
-                                                sqll1 += "noduan='No:',nochang = ' ',liushuihao='" + zidingliushui.Text.Substring(kongge(zidingliushui.Text)) + "',";
+                                                sqll1 += "noduan='No:',nochang = ' ',liushuihao=" + p(zidingliushui.Text.Substring(kongge(zidingliushui.Text))) + ",";
                                             }
 
 
@@ -1394,11 +1406,11 @@ namespace JALBELIO
                                         {
                                             if (Form1denglu.main.liushuiguize == "riqi")
                                             {
-                                                sqll1 += "noduan=' ',nochang = 'No:',liushuihao='" + SerialNumberLabel.Text + "',";
+                                                sqll1 += "noduan=' ',nochang = 'No:',liushuihao=" + p(SerialNumberLabel.Text) + ",";
                                             }
                                             else
                                             {
-                                                sqll1 += "noduan=' ',nochang = 'No:',liushuihao='" + zidingliushui.Text + "',";
+                                                sqll1 += "noduan=' ',nochang = 'No:',liushuihao=" + p(zidingliushui.Text) + ",";
                                             }
                                         }
                                     }
@@ -1406,15 +1418,15 @@ namespace JALBELIO
                                     {
                                         if (Form1denglu.main.liushuiyangshi == "1")
                                         {
-                                            sqll1 += "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                                            sqll1 += "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                                         }
                                         else if (Form1denglu.main.liushuiyangshi == "3")
                                         {
-                                            sqll1 += "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                                            sqll1 += "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                                         }
                                         else
                                         {
-                                            sqll1 += "noduan='No:',nochang = ' ',liushuihao='" + jinxiaoneil.Text + "',";
+                                            sqll1 += "noduan='No:',nochang = ' ',liushuihao=" + p(jinxiaoneil.Text) + ",";
                                         }
                                     }
 
@@ -1426,7 +1438,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqll1 += "fajian1='" + bencicunshu + "',";
+                                            sqll1 += "fajian1=" + p(bencicunshu) + ",";
                                         }
                                         if (cumulativeDispatch == 0.0)
                                         {
@@ -1434,7 +1446,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqll1 += "fajian2='" + cumulativeDispatch + "',";
+                                            sqll1 += "fajian2=" + p(cumulativeDispatch) + ",";
                                         }
                                         if (shijikouliang == "0")
                                         {
@@ -1442,7 +1454,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqll1 += "shijikouliang='" + shijikouliang + "',";
+                                            sqll1 += "shijikouliang=" + p(shijikouliang) + ",";
                                         }
                                         if (this.textBox6.Text.Trim().Length == 0 || this.textBox6.Text.Trim() == "0")
                                         {
@@ -1450,7 +1462,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqll1 += "yuanfa='" + this.textBox6.Text + "',";
+                                            sqll1 += "yuanfa=" + p(this.textBox6.Text) + ",";
                                         }
                                         if (this.textBox7.Text.Trim().Length == 0 || this.textBox7.Text.Trim() == "0")
                                         {
@@ -1458,7 +1470,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqll1 += "sunhao='" + this.textBox7.Text + "',";
+                                            sqll1 += "sunhao=" + p(this.textBox7.Text) + ",";
                                         }
                                         if (this.textBox2.Text.Trim().Length == 0 || this.textBox2.Text.Trim() == "0")
                                         {
@@ -1466,7 +1478,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqll1 += "lingkou2='" + this.textBox2.Text + "',";
+                                            sqll1 += "lingkou2=" + p(this.textBox2.Text) + ",";
                                         }
 
                                         if (this.textBox8.Text.Trim().Length == 0 || this.textBox8.Text.Trim() == "0")
@@ -1475,7 +1487,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqll1 += "maozhong='" + this.textBox8.Text + "',";
+                                            sqll1 += "maozhong=" + p(this.textBox8.Text) + ",";
                                         }
                                         if (this.textBox12.Text.Trim().Length == 0 || this.textBox12.Text.Trim() == "0")
                                         {
@@ -1483,7 +1495,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqll1 += "fangliang='" + this.textBox12.Text + "',";
+                                            sqll1 += "fangliang=" + p(this.textBox12.Text) + ",";
                                         }
                                         if (Form1denglu.main.beiyongX4 == "1" && !checkBox4.Checked)
                                         {
@@ -1501,7 +1513,7 @@ namespace JALBELIO
                                             }
                                             else
                                             {
-                                                sqll1 += "jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',feiyong='" + this.textBox9.Text + "',";
+                                                sqll1 += "jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",feiyong=" + p(this.textBox9.Text) + ",";
                                             }
                                             if (this.textBox4.Text.Trim().Length == 0 || this.textBox4.Text.Trim() == "0")
                                             {
@@ -1509,7 +1521,7 @@ namespace JALBELIO
                                             }
                                             else
                                             {
-                                                sqll1 += "danjia='" + this.textBox4.Text + "',";
+                                                sqll1 += "danjia=" + p(this.textBox4.Text) + ",";
                                             }
                                             if (this.label39.Text.Trim().Length == 0 || this.label39.Text.Trim() == "0")
                                             {
@@ -1517,7 +1529,7 @@ namespace JALBELIO
                                             }
                                             else
                                             {
-                                                sqll1 += "feiyong2='" + this.label39.Text.Trim() + "',";
+                                                sqll1 += "feiyong2=" + p(this.label39.Text.Trim()) + ",";
                                             }
                                         }
                                         if (this.label23.Text.Trim().Length == 0 || this.label23.Text.Trim() == "0")
@@ -1526,7 +1538,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqll1 += "jingzhong='" + this.label23.Text + "',daxie='" + label25.Text.Trim() + "',";
+                                            sqll1 += "jingzhong=" + p(this.label23.Text) + ",daxie=" + p(label25.Text.Trim()) + ",";
                                         }
                                         if (this.label38.Text.Trim().Length == 0 || this.label38.Text.Trim() == "0")
                                         {
@@ -1534,7 +1546,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqll1 += "shizhong='" + this.label38.Text + "',";
+                                            sqll1 += "shizhong=" + p(this.label38.Text) + ",";
                                         }
                                         if (this.textBox5.Text.Trim().Length == 0 || this.textBox5.Text.Trim() == "0")
                                         {
@@ -1542,7 +1554,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqll1 += "lingkou='" + this.textBox5.Text.Trim() + "',";
+                                            sqll1 += "lingkou=" + p(this.textBox5.Text.Trim()) + ",";
                                         }
                                         if (this.textBox1.Text.Trim().Length == 0 || this.textBox1.Text.Trim() == "0")
                                         {
@@ -1550,23 +1562,23 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqll1 += "pizhong='" + this.textBox1.Text + "',";
+                                            sqll1 += "pizhong=" + p(this.textBox1.Text) + ",";
                                         }
                                     }
                                     catch
                                     {
                                     }
-                                    sqll1 += "chehao='" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text + "',dayincishu='" + bb + "',kgdun='" + Form1denglu.main.kgdun + "',bilishoufei='" + dangqianbili.ToString() + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',";
-                                    sqll1 += "maozhongsibang='" + this.maozhongsibangl.Text + "',pizhongsibang=' ',maozhongshijian='" + this.maozhongshijianl.Text + "',pizhongshijian=' ',riqi='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',zhongliang='" + zhongliang + "',lingkoupinming='" + comboBox1.Text + "'";
+                                    sqll1 += "chehao=" + p(this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text) + ",dayincishu=" + p(bb) + ",kgdun=" + p(Form1denglu.main.kgdun) + ",bilishoufei=" + p(dangqianbili.ToString()) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",";
+                                    sqll1 += "maozhongsibang=" + p(this.maozhongsibangl.Text) + ",pizhongsibang=' ',maozhongshijian=" + p(this.maozhongshijianl.Text) + ",pizhongshijian=' ',riqi=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",zhongliang=" + p(zhongliang) + ",lingkoupinming=" + p(comboBox1.Text);
                                     try
                                     {
                                         if (this.maozhongshijianl.Text.Trim().Length == 0)
                                         {
-                                            sqll1 += ",chuchangshijian=' ',ruchangshijian='" + this.pizhongshijianl.Text + "'";
+                                            sqll1 += ",chuchangshijian=' ',ruchangshijian=" + p(this.pizhongshijianl.Text);
                                         }
                                         else if (this.pizhongshijianl.Text.Trim().Length == 0)
                                         {
-                                            sqll1 += ",chuchangshijian=' ',ruchangshijian='" + this.maozhongshijianl.Text + "'";
+                                            sqll1 += ",chuchangshijian=' ',ruchangshijian=" + p(this.maozhongshijianl.Text);
                                         }
                                         else
                                         {
@@ -1574,21 +1586,21 @@ namespace JALBELIO
                                             DateTime dtpizhong = DateTime.Parse(this.pizhongshijianl.Text.Trim());
                                             if (dtmaozhong > dtpizhong)
                                             {
-                                                sqll1 += ",chuchangshijian='" + this.maozhongshijianl.Text.Trim() + "',ruchangshijian='" + this.pizhongshijianl.Text.Trim() + "'";
+                                                sqll1 += ",chuchangshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(this.pizhongshijianl.Text.Trim());
                                             }
                                             else
                                             {
-                                                sqll1 += ",chuchangshijian='" + this.pizhongshijianl.Text.Trim() + "',ruchangshijian='" + this.maozhongshijianl.Text.Trim() + "'";
+                                                sqll1 += ",chuchangshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(this.maozhongshijianl.Text.Trim());
                                             }
                                         }
                                     }
                                     catch (Exception e)
                                     {
                                     }
-                                    sqll1 += ",bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text.Trim() + "'";
+                                    sqll1 += ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text.Trim());
                                     try
                                     {
-                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sqll1);
+                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sqll1, canshu.ToArray());
                                         Form1denglu.main.maozhs.Remove(this.textBox3.Text.Trim());
                                         Form1denglu.main.maozhs.Add(this.textBox3.Text.Trim());
                                     }
@@ -1768,11 +1780,12 @@ namespace JALBELIO
                                     {
                                         try
                                         {
+                                            canshu.Clear();
                                             string sql = "select count(*),sum(shizhong),sum(fangliang),sum(feiyong) from chengzhong where ";
-                                            sql += " pizhong > 0 and pinming = '" + this.comboBox2.Text.Trim() + "' ";
+                                            sql += " pizhong > 0 and pinming = " + p(this.comboBox2.Text.Trim()) + " ";
                                             sql += " and " + Form1denglu.main.dangriziduan;
 
-                                            DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql);
+                                            DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql, canshu.ToArray());
                                             foreach (DataRow row in dt.Rows)
                                             {
                                                 leijicheshuj = double.Parse(row[0].ToString()) + 1.0;
@@ -1876,8 +1889,8 @@ namespace JALBELIO
 
                                 }
                             }
-                            string sql0 = "select count(*) from chengzhong where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "' and wancheng='2' ";
-                            int a1 = int.Parse(AccessHelper.ExecuteScalar(Form1denglu.main.SQL, sql0).ToString());
+                            string sql0 = "select count(*) from chengzhong where chehao=@p0 and wancheng='2' ";
+                            int a1 = int.Parse(AccessHelper.ExecuteScalar(Form1denglu.main.SQL, sql0, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()).ToString());
                             if (a1 == 0)
                             {
                                 string sqll3 = "select liushuihao,pizhong,pizhongshijian from chechehao where chehao=@p0";
@@ -1919,21 +1932,22 @@ namespace JALBELIO
                                         }
                                     }
 
-                                    string sql22 = sql + "values('" + leijicheshuj + "','" + leijifangj + "','" + leijizhongj + "','" + leijijinej + "','" + ankoujieguo + "','" + kahao + "','" + tiaomacode + "','" + bencicunshu + "','" + cumulativeDispatch + "','" + Form1denglu.main.shijianqidian + "','" + this.tebieshu1 + "','" + this.tebieshu2 + "','" + this.chazhangliushui.Text.Trim() + "','" + System.DateTime.Now.ToString("yyyy-MM-dd") + "','" + this.StockSerial + "','" + this.jinxiaoneil.Text.Trim() + "','" + xianjinleixing + "','" + comboBox7.Text + "','_',";
+                                    canshu.Clear();
+                                    string sql22 = sql + "values(" + p(leijicheshuj) + "," + p(leijifangj) + "," + p(leijizhongj) + "," + p(leijijinej) + "," + p(ankoujieguo) + "," + p(kahao) + "," + p(tiaomacode) + "," + p(bencicunshu) + "," + p(cumulativeDispatch) + "," + p(Form1denglu.main.shijianqidian) + "," + p(this.tebieshu1) + "," + p(this.tebieshu2) + "," + p(this.chazhangliushui.Text.Trim()) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(this.StockSerial) + "," + p(this.jinxiaoneil.Text.Trim()) + "," + p(xianjinleixing) + "," + p(comboBox7.Text) + ",'_',";
 
                                     if (Form1denglu.main.kgdun == "kg")
                                     {
-                                        sql22 += "'" + double.Parse(this.textBox6.Text.Trim()) + "','" + double.Parse(this.textBox7.Text.Trim()) + "','" + lingkou2 + "','" + SerialNumberLabel.Text.Trim() + "','" + chehao.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + double.Parse(this.textBox1.Text) + "','0','','" + this.pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + zhongliang + "','" + shijikouliang + "','" + comboBox1.Text.Trim() + "','" + this.textBox5.Text.Trim() + "','0','" + wancheng + "','" + this.textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(this.label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                                        sql22 += p(double.Parse(this.textBox6.Text.Trim())) + "," + p(double.Parse(this.textBox7.Text.Trim())) + "," + p(lingkou2) + "," + p(SerialNumberLabel.Text.Trim()) + "," + p(chehao.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(this.textBox1.Text)) + ",'0',''," + p(this.pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(zhongliang) + "," + p(shijikouliang) + "," + p(comboBox1.Text.Trim()) + "," + p(this.textBox5.Text.Trim()) + ",'0'," + p(wancheng) + "," + p(this.textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(this.label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                                     }
                                     else
                                     {
                                         if (Form1denglu.main.gongshikouzhong == "相加")
                                         {
-                                            sql22 += "'" + double.Parse(this.textBox6.Text.Trim()) * 1000 + "','" + double.Parse(this.textBox7.Text.Trim()) * 1000 + "','" + lingkou2 + "','" + this.SerialNumberLabel.Text.Trim() + "','" + chehao.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + double.Parse(this.textBox1.Text) * 1000 + "','0','','" + this.pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "','" + comboBox1.Text.Trim() + "','" + (double.Parse(this.textBox5.Text.Trim()) * 1000).ToString() + "','0','" + wancheng + "','" + this.textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(this.label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                                            sql22 += p(double.Parse(this.textBox6.Text.Trim()) * 1000) + "," + p(double.Parse(this.textBox7.Text.Trim()) * 1000) + "," + p(lingkou2) + "," + p(this.SerialNumberLabel.Text.Trim()) + "," + p(chehao.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(this.textBox1.Text) * 1000) + ",'0',''," + p(this.pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(zhongliang) + "," + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + "," + p(comboBox1.Text.Trim()) + "," + p((double.Parse(this.textBox5.Text.Trim()) * 1000).ToString()) + ",'0'," + p(wancheng) + "," + p(this.textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(this.label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                                         }
                                         else
                                         {
-                                            sql22 += "'" + double.Parse(this.textBox6.Text.Trim()) * 1000 + "','" + double.Parse(this.textBox7.Text.Trim()) * 1000 + "','" + lingkou2 + "','" + this.SerialNumberLabel.Text.Trim() + "','" + chehao.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + double.Parse(this.textBox1.Text) * 1000 + "','0','','" + this.pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "','" + comboBox1.Text.Trim() + "','" + this.textBox5.Text.Trim() + "','0','" + wancheng + "','" + this.textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(this.label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                                            sql22 += p(double.Parse(this.textBox6.Text.Trim()) * 1000) + "," + p(double.Parse(this.textBox7.Text.Trim()) * 1000) + "," + p(lingkou2) + "," + p(this.SerialNumberLabel.Text.Trim()) + "," + p(chehao.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(this.textBox1.Text) * 1000) + ",'0',''," + p(this.pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(zhongliang) + "," + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + "," + p(comboBox1.Text.Trim()) + "," + p(this.textBox5.Text.Trim()) + ",'0'," + p(wancheng) + "," + p(this.textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(this.label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                                         }
                                     }
                                     if (Form1denglu.main.zongzhongshoufei == "1")
@@ -1943,23 +1957,23 @@ namespace JALBELIO
                                             if (maopi == "pz")
                                             {
                                                 Form1denglu.main.shimaoshipi = "pishoufei";
-                                                sql22 += ",'0','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + AbnormalInfo + "')";
+                                                sql22 += ",'0'," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(AbnormalInfo) + ")";
                                             }
                                             else
                                             {
-                                                sql22 += ",'" + double.Parse(this.textBox9.Text) + "','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + AbnormalInfo + "')";
+                                                sql22 += "," + p(double.Parse(this.textBox9.Text)) + "," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(AbnormalInfo) + ")";
                                             }
                                         }
                                         else
                                         {
-                                            sql22 += ",'" + double.Parse(this.textBox9.Text) + "','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + AbnormalInfo + "')";
+                                            sql22 += "," + p(double.Parse(this.textBox9.Text)) + "," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(AbnormalInfo) + ")";
                                         }
                                     }
                                     else
                                     {
-                                        sql22 += ",'" + double.Parse(this.textBox9.Text) + "','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + AbnormalInfo + "')";
+                                        sql22 += "," + p(double.Parse(this.textBox9.Text)) + "," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(AbnormalInfo) + ")";
                                     }
-                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql22);
+                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql22, canshu.ToArray());
                                     buchongpaishe();
                                     this.textBox6.ReadOnly = true;
                                     this.textBox7.ReadOnly = true;
@@ -2053,20 +2067,21 @@ namespace JALBELIO
                                         }
 
                                         Form1denglu.main.maopibangfei = "pi";
-                                        string sql1 = "UPDATE chechehao set diqu = '" + Form1denglu.main.diqu + "',gongsi = '" + Form1denglu.main.gongsi + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',guige='" + comboBox4.Text.Trim() + "',bei1='" + comboBox5.Text.Trim() + "',bei2='" + comboBox6.Text.Trim() + "',bei3='" + comboBox7.Text.Trim() + "',";
+                                        canshu.Clear();
+                                        string sql1 = "UPDATE chechehao set diqu = " + p(Form1denglu.main.diqu) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",guige=" + p(comboBox4.Text.Trim()) + ",bei1=" + p(comboBox5.Text.Trim()) + ",bei2=" + p(comboBox6.Text.Trim()) + ",bei3=" + p(comboBox7.Text.Trim()) + ",";
                                         if (Form1denglu.main.kgdun == "kg")
                                         {
-                                            sql1 += "pizhong='" + double.Parse(this.textBox1.Text.Trim()) + "',";
+                                            sql1 += "pizhong=" + p(double.Parse(this.textBox1.Text.Trim())) + ",";
                                         }
                                         else
                                         {
-                                            sql1 += "pizhong='" + double.Parse(this.textBox1.Text.Trim()) * 1000 + "',";
+                                            sql1 += "pizhong=" + p(double.Parse(this.textBox1.Text.Trim()) * 1000) + ",";
                                         }
-                                        sql1 += "pizhongsibang='" + Form1denglu.main.name + "',pizhongshijian='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' ";
-                                        sql1 += " where liushuihao='" + qiandao + "'";
+                                        sql1 += "pizhongsibang=" + p(Form1denglu.main.name) + ",pizhongshijian=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + " ";
+                                        sql1 += " where liushuihao=" + p(qiandao);
                                         try
                                         {
-                                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql1);
+                                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql1, canshu.ToArray());
                                             buchongpaishe();
                                             this.textBox6.ReadOnly = true;
                                             this.textBox7.ReadOnly = true;
@@ -2181,11 +2196,11 @@ namespace JALBELIO
                             }
                             else if (Form1denglu.main.chongfu == "3")
                             {
-                                string sql1 = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao= '" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "'and wancheng='2' ";
+                                string sql1 = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao=@p0 and wancheng='2' ";
 
                                 try
                                 {
-                                    DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql1);
+                                    DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql1, this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim());
                                     foreach (DataRow row in dt.Rows)
                                     {
                                         this.SerialNumberLabel.Text = row[0].ToString();
@@ -2206,29 +2221,30 @@ namespace JALBELIO
 
                                     string sql2 = "皮重" + DateTime.Now.AddMinutes(-2).ToString("yyyy-MM-dd HH:mm:ss");
 
-                                    string sql3 = "UPDATE chengzhong set beiyongjine='" + chalv.ToString("f2") + "',tiaoma='" + tiaomacode + "',fajian1 = '" + bencicunshu + "',fajian2 = '" + cumulativeDispatch + "',yunfeidaxie='" + sql2 + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',shijiliushui='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "',yucunliushui='" + StockSerial + "',leixing='" + xianjinleixing + "',bei3='" + comboBox7.Text + "',jiesuan='_',zidingliushui ='" + zidingliushui.Text + "',diqu = '" + Form1denglu.main.diqu + "',quhao = '" + Form1denglu.main.quhao + "',gongsi = '" + Form1denglu.main.gongsi + "',pizhongyichang = '" + pzyichang + "',yichangxinxi = '" + AbnormalInfo + "',";
+                                    canshu.Clear();
+                                    string sql3 = "UPDATE chengzhong set beiyongjine=" + p(chalv.ToString("f2")) + ",tiaoma=" + p(tiaomacode) + ",fajian1 = " + p(bencicunshu) + ",fajian2 = " + p(cumulativeDispatch) + ",yunfeidaxie=" + p(sql2) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",shijiliushui=" + p(System.DateTime.Now.ToString("yyyy-MM-dd")) + ",yucunliushui=" + p(StockSerial) + ",leixing=" + p(xianjinleixing) + ",bei3=" + p(comboBox7.Text) + ",jiesuan='_',zidingliushui =" + p(zidingliushui.Text) + ",diqu = " + p(Form1denglu.main.diqu) + ",quhao = " + p(Form1denglu.main.quhao) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",pizhongyichang = " + p(pzyichang) + ",yichangxinxi = " + p(AbnormalInfo) + ",";
 
                                     if (Form1denglu.main.kgdun == "kg")
                                     {
-                                        sql3 += "yuanfa = '" + double.Parse(this.textBox6.Text.Trim()) + "',sunhao = '" + double.Parse(this.textBox7.Text.Trim()) + "',lingkou2='" + lingkou2 + "',fahuoyuan = '" + Form1denglu.main.getzhibanliushui() + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='0',pizhong='" + double.Parse(this.textBox1.Text) + "',jingzhong='0',maozhongsibang=' ',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian='" + this.pizhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + shijikouliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + this.textBox5.Text.Trim() + "',shizhong='0',danjia='" + this.textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong='" + double.Parse(this.textBox9.Text) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                                        sql3 += "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim())) + ",sunhao = " + p(double.Parse(this.textBox7.Text.Trim())) + ",lingkou2=" + p(lingkou2) + ",fahuoyuan = " + p(Form1denglu.main.getzhibanliushui()) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong='0',pizhong=" + p(double.Parse(this.textBox1.Text)) + ",jingzhong='0',maozhongsibang=' ',pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(shijikouliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(this.textBox5.Text.Trim()) + ",shizhong='0',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong=" + p(double.Parse(this.textBox9.Text)) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
                                     }
                                     else
                                     {
                                         if (Form1denglu.main.gongshikouzhong == "相加")
                                         {
-                                            sql3 += "yuanfa = '" + double.Parse(this.textBox6.Text.Trim()) * 1000 + "',sunhao = '" + double.Parse(this.textBox7.Text.Trim()) * 1000 + "',lingkou2='" + lingkou2 + "',fahuoyuan = '" + Form1denglu.main.getzhibanliushui() + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='0',pizhong='" + double.Parse(this.textBox1.Text) * 1000 + "',jingzhong='0',maozhongsibang=' ',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian='" + this.pizhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + (double.Parse(this.textBox5.Text.Trim()) * 1000).ToString() + "',shizhong='0',danjia='" + this.textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong='" + double.Parse(this.textBox9.Text) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                                            sql3 += "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim()) * 1000) + ",sunhao = " + p(double.Parse(this.textBox7.Text.Trim()) * 1000) + ",lingkou2=" + p(lingkou2) + ",fahuoyuan = " + p(Form1denglu.main.getzhibanliushui()) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong='0',pizhong=" + p(double.Parse(this.textBox1.Text) * 1000) + ",jingzhong='0',maozhongsibang=' ',pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p((double.Parse(this.textBox5.Text.Trim()) * 1000).ToString()) + ",shizhong='0',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong=" + p(double.Parse(this.textBox9.Text)) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
 
                                         }
                                         else
                                         {
-                                            sql3 += "yuanfa = '" + double.Parse(this.textBox6.Text.Trim()) * 1000 + "',sunhao = '" + double.Parse(this.textBox7.Text.Trim()) * 1000 + "',lingkou2='" + lingkou2 + "',fahuoyuan = '" + Form1denglu.main.getzhibanliushui() + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='0',pizhong='" + double.Parse(this.textBox1.Text) * 1000 + "',jingzhong='0',maozhongsibang=' ',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian='" + this.pizhongshijianl.Text.Trim() + "',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong2='" + double.Parse(this.label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + this.textBox5.Text.Trim() + "',shizhong='0',danjia='" + this.textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong='" + double.Parse(this.textBox9.Text) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                                            sql3 += "yuanfa = " + p(double.Parse(this.textBox6.Text.Trim()) * 1000) + ",sunhao = " + p(double.Parse(this.textBox7.Text.Trim()) * 1000) + ",lingkou2=" + p(lingkou2) + ",fahuoyuan = " + p(Form1denglu.main.getzhibanliushui()) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong='0',pizhong=" + p(double.Parse(this.textBox1.Text) * 1000) + ",jingzhong='0',maozhongsibang=' ',pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong2=" + p(double.Parse(this.label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(this.textBox5.Text.Trim()) + ",shizhong='0',danjia=" + p(this.textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong=" + p(double.Parse(this.textBox9.Text)) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
                                         }
 
                                     }
-                                    sql3 += " where liushuihao='" + this.SerialNumberLabel.Text.Trim() + "'";
+                                    sql3 += " where liushuihao=" + p(this.SerialNumberLabel.Text.Trim());
                                     try
                                     {
-                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
+                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3, canshu.ToArray());
                                         buchongpaishe();
                                         this.zidongzhuangtai();
                                         if (Form1denglu.main.shipin == "1")
@@ -2387,23 +2403,24 @@ namespace JALBELIO
                             }
 
                             double bbb = this.dayincishu + 1.0;
-                            string sqll2 = "UPDATE emp set fuyongshijian='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',tiaoma='" + tiaomacode + "',tebieshu1='" + this.tebieshu1 + "',tebieshu2='" + this.tebieshu2 + "',tebiewenzi='" + this.chazhangliushui.Text.Trim() + "',shijiliushui='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + this.jinxiaoneil.Text.Trim() + "',leixing='" + xianjinleixing + "',bei3='" + comboBox7.Text + "',jiesuan=' ',";
+                            canshu.Clear();
+                            string sqll2 = "UPDATE emp set fuyongshijian=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",tiaoma=" + p(tiaomacode) + ",tebieshu1=" + p(this.tebieshu1) + ",tebieshu2=" + p(this.tebieshu2) + ",tebiewenzi=" + p(this.chazhangliushui.Text.Trim()) + ",shijiliushui=" + p(System.DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(this.jinxiaoneil.Text.Trim()) + ",leixing=" + p(xianjinleixing) + ",bei3=" + p(comboBox7.Text) + ",jiesuan=' ',";
                             if (hetongyue == 0)
                             {
                                 sqll2 += "hetongyue=' ',";
                             }
                             else
                             {
-                                sqll2 += "hetongyue='" + hetongyue + "',";
+                                sqll2 += "hetongyue=" + p(hetongyue) + ",";
                             }
-                            sqll2 += "bangfeiname='" + Form1denglu.main.bangfeiname + "',danweiname='" + Form1denglu.main.danweiname + "',dianhua='" + Form1denglu.main.dianhua + "',dibuwenzi='" + Form1denglu.main.dibuwenzi + "',jianbang='" + Form1denglu.main.jianbang + "',baoguan='" + Form1denglu.main.baoguan + "',siji='" + Form1denglu.main.siji + "',yilian='" + Form1denglu.main.yilian + "',erlian='" + Form1denglu.main.erlian + "',sanlian='" + Form1denglu.main.sanlian + "',silian='" + Form1denglu.main.silian + "',wulian='" + Form1denglu.main.wulian + "',";
+                            sqll2 += "bangfeiname=" + p(Form1denglu.main.bangfeiname) + ",danweiname=" + p(Form1denglu.main.danweiname) + ",dianhua=" + p(Form1denglu.main.dianhua) + ",dibuwenzi=" + p(Form1denglu.main.dibuwenzi) + ",jianbang=" + p(Form1denglu.main.jianbang) + ",baoguan=" + p(Form1denglu.main.baoguan) + ",siji=" + p(Form1denglu.main.siji) + ",yilian=" + p(Form1denglu.main.yilian) + ",erlian=" + p(Form1denglu.main.erlian) + ",sanlian=" + p(Form1denglu.main.sanlian) + ",silian=" + p(Form1denglu.main.silian) + ",wulian=" + p(Form1denglu.main.wulian) + ",";
                             if (Form1denglu.main.gongshikouzhong.Trim() == "相乘")
                             {
-                                sqll2 += "kouliangname = '" + comboBox1.Text + "',";
+                                sqll2 += "kouliangname = " + p(comboBox1.Text) + ",";
                             }
                             else
                             {
-                                sqll2 += "kouliangname = '" + Form1denglu.main.kouliangname + "',";
+                                sqll2 += "kouliangname = " + p(Form1denglu.main.kouliangname) + ",";
                             }
                             try
                             {
@@ -2414,7 +2431,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqll2 += "fajian1='" + bencicunshu + "',";
+                                    sqll2 += "fajian1=" + p(bencicunshu) + ",";
                                 }
                                 if (cumulativeDispatch == 0.0)
                                 {
@@ -2422,7 +2439,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqll2 += "fajian2='" + cumulativeDispatch + "',";
+                                    sqll2 += "fajian2=" + p(cumulativeDispatch) + ",";
                                 }
                                 if (shijikouliang == "0")
                                 {
@@ -2430,7 +2447,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqll2 += "shijikouliang='" + shijikouliang + "',";
+                                    sqll2 += "shijikouliang=" + p(shijikouliang) + ",";
                                 }
                                 if (this.textBox6.Text.Trim().Length == 0 || this.textBox6.Text.Trim() == "0")
                                 {
@@ -2438,7 +2455,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqll2 += "yuanfa='" + this.textBox6.Text + "',";
+                                    sqll2 += "yuanfa=" + p(this.textBox6.Text) + ",";
                                 }
                                 if (this.textBox7.Text.Trim().Length == 0 || this.textBox7.Text.Trim() == "0")
                                 {
@@ -2446,7 +2463,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqll2 += "sunhao='" + this.textBox7.Text + "',";
+                                    sqll2 += "sunhao=" + p(this.textBox7.Text) + ",";
                                 }
                                 if (this.textBox2.Text.Trim().Length == 0 || this.textBox2.Text.Trim() == "0")
                                 {
@@ -2454,7 +2471,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqll2 += "lingkou2='" + this.textBox2.Text + "',";
+                                    sqll2 += "lingkou2=" + p(this.textBox2.Text) + ",";
                                 }
 
                                 if (this.textBox8.Text.Trim().Length == 0 || this.textBox8.Text.Trim() == "0")
@@ -2463,7 +2480,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqll2 += "maozhong='" + this.textBox8.Text + "',";
+                                    sqll2 += "maozhong=" + p(this.textBox8.Text) + ",";
                                 }
                                 if (this.textBox12.Text.Trim().Length == 0 || this.textBox12.Text.Trim() == "0")
                                 {
@@ -2471,7 +2488,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqll2 += "fangliang='" + this.textBox12.Text + "',";
+                                    sqll2 += "fangliang=" + p(this.textBox12.Text) + ",";
                                 }
                                 if (Form1denglu.main.beiyongX4 == "1" && !checkBox4.Checked)
                                 {
@@ -2489,7 +2506,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqll2 += "jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',feiyong='" + this.textBox9.Text + "',";
+                                        sqll2 += "jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",feiyong=" + p(this.textBox9.Text) + ",";
                                     }
                                     if (this.textBox4.Text.Trim().Length == 0 || this.textBox4.Text.Trim() == "0")
                                     {
@@ -2497,7 +2514,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqll2 += "danjia='" + this.textBox4.Text + "',";
+                                        sqll2 += "danjia=" + p(this.textBox4.Text) + ",";
                                     }
                                     if (this.label39.Text.Trim().Length == 0 || this.label39.Text.Trim() == "0")
                                     {
@@ -2505,7 +2522,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqll2 += "feiyong2='" + this.label39.Text.Trim() + "',";
+                                        sqll2 += "feiyong2=" + p(this.label39.Text.Trim()) + ",";
                                     }
 
                                 }
@@ -2515,7 +2532,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqll2 += "jingzhong='" + this.label23.Text + "',daxie='" + label25.Text.Trim() + "',";
+                                    sqll2 += "jingzhong=" + p(this.label23.Text) + ",daxie=" + p(label25.Text.Trim()) + ",";
                                 }
                                 if (this.label38.Text.Trim().Length == 0 || this.label38.Text.Trim() == "0")
                                 {
@@ -2523,7 +2540,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqll2 += "shizhong='" + this.label38.Text + "',";
+                                    sqll2 += "shizhong=" + p(this.label38.Text) + ",";
                                 }
                                 if (this.textBox5.Text.Trim().Length == 0 || this.textBox5.Text.Trim() == "0")
                                 {
@@ -2531,7 +2548,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqll2 += " lingkou='" + this.textBox5.Text.Trim() + "',";
+                                    sqll2 += " lingkou=" + p(this.textBox5.Text.Trim()) + ",";
                                 }
                                 if (this.textBox1.Text.Trim().Length == 0 || this.textBox1.Text.Trim() == "0")
                                 {
@@ -2539,16 +2556,16 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqll2 += "pizhong='" + this.textBox1.Text + "',";
+                                    sqll2 += "pizhong=" + p(this.textBox1.Text) + ",";
                                 }
                             }
                             catch
                             {
                             }
-                            sqll2 += "zidingliushui ='" + zidingliushui.Text + "',diqu = '" + Form1denglu.main.diqu + "',quhao = '" + Form1denglu.main.quhao + "',gongsi = '" + Form1denglu.main.gongsi + "',yichangxinxi = '" + AbnormalInfo + "',";
+                            sqll2 += "zidingliushui =" + p(zidingliushui.Text) + ",diqu = " + p(Form1denglu.main.diqu) + ",quhao = " + p(Form1denglu.main.quhao) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",yichangxinxi = " + p(AbnormalInfo) + ",";
                             if (Form1denglu.main.liushuiguize == "chazhang")
                             {
-                                sqll2 += "noduan='No:',nochang = ' ',liushuihao='" + chazhangliushui.Text.Trim() + "',";
+                                sqll2 += "noduan='No:',nochang = ' ',liushuihao=" + p(chazhangliushui.Text.Trim()) + ",";
                             }
                             else if (Form1denglu.main.suodingmaopi == "0")
                             {
@@ -2556,22 +2573,22 @@ namespace JALBELIO
                                 {
                                     if (Form1denglu.main.liushuiguize == "riqi")
                                     {
-                                        sqll2 += "noduan='No:',nochang = ' ',liushuihao='" + SerialNumberLabel.Text.Substring(kongge(SerialNumberLabel.Text)) + "',";
+                                        sqll2 += "noduan='No:',nochang = ' ',liushuihao=" + p(SerialNumberLabel.Text.Substring(kongge(SerialNumberLabel.Text))) + ",";
                                     }
                                     else
                                     {
-                                        sqll2 += "noduan='No:',nochang = ' ',liushuihao='" + zidingliushui.Text.Substring(kongge(zidingliushui.Text)) + "',";
+                                        sqll2 += "noduan='No:',nochang = ' ',liushuihao=" + p(zidingliushui.Text.Substring(kongge(zidingliushui.Text))) + ",";
                                     }
                                 }
                                 else
                                 {
                                     if (Form1denglu.main.liushuiguize == "riqi")
                                     {
-                                        sqll2 += "noduan=' ',nochang = 'No:',liushuihao='" + SerialNumberLabel.Text + "',";
+                                        sqll2 += "noduan=' ',nochang = 'No:',liushuihao=" + p(SerialNumberLabel.Text) + ",";
                                     }
                                     else
                                     {
-                                        sqll2 += "noduan=' ',nochang = 'No:',liushuihao='" + zidingliushui.Text + "',";
+                                        sqll2 += "noduan=' ',nochang = 'No:',liushuihao=" + p(zidingliushui.Text) + ",";
                                     }
                                 }
                             }
@@ -2579,30 +2596,30 @@ namespace JALBELIO
                             {
                                 if (Form1denglu.main.liushuiyangshi == "1")
                                 {
-                                    sqll2 += "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                                    sqll2 += "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                                 }
                                 else if (Form1denglu.main.liushuiyangshi == "3")
                                 {
-                                    sqll2 += "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                                    sqll2 += "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                                 }
                                 else
                                 {
-                                    sqll2 += "noduan='No:',nochang = ' ',liushuihao='" + jinxiaoneil.Text + "',";
+                                    sqll2 += "noduan='No:',nochang = ' ',liushuihao=" + p(jinxiaoneil.Text) + ",";
                                 }
                             }
-                            sqll2 += "zhefangxishu='" + textBox11.Text.Trim() + "',dayincishu='" + bbb + "',kgdun='" + Form1denglu.main.kgdun + "',chehao='" + this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim() + "',bilishoufei='" + dangqianbili.ToString() + "',pinming='" + comboBox2.Text.Trim() + "',";
-                            sqll2 += "danwei='" + comboBox3.Text.Trim() + "',";
-                            sqll2 += "maozhongsibang=' ',pizhongsibang='" + this.pizhongsibangl.Text + "',maozhongshijian=' ',pizhongshijian='" + this.pizhongshijianl.Text.Trim() + "',riqi='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
-                            sqll2 += "zhongliang='" + zhongliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "' ";
+                            sqll2 += "zhefangxishu=" + p(textBox11.Text.Trim()) + ",dayincishu=" + p(bbb) + ",kgdun=" + p(Form1denglu.main.kgdun) + ",chehao=" + p(this.chehaoBox.Text.Trim() + this.textBox3.Text.Trim()) + ",bilishoufei=" + p(dangqianbili.ToString()) + ",pinming=" + p(comboBox2.Text.Trim()) + ",";
+                            sqll2 += "danwei=" + p(comboBox3.Text.Trim()) + ",";
+                            sqll2 += "maozhongsibang=' ',pizhongsibang=" + p(this.pizhongsibangl.Text) + ",maozhongshijian=' ',pizhongshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",riqi=" + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",";
+                            sqll2 += "zhongliang=" + p(zhongliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + " ";
                             try
                             {
                                 if (this.maozhongshijianl.Text.Trim().Length == 0)
                                 {
-                                    sqll2 += ",chuchangshijian=' ',ruchangshijian='" + this.pizhongshijianl.Text.Trim() + "'";
+                                    sqll2 += ",chuchangshijian=' ',ruchangshijian=" + p(this.pizhongshijianl.Text.Trim());
                                 }
                                 else if (this.pizhongshijianl.Text.Trim().Length == 0)
                                 {
-                                    sqll2 += ",chuchangshijian=' ',ruchangshijian='" + this.maozhongshijianl.Text.Trim() + "'";
+                                    sqll2 += ",chuchangshijian=' ',ruchangshijian=" + p(this.maozhongshijianl.Text.Trim());
                                 }
                                 else
                                 {
@@ -2610,11 +2627,11 @@ namespace JALBELIO
                                     DateTime dtpizhong = DateTime.Parse(this.pizhongshijianl.Text.Trim());
                                     if (dtmaozhong > dtpizhong)
                                     {
-                                        sqll2 += ",chuchangshijian='" + this.maozhongshijianl.Text.Trim() + "',ruchangshijian='" + this.pizhongshijianl.Text.Trim() + "'";
+                                        sqll2 += ",chuchangshijian=" + p(this.maozhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(this.pizhongshijianl.Text.Trim());
                                     }
                                     else
                                     {
-                                        sqll2 += ",chuchangshijian='" + this.pizhongshijianl.Text.Trim() + "',ruchangshijian='" + this.maozhongshijianl.Text.Trim() + "'";
+                                        sqll2 += ",chuchangshijian=" + p(this.pizhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(this.maozhongshijianl.Text.Trim());
                                     }
                                 }
                             }
@@ -2622,9 +2639,9 @@ namespace JALBELIO
                             {
                             }
 
-                            sqll2 += ",bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                            sqll2 += ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
 
-                            AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sqll2);
+                            AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sqll2, canshu.ToArray());
                             Form1denglu.main.pizhs.Remove(this.textBox3.Text.Trim());
                             Form1denglu.main.pizhs.Add(this.textBox3.Text.Trim());
                             Form1denglu.main.maopibangfei = "pi";
@@ -2706,17 +2723,18 @@ namespace JALBELIO
                                         liushuihao1 = SerialNumberLabel.Text;
                                     }
                                     string sql2 = "皮重" + DateTime.Now.AddMinutes(-2).ToString("yyyy-MM-dd HH:mm:ss");
-                                    string sql = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei3,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)" + "values('" + kahao + "','" + tiaomacode + "','" + bencicunshu + "','" + cumulativeDispatch + "','" + sql2 + "','0','" + tebieshu1 + "','" + chazhangliushui.Text.Trim() + "','" + System.DateTime.Now.ToString("yyyy-MM-dd") + "','" + StockSerial + "','" + liushuihao1 + "','" + xianjinleixing + "','" + comboBox7.Text + "','_','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + AbnormalInfo + "','0','0','0','" + SerialNumberLabel.Text + "','" + chehao.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0',";
+                                    canshu.Clear();
+                                    string sql = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei3,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)" + "values(" + p(kahao) + "," + p(tiaomacode) + "," + p(bencicunshu) + "," + p(cumulativeDispatch) + "," + p(sql2) + ",'0'," + p(tebieshu1) + "," + p(chazhangliushui.Text.Trim()) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(StockSerial) + "," + p(liushuihao1) + "," + p(xianjinleixing) + "," + p(comboBox7.Text) + ",'_'," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(AbnormalInfo) + ",'0','0','0'," + p(SerialNumberLabel.Text) + "," + p(chehao.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0',";
                                     if (Form1denglu.main.kgdun == "kg")
                                     {
-                                        sql += "'" + double.Parse(this.textBox8.Text) + "',";
+                                        sql += p(double.Parse(this.textBox8.Text)) + ",";
                                     }
                                     else
                                     {
-                                        sql += "'" + double.Parse(this.textBox8.Text) * 1000 + "',";
+                                        sql += p(double.Parse(this.textBox8.Text) * 1000) + ",";
                                     }
-                                    sql += "'0',' ','" + pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','0','0','0',' ','0','0','2','" + textBox4.Text + "','" + comboBox5.Text + "','0','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','零','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "')";
-                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
+                                    sql += "'0',' '," + p(pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + ",'0','0','0',' ','0','0','2'," + p(textBox4.Text) + "," + p(comboBox5.Text) + ",'0'," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + ",'零'," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + ")";
+                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql, canshu.ToArray());
                                     MessageBox.Show("保存成功! 同时把本次" + Form1denglu.main.maozhongname + ":" + this.textBox8.Text.Trim() + " 存为下次称重用的" + Form1denglu.main.pizhongname, "保存成功!同时保存两条数据!");
                                     checkBox2.Checked = false;
                                     checkBox2.Enabled = false;
@@ -2769,17 +2787,18 @@ namespace JALBELIO
                                 }
 
                                 string sql2 = "毛重" + DateTime.Now.AddMinutes(-2).ToString("yyyy-MM-dd HH:mm:ss");
-                                string sql = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei3,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)" + "values('" + kahao + "','" + tiaomacode + "','" + bencicunshu + "','" + cumulativeDispatch + "','" + sql2 + "','" + tebieshu2 + "','0','" + chazhangliushui.Text.Trim() + "','" + System.DateTime.Now.ToString("yyyy-MM-dd") + "','" + StockSerial + "','" + liushuihao1 + "','" + xianjinleixing + "','" + comboBox7.Text + "','_','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + AbnormalInfo + "','0','0','0','" + SerialNumberLabel.Text + "','" + chehao.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "',";
+                                canshu.Clear();
+                                string sql = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei3,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)" + "values(" + p(kahao) + "," + p(tiaomacode) + "," + p(bencicunshu) + "," + p(cumulativeDispatch) + "," + p(sql2) + "," + p(tebieshu2) + ",'0'," + p(chazhangliushui.Text.Trim()) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(StockSerial) + "," + p(liushuihao1) + "," + p(xianjinleixing) + "," + p(comboBox7.Text) + ",'_'," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(AbnormalInfo) + ",'0','0','0'," + p(SerialNumberLabel.Text) + "," + p(chehao.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",";
                                 if (Form1denglu.main.kgdun == "kg")
                                 {
-                                    sql += "'" + double.Parse(this.textBox1.Text) + "',";
+                                    sql += p(double.Parse(this.textBox1.Text)) + ",";
                                 }
                                 else
                                 {
-                                    sql += "'" + double.Parse(this.textBox1.Text) * 1000 + "',";
+                                    sql += p(double.Parse(this.textBox1.Text) * 1000) + ",";
                                 }
-                                sql += "'0','0','" + maozhongsibangl.Text + "','','" + this.maozhongshijianl.Text.Trim() + "','" + this.maozhongshijianl.Text.Trim() + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','0','0','0',' ','0','0','0','" + textBox4.Text + "','" + comboBox5.Text + "','0','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','零','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "')";
-                                AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
+                                sql += "'0','0'," + p(maozhongsibangl.Text) + ",''," + p(this.maozhongshijianl.Text.Trim()) + "," + p(this.maozhongshijianl.Text.Trim()) + "," + p(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + ",'0','0','0',' ','0','0','0'," + p(textBox4.Text) + "," + p(comboBox5.Text) + ",'0'," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + ",'零'," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + ")";
+                                AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql, canshu.ToArray());
                                 MessageBox.Show("保存成功!  同时把本次" + Form1denglu.main.pizhongname + ":" + this.textBox1.Text.Trim() + " 存为下次称重用的" + Form1denglu.main.maozhongname, "保存成功!  同时保存两条数据!");
                             }
                         }
@@ -2824,8 +2843,8 @@ namespace JALBELIO
                 {
                     if (Form1denglu.main.qiyongxp == "2")
                     {
-                        string sql = "UPDATE yuzhuang set beiyong3 = 1 where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "' and beiyong3 = 0";
-                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
+                        string sql = "UPDATE yuzhuang set beiyong3 = 1 where chehao=@p0 and beiyong3 = 0";
+                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql, chehaoBox.Text.Trim() + textBox3.Text.Trim());
                         Form1denglu.main.pizhs.Remove(this.textBox3.Text.Trim());
                     }
                 }

@@ -185,6 +185,32 @@ namespace JALBELIO.Tests
             Assert.Equal(10200.0, r["pizhong"]);
             Assert.Equal(15160.0, r["jingzhong"]);
         }
+
+        [Fact]
+        public void Plate_and_names_with_an_apostrophe_are_stored_as_typed_through_gross_and_tare()
+        {
+            indicator.Set("25360");
+            WeighingForm mz = Caidan("毛重过磅 (WeighingForm)");
+            Tishi(() =>
+            {
+                Chengzhong(mz, "京A'123");
+                Kongjian<ComboBox>(mz, "comboBox2").Text = "O'Neil 砂";
+                Do(mz, "button5_Click");
+            });
+            indicator.Set("10200");
+            WeighingForm pz = Caidan("皮重过磅 (WeighingForm)");
+            Tishi(() =>
+            {
+                Chengzhong(pz, "京A'123");
+                Kongjian<ComboBox>(pz, "comboBox3").Text = "O'Neil 公司";
+                Do(pz, "button5_Click");
+            });
+            DataRow r = Jilu("京A'123");
+            Assert.Equal("1", r["wancheng"]);
+            Assert.Equal("O'Neil 砂", r["pinming"]);
+            Assert.Equal("O'Neil 公司", r["danwei"]);
+            Assert.Equal(15160.0, r["jingzhong"]);
+        }
         // Gross 25360 kg saved on the gross form; the tare form then takes 10200 kg for the same plate.
         WeighingForm Huipi(string chehao)
         {
