@@ -16,6 +16,9 @@ namespace JALBELIO
             string sqlStr;
             string print;
             string str;
+            // 语句里的值作参数 (@p0, @p1 …): p 记下一个值, 返回它的参数名; 每条语句开头清空 canshu
+            var canshu = new System.Collections.Generic.List<object>();
+            Func<object, string> p = zhi => { canshu.Add(Convert.ToString(zhi)); return "@p" + (canshu.Count - 1); };
             try
             {
                 Form1denglu.main.youcaozuo = true;
@@ -247,6 +250,7 @@ namespace JALBELIO
                         {
                             try
                             {
+                                canshu.Clear();
                                 string strSel = "select count(*),sum(shizhong),sum(fangliang),sum(feiyong) from chengzhong where ";
                                 try
                                 {
@@ -260,30 +264,30 @@ namespace JALBELIO
                                     }
                                     if (Form1denglu.main.tongjifangshi == "pinming")
                                     {
-                                        strSel = strSel + "and pinming = '" + comboBox2.Text.Trim() + "' ";
+                                        strSel = strSel + "and pinming = " + p(comboBox2.Text.Trim()) + " ";
                                     }
                                     else if (Form1denglu.main.tongjifangshi == "danwei")
                                     {
-                                        strSel = strSel + "and danwei = '" + comboBox3.Text.Trim() + "' ";
+                                        strSel = strSel + "and danwei = " + p(comboBox3.Text.Trim()) + " ";
                                     }
                                     else if (Form1denglu.main.tongjifangshi == "guige")
                                     {
-                                        strSel = strSel + "and guige = '" + comboBox4.Text.Trim() + "' ";
+                                        strSel = strSel + "and guige = " + p(comboBox4.Text.Trim()) + " ";
                                     }
                                     else if (Form1denglu.main.tongjifangshi == "bei1")
                                     {
-                                        strSel = strSel + "and bei1 = '" + comboBox5.Text.Trim() + "' ";
+                                        strSel = strSel + "and bei1 = " + p(comboBox5.Text.Trim()) + " ";
                                     }
                                     else if (Form1denglu.main.tongjifangshi == "bei2")
                                     {
-                                        strSel = strSel + "and bei2 = '" + comboBox6.Text.Trim() + "' ";
+                                        strSel = strSel + "and bei2 = " + p(comboBox6.Text.Trim()) + " ";
                                     }
                                     else if (Form1denglu.main.tongjifangshi == "chehao")
                                     {
-                                        strSel = strSel + "and chehao = '" + text + "' ";
+                                        strSel = strSel + "and chehao = " + p(text) + " ";
                                     }
                                     strSel = strSel + " and " + Form1denglu.main.dangriziduan;
-                                    DataTable table2 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, strSel);
+                                    DataTable table2 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, strSel, canshu.ToArray());
                                     foreach (DataRow row2 in table2.Rows)
                                     {
                                         num4 = double.Parse(row2[0].ToString()) + 1.0;
@@ -399,21 +403,22 @@ namespace JALBELIO
                         chanshengliushuihao();
                         try
                         {
-                            print = "INSERT INTO chengzhong(kahao,zhenghao,tiaoma,fajian1,fajian2,beiyongjine,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,jinxiaoliushui,leixing,bei6,bei7,yunfeidanjia,yingjieyunfei,yunfeijine,yunfeidaxie,kouyunfei,kouhuokuan,jiesuan,bei3,bei4,bei5,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yucunliushui,shuifenkouzhong,yuanfa,sunhao,leijicheci,leijifang,leijizhong,leijijine,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,shijikouliang,shizhong,lingkou,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,wancheng,zhongliang,maozhongsibang,lingkoupinming,maozhongshijian,pizhongsibang,danjia,bei1,feiyong2,bei2,guige,jinedaxie,fahuoyuan)values('" + str2 + "','" + textBox3.Text.Trim() + "','" + tiaomacode + "','" + bencicunshu + "','" + leijifahuo + "','" + chalv.ToString("f2") + "','" + tebieshu1 + "','" + tebieshu2 + "','" + chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "'," + string.Concat(new object[] { "'", jinxiaoneil.Text.Trim(), "','", xianjinleixing.Trim(), "','", comboBox11.Text.Trim(), "','", comboBox12.Text.Trim(), "','", double.Parse(textBox37.Text.Trim()), "','", double.Parse(textBox48.Text.Trim()), "','", double.Parse(textBox39.Text.Trim()), "','", Form1denglu.main.shijianqidian, "','", double.Parse(textBox41.Text.Trim()), "','", double.Parse(textBox43.Text.Trim()), "','_','", comboBox7.Text.Trim(), "','", comboBox8.Text.Trim(), "','", comboBox9.Text.Trim(), "','", zidingliushui.Text, "','", Form1denglu.main.diqu, "','", Form1denglu.main.quhao, "','", Form1denglu.main.gongsi, "','", pzyichang, "','", ycxinxi, "','", yucunliushui, "','", hetongyue, "'," });
+                            canshu.Clear();
+                            print = "INSERT INTO chengzhong(kahao,zhenghao,tiaoma,fajian1,fajian2,beiyongjine,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,jinxiaoliushui,leixing,bei6,bei7,yunfeidanjia,yingjieyunfei,yunfeijine,yunfeidaxie,kouyunfei,kouhuokuan,jiesuan,bei3,bei4,bei5,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yucunliushui,shuifenkouzhong,yuanfa,sunhao,leijicheci,leijifang,leijizhong,leijijine,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,shijikouliang,shizhong,lingkou,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,wancheng,zhongliang,maozhongsibang,lingkoupinming,maozhongshijian,pizhongsibang,danjia,bei1,feiyong2,bei2,guige,jinedaxie,fahuoyuan)values(" + p(str2) + "," + p(textBox3.Text.Trim()) + "," + p(tiaomacode) + "," + p(bencicunshu) + "," + p(leijifahuo) + "," + p(chalv.ToString("f2")) + "," + p(tebieshu1) + "," + p(tebieshu2) + "," + p(chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + "," + string.Concat(new object[] { p(jinxiaoneil.Text.Trim()), ",", p(xianjinleixing.Trim()), ",", p(comboBox11.Text.Trim()), ",", p(comboBox12.Text.Trim()), ",", p(double.Parse(textBox37.Text.Trim())), ",", p(double.Parse(textBox48.Text.Trim())), ",", p(double.Parse(textBox39.Text.Trim())), ",", p(Form1denglu.main.shijianqidian), ",", p(double.Parse(textBox41.Text.Trim())), ",", p(double.Parse(textBox43.Text.Trim())), ",'_',", p(comboBox7.Text.Trim()), ",", p(comboBox8.Text.Trim()), ",", p(comboBox9.Text.Trim()), ",", p(zidingliushui.Text), ",", p(Form1denglu.main.diqu), ",", p(Form1denglu.main.quhao), ",", p(Form1denglu.main.gongsi), ",", p(pzyichang), ",", p(ycxinxi), ",", p(yucunliushui), ",", p(hetongyue), "," });
                             if (Form1denglu.main.kgdun == "kg")
                             {
-                                print = print + "'" + double.Parse(textBox6.Text.Trim()) + "','" + double.Parse(textBox7.Text.Trim()) + "','" + num4 + "','" + num5 + "','" + num6 + "','" + num7 + "','" + num + "','" + liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + double.Parse(textBox8.Text) + "','" + double.Parse(textBox1.Text) + "','" + double.Parse(label23.Text) + "','" + shijikouliang + "','" + double.Parse(label38.Text) + "','" + textBox5.Text.Trim() + "'";
+                                print = print + p(double.Parse(textBox6.Text.Trim())) + "," + p(double.Parse(textBox7.Text.Trim())) + "," + p(num4) + "," + p(num5) + "," + p(num6) + "," + p(num7) + "," + p(num) + "," + p(liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(textBox8.Text)) + "," + p(double.Parse(textBox1.Text)) + "," + p(double.Parse(label23.Text)) + "," + p(shijikouliang) + "," + p(double.Parse(label38.Text)) + "," + p(textBox5.Text.Trim());
                             }
                             else if (Form1denglu.main.gongshikouzhong == "相加")
                             {
-                                print = print + "'" + (double.Parse(textBox6.Text.Trim()) * 1000.0) + "','" + (double.Parse(textBox7.Text.Trim()) * 1000.0) + "','" + num4 + "','" + num5 + "','" + num6 + "','" + num7 + "','" + num + "','" + liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + (double.Parse(textBox8.Text) * 1000.0) + "','" + (double.Parse(textBox1.Text) * 1000.0) + "','" + (double.Parse(label23.Text) * 1000.0) + "','" + (double.Parse(shijikouliang.Trim()) * 1000.0) + "','" + (double.Parse(label38.Text) * 1000.0) + "','" + (double.Parse(textBox5.Text.Trim()) * 1000.0) + "'";
+                                print = print + p(double.Parse(textBox6.Text.Trim()) * 1000.0) + "," + p(double.Parse(textBox7.Text.Trim()) * 1000.0) + "," + p(num4) + "," + p(num5) + "," + p(num6) + "," + p(num7) + "," + p(num) + "," + p(liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(textBox8.Text) * 1000.0) + "," + p(double.Parse(textBox1.Text) * 1000.0) + "," + p(double.Parse(label23.Text) * 1000.0) + "," + p(double.Parse(shijikouliang.Trim()) * 1000.0) + "," + p(double.Parse(label38.Text) * 1000.0) + "," + p(double.Parse(textBox5.Text.Trim()) * 1000.0);
                             }
                             else
                             {
-                                print = print + "'" + (double.Parse(textBox6.Text.Trim()) * 1000.0) + "','" + (double.Parse(textBox7.Text.Trim()) * 1000.0) + "','" + num4 + "','" + num5 + "','" + num6 + "','" + num7 + "','" + num + "','" + liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + (double.Parse(textBox8.Text) * 1000.0) + "','" + (double.Parse(textBox1.Text) * 1000.0) + "','" + (double.Parse(label23.Text) * 1000.0) + "','" + (double.Parse(shijikouliang.Trim()) * 1000.0) + "','" + (double.Parse(label38.Text) * 1000.0) + "','" + textBox5.Text.Trim() + "'";
+                                print = print + p(double.Parse(textBox6.Text.Trim()) * 1000.0) + "," + p(double.Parse(textBox7.Text.Trim()) * 1000.0) + "," + p(num4) + "," + p(num5) + "," + p(num6) + "," + p(num7) + "," + p(num) + "," + p(liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(textBox8.Text) * 1000.0) + "," + p(double.Parse(textBox1.Text) * 1000.0) + "," + p(double.Parse(label23.Text) * 1000.0) + "," + p(double.Parse(shijikouliang.Trim()) * 1000.0) + "," + p(double.Parse(label38.Text) * 1000.0) + "," + p(textBox5.Text.Trim());
                             }
-                            print = print + ",'" + pizhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + label25.Text.Trim() + "','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(textBox9.Text) + "','1','" + zhongliang + "','" + maozhongsibangl.Text + "','" + comboBox1.Text.Trim() + "','" + maozhongshijianl.Text.Trim() + "','" + pizhongsibangl.Text + "','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text) + "','" + comboBox6.Text + "','" + comboBox4.Text + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + Form1denglu.main.getzhibanliushui() + "')";
-                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print);
+                            print = print + "," + p(pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + "," + p(label25.Text.Trim()) + "," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(textBox9.Text)) + ",'1'," + p(zhongliang) + "," + p(maozhongsibangl.Text) + "," + p(comboBox1.Text.Trim()) + "," + p(maozhongshijianl.Text.Trim()) + "," + p(pizhongsibangl.Text) + "," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text)) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(Form1denglu.main.getzhibanliushui()) + ")";
+                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print, canshu.ToArray());
                         }
                         catch (Exception ex)
                         {
@@ -424,23 +429,24 @@ namespace JALBELIO
                     }
                     else
                     {
-                        sqlStr = "UPDATE chengzhong set beiyongjine ='" + chalv.ToString("f2") + "',tiaoma='" + tiaomacode + "',fajian1 = '" + bencicunshu + "',fajian2 = '" + leijifahuo + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',tebiewenzi='" + chazhangliushui.Text.Trim() + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + jinxiaoneil.Text.Trim() + "',leixing='" + xianjinleixing.Trim() + "',jiesuan='_',bei3='" + comboBox7.Text.Trim() + "',bei4='" + comboBox8.Text.Trim() + "',bei5='" + comboBox9.Text.Trim() + "',zidingliushui ='" + zidingliushui.Text + "',diqu = '" + Form1denglu.main.diqu + "',quhao = '" + Form1denglu.main.quhao + "',gongsi = '" + Form1denglu.main.gongsi + "',pizhongyichang = '" + pzyichang + "',yichangxinxi = '" + ycxinxi + "',yucunliushui = '" + yucunliushui + "',";
+                        canshu.Clear();
+                        sqlStr = "UPDATE chengzhong set beiyongjine =" + p(chalv.ToString("f2")) + ",tiaoma=" + p(tiaomacode) + ",fajian1 = " + p(bencicunshu) + ",fajian2 = " + p(leijifahuo) + ",tebieshu1=" + p(tebieshu1) + ",tebieshu2=" + p(tebieshu2) + ",tebiewenzi=" + p(chazhangliushui.Text.Trim()) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(jinxiaoneil.Text.Trim()) + ",leixing=" + p(xianjinleixing.Trim()) + ",jiesuan='_',bei3=" + p(comboBox7.Text.Trim()) + ",bei4=" + p(comboBox8.Text.Trim()) + ",bei5=" + p(comboBox9.Text.Trim()) + ",zidingliushui =" + p(zidingliushui.Text) + ",diqu = " + p(Form1denglu.main.diqu) + ",quhao = " + p(Form1denglu.main.quhao) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",pizhongyichang = " + p(pzyichang) + ",yichangxinxi = " + p(ycxinxi) + ",yucunliushui = " + p(yucunliushui) + ",";
                         if (yuanlaiyunfei == "0")
                         {
-                            sqlStr = sqlStr + "fahuoyuan = '" + Form1denglu.main.getzhibanliushui() + "',";
+                            sqlStr = sqlStr + "fahuoyuan = " + p(Form1denglu.main.getzhibanliushui()) + ",";
                         }
-                        print = sqlStr + "shuifenkouzhong='" + hetongyue + "',bei6='" + comboBox11.Text.Trim() + "',bei7='" + comboBox12.Text.Trim() + "',yunfeidanjia='" + double.Parse(textBox37.Text.Trim()) + "',yingjieyunfei='" + double.Parse(textBox48.Text.Trim()) + "',yunfeijine='" + double.Parse(textBox39.Text.Trim()) + "',yunfeidaxie='" + Form1denglu.main.shijianqidian + "',kouyunfei='" + double.Parse(textBox41.Text.Trim()) + "',kouhuokuan='" + double.Parse(textBox43.Text.Trim()) + "',";
+                        print = sqlStr + "shuifenkouzhong=" + p(hetongyue) + ",bei6=" + p(comboBox11.Text.Trim()) + ",bei7=" + p(comboBox12.Text.Trim()) + ",yunfeidanjia=" + p(double.Parse(textBox37.Text.Trim())) + ",yingjieyunfei=" + p(double.Parse(textBox48.Text.Trim())) + ",yunfeijine=" + p(double.Parse(textBox39.Text.Trim())) + ",yunfeidaxie=" + p(Form1denglu.main.shijianqidian) + ",kouyunfei=" + p(double.Parse(textBox41.Text.Trim())) + ",kouhuokuan=" + p(double.Parse(textBox43.Text.Trim())) + ",";
                         if (Form1denglu.main.kgdun == "kg")
                         {
-                            print = print + "yuanfa = '" + double.Parse(textBox6.Text.Trim()) + "',sunhao='" + double.Parse(textBox7.Text.Trim()) + "',leijicheci='" + num4 + "',leijifang='" + num5 + "',leijizhong='" + num6 + "',leijijine='" + num7 + "',lingkou2='" + num + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + double.Parse(textBox8.Text) + "',pizhong='" + double.Parse(textBox1.Text) + "',jingzhong='" + double.Parse(label23.Text) + "',maozhongsibang='" + maozhongsibangl.Text + "',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian='" + maozhongshijianl.Text.Trim() + "',pizhongshijian='" + pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie='" + label25.Text.Trim() + "',feiyong2='" + double.Parse(label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + shijikouliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + textBox5.Text.Trim() + "',shizhong='" + double.Parse(label38.Text) + "' ,wancheng='1',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                            print = print + "yuanfa = " + p(double.Parse(textBox6.Text.Trim())) + ",sunhao=" + p(double.Parse(textBox7.Text.Trim())) + ",leijicheci=" + p(num4) + ",leijifang=" + p(num5) + ",leijizhong=" + p(num6) + ",leijijine=" + p(num7) + ",lingkou2=" + p(num) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(textBox8.Text)) + ",pizhong=" + p(double.Parse(textBox1.Text)) + ",jingzhong=" + p(double.Parse(label23.Text)) + ",maozhongsibang=" + p(maozhongsibangl.Text) + ",pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=" + p(maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=" + p(label25.Text.Trim()) + ",feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(shijikouliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(textBox5.Text.Trim()) + ",shizhong=" + p(double.Parse(label38.Text)) + " ,wancheng='1',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
                         }
                         else if (Form1denglu.main.gongshikouzhong == "相加")
                         {
-                            print = print + "yuanfa = '" + (double.Parse(textBox6.Text.Trim()) * 1000.0) + "',sunhao = '" + (double.Parse(textBox7.Text.Trim()) * 1000.0) + "',leijicheci='" + num4 + "',leijifang='" + num5 + "',leijizhong='" + num6 + "',leijijine='" + num7 + "',lingkou2='" + num + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + (double.Parse(textBox8.Text) * 1000.0) + "',pizhong='" + (double.Parse(textBox1.Text) * 1000.0) + "',jingzhong='" + (double.Parse(label23.Text) * 1000.0) + "',maozhongsibang='" + maozhongsibangl.Text + "',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian='" + maozhongshijianl.Text.Trim() + "',pizhongshijian='" + pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie='" + label25.Text.Trim() + "',feiyong2='" + double.Parse(label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000.0) + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + (double.Parse(textBox5.Text.Trim()) * 1000.0) + "',shizhong='" + (double.Parse(label38.Text) * 1000.0) + "' ,wancheng='1',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                            print = print + "yuanfa = " + p(double.Parse(textBox6.Text.Trim()) * 1000.0) + ",sunhao = " + p(double.Parse(textBox7.Text.Trim()) * 1000.0) + ",leijicheci=" + p(num4) + ",leijifang=" + p(num5) + ",leijizhong=" + p(num6) + ",leijijine=" + p(num7) + ",lingkou2=" + p(num) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(textBox8.Text) * 1000.0) + ",pizhong=" + p(double.Parse(textBox1.Text) * 1000.0) + ",jingzhong=" + p(double.Parse(label23.Text) * 1000.0) + ",maozhongsibang=" + p(maozhongsibangl.Text) + ",pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=" + p(maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=" + p(label25.Text.Trim()) + ",feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(double.Parse(shijikouliang.Trim()) * 1000.0) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(double.Parse(textBox5.Text.Trim()) * 1000.0) + ",shizhong=" + p(double.Parse(label38.Text) * 1000.0) + " ,wancheng='1',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
                         }
                         else
                         {
-                            print = print + "yuanfa = '" + (double.Parse(textBox6.Text.Trim()) * 1000.0) + "',sunhao = '" + (double.Parse(textBox7.Text.Trim()) * 1000.0) + "',leijicheci='" + num4 + "',leijifang='" + num5 + "',leijizhong='" + num6 + "',leijijine='" + num7 + "',lingkou2='" + num + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + (double.Parse(textBox8.Text) * 1000.0) + "',pizhong='" + (double.Parse(textBox1.Text) * 1000.0) + "',jingzhong='" + (double.Parse(label23.Text) * 1000.0) + "',maozhongsibang='" + maozhongsibangl.Text + "',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian='" + maozhongshijianl.Text.Trim() + "',pizhongshijian='" + pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie='" + label25.Text.Trim() + "',feiyong2='" + double.Parse(label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000.0) + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + textBox5.Text.Trim() + "',shizhong='" + (double.Parse(label38.Text) * 1000.0) + "' ,wancheng='1',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                            print = print + "yuanfa = " + p(double.Parse(textBox6.Text.Trim()) * 1000.0) + ",sunhao = " + p(double.Parse(textBox7.Text.Trim()) * 1000.0) + ",leijicheci=" + p(num4) + ",leijifang=" + p(num5) + ",leijizhong=" + p(num6) + ",leijijine=" + p(num7) + ",lingkou2=" + p(num) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(textBox8.Text) * 1000.0) + ",pizhong=" + p(double.Parse(textBox1.Text) * 1000.0) + ",jingzhong=" + p(double.Parse(label23.Text) * 1000.0) + ",maozhongsibang=" + p(maozhongsibangl.Text) + ",pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=" + p(maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=" + p(label25.Text.Trim()) + ",feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(double.Parse(shijikouliang.Trim()) * 1000.0) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(textBox5.Text.Trim()) + ",shizhong=" + p(double.Parse(label38.Text) * 1000.0) + " ,wancheng='1',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
                         }
                         if (((Form1denglu.main.zongzhongshoufei == "1") && ((Form1denglu.main.qiyongdanjia != "0") || (Form1denglu.main.kaiqishoufei != "0"))) && (maopi == "pz"))
                         {
@@ -448,12 +454,12 @@ namespace JALBELIO
                         }
                         else
                         {
-                            print = print + ",feiyong='" + double.Parse(textBox9.Text) + "'";
+                            print = print + ",feiyong=" + p(double.Parse(textBox9.Text));
                         }
-                        print = print + " where liushuihao='" + liushuihaol.Text.Trim() + "'";
+                        print = print + " where liushuihao=" + p(liushuihaol.Text.Trim());
                         try
                         {
-                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print);
+                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print, canshu.ToArray());
                             if (maopi == "pz")
                             {
                                 Form1denglu.main.maozhs.Remove(textBox3.Text.Trim());
@@ -470,22 +476,23 @@ namespace JALBELIO
                         zidongzhuangtai();
                     }
                     double num8 = dayincishu + 1.0;
-                    sqlStr = "UPDATE emp set tiaoma='" + tiaomacode + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + jinxiaoneil.Text.Trim() + "',leixing='" + xianjinleixing.Trim() + "',jiesuan=' ',bei3='" + comboBox7.Text.Trim() + "',bei4='" + comboBox8.Text.Trim() + "',bei5='" + comboBox9.Text.Trim() + "',leijicheci='" + num4 + "',leijifang='" + num5 + "',leijizhong='" + num6 + "',leijijine='" + num7 + "',dayincishu='" + num8 + "',kgdun='" + Form1denglu.main.kgdun + "',";
+                    canshu.Clear();
+                    sqlStr = "UPDATE emp set tiaoma=" + p(tiaomacode) + ",tebieshu1=" + p(tebieshu1) + ",tebieshu2=" + p(tebieshu2) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(jinxiaoneil.Text.Trim()) + ",leixing=" + p(xianjinleixing.Trim()) + ",jiesuan=' ',bei3=" + p(comboBox7.Text.Trim()) + ",bei4=" + p(comboBox8.Text.Trim()) + ",bei5=" + p(comboBox9.Text.Trim()) + ",leijicheci=" + p(num4) + ",leijifang=" + p(num5) + ",leijizhong=" + p(num6) + ",leijijine=" + p(num7) + ",dayincishu=" + p(num8) + ",kgdun=" + p(Form1denglu.main.kgdun) + ",";
                     sqlStr = sqlStr + "fujian1=' ',fujian2=' ',fujian3=' ',fujian4=' ',fujian5=' ',fujian6=' ',fajian3=' ',baoguanyijian=' ',";
-                    sqlStr = sqlStr + "bangfeiname='" + Form1denglu.main.bangfeiname + "',danweiname='" + Form1denglu.main.danweiname + "',dianhua='" + Form1denglu.main.dianhua + "',dibuwenzi='" + Form1denglu.main.dibuwenzi + "',jianbang='" + Form1denglu.main.jianbang + "',baoguan='" + Form1denglu.main.baoguan + "',siji='" + Form1denglu.main.siji + "',yilian='" + Form1denglu.main.yilian + "',erlian='" + Form1denglu.main.erlian + "',sanlian='" + Form1denglu.main.sanlian + "',silian='" + Form1denglu.main.silian + "',wulian='" + Form1denglu.main.wulian + "',";
-                    sqlStr = sqlStr + "bei6='" + comboBox11.Text.Trim() + "',bei7='" + comboBox12.Text.Trim() + "',";
+                    sqlStr = sqlStr + "bangfeiname=" + p(Form1denglu.main.bangfeiname) + ",danweiname=" + p(Form1denglu.main.danweiname) + ",dianhua=" + p(Form1denglu.main.dianhua) + ",dibuwenzi=" + p(Form1denglu.main.dibuwenzi) + ",jianbang=" + p(Form1denglu.main.jianbang) + ",baoguan=" + p(Form1denglu.main.baoguan) + ",siji=" + p(Form1denglu.main.siji) + ",yilian=" + p(Form1denglu.main.yilian) + ",erlian=" + p(Form1denglu.main.erlian) + ",sanlian=" + p(Form1denglu.main.sanlian) + ",silian=" + p(Form1denglu.main.silian) + ",wulian=" + p(Form1denglu.main.wulian) + ",";
+                    sqlStr = sqlStr + "bei6=" + p(comboBox11.Text.Trim()) + ",bei7=" + p(comboBox12.Text.Trim()) + ",";
                     if (Form1denglu.main.gongshikouzhong.Trim() == "相乘")
                     {
-                        sqlStr = sqlStr + "kouliangname = '" + comboBox1.Text + "',";
+                        sqlStr = sqlStr + "kouliangname = " + p(comboBox1.Text) + ",";
                     }
                     else
                     {
-                        sqlStr = sqlStr + "kouliangname = '" + Form1denglu.main.kouliangname + "',";
+                        sqlStr = sqlStr + "kouliangname = " + p(Form1denglu.main.kouliangname) + ",";
                     }
-                    sqlStr = sqlStr + "zidingliushui ='" + zidingliushui.Text + "',diqu = '" + Form1denglu.main.diqu + "',quhao = '" + Form1denglu.main.quhao + "',gongsi = '" + Form1denglu.main.gongsi + "',yichangxinxi = '" + ycxinxi + "',";
+                    sqlStr = sqlStr + "zidingliushui =" + p(zidingliushui.Text) + ",diqu = " + p(Form1denglu.main.diqu) + ",quhao = " + p(Form1denglu.main.quhao) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",yichangxinxi = " + p(ycxinxi) + ",";
                     if (Form1denglu.main.liushuiguize == "chazhang")
                     {
-                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + chazhangliushui.Text.Trim() + "',";
+                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(chazhangliushui.Text.Trim()) + ",";
                     }
                     else if (Form1denglu.main.suodingmaopi == "0")
                     {
@@ -493,33 +500,33 @@ namespace JALBELIO
                         {
                             if (Form1denglu.main.liushuiguize == "riqi")
                             {
-                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + liushuihaol.Text.Substring(kongge(liushuihaol.Text)) + "',";
+                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(liushuihaol.Text.Substring(kongge(liushuihaol.Text))) + ",";
                             }
                             else
                             {
-                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + zidingliushui.Text.Substring(kongge(zidingliushui.Text)) + "',";
+                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(zidingliushui.Text.Substring(kongge(zidingliushui.Text))) + ",";
                             }
                         }
                         else if (Form1denglu.main.liushuiguize == "riqi")
                         {
-                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + liushuihaol.Text + "',";
+                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(liushuihaol.Text) + ",";
                         }
                         else
                         {
-                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + zidingliushui.Text + "',";
+                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(zidingliushui.Text) + ",";
                         }
                     }
                     else if (Form1denglu.main.liushuiyangshi == "1")
                     {
-                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                     }
                     else if (Form1denglu.main.liushuiyangshi == "3")
                     {
-                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                     }
                     else
                     {
-                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + jinxiaoneil.Text + "',";
+                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(jinxiaoneil.Text) + ",";
                     }
                     try
                     {
@@ -529,7 +536,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "fajian1='" + bencicunshu.ToString() + "',";
+                            sqlStr = sqlStr + "fajian1=" + p(bencicunshu.ToString()) + ",";
                         }
                         if (leijifahuo == 0.0)
                         {
@@ -537,7 +544,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "fajian2='" + leijifahuo.ToString() + "',";
+                            sqlStr = sqlStr + "fajian2=" + p(leijifahuo.ToString()) + ",";
                         }
                         if ((textBox6.Text.Trim().Length == 0) || (textBox6.Text.Trim() == "0"))
                         {
@@ -545,7 +552,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "yuanfa='" + textBox6.Text + "',";
+                            sqlStr = sqlStr + "yuanfa=" + p(textBox6.Text) + ",";
                         }
                         if ((textBox37.Text.Trim().Length == 0) || (textBox37.Text.Trim() == "0"))
                         {
@@ -553,7 +560,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "yunfeidanjia='" + textBox37.Text.Trim() + "',";
+                            sqlStr = sqlStr + "yunfeidanjia=" + p(textBox37.Text.Trim()) + ",";
                         }
                         if ((textBox48.Text.Trim().Length == 0) || (textBox48.Text.Trim() == "0"))
                         {
@@ -561,7 +568,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "yingjieyunfei='" + textBox48.Text.Trim() + "',";
+                            sqlStr = sqlStr + "yingjieyunfei=" + p(textBox48.Text.Trim()) + ",";
                         }
                         if ((textBox39.Text.Trim().Length == 0) || (textBox39.Text.Trim() == "0"))
                         {
@@ -569,7 +576,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "yunfeijine='" + textBox39.Text.Trim() + "',yunfeidaxie='" + JinDaxie.ConvertSum(textBox39.Text.Trim()) + "',";
+                            sqlStr = sqlStr + "yunfeijine=" + p(textBox39.Text.Trim()) + ",yunfeidaxie=" + p(JinDaxie.ConvertSum(textBox39.Text.Trim())) + ",";
                         }
                         if ((textBox41.Text.Trim().Length == 0) || (textBox41.Text.Trim() == "0"))
                         {
@@ -577,7 +584,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "kouyunfei='" + textBox41.Text.Trim() + "',";
+                            sqlStr = sqlStr + "kouyunfei=" + p(textBox41.Text.Trim()) + ",";
                         }
                         if (hetongyue == 0.0)
                         {
@@ -585,7 +592,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "hetongyue='" + hetongyue + "',";
+                            sqlStr = sqlStr + "hetongyue=" + p(hetongyue) + ",";
                         }
                         if ((textBox7.Text.Trim().Length == 0) || (textBox7.Text.Trim() == "0"))
                         {
@@ -593,7 +600,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "sunhao='" + textBox7.Text + "',";
+                            sqlStr = sqlStr + "sunhao=" + p(textBox7.Text) + ",";
                         }
                         if ((yucunliushui.Length > 2) && (Form1denglu.main.erhao == "44"))
                         {
@@ -607,7 +614,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqlStr = sqlStr + "danjia='" + textBox4.Text + "',";
+                                sqlStr = sqlStr + "danjia=" + p(textBox4.Text) + ",";
                             }
                             if ((textBox43.Text.Trim().Length == 0) || (textBox43.Text.Trim() == "0"))
                             {
@@ -615,7 +622,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqlStr = sqlStr + "kouhuokuan='" + textBox43.Text.Trim() + "',";
+                                sqlStr = sqlStr + "kouhuokuan=" + p(textBox43.Text.Trim()) + ",";
                             }
                             if ((textBox9.Text.Trim().Length == 0) || (textBox9.Text.Trim() == "0"))
                             {
@@ -623,7 +630,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqlStr = sqlStr + "jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',feiyong='" + textBox9.Text + "',";
+                                sqlStr = sqlStr + "jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",feiyong=" + p(textBox9.Text) + ",";
                             }
                             if ((label39.Text.Trim().Length == 0) || (label39.Text.Trim() == "0"))
                             {
@@ -631,7 +638,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqlStr = sqlStr + "feiyong2='" + label39.Text.Trim() + "',";
+                                sqlStr = sqlStr + "feiyong2=" + p(label39.Text.Trim()) + ",";
                             }
                         }
                         if ((textBox2.Text.Trim().Length == 0) || (textBox2.Text.Trim() == "0"))
@@ -640,7 +647,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "lingkou2='" + textBox2.Text + "',";
+                            sqlStr = sqlStr + "lingkou2=" + p(textBox2.Text) + ",";
                         }
                         if ((textBox11.Text.Trim().Length == 0) || (textBox11.Text.Trim() == "0"))
                         {
@@ -648,7 +655,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "zhefangxishu='" + textBox11.Text + "',";
+                            sqlStr = sqlStr + "zhefangxishu=" + p(textBox11.Text) + ",";
                         }
                         if ((textBox12.Text.Trim().Length == 0) || (textBox12.Text.Trim() == "0"))
                         {
@@ -656,7 +663,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "fangliang='" + textBox12.Text + "',";
+                            sqlStr = sqlStr + "fangliang=" + p(textBox12.Text) + ",";
                         }
                         if ((textBox1.Text.Trim().Length == 0) || (textBox1.Text.Trim() == "0"))
                         {
@@ -664,7 +671,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "pizhong='" + textBox1.Text + "',";
+                            sqlStr = sqlStr + "pizhong=" + p(textBox1.Text) + ",";
                         }
                         if ((label23.Text.Trim().Length == 0) || (label23.Text.Trim() == "0"))
                         {
@@ -672,7 +679,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "jingzhong='" + label23.Text + "',daxie='" + label25.Text.Trim() + "',";
+                            sqlStr = sqlStr + "jingzhong=" + p(label23.Text) + ",daxie=" + p(label25.Text.Trim()) + ",";
                         }
                         if ((textBox8.Text.Trim().Length == 0) || (textBox8.Text.Trim() == "0"))
                         {
@@ -680,7 +687,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "maozhong='" + textBox8.Text + "',";
+                            sqlStr = sqlStr + "maozhong=" + p(textBox8.Text) + ",";
                         }
                         if ((textBox5.Text.Trim().Length == 0) || (textBox5.Text.Trim() == "0"))
                         {
@@ -688,7 +695,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "lingkou='" + textBox5.Text.Trim() + "',";
+                            sqlStr = sqlStr + "lingkou=" + p(textBox5.Text.Trim()) + ",";
                         }
                         if (shijikouliang == "0")
                         {
@@ -696,7 +703,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "shijikouliang='" + shijikouliang + "',";
+                            sqlStr = sqlStr + "shijikouliang=" + p(shijikouliang) + ",";
                         }
                         if ((label38.Text.Trim().Length == 0) || (label38.Text.Trim() == "0"))
                         {
@@ -704,24 +711,24 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqlStr = sqlStr + "shizhong='" + label38.Text + "',";
+                            sqlStr = sqlStr + "shizhong=" + p(label38.Text) + ",";
                         }
                     }
                     catch
                     {
                     }
-                    print = sqlStr + "chehao='" + text.Trim() + "',bilishoufei='" + Form1denglu.main.bilishoufei + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',";
-                    print = print + "maozhongsibang='" + maozhongsibangl.Text + "',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian='" + maozhongshijianl.Text.Trim() + "',pizhongshijian='" + pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
-                    print = print + "gongsiname='" + Form1denglu.main.gongsiname + "',zhongliang='" + zhongliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "'";
+                    print = sqlStr + "chehao=" + p(text.Trim()) + ",bilishoufei=" + p(Form1denglu.main.bilishoufei) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",";
+                    print = print + "maozhongsibang=" + p(maozhongsibangl.Text) + ",pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=" + p(maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",";
+                    print = print + "gongsiname=" + p(Form1denglu.main.gongsiname) + ",zhongliang=" + p(zhongliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim());
                     try
                     {
                         if (maozhongshijianl.Text.Trim().Length == 0)
                         {
-                            print = print + ",chuchangshijian=' ',ruchangshijian='" + pizhongshijianl.Text.Trim() + "'";
+                            print = print + ",chuchangshijian=' ',ruchangshijian=" + p(pizhongshijianl.Text.Trim());
                         }
                         else if (pizhongshijianl.Text.Trim().Length == 0)
                         {
-                            print = print + ",chuchangshijian=' ',ruchangshijian='" + maozhongshijianl.Text.Trim() + "'";
+                            print = print + ",chuchangshijian=' ',ruchangshijian=" + p(maozhongshijianl.Text.Trim());
                         }
                         else
                         {
@@ -729,19 +736,19 @@ namespace JALBELIO
                             DateTime time2 = DateTime.Parse(pizhongshijianl.Text.Trim());
                             if (time > time2)
                             {
-                                print = print + ",chuchangshijian='" + maozhongshijianl.Text.Trim() + "',ruchangshijian='" + pizhongshijianl.Text.Trim() + "'";
+                                print = print + ",chuchangshijian=" + p(maozhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(pizhongshijianl.Text.Trim());
                             }
                             else
                             {
-                                print = print + ",chuchangshijian='" + pizhongshijianl.Text.Trim() + "',ruchangshijian='" + maozhongshijianl.Text.Trim() + "'";
+                                print = print + ",chuchangshijian=" + p(pizhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(maozhongshijianl.Text.Trim());
                             }
                         }
                     }
                     catch
                     {
                     }
-                    print = print + ",bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
-                    AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, print);
+                    print = print + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
+                    AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, print, canshu.ToArray());
                     buchongpaishe();
                     if (Form1denglu.main.shipin == "1")
                     {
@@ -860,20 +867,21 @@ namespace JALBELIO
                     }
                     if ((Form1denglu.main.qiyongkoujia == "11") && checkBox3.Checked)
                     {
+                        canshu.Clear();
                         print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei3,jiesuan,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan,feiyong,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi)";
                         chanshengliushuihao();
                         string str6 = "2";
-                        print = print + "values('" + str2 + "','" + tiaomacode + "','0','0','" + Form1denglu.main.shijianqidian + "','" + tebieshu1 + "','" + tebieshu2 + "','" + chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "','" + yucunliushui + "','" + jinxiaoneil.Text.Trim() + "','" + xianjinleixing + "','" + comboBox7.Text + "','_',";
+                        print = print + "values(" + p(str2) + "," + p(tiaomacode) + ",'0','0'," + p(Form1denglu.main.shijianqidian) + "," + p(tebieshu1) + "," + p(tebieshu2) + "," + p(chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(yucunliushui) + "," + p(jinxiaoneil.Text.Trim()) + "," + p(xianjinleixing) + "," + p(comboBox7.Text) + ",'_',";
                         if (Form1denglu.main.kgdun == "kg")
                         {
-                            print = print + "'0','0','0','" + liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + double.Parse(textBox1.Text) + "','0','','" + pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + DateTime.Now.AddSeconds(2.0).ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','0','0','" + comboBox1.Text.Trim() + "','0','0','" + str6 + "','0','" + comboBox5.Text + "','0','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','零','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                            print = print + "'0','0','0'," + p(liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(textBox1.Text)) + ",'0',''," + p(pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.AddSeconds(2.0).ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + ",'0','0'," + p(comboBox1.Text.Trim()) + ",'0','0'," + p(str6) + ",'0'," + p(comboBox5.Text) + ",'0'," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + ",'零'," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                         }
                         else
                         {
-                            print = print + "'0','0','0','" + liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + (double.Parse(textBox1.Text) * 1000.0) + "','0','','" + pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + DateTime.Now.AddSeconds(2.0).ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','0','0','" + comboBox1.Text.Trim() + "','0','0','" + str6 + "','0','" + comboBox5.Text + "','0','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','零','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                            print = print + "'0','0','0'," + p(liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(textBox1.Text) * 1000.0) + ",'0',''," + p(pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.AddSeconds(2.0).ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + ",'0','0'," + p(comboBox1.Text.Trim()) + ",'0','0'," + p(str6) + ",'0'," + p(comboBox5.Text) + ",'0'," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + ",'零'," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                         }
-                        print = print + ",'0','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + ycxinxi + "')";
-                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print);
+                        print = print + ",'0'," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(ycxinxi) + ")";
+                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print, canshu.ToArray());
                         buchongpaishe();
                         if (Form1denglu.main.shipin == "1")
                         {
@@ -1041,6 +1049,7 @@ namespace JALBELIO
                                 }
                                 try
                                 {
+                                    canshu.Clear();
                                     print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,beiyongjine,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei6,bei7,yunfeidanjia,yingjieyunfei,yunfeijine,yunfeidaxie,kouyunfei,kouhuokuan,jiesuan,bei3,bei4,bei5,shuifenkouzhong,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,wancheng,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi)";
                                     if (maoi == 0)
                                     {
@@ -1064,21 +1073,21 @@ namespace JALBELIO
                                                 str7 = "1";
                                             }
                                         }
-                                        print = print + "values('" + str2 + "','" + tiaomacode + "','" + bencicunshu + "','" + leijifahuo + "','" + chalv.ToString("f2") + "','" + tebieshu1 + "','" + tebieshu2 + "','" + chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "',";
-                                        print = print + "'" + yucunliushui + "','" + jinxiaoneil.Text.Trim() + "','" + xianjinleixing.Trim() + "','" + comboBox11.Text.Trim() + "','" + comboBox12.Text.Trim() + "','" + double.Parse(textBox37.Text.Trim()) + "','" + double.Parse(textBox48.Text.Trim()) + "','" + double.Parse(textBox39.Text.Trim()) + "','" + Form1denglu.main.shijianqidian + "','" + double.Parse(textBox41.Text.Trim()) + "','" + double.Parse(textBox43.Text.Trim()) + "','_','" + comboBox7.Text.Trim() + "','" + comboBox8.Text.Trim() + "','" + comboBox9.Text.Trim() + "','" + hetongyue + "',";
+                                        print = print + "values(" + p(str2) + "," + p(tiaomacode) + "," + p(bencicunshu) + "," + p(leijifahuo) + "," + p(chalv.ToString("f2")) + "," + p(tebieshu1) + "," + p(tebieshu2) + "," + p(chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",";
+                                        print = print + p(yucunliushui) + "," + p(jinxiaoneil.Text.Trim()) + "," + p(xianjinleixing.Trim()) + "," + p(comboBox11.Text.Trim()) + "," + p(comboBox12.Text.Trim()) + "," + p(double.Parse(textBox37.Text.Trim())) + "," + p(double.Parse(textBox48.Text.Trim())) + "," + p(double.Parse(textBox39.Text.Trim())) + "," + p(Form1denglu.main.shijianqidian) + "," + p(double.Parse(textBox41.Text.Trim())) + "," + p(double.Parse(textBox43.Text.Trim())) + ",'_'," + p(comboBox7.Text.Trim()) + "," + p(comboBox8.Text.Trim()) + "," + p(comboBox9.Text.Trim()) + "," + p(hetongyue) + ",";
                                         if (Form1denglu.main.kgdun == "kg")
                                         {
-                                            print = print + "'" + double.Parse(textBox6.Text.Trim()) + "','" + double.Parse(textBox7.Text.Trim()) + "','" + num + "','" + liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + double.Parse(textBox8.Text) + "','0','0','" + maozhongsibangl.Text + "','','" + maozhongshijianl.Text.Trim() + "','" + maozhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(textBox9.Text) + "','" + str7 + "','" + zhongliang + "','" + shijikouliang + "','" + comboBox1.Text.Trim() + "','" + textBox5.Text.Trim() + "','0','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + ycxinxi + "')";
+                                            print = print + p(double.Parse(textBox6.Text.Trim())) + "," + p(double.Parse(textBox7.Text.Trim())) + "," + p(num) + "," + p(liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(textBox8.Text)) + ",'0','0'," + p(maozhongsibangl.Text) + ",''," + p(maozhongshijianl.Text.Trim()) + "," + p(maozhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(textBox9.Text)) + "," + p(str7) + "," + p(zhongliang) + "," + p(shijikouliang) + "," + p(comboBox1.Text.Trim()) + "," + p(textBox5.Text.Trim()) + ",'0'," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + "," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(ycxinxi) + ")";
                                         }
                                         else if (Form1denglu.main.gongshikouzhong == "相加")
                                         {
-                                            print = print + "'" + (double.Parse(textBox6.Text.Trim()) * 1000.0) + "','" + (double.Parse(textBox7.Text.Trim()) * 1000.0) + "','" + num + "','" + liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + (double.Parse(textBox8.Text) * 1000.0) + "','0','0','" + maozhongsibangl.Text + "','','" + maozhongshijianl.Text.Trim() + "','" + maozhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(textBox9.Text) + "','" + str7 + "','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000.0) + "','" + comboBox1.Text.Trim() + "','" + (double.Parse(textBox5.Text.Trim()) * 1000.0) + "','0','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + ycxinxi + "')";
+                                            print = print + p(double.Parse(textBox6.Text.Trim()) * 1000.0) + "," + p(double.Parse(textBox7.Text.Trim()) * 1000.0) + "," + p(num) + "," + p(liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(textBox8.Text) * 1000.0) + ",'0','0'," + p(maozhongsibangl.Text) + ",''," + p(maozhongshijianl.Text.Trim()) + "," + p(maozhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(textBox9.Text)) + "," + p(str7) + "," + p(zhongliang) + "," + p(double.Parse(shijikouliang.Trim()) * 1000.0) + "," + p(comboBox1.Text.Trim()) + "," + p(double.Parse(textBox5.Text.Trim()) * 1000.0) + ",'0'," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + "," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(ycxinxi) + ")";
                                         }
                                         else
                                         {
-                                            print = print + "'" + (double.Parse(textBox6.Text.Trim()) * 1000.0) + "','" + (double.Parse(textBox7.Text.Trim()) * 1000.0) + "','" + num + "','" + liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + (double.Parse(textBox8.Text) * 1000.0) + "','0','0','" + maozhongsibangl.Text + "','','" + maozhongshijianl.Text.Trim() + "','" + maozhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(textBox9.Text) + "','" + str7 + "','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000.0) + "','" + comboBox1.Text.Trim() + "','" + textBox5.Text.Trim() + "','0','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + ycxinxi + "')";
+                                            print = print + p(double.Parse(textBox6.Text.Trim()) * 1000.0) + "," + p(double.Parse(textBox7.Text.Trim()) * 1000.0) + "," + p(num) + "," + p(liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(textBox8.Text) * 1000.0) + ",'0','0'," + p(maozhongsibangl.Text) + ",''," + p(maozhongshijianl.Text.Trim()) + "," + p(maozhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(textBox9.Text)) + "," + p(str7) + "," + p(zhongliang) + "," + p(double.Parse(shijikouliang.Trim()) * 1000.0) + "," + p(comboBox1.Text.Trim()) + "," + p(textBox5.Text.Trim()) + ",'0'," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + "," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(ycxinxi) + ")";
                                         }
-                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print);
+                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print, canshu.ToArray());
                                         zidongzhuangtai();
                                     }
                                     else if (Form1denglu.main.chongfu == "2")
@@ -1094,10 +1103,10 @@ namespace JALBELIO
                                     }
                                     else if (Form1denglu.main.chongfu == "3")
                                     {
-                                        string sqlQuery = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "'and wancheng='0' ";
+                                        string sqlQuery = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao=@p0 and wancheng='0' ";
                                         try
                                         {
-                                            foreach (DataRow row3 in AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sqlQuery).Rows)
+                                            foreach (DataRow row3 in AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sqlQuery, chehaoBox.Text.Trim() + textBox3.Text.Trim()).Rows)
                                             {
                                                 liushuihaol.Text = row3[0].ToString();
                                                 zidingliushui.Text = row3[1].ToString();
@@ -1114,25 +1123,26 @@ namespace JALBELIO
                                                 }
                                             }
                                             string str9 = "毛重" + DateTime.Now.AddMinutes(-1.0).ToString("yyyy-MM-dd HH:mm:ss");
-                                            sqlStr = "UPDATE chengzhong set beiyongjine='" + chalv.ToString("f2") + "',tiaoma='" + tiaomacode + "',fajian1 = '" + bencicunshu + "',fajian2 = '" + leijifahuo + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',yucunliushui='" + yucunliushui + "',leixing='" + xianjinleixing.Trim() + "',jiesuan='_',bei3='" + comboBox7.Text.Trim() + "',bei4='" + comboBox8.Text.Trim() + "',bei5='" + comboBox9.Text.Trim() + "',zidingliushui ='" + zidingliushui.Text + "',diqu = '" + Form1denglu.main.diqu + "',quhao = '" + Form1denglu.main.quhao + "',gongsi = '" + Form1denglu.main.gongsi + "',pizhongyichang = '" + pzyichang + "',yichangxinxi = '" + ycxinxi + "',";
-                                            print = sqlStr + "shuifenkouzhong='" + hetongyue + "',bei6='" + comboBox11.Text.Trim() + "',bei7='" + comboBox12.Text.Trim() + "',yunfeidanjia='" + double.Parse(textBox37.Text.Trim()) + "',yingjieyunfei='" + double.Parse(textBox48.Text.Trim()) + "',yunfeijine='" + double.Parse(textBox39.Text.Trim()) + "',yunfeidaxie='" + str9 + "',kouyunfei='" + double.Parse(textBox41.Text.Trim()) + "',kouhuokuan='" + double.Parse(textBox43.Text.Trim()) + "',";
+                                            canshu.Clear();
+                                            sqlStr = "UPDATE chengzhong set beiyongjine=" + p(chalv.ToString("f2")) + ",tiaoma=" + p(tiaomacode) + ",fajian1 = " + p(bencicunshu) + ",fajian2 = " + p(leijifahuo) + ",tebieshu1=" + p(tebieshu1) + ",tebieshu2=" + p(tebieshu2) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",yucunliushui=" + p(yucunliushui) + ",leixing=" + p(xianjinleixing.Trim()) + ",jiesuan='_',bei3=" + p(comboBox7.Text.Trim()) + ",bei4=" + p(comboBox8.Text.Trim()) + ",bei5=" + p(comboBox9.Text.Trim()) + ",zidingliushui =" + p(zidingliushui.Text) + ",diqu = " + p(Form1denglu.main.diqu) + ",quhao = " + p(Form1denglu.main.quhao) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",pizhongyichang = " + p(pzyichang) + ",yichangxinxi = " + p(ycxinxi) + ",";
+                                            print = sqlStr + "shuifenkouzhong=" + p(hetongyue) + ",bei6=" + p(comboBox11.Text.Trim()) + ",bei7=" + p(comboBox12.Text.Trim()) + ",yunfeidanjia=" + p(double.Parse(textBox37.Text.Trim())) + ",yingjieyunfei=" + p(double.Parse(textBox48.Text.Trim())) + ",yunfeijine=" + p(double.Parse(textBox39.Text.Trim())) + ",yunfeidaxie=" + p(str9) + ",kouyunfei=" + p(double.Parse(textBox41.Text.Trim())) + ",kouhuokuan=" + p(double.Parse(textBox43.Text.Trim())) + ",";
                                             if (yuanlaiyunfei == "0")
                                             {
-                                                print = print + "fahuoyuan='" + Form1denglu.main.getzhibanliushui() + "',";
+                                                print = print + "fahuoyuan=" + p(Form1denglu.main.getzhibanliushui()) + ",";
                                             }
                                             if (Form1denglu.main.kgdun == "kg")
                                             {
-                                                print = print + "yuanfa = '" + double.Parse(textBox6.Text.Trim()) + "',sunhao = '" + double.Parse(textBox7.Text.Trim()) + "',lingkou2='" + num + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + double.Parse(textBox8.Text) + "',pizhong='0',jingzhong='0',maozhongsibang='" + maozhongsibangl.Text + "',pizhongsibang=' ',maozhongshijian='" + maozhongshijianl.Text.Trim() + "',pizhongshijian='" + maozhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong='" + double.Parse(textBox9.Text) + "',zhongliang='" + zhongliang + "',shijikouliang='" + shijikouliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + textBox5.Text.Trim() + "',shizhong='0',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong2='" + double.Parse(label39.Text.Trim()) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' where liushuihao='" + liushuihaol.Text.Trim() + "'";
+                                                print = print + "yuanfa = " + p(double.Parse(textBox6.Text.Trim())) + ",sunhao = " + p(double.Parse(textBox7.Text.Trim())) + ",lingkou2=" + p(num) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(textBox8.Text)) + ",pizhong='0',jingzhong='0',maozhongsibang=" + p(maozhongsibangl.Text) + ",pizhongsibang=' ',maozhongshijian=" + p(maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(maozhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong=" + p(double.Parse(textBox9.Text)) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(shijikouliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(textBox5.Text.Trim()) + ",shizhong='0',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " where liushuihao=" + p(liushuihaol.Text.Trim());
                                             }
                                             else if (Form1denglu.main.gongshikouzhong == "相加")
                                             {
-                                                print = print + "yuanfa = '" + (double.Parse(textBox6.Text.Trim()) * 1000.0) + "',sunhao = '" + (double.Parse(textBox7.Text.Trim()) * 1000.0) + "',lingkou2='" + num + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + (double.Parse(textBox8.Text) * 1000.0) + "',pizhong='0',jingzhong='0',maozhongsibang='" + maozhongsibangl.Text + "',pizhongsibang=' ',maozhongshijian='" + maozhongshijianl.Text.Trim() + "',pizhongshijian='" + maozhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong='" + double.Parse(textBox9.Text) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000.0) + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + (double.Parse(textBox5.Text.Trim()) * 1000.0) + "',shizhong='0',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong2='" + double.Parse(label39.Text.Trim()) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' where liushuihao='" + liushuihaol.Text.Trim() + "'";
+                                                print = print + "yuanfa = " + p(double.Parse(textBox6.Text.Trim()) * 1000.0) + ",sunhao = " + p(double.Parse(textBox7.Text.Trim()) * 1000.0) + ",lingkou2=" + p(num) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(textBox8.Text) * 1000.0) + ",pizhong='0',jingzhong='0',maozhongsibang=" + p(maozhongsibangl.Text) + ",pizhongsibang=' ',maozhongshijian=" + p(maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(maozhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong=" + p(double.Parse(textBox9.Text)) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(double.Parse(shijikouliang.Trim()) * 1000.0) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(double.Parse(textBox5.Text.Trim()) * 1000.0) + ",shizhong='0',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " where liushuihao=" + p(liushuihaol.Text.Trim());
                                             }
                                             else
                                             {
-                                                print = print + "yuanfa = '" + (double.Parse(textBox6.Text.Trim()) * 1000.0) + "',sunhao = '" + (double.Parse(textBox7.Text.Trim()) * 1000.0) + "',lingkou2='" + num + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + (double.Parse(textBox8.Text) * 1000.0) + "',pizhong='0',jingzhong='0',maozhongsibang='" + maozhongsibangl.Text + "',pizhongsibang=' ',maozhongshijian='" + maozhongshijianl.Text.Trim() + "',pizhongshijian='" + maozhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong='" + double.Parse(textBox9.Text) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000.0) + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + textBox5.Text.Trim() + "',shizhong='0',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong2='" + double.Parse(label39.Text.Trim()) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' where liushuihao='" + liushuihaol.Text.Trim() + "'";
+                                                print = print + "yuanfa = " + p(double.Parse(textBox6.Text.Trim()) * 1000.0) + ",sunhao = " + p(double.Parse(textBox7.Text.Trim()) * 1000.0) + ",lingkou2=" + p(num) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(textBox8.Text) * 1000.0) + ",pizhong='0',jingzhong='0',maozhongsibang=" + p(maozhongsibangl.Text) + ",pizhongsibang=' ',maozhongshijian=" + p(maozhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(maozhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong=" + p(double.Parse(textBox9.Text)) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(double.Parse(shijikouliang.Trim()) * 1000.0) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(textBox5.Text.Trim()) + ",shizhong='0',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " where liushuihao=" + p(liushuihaol.Text.Trim());
                                             }
-                                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print);
+                                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print, canshu.ToArray());
                                         }
                                         catch
                                         {
@@ -1226,19 +1236,20 @@ namespace JALBELIO
                                     }
                                     Form1denglu.main.taoda = "0";
                                     double num9 = dayincishu + 1.0;
-                                    sqlStr = "UPDATE emp set tiaoma='" + tiaomacode + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + jinxiaoneil.Text.Trim() + "',leixing='" + xianjinleixing.Trim() + "',jiesuan=' ',bei3='" + comboBox7.Text.Trim() + "',bei4='" + comboBox8.Text.Trim() + "',bei5='" + comboBox9.Text.Trim() + "',";
+                                    canshu.Clear();
+                                    sqlStr = "UPDATE emp set tiaoma=" + p(tiaomacode) + ",tebieshu1=" + p(tebieshu1) + ",tebieshu2=" + p(tebieshu2) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(jinxiaoneil.Text.Trim()) + ",leixing=" + p(xianjinleixing.Trim()) + ",jiesuan=' ',bei3=" + p(comboBox7.Text.Trim()) + ",bei4=" + p(comboBox8.Text.Trim()) + ",bei5=" + p(comboBox9.Text.Trim()) + ",";
                                     sqlStr = sqlStr + "fujian1=' ',fujian2=' ',fujian3=' ',fujian4=' ',fujian5=' ',fujian6=' ',";
-                                    sqlStr = sqlStr + "bangfeiname='" + Form1denglu.main.bangfeiname + "',danweiname='" + Form1denglu.main.danweiname + "',dianhua='" + Form1denglu.main.dianhua + "',dibuwenzi='" + Form1denglu.main.dibuwenzi + "',jianbang='" + Form1denglu.main.jianbang + "',baoguan='" + Form1denglu.main.baoguan + "',siji='" + Form1denglu.main.siji + "',yilian='" + Form1denglu.main.yilian + "',erlian='" + Form1denglu.main.erlian + "',sanlian='" + Form1denglu.main.sanlian + "',silian='" + Form1denglu.main.silian + "',wulian='" + Form1denglu.main.wulian + "',";
-                                    sqlStr = sqlStr + "bei6='" + comboBox11.Text.Trim() + "',bei7='" + comboBox12.Text.Trim() + "',";
+                                    sqlStr = sqlStr + "bangfeiname=" + p(Form1denglu.main.bangfeiname) + ",danweiname=" + p(Form1denglu.main.danweiname) + ",dianhua=" + p(Form1denglu.main.dianhua) + ",dibuwenzi=" + p(Form1denglu.main.dibuwenzi) + ",jianbang=" + p(Form1denglu.main.jianbang) + ",baoguan=" + p(Form1denglu.main.baoguan) + ",siji=" + p(Form1denglu.main.siji) + ",yilian=" + p(Form1denglu.main.yilian) + ",erlian=" + p(Form1denglu.main.erlian) + ",sanlian=" + p(Form1denglu.main.sanlian) + ",silian=" + p(Form1denglu.main.silian) + ",wulian=" + p(Form1denglu.main.wulian) + ",";
+                                    sqlStr = sqlStr + "bei6=" + p(comboBox11.Text.Trim()) + ",bei7=" + p(comboBox12.Text.Trim()) + ",";
                                     if (Form1denglu.main.gongshikouzhong.Trim() == "相乘")
                                     {
-                                        sqlStr = sqlStr + "kouliangname = '" + comboBox1.Text + "',";
+                                        sqlStr = sqlStr + "kouliangname = " + p(comboBox1.Text) + ",";
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "kouliangname = '" + Form1denglu.main.kouliangname + "',";
+                                        sqlStr = sqlStr + "kouliangname = " + p(Form1denglu.main.kouliangname) + ",";
                                     }
-                                    sqlStr = sqlStr + "zidingliushui ='" + zidingliushui.Text + "',diqu = '" + Form1denglu.main.diqu + "',quhao = '" + Form1denglu.main.quhao + "',gongsi = '" + Form1denglu.main.gongsi + "',yichangxinxi = '" + ycxinxi + "',";
+                                    sqlStr = sqlStr + "zidingliushui =" + p(zidingliushui.Text) + ",diqu = " + p(Form1denglu.main.diqu) + ",quhao = " + p(Form1denglu.main.quhao) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",yichangxinxi = " + p(ycxinxi) + ",";
                                     try
                                     {
                                         if (bencicunshu == 0.0)
@@ -1247,7 +1258,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "fajian1='" + bencicunshu.ToString() + "',";
+                                            sqlStr = sqlStr + "fajian1=" + p(bencicunshu.ToString()) + ",";
                                         }
                                         if (leijifahuo == 0.0)
                                         {
@@ -1255,7 +1266,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "fajian2='" + leijifahuo.ToString() + "',";
+                                            sqlStr = sqlStr + "fajian2=" + p(leijifahuo.ToString()) + ",";
                                         }
                                         if ((textBox6.Text.Trim().Length == 0) || (textBox6.Text.Trim() == "0"))
                                         {
@@ -1263,7 +1274,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "yuanfa='" + textBox6.Text + "',";
+                                            sqlStr = sqlStr + "yuanfa=" + p(textBox6.Text) + ",";
                                         }
                                         if ((textBox37.Text.Trim().Length == 0) || (textBox37.Text.Trim() == "0"))
                                         {
@@ -1271,7 +1282,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "yunfeidanjia='" + textBox37.Text.Trim() + "',";
+                                            sqlStr = sqlStr + "yunfeidanjia=" + p(textBox37.Text.Trim()) + ",";
                                         }
                                         if ((textBox48.Text.Trim().Length == 0) || (textBox48.Text.Trim() == "0"))
                                         {
@@ -1279,7 +1290,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "yingjieyunfei='" + textBox48.Text.Trim() + "',";
+                                            sqlStr = sqlStr + "yingjieyunfei=" + p(textBox48.Text.Trim()) + ",";
                                         }
                                         if ((textBox39.Text.Trim().Length == 0) || (textBox39.Text.Trim() == "0"))
                                         {
@@ -1287,7 +1298,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "yunfeijine='" + textBox39.Text.Trim() + "',yunfeidaxie='" + JinDaxie.ConvertSum(textBox39.Text.Trim()) + "',";
+                                            sqlStr = sqlStr + "yunfeijine=" + p(textBox39.Text.Trim()) + ",yunfeidaxie=" + p(JinDaxie.ConvertSum(textBox39.Text.Trim())) + ",";
                                         }
                                         if ((textBox41.Text.Trim().Length == 0) || (textBox41.Text.Trim() == "0"))
                                         {
@@ -1295,7 +1306,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "kouyunfei='" + textBox41.Text.Trim() + "',";
+                                            sqlStr = sqlStr + "kouyunfei=" + p(textBox41.Text.Trim()) + ",";
                                         }
                                         if (hetongyue == 0.0)
                                         {
@@ -1303,7 +1314,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "hetongyue='" + hetongyue + "',";
+                                            sqlStr = sqlStr + "hetongyue=" + p(hetongyue) + ",";
                                         }
                                         if ((textBox7.Text.Trim().Length == 0) || (textBox7.Text.Trim() == "0"))
                                         {
@@ -1311,7 +1322,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "sunhao='" + textBox7.Text + "',";
+                                            sqlStr = sqlStr + "sunhao=" + p(textBox7.Text) + ",";
                                         }
                                         if ((yucunliushui.Length > 2) && (Form1denglu.main.erhao == "44"))
                                         {
@@ -1325,7 +1336,7 @@ namespace JALBELIO
                                             }
                                             else
                                             {
-                                                sqlStr = sqlStr + "danjia='" + textBox4.Text + "',";
+                                                sqlStr = sqlStr + "danjia=" + p(textBox4.Text) + ",";
                                             }
                                             if ((textBox43.Text.Trim().Length == 0) || (textBox43.Text.Trim() == "0"))
                                             {
@@ -1333,7 +1344,7 @@ namespace JALBELIO
                                             }
                                             else
                                             {
-                                                sqlStr = sqlStr + "kouhuokuan='" + textBox43.Text.Trim() + "',";
+                                                sqlStr = sqlStr + "kouhuokuan=" + p(textBox43.Text.Trim()) + ",";
                                             }
                                             if ((textBox9.Text.Trim().Length == 0) || (textBox9.Text.Trim() == "0"))
                                             {
@@ -1341,7 +1352,7 @@ namespace JALBELIO
                                             }
                                             else
                                             {
-                                                sqlStr = sqlStr + "jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',feiyong='" + textBox9.Text + "',";
+                                                sqlStr = sqlStr + "jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",feiyong=" + p(textBox9.Text) + ",";
                                             }
                                             if ((label39.Text.Trim().Length == 0) || (label39.Text.Trim() == "0"))
                                             {
@@ -1349,7 +1360,7 @@ namespace JALBELIO
                                             }
                                             else
                                             {
-                                                sqlStr = sqlStr + "feiyong2='" + label39.Text.Trim() + "',";
+                                                sqlStr = sqlStr + "feiyong2=" + p(label39.Text.Trim()) + ",";
                                             }
                                         }
                                         if ((textBox2.Text.Trim().Length == 0) || (textBox2.Text.Trim() == "0"))
@@ -1358,7 +1369,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "lingkou2='" + textBox2.Text + "',";
+                                            sqlStr = sqlStr + "lingkou2=" + p(textBox2.Text) + ",";
                                         }
                                         if ((textBox11.Text.Trim().Length == 0) || (textBox11.Text.Trim() == "0"))
                                         {
@@ -1366,7 +1377,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "zhefangxishu='" + textBox11.Text + "',";
+                                            sqlStr = sqlStr + "zhefangxishu=" + p(textBox11.Text) + ",";
                                         }
                                         if ((textBox12.Text.Trim().Length == 0) || (textBox12.Text.Trim() == "0"))
                                         {
@@ -1374,7 +1385,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "fangliang='" + textBox12.Text + "',";
+                                            sqlStr = sqlStr + "fangliang=" + p(textBox12.Text) + ",";
                                         }
                                         if ((textBox1.Text.Trim().Length == 0) || (textBox1.Text.Trim() == "0"))
                                         {
@@ -1382,7 +1393,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "pizhong='" + textBox1.Text + "',";
+                                            sqlStr = sqlStr + "pizhong=" + p(textBox1.Text) + ",";
                                         }
                                         if ((label23.Text.Trim().Length == 0) || (label23.Text.Trim() == "0"))
                                         {
@@ -1390,7 +1401,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "jingzhong='" + label23.Text + "',daxie='" + label25.Text.Trim() + "',";
+                                            sqlStr = sqlStr + "jingzhong=" + p(label23.Text) + ",daxie=" + p(label25.Text.Trim()) + ",";
                                         }
                                         if ((textBox8.Text.Trim().Length == 0) || (textBox8.Text.Trim() == "0"))
                                         {
@@ -1398,7 +1409,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "maozhong='" + textBox8.Text + "',";
+                                            sqlStr = sqlStr + "maozhong=" + p(textBox8.Text) + ",";
                                         }
                                         if ((textBox5.Text.Trim().Length == 0) || (textBox5.Text.Trim() == "0"))
                                         {
@@ -1406,7 +1417,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "lingkou='" + textBox5.Text.Trim() + "',";
+                                            sqlStr = sqlStr + "lingkou=" + p(textBox5.Text.Trim()) + ",";
                                         }
                                         if (shijikouliang == "0")
                                         {
@@ -1414,7 +1425,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "shijikouliang='" + shijikouliang + "',";
+                                            sqlStr = sqlStr + "shijikouliang=" + p(shijikouliang) + ",";
                                         }
                                         if ((label38.Text.Trim().Length == 0) || (label38.Text.Trim() == "0"))
                                         {
@@ -1422,7 +1433,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "shizhong='" + label38.Text + "',";
+                                            sqlStr = sqlStr + "shizhong=" + p(label38.Text) + ",";
                                         }
                                     }
                                     catch
@@ -1430,7 +1441,7 @@ namespace JALBELIO
                                     }
                                     if (Form1denglu.main.liushuiguize == "chazhang")
                                     {
-                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + chazhangliushui.Text.Trim() + "',";
+                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(chazhangliushui.Text.Trim()) + ",";
                                     }
                                     else if (Form1denglu.main.suodingmaopi == "0")
                                     {
@@ -1438,44 +1449,44 @@ namespace JALBELIO
                                         {
                                             if (Form1denglu.main.liushuiguize == "riqi")
                                             {
-                                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + liushuihaol.Text.Substring(kongge(liushuihaol.Text)) + "',";
+                                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(liushuihaol.Text.Substring(kongge(liushuihaol.Text))) + ",";
                                             }
                                             else
                                             {
-                                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + zidingliushui.Text.Substring(kongge(zidingliushui.Text)) + "',";
+                                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(zidingliushui.Text.Substring(kongge(zidingliushui.Text))) + ",";
                                             }
                                         }
                                         else if (Form1denglu.main.liushuiguize == "riqi")
                                         {
-                                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + liushuihaol.Text + "',";
+                                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(liushuihaol.Text) + ",";
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + zidingliushui.Text + "',";
+                                            sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(zidingliushui.Text) + ",";
                                         }
                                     }
                                     else if (Form1denglu.main.liushuiyangshi == "1")
                                     {
-                                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                                     }
                                     else if (Form1denglu.main.liushuiyangshi == "3")
                                     {
-                                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                                        sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + jinxiaoneil.Text + "',";
+                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(jinxiaoneil.Text) + ",";
                                     }
-                                    print = sqlStr + "dayincishu='" + num9 + "',kgdun='" + Form1denglu.main.kgdun + "',chehao='" + text.Trim() + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',bilishoufei='" + Form1denglu.main.bilishoufei + "',maozhongsibang='" + maozhongsibangl.Text + "',pizhongsibang=' ',maozhongshijian='" + maozhongshijianl.Text.Trim() + "',pizhongshijian=' ',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',gongsiname='" + Form1denglu.main.gongsiname + "',zhongliang='" + zhongliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "'";
+                                    print = sqlStr + "dayincishu=" + p(num9) + ",kgdun=" + p(Form1denglu.main.kgdun) + ",chehao=" + p(text.Trim()) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",bilishoufei=" + p(Form1denglu.main.bilishoufei) + ",maozhongsibang=" + p(maozhongsibangl.Text) + ",pizhongsibang=' ',maozhongshijian=" + p(maozhongshijianl.Text.Trim()) + ",pizhongshijian=' ',riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",gongsiname=" + p(Form1denglu.main.gongsiname) + ",zhongliang=" + p(zhongliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim());
                                     try
                                     {
                                         if (maozhongshijianl.Text.Trim().Length == 0)
                                         {
-                                            print = print + ",chuchangshijian=' ',ruchangshijian='" + pizhongshijianl.Text.Trim() + "'";
+                                            print = print + ",chuchangshijian=' ',ruchangshijian=" + p(pizhongshijianl.Text.Trim());
                                         }
                                         else if (pizhongshijianl.Text.Trim().Length == 0)
                                         {
-                                            print = print + ",chuchangshijian=' ',ruchangshijian='" + maozhongshijianl.Text.Trim() + "'";
+                                            print = print + ",chuchangshijian=' ',ruchangshijian=" + p(maozhongshijianl.Text.Trim());
                                         }
                                         else
                                         {
@@ -1483,19 +1494,19 @@ namespace JALBELIO
                                             DateTime time3 = DateTime.Parse(pizhongshijianl.Text.Trim());
                                             if (time2 > time3)
                                             {
-                                                print = print + ",chuchangshijian='" + maozhongshijianl.Text.Trim() + "',ruchangshijian='" + pizhongshijianl.Text.Trim() + "'";
+                                                print = print + ",chuchangshijian=" + p(maozhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(pizhongshijianl.Text.Trim());
                                             }
                                             else
                                             {
-                                                print = print + ",chuchangshijian='" + pizhongshijianl.Text.Trim() + "',ruchangshijian='" + maozhongshijianl.Text.Trim() + "'";
+                                                print = print + ",chuchangshijian=" + p(pizhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(maozhongshijianl.Text.Trim());
                                             }
                                         }
                                     }
                                     catch
                                     {
                                     }
-                                    print = print + ",bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text.Trim() + "'";
-                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, print);
+                                    print = print + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text.Trim());
+                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, print, canshu.ToArray());
                                     Form1denglu.main.maozhs.Remove(textBox3.Text.Trim());
                                     Form1denglu.main.maozhs.Add(textBox3.Text.Trim());
                                     Form1denglu.main.maopibangfei = "mao";
@@ -1572,6 +1583,7 @@ namespace JALBELIO
                                 }
                                 if ((str16.Trim().Length == 0) || str16.Contains("车辆"))
                                 {
+                                    canshu.Clear();
                                     print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei6,bei7,yunfeidanjia,yingjieyunfei,yunfeijine,yunfeidaxie,kouyunfei,kouhuokuan,jiesuan,bei3,bei4,bei5,shuifenkouzhong,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan,feiyong,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi)";
                                     chanshengliushuihao();
                                     if (textBox5.Text.Trim().Length == 0)
@@ -1593,30 +1605,30 @@ namespace JALBELIO
                                             text2 = "1";
                                         }
                                     }
-                                    print = print + "values('" + str2 + "','" + tiaomacode + "','" + bencicunshu + "','" + leijifahuo + "','" + tebieshu1 + "','" + tebieshu2 + "','" + chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "',";
-                                    print = print + "'" + yucunliushui + "','" + jinxiaoneil.Text.Trim() + "','" + xianjinleixing.Trim() + "','" + comboBox11.Text.Trim() + "','" + comboBox12.Text.Trim() + "','" + double.Parse(textBox37.Text.Trim()) + "','" + double.Parse(textBox48.Text.Trim()) + "','" + double.Parse(textBox39.Text.Trim()) + "','" + Form1denglu.main.shijianqidian + "','" + double.Parse(textBox41.Text.Trim()) + "','" + double.Parse(textBox43.Text.Trim()) + "','_','" + comboBox7.Text.Trim() + "','" + comboBox8.Text.Trim() + "','" + comboBox9.Text.Trim() + "','" + hetongyue + "',";
+                                    print = print + "values(" + p(str2) + "," + p(tiaomacode) + "," + p(bencicunshu) + "," + p(leijifahuo) + "," + p(tebieshu1) + "," + p(tebieshu2) + "," + p(chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",";
+                                    print = print + p(yucunliushui) + "," + p(jinxiaoneil.Text.Trim()) + "," + p(xianjinleixing.Trim()) + "," + p(comboBox11.Text.Trim()) + "," + p(comboBox12.Text.Trim()) + "," + p(double.Parse(textBox37.Text.Trim())) + "," + p(double.Parse(textBox48.Text.Trim())) + "," + p(double.Parse(textBox39.Text.Trim())) + "," + p(Form1denglu.main.shijianqidian) + "," + p(double.Parse(textBox41.Text.Trim())) + "," + p(double.Parse(textBox43.Text.Trim())) + ",'_'," + p(comboBox7.Text.Trim()) + "," + p(comboBox8.Text.Trim()) + "," + p(comboBox9.Text.Trim()) + "," + p(hetongyue) + ",";
                                     if (Form1denglu.main.kgdun == "kg")
                                     {
-                                        print = print + "'" + double.Parse(textBox6.Text.Trim()) + "','" + double.Parse(textBox7.Text.Trim()) + "','" + num + "','" + liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + double.Parse(textBox1.Text) + "','0','','" + pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + zhongliang + "','" + shijikouliang + "','" + comboBox1.Text.Trim() + "','" + textBox5.Text.Trim() + "','0','" + text2 + "','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                                        print = print + p(double.Parse(textBox6.Text.Trim())) + "," + p(double.Parse(textBox7.Text.Trim())) + "," + p(num) + "," + p(liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(textBox1.Text)) + ",'0',''," + p(pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(zhongliang) + "," + p(shijikouliang) + "," + p(comboBox1.Text.Trim()) + "," + p(textBox5.Text.Trim()) + ",'0'," + p(text2) + "," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                                     }
                                     else if (Form1denglu.main.gongshikouzhong == "相加")
                                     {
-                                        print = print + "'" + (double.Parse(textBox6.Text.Trim()) * 1000.0) + "','" + (double.Parse(textBox7.Text.Trim()) * 1000.0) + "','" + num + "','" + liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + (double.Parse(textBox1.Text) * 1000.0) + "','0','','" + pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000.0) + "','" + comboBox1.Text.Trim() + "','" + (double.Parse(textBox5.Text.Trim()) * 1000.0) + "','0','" + text2 + "','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                                        print = print + p(double.Parse(textBox6.Text.Trim()) * 1000.0) + "," + p(double.Parse(textBox7.Text.Trim()) * 1000.0) + "," + p(num) + "," + p(liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(textBox1.Text) * 1000.0) + ",'0',''," + p(pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(zhongliang) + "," + p(double.Parse(shijikouliang.Trim()) * 1000.0) + "," + p(comboBox1.Text.Trim()) + "," + p(double.Parse(textBox5.Text.Trim()) * 1000.0) + ",'0'," + p(text2) + "," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                                     }
                                     else
                                     {
-                                        print = print + "'" + (double.Parse(textBox6.Text.Trim()) * 1000.0) + "','" + (double.Parse(textBox7.Text.Trim()) * 1000.0) + "','" + num + "','" + liushuihaol.Text.Trim() + "','" + text.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + (double.Parse(textBox1.Text) * 1000.0) + "','0','','" + pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000.0) + "','" + comboBox1.Text.Trim() + "','" + textBox5.Text.Trim() + "','0','" + text2 + "','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox9.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                                        print = print + p(double.Parse(textBox6.Text.Trim()) * 1000.0) + "," + p(double.Parse(textBox7.Text.Trim()) * 1000.0) + "," + p(num) + "," + p(liushuihaol.Text.Trim()) + "," + p(text.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(textBox1.Text) * 1000.0) + ",'0',''," + p(pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(zhongliang) + "," + p(double.Parse(shijikouliang.Trim()) * 1000.0) + "," + p(comboBox1.Text.Trim()) + "," + p(textBox5.Text.Trim()) + ",'0'," + p(text2) + "," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox9.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                                     }
                                     if ((Form1denglu.main.zongzhongshoufei == "1") && ((Form1denglu.main.qiyongdanjia != "0") || (Form1denglu.main.kaiqishoufei != "0")))
                                     {
                                         Form1denglu.main.shimaoshipi = "pishoufei";
-                                        print = print + ",'0','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + ycxinxi + "')";
+                                        print = print + ",'0'," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(ycxinxi) + ")";
                                     }
                                     else
                                     {
-                                        print = print + ",'" + double.Parse(textBox9.Text) + "','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + ycxinxi + "')";
+                                        print = print + "," + p(double.Parse(textBox9.Text)) + "," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(ycxinxi) + ")";
                                     }
-                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print);
+                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print, canshu.ToArray());
                                     buchongpaishe();
                                     if (Form1denglu.main.shipin == "1")
                                     {
@@ -1679,20 +1691,21 @@ namespace JALBELIO
                                         jinxiaoneil.Text = str16;
                                         Form1denglu.main.zhuatupian("pi", liushuihaol.Text, chehaoBox.Text.Trim() + textBox3.Text.Trim(), textBox1.Text, jinxiaoneil.Text);
                                         Form1denglu.main.maopibangfei = "pi";
-                                        sqlStr = "UPDATE chechehao set diqu = '" + Form1denglu.main.diqu + "',gongsi = '" + Form1denglu.main.gongsi + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',guige='" + comboBox4.Text.Trim() + "',bei1='" + comboBox5.Text.Trim() + "',bei2='" + comboBox6.Text.Trim() + "',bei3='" + comboBox7.Text.Trim() + "',";
+                                        canshu.Clear();
+                                        sqlStr = "UPDATE chechehao set diqu = " + p(Form1denglu.main.diqu) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",guige=" + p(comboBox4.Text.Trim()) + ",bei1=" + p(comboBox5.Text.Trim()) + ",bei2=" + p(comboBox6.Text.Trim()) + ",bei3=" + p(comboBox7.Text.Trim()) + ",";
                                         if (Form1denglu.main.kgdun == "kg")
                                         {
-                                            sqlStr = sqlStr + "pizhong='" + double.Parse(textBox1.Text.Trim()) + "',";
+                                            sqlStr = sqlStr + "pizhong=" + p(double.Parse(textBox1.Text.Trim())) + ",";
                                         }
                                         else
                                         {
-                                            sqlStr = sqlStr + "pizhong='" + (double.Parse(textBox1.Text.Trim()) * 1000.0) + "',";
+                                            sqlStr = sqlStr + "pizhong=" + p(double.Parse(textBox1.Text.Trim()) * 1000.0) + ",";
                                         }
-                                        print = sqlStr + "pizhongsibang='" + Form1denglu.main.name + "',pizhongshijian='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' ";
-                                        print = print + " where liushuihao='" + str16 + "'";
+                                        print = sqlStr + "pizhongsibang=" + p(Form1denglu.main.name) + ",pizhongshijian=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + " ";
+                                        print = print + " where liushuihao=" + p(str16);
                                         try
                                         {
-                                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print);
+                                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print, canshu.ToArray());
                                             buchongpaishe();
                                             textBox6.ReadOnly = true;
                                             textBox7.ReadOnly = true;
@@ -1812,10 +1825,10 @@ namespace JALBELIO
                             }
                             else if (Form1denglu.main.chongfu == "3")
                             {
-                                string sqlQuery = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "'and wancheng='2' ";
+                                string sqlQuery = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao=@p0 and wancheng='2' ";
                                 try
                                 {
-                                    DataTable table6 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sqlQuery);
+                                    DataTable table6 = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sqlQuery, chehaoBox.Text.Trim() + textBox3.Text.Trim());
                                     string str18;
                                     foreach (DataRow row6 in table6.Rows)
                                     {
@@ -1834,27 +1847,28 @@ namespace JALBELIO
                                         jinxiaoneil.Text = row6[2].ToString();
                                     }
                                     str18 = "皮重" + DateTime.Now.AddMinutes(-1.0).ToString("yyyy-MM-dd HH:mm:ss");
-                                    sqlStr = "UPDATE chengzhong set beiyongjine='" + chalv.ToString("f2") + "',tiaoma='" + tiaomacode + "',fajian1 = '" + bencicunshu + "',fajian2 = '" + leijifahuo + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',yucunliushui='" + yucunliushui + "',leixing='" + xianjinleixing.Trim() + "',jiesuan='_',bei3='" + comboBox7.Text.Trim() + "',bei4='" + comboBox8.Text.Trim() + "',bei5='" + comboBox9.Text.Trim() + "',zidingliushui ='" + zidingliushui.Text + "',diqu = '" + Form1denglu.main.diqu + "',quhao = '" + Form1denglu.main.quhao + "',gongsi = '" + Form1denglu.main.gongsi + "',pizhongyichang = '" + pzyichang + "',yichangxinxi = '" + ycxinxi + "',";
+                                    canshu.Clear();
+                                    sqlStr = "UPDATE chengzhong set beiyongjine=" + p(chalv.ToString("f2")) + ",tiaoma=" + p(tiaomacode) + ",fajian1 = " + p(bencicunshu) + ",fajian2 = " + p(leijifahuo) + ",tebieshu1=" + p(tebieshu1) + ",tebieshu2=" + p(tebieshu2) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",yucunliushui=" + p(yucunliushui) + ",leixing=" + p(xianjinleixing.Trim()) + ",jiesuan='_',bei3=" + p(comboBox7.Text.Trim()) + ",bei4=" + p(comboBox8.Text.Trim()) + ",bei5=" + p(comboBox9.Text.Trim()) + ",zidingliushui =" + p(zidingliushui.Text) + ",diqu = " + p(Form1denglu.main.diqu) + ",quhao = " + p(Form1denglu.main.quhao) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",pizhongyichang = " + p(pzyichang) + ",yichangxinxi = " + p(ycxinxi) + ",";
                                     if (yuanlaiyunfei == "0")
                                     {
-                                        sqlStr = sqlStr + "fahuoyuan = '" + Form1denglu.main.getzhibanliushui() + "',";
+                                        sqlStr = sqlStr + "fahuoyuan = " + p(Form1denglu.main.getzhibanliushui()) + ",";
                                     }
-                                    print = sqlStr + "shuifenkouzhong='" + hetongyue + "',bei6='" + comboBox11.Text.Trim() + "',bei7='" + comboBox12.Text.Trim() + "',yunfeidanjia='" + double.Parse(textBox37.Text.Trim()) + "',yingjieyunfei='" + double.Parse(textBox48.Text.Trim()) + "',yunfeijine='" + double.Parse(textBox39.Text.Trim()) + "',yunfeidaxie='" + str18 + "',kouyunfei='" + double.Parse(textBox41.Text.Trim()) + "',kouhuokuan='" + double.Parse(textBox43.Text.Trim()) + "',";
+                                    print = sqlStr + "shuifenkouzhong=" + p(hetongyue) + ",bei6=" + p(comboBox11.Text.Trim()) + ",bei7=" + p(comboBox12.Text.Trim()) + ",yunfeidanjia=" + p(double.Parse(textBox37.Text.Trim())) + ",yingjieyunfei=" + p(double.Parse(textBox48.Text.Trim())) + ",yunfeijine=" + p(double.Parse(textBox39.Text.Trim())) + ",yunfeidaxie=" + p(str18) + ",kouyunfei=" + p(double.Parse(textBox41.Text.Trim())) + ",kouhuokuan=" + p(double.Parse(textBox43.Text.Trim())) + ",";
                                     if (Form1denglu.main.kgdun == "kg")
                                     {
-                                        print = print + "yuanfa = '" + double.Parse(textBox6.Text.Trim()) + "',sunhao = '" + double.Parse(textBox7.Text.Trim()) + "',lingkou2='" + num + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='0',pizhong='" + double.Parse(textBox1.Text) + "',jingzhong='0',maozhongsibang=' ',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian='" + pizhongshijianl.Text.Trim() + "',pizhongshijian='" + pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong2='" + double.Parse(label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + shijikouliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + textBox5.Text.Trim() + "',shizhong='0',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong='" + double.Parse(textBox9.Text) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' where liushuihao='" + liushuihaol.Text.Trim() + "'";
+                                        print = print + "yuanfa = " + p(double.Parse(textBox6.Text.Trim())) + ",sunhao = " + p(double.Parse(textBox7.Text.Trim())) + ",lingkou2=" + p(num) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong='0',pizhong=" + p(double.Parse(textBox1.Text)) + ",jingzhong='0',maozhongsibang=' ',pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=" + p(pizhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(shijikouliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(textBox5.Text.Trim()) + ",shizhong='0',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong=" + p(double.Parse(textBox9.Text)) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " where liushuihao=" + p(liushuihaol.Text.Trim());
                                     }
                                     else if (Form1denglu.main.gongshikouzhong == "相加")
                                     {
-                                        print = print + "yuanfa = '" + (double.Parse(textBox6.Text.Trim()) * 1000.0) + "',sunhao = '" + (double.Parse(textBox7.Text.Trim()) * 1000.0) + "',lingkou2='" + num + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='0',pizhong='" + (double.Parse(textBox1.Text) * 1000.0) + "',jingzhong='0',maozhongsibang=' ',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian='" + pizhongshijianl.Text.Trim() + "',pizhongshijian='" + pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong2='" + double.Parse(label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000.0) + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + (double.Parse(textBox5.Text.Trim()) * 1000.0) + "',shizhong='0',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong='" + double.Parse(textBox9.Text) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' where liushuihao='" + liushuihaol.Text.Trim() + "'";
+                                        print = print + "yuanfa = " + p(double.Parse(textBox6.Text.Trim()) * 1000.0) + ",sunhao = " + p(double.Parse(textBox7.Text.Trim()) * 1000.0) + ",lingkou2=" + p(num) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong='0',pizhong=" + p(double.Parse(textBox1.Text) * 1000.0) + ",jingzhong='0',maozhongsibang=' ',pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=" + p(pizhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(double.Parse(shijikouliang.Trim()) * 1000.0) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(double.Parse(textBox5.Text.Trim()) * 1000.0) + ",shizhong='0',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong=" + p(double.Parse(textBox9.Text)) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " where liushuihao=" + p(liushuihaol.Text.Trim());
                                     }
                                     else
                                     {
-                                        print = print + "yuanfa = '" + (double.Parse(textBox6.Text.Trim()) * 1000.0) + "',sunhao = '" + (double.Parse(textBox7.Text.Trim()) * 1000.0) + "',lingkou2='" + num + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='0',pizhong='" + (double.Parse(textBox1.Text) * 1000.0) + "',jingzhong='0',maozhongsibang=' ',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian='" + pizhongshijianl.Text.Trim() + "',pizhongshijian='" + pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong2='" + double.Parse(label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000.0) + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + textBox5.Text.Trim() + "',shizhong='0',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong='" + double.Parse(textBox9.Text) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' where liushuihao='" + liushuihaol.Text.Trim() + "'";
+                                        print = print + "yuanfa = " + p(double.Parse(textBox6.Text.Trim()) * 1000.0) + ",sunhao = " + p(double.Parse(textBox7.Text.Trim()) * 1000.0) + ",lingkou2=" + p(num) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong='0',pizhong=" + p(double.Parse(textBox1.Text) * 1000.0) + ",jingzhong='0',maozhongsibang=' ',pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=" + p(pizhongshijianl.Text.Trim()) + ",pizhongshijian=" + p(pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(double.Parse(shijikouliang.Trim()) * 1000.0) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(textBox5.Text.Trim()) + ",shizhong='0',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong=" + p(double.Parse(textBox9.Text)) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " where liushuihao=" + p(liushuihaol.Text.Trim());
                                     }
                                     try
                                     {
-                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print);
+                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print, canshu.ToArray());
                                         buchongpaishe();
                                         if (Form1denglu.main.shipin == "1")
                                         {
@@ -1948,22 +1962,23 @@ namespace JALBELIO
                                 zidongzhuangtai();
                             }
                             double num11 = dayincishu + 1.0;
-                            sqlStr = "UPDATE emp set tiaoma='" + tiaomacode + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + jinxiaoneil.Text.Trim() + "',leixing='" + xianjinleixing.Trim() + "',jiesuan=' ',bei3='" + comboBox7.Text.Trim() + "',bei4='" + comboBox8.Text.Trim() + "',bei5='" + comboBox9.Text.Trim() + "',";
+                            canshu.Clear();
+                            sqlStr = "UPDATE emp set tiaoma=" + p(tiaomacode) + ",tebieshu1=" + p(tebieshu1) + ",tebieshu2=" + p(tebieshu2) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(jinxiaoneil.Text.Trim()) + ",leixing=" + p(xianjinleixing.Trim()) + ",jiesuan=' ',bei3=" + p(comboBox7.Text.Trim()) + ",bei4=" + p(comboBox8.Text.Trim()) + ",bei5=" + p(comboBox9.Text.Trim()) + ",";
                             sqlStr = sqlStr + "fujian1='0',fujian2='0',fujian3='0',fujian4='0',fujian5='0',fujian6='0',fajian3='0',baoguanyijian=' ',";
-                            sqlStr = sqlStr + "bangfeiname='" + Form1denglu.main.bangfeiname + "',danweiname='" + Form1denglu.main.danweiname + "',dianhua='" + Form1denglu.main.dianhua + "',dibuwenzi='" + Form1denglu.main.dibuwenzi + "',jianbang='" + Form1denglu.main.jianbang + "',baoguan='" + Form1denglu.main.baoguan + "',siji='" + Form1denglu.main.siji + "',yilian='" + Form1denglu.main.yilian + "',erlian='" + Form1denglu.main.erlian + "',sanlian='" + Form1denglu.main.sanlian + "',silian='" + Form1denglu.main.silian + "',wulian='" + Form1denglu.main.wulian + "',";
-                            sqlStr = sqlStr + "bei6='" + comboBox11.Text.Trim() + "',bei7='" + comboBox12.Text.Trim() + "',";
+                            sqlStr = sqlStr + "bangfeiname=" + p(Form1denglu.main.bangfeiname) + ",danweiname=" + p(Form1denglu.main.danweiname) + ",dianhua=" + p(Form1denglu.main.dianhua) + ",dibuwenzi=" + p(Form1denglu.main.dibuwenzi) + ",jianbang=" + p(Form1denglu.main.jianbang) + ",baoguan=" + p(Form1denglu.main.baoguan) + ",siji=" + p(Form1denglu.main.siji) + ",yilian=" + p(Form1denglu.main.yilian) + ",erlian=" + p(Form1denglu.main.erlian) + ",sanlian=" + p(Form1denglu.main.sanlian) + ",silian=" + p(Form1denglu.main.silian) + ",wulian=" + p(Form1denglu.main.wulian) + ",";
+                            sqlStr = sqlStr + "bei6=" + p(comboBox11.Text.Trim()) + ",bei7=" + p(comboBox12.Text.Trim()) + ",";
                             if (Form1denglu.main.gongshikouzhong.Trim() == "相乘")
                             {
-                                sqlStr = sqlStr + "kouliangname = '" + comboBox1.Text + "',";
+                                sqlStr = sqlStr + "kouliangname = " + p(comboBox1.Text) + ",";
                             }
                             else
                             {
-                                sqlStr = sqlStr + "kouliangname = '" + Form1denglu.main.kouliangname + "',";
+                                sqlStr = sqlStr + "kouliangname = " + p(Form1denglu.main.kouliangname) + ",";
                             }
-                            sqlStr = sqlStr + "zidingliushui ='" + zidingliushui.Text + "',diqu = '" + Form1denglu.main.diqu + "',quhao = '" + Form1denglu.main.quhao + "',gongsi = '" + Form1denglu.main.gongsi + "',yichangxinxi = '" + ycxinxi + "',";
+                            sqlStr = sqlStr + "zidingliushui =" + p(zidingliushui.Text) + ",diqu = " + p(Form1denglu.main.diqu) + ",quhao = " + p(Form1denglu.main.quhao) + ",gongsi = " + p(Form1denglu.main.gongsi) + ",yichangxinxi = " + p(ycxinxi) + ",";
                             if (Form1denglu.main.liushuiguize == "chazhang")
                             {
-                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + chazhangliushui.Text.Trim() + "',";
+                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(chazhangliushui.Text.Trim()) + ",";
                             }
                             else if (Form1denglu.main.suodingmaopi == "0")
                             {
@@ -1971,33 +1986,33 @@ namespace JALBELIO
                                 {
                                     if (Form1denglu.main.liushuiguize == "riqi")
                                     {
-                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + liushuihaol.Text.Substring(kongge(liushuihaol.Text)) + "',";
+                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(liushuihaol.Text.Substring(kongge(liushuihaol.Text))) + ",";
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + zidingliushui.Text.Substring(kongge(zidingliushui.Text)) + "',";
+                                        sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(zidingliushui.Text.Substring(kongge(zidingliushui.Text))) + ",";
                                     }
                                 }
                                 else if (Form1denglu.main.liushuiguize == "riqi")
                                 {
-                                    sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + liushuihaol.Text + "',";
+                                    sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(liushuihaol.Text) + ",";
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + zidingliushui.Text + "',";
+                                    sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(zidingliushui.Text) + ",";
                                 }
                             }
                             else if (Form1denglu.main.liushuiyangshi == "1")
                             {
-                                sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                                sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                             }
                             else if (Form1denglu.main.liushuiyangshi == "3")
                             {
-                                sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                                sqlStr = sqlStr + "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                             }
                             else
                             {
-                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao='" + jinxiaoneil.Text + "',";
+                                sqlStr = sqlStr + "noduan='No:',nochang = ' ',liushuihao=" + p(jinxiaoneil.Text) + ",";
                             }
                             try
                             {
@@ -2007,7 +2022,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "fajian1='" + bencicunshu.ToString() + "',";
+                                    sqlStr = sqlStr + "fajian1=" + p(bencicunshu.ToString()) + ",";
                                 }
                                 if (leijifahuo == 0.0)
                                 {
@@ -2015,7 +2030,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "fajian2='" + leijifahuo.ToString() + "',";
+                                    sqlStr = sqlStr + "fajian2=" + p(leijifahuo.ToString()) + ",";
                                 }
                                 if ((textBox6.Text.Trim().Length == 0) || (textBox6.Text.Trim() == "0"))
                                 {
@@ -2023,7 +2038,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "yuanfa='" + textBox6.Text + "',";
+                                    sqlStr = sqlStr + "yuanfa=" + p(textBox6.Text) + ",";
                                 }
                                 if ((textBox37.Text.Trim().Length == 0) || (textBox37.Text.Trim() == "0"))
                                 {
@@ -2031,7 +2046,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "yunfeidanjia='" + textBox37.Text.Trim() + "',";
+                                    sqlStr = sqlStr + "yunfeidanjia=" + p(textBox37.Text.Trim()) + ",";
                                 }
                                 if ((textBox48.Text.Trim().Length == 0) || (textBox48.Text.Trim() == "0"))
                                 {
@@ -2039,7 +2054,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "yingjieyunfei='" + textBox48.Text.Trim() + "',";
+                                    sqlStr = sqlStr + "yingjieyunfei=" + p(textBox48.Text.Trim()) + ",";
                                 }
                                 if ((textBox39.Text.Trim().Length == 0) || (textBox39.Text.Trim() == "0"))
                                 {
@@ -2047,7 +2062,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "yunfeijine='" + textBox39.Text.Trim() + "',yunfeidaxie='" + JinDaxie.ConvertSum(textBox39.Text.Trim()) + "',";
+                                    sqlStr = sqlStr + "yunfeijine=" + p(textBox39.Text.Trim()) + ",yunfeidaxie=" + p(JinDaxie.ConvertSum(textBox39.Text.Trim())) + ",";
                                 }
                                 if ((textBox41.Text.Trim().Length == 0) || (textBox41.Text.Trim() == "0"))
                                 {
@@ -2055,7 +2070,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "kouyunfei='" + textBox41.Text.Trim() + "',";
+                                    sqlStr = sqlStr + "kouyunfei=" + p(textBox41.Text.Trim()) + ",";
                                 }
                                 if (hetongyue == 0.0)
                                 {
@@ -2063,7 +2078,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "hetongyue='" + hetongyue + "',";
+                                    sqlStr = sqlStr + "hetongyue=" + p(hetongyue) + ",";
                                 }
                                 if ((textBox7.Text.Trim().Length == 0) || (textBox7.Text.Trim() == "0"))
                                 {
@@ -2071,7 +2086,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "sunhao='" + textBox7.Text + "',";
+                                    sqlStr = sqlStr + "sunhao=" + p(textBox7.Text) + ",";
                                 }
                                 if ((yucunliushui.Length > 2) && (Form1denglu.main.erhao == "44"))
                                 {
@@ -2085,7 +2100,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "danjia='" + textBox4.Text + "',";
+                                        sqlStr = sqlStr + "danjia=" + p(textBox4.Text) + ",";
                                     }
                                     if ((textBox43.Text.Trim().Length == 0) || (textBox43.Text.Trim() == "0"))
                                     {
@@ -2093,7 +2108,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "kouhuokuan='" + textBox43.Text.Trim() + "',";
+                                        sqlStr = sqlStr + "kouhuokuan=" + p(textBox43.Text.Trim()) + ",";
                                     }
                                     if ((textBox9.Text.Trim().Length == 0) || (textBox9.Text.Trim() == "0"))
                                     {
@@ -2101,7 +2116,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "jinedaxie='" + JinDaxie.ConvertSum(textBox9.Text) + "',feiyong='" + textBox9.Text + "',";
+                                        sqlStr = sqlStr + "jinedaxie=" + p(JinDaxie.ConvertSum(textBox9.Text)) + ",feiyong=" + p(textBox9.Text) + ",";
                                     }
                                     if ((label39.Text.Trim().Length == 0) || (label39.Text.Trim() == "0"))
                                     {
@@ -2109,7 +2124,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqlStr = sqlStr + "feiyong2='" + label39.Text.Trim() + "',";
+                                        sqlStr = sqlStr + "feiyong2=" + p(label39.Text.Trim()) + ",";
                                     }
                                 }
                                 if ((textBox2.Text.Trim().Length == 0) || (textBox2.Text.Trim() == "0"))
@@ -2118,7 +2133,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "lingkou2='" + textBox2.Text + "',";
+                                    sqlStr = sqlStr + "lingkou2=" + p(textBox2.Text) + ",";
                                 }
                                 if ((textBox11.Text.Trim().Length == 0) || (textBox11.Text.Trim() == "0"))
                                 {
@@ -2126,7 +2141,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "zhefangxishu='" + textBox11.Text + "',";
+                                    sqlStr = sqlStr + "zhefangxishu=" + p(textBox11.Text) + ",";
                                 }
                                 if ((textBox12.Text.Trim().Length == 0) || (textBox12.Text.Trim() == "0"))
                                 {
@@ -2134,7 +2149,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "fangliang='" + textBox12.Text + "',";
+                                    sqlStr = sqlStr + "fangliang=" + p(textBox12.Text) + ",";
                                 }
                                 if ((textBox1.Text.Trim().Length == 0) || (textBox1.Text.Trim() == "0"))
                                 {
@@ -2142,7 +2157,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "pizhong='" + textBox1.Text + "',";
+                                    sqlStr = sqlStr + "pizhong=" + p(textBox1.Text) + ",";
                                 }
                                 if ((label23.Text.Trim().Length == 0) || (label23.Text.Trim() == "0"))
                                 {
@@ -2150,7 +2165,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "jingzhong='" + label23.Text + "',daxie='" + label25.Text.Trim() + "',";
+                                    sqlStr = sqlStr + "jingzhong=" + p(label23.Text) + ",daxie=" + p(label25.Text.Trim()) + ",";
                                 }
                                 if ((textBox8.Text.Trim().Length == 0) || (textBox8.Text.Trim() == "0"))
                                 {
@@ -2158,7 +2173,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "maozhong='" + textBox8.Text + "',";
+                                    sqlStr = sqlStr + "maozhong=" + p(textBox8.Text) + ",";
                                 }
                                 if ((textBox5.Text.Trim().Length == 0) || (textBox5.Text.Trim() == "0"))
                                 {
@@ -2166,7 +2181,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "lingkou='" + textBox5.Text.Trim() + "',";
+                                    sqlStr = sqlStr + "lingkou=" + p(textBox5.Text.Trim()) + ",";
                                 }
                                 if (shijikouliang == "0")
                                 {
@@ -2174,7 +2189,7 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "shijikouliang='" + shijikouliang + "',";
+                                    sqlStr = sqlStr + "shijikouliang=" + p(shijikouliang) + ",";
                                 }
                                 if ((label38.Text.Trim().Length == 0) || (label38.Text.Trim() == "0"))
                                 {
@@ -2182,22 +2197,22 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sqlStr = sqlStr + "shizhong='" + label38.Text + "',";
+                                    sqlStr = sqlStr + "shizhong=" + p(label38.Text) + ",";
                                 }
                             }
                             catch
                             {
                             }
-                            print = sqlStr + "dayincishu='" + num11 + "',kgdun='" + Form1denglu.main.kgdun + "',chehao='" + text.Trim() + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',bilishoufei='" + Form1denglu.main.bilishoufei + "',maozhongsibang=' ',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian=' ',pizhongshijian='" + pizhongshijianl.Text.Trim() + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',gongsiname='" + Form1denglu.main.gongsiname + "',zhongliang='" + zhongliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "'";
+                            print = sqlStr + "dayincishu=" + p(num11) + ",kgdun=" + p(Form1denglu.main.kgdun) + ",chehao=" + p(text.Trim()) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",bilishoufei=" + p(Form1denglu.main.bilishoufei) + ",maozhongsibang=' ',pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=' ',pizhongshijian=" + p(pizhongshijianl.Text.Trim()) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",gongsiname=" + p(Form1denglu.main.gongsiname) + ",zhongliang=" + p(zhongliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim());
                             try
                             {
                                 if (maozhongshijianl.Text.Trim().Length == 0)
                                 {
-                                    print = print + ",chuchangshijian=' ',ruchangshijian='" + pizhongshijianl.Text.Trim() + "'";
+                                    print = print + ",chuchangshijian=' ',ruchangshijian=" + p(pizhongshijianl.Text.Trim());
                                 }
                                 else if (pizhongshijianl.Text.Trim().Length == 0)
                                 {
-                                    print = print + ",chuchangshijian=' ',ruchangshijian='" + maozhongshijianl.Text.Trim() + "'";
+                                    print = print + ",chuchangshijian=' ',ruchangshijian=" + p(maozhongshijianl.Text.Trim());
                                 }
                                 else
                                 {
@@ -2205,19 +2220,19 @@ namespace JALBELIO
                                     DateTime time8 = DateTime.Parse(pizhongshijianl.Text.Trim());
                                     if (time7 > time8)
                                     {
-                                        print = print + ",chuchangshijian='" + maozhongshijianl.Text.Trim() + "',ruchangshijian='" + pizhongshijianl.Text.Trim() + "'";
+                                        print = print + ",chuchangshijian=" + p(maozhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(pizhongshijianl.Text.Trim());
                                     }
                                     else
                                     {
-                                        print = print + ",chuchangshijian='" + pizhongshijianl.Text.Trim() + "',ruchangshijian='" + maozhongshijianl.Text.Trim() + "'";
+                                        print = print + ",chuchangshijian=" + p(pizhongshijianl.Text.Trim()) + ",ruchangshijian=" + p(maozhongshijianl.Text.Trim());
                                     }
                                 }
                             }
                             catch
                             {
                             }
-                            print = print + ",bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
-                            AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, print);
+                            print = print + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
+                            AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, print, canshu.ToArray());
                             Form1denglu.main.pizhs.Remove(textBox3.Text.Trim());
                             Form1denglu.main.pizhs.Add(textBox3.Text.Trim());
                             Form1denglu.main.maopibangfei = "pi";
@@ -2313,19 +2328,20 @@ namespace JALBELIO
                                             textboxTxt = liushuihaol.Text;
                                         }
                                         string str27 = "皮重" + DateTime.Now.AddMinutes(-1.0).ToString("yyyy-MM-dd HH:mm:ss");
-                                        print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)values('" + str2 + "','" + tiaomacode + "',";
-                                        print = print + "'" + bencicunshu + "','" + leijifahuo + "','" + str27 + "','0','" + tebieshu1 + "','" + chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "','" + yucunliushui + "','" + textboxTxt + "','" + xianjinleixing.Trim() + "','_','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + ycxinxi + "','0','0','0','";
-                                        print = print + liushuihaol.Text + "','" + text.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0',";
+                                        canshu.Clear();
+                                        print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)values(" + p(str2) + "," + p(tiaomacode) + ",";
+                                        print = print + p(bencicunshu) + "," + p(leijifahuo) + "," + p(str27) + ",'0'," + p(tebieshu1) + "," + p(chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(yucunliushui) + "," + p(textboxTxt) + "," + p(xianjinleixing.Trim()) + ",'_'," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(ycxinxi) + ",'0','0','0',";
+                                        print = print + p(liushuihaol.Text) + "," + p(text.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0',";
                                         if (Form1denglu.main.kgdun == "kg")
                                         {
-                                            print = print + "'" + double.Parse(textBox8.Text) + "',";
+                                            print = print + p(double.Parse(textBox8.Text)) + ",";
                                         }
                                         else
                                         {
-                                            print = print + "'" + (double.Parse(textBox8.Text) * 1000.0) + "',";
+                                            print = print + p(double.Parse(textBox8.Text) * 1000.0) + ",";
                                         }
-                                        print = print + "'0','','" + pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','0','0','0',' ','0','0','2','" + textBox4.Text + "','" + comboBox5.Text + "','0','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','零','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "')";
-                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print);
+                                        print = print + "'0',''," + p(pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + ",'0','0','0',' ','0','0','2'," + p(textBox4.Text) + "," + p(comboBox5.Text) + ",'0'," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + ",'零'," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + ")";
+                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print, canshu.ToArray());
                                         System.Windows.Forms.MessageBox.Show("保存成功! 同时把本次" + Form1denglu.main.maozhongname + ":" + textBox8.Text.Trim() + " 存为下次称重用的" + Form1denglu.main.pizhongname, "保存成功!同时保存两条数据!");
                                         checkBox2.Checked = false;
                                         checkBox2.Enabled = false;
@@ -2374,18 +2390,19 @@ namespace JALBELIO
                                         textboxTxt = liushuihaol.Text;
                                     }
                                     string str28 = "毛重" + DateTime.Now.AddMinutes(-1.0).ToString("yyyy-MM-dd HH:mm:ss");
-                                    print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)values('" + str2 + "','" + tiaomacode + "','" + bencicunshu + "','" + leijifahuo + "','" + str28 + "','" + tebieshu2 + "','0','" + chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "','" + yucunliushui + "',";
-                                    print = print + "'" + textboxTxt + "','" + xianjinleixing.Trim() + "','_','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + ycxinxi + "','0','0','0','" + liushuihaol.Text + "','" + text.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "',";
+                                    canshu.Clear();
+                                    print = "INSERT INTO chengzhong(kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)values(" + p(str2) + "," + p(tiaomacode) + "," + p(bencicunshu) + "," + p(leijifahuo) + "," + p(str28) + "," + p(tebieshu2) + ",'0'," + p(chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(yucunliushui) + ",";
+                                    print = print + p(textboxTxt) + "," + p(xianjinleixing.Trim()) + ",'_'," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(ycxinxi) + ",'0','0','0'," + p(liushuihaol.Text) + "," + p(text.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",";
                                     if (Form1denglu.main.kgdun == "kg")
                                     {
-                                        print = print + "'" + double.Parse(textBox1.Text) + "',";
+                                        print = print + p(double.Parse(textBox1.Text)) + ",";
                                     }
                                     else
                                     {
-                                        print = print + "'" + (double.Parse(textBox1.Text) * 1000.0) + "',";
+                                        print = print + p(double.Parse(textBox1.Text) * 1000.0) + ",";
                                     }
-                                    print = print + "'0','0','" + maozhongsibangl.Text + "','','" + maozhongshijianl.Text.Trim() + "','" + maozhongshijianl.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','0','0','0',' ','0','0','0','" + textBox4.Text + "','" + comboBox5.Text + "','0','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','零','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "')";
-                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print);
+                                    print = print + "'0','0'," + p(maozhongsibangl.Text) + ",''," + p(maozhongshijianl.Text.Trim()) + "," + p(maozhongshijianl.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + ",'0','0','0',' ','0','0','0'," + p(textBox4.Text) + "," + p(comboBox5.Text) + ",'0'," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + ",'零'," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + ")";
+                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, print, canshu.ToArray());
                                     System.Windows.Forms.MessageBox.Show("保存成功!  同时把本次" + Form1denglu.main.pizhongname + ":" + textBox1.Text.Trim() + " 存为下次称重用的" + Form1denglu.main.maozhongname, "保存成功!  同时保存两条数据!");
                                 }
                             }
@@ -2426,8 +2443,8 @@ namespace JALBELIO
                 {
                     if (Form1denglu.main.qiyongxp == "2")
                     {
-                        sqlStr = "UPDATE yuzhuang set beiyong3 = 1 where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "' and beiyong3 = 0";
-                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlStr);
+                        sqlStr = "UPDATE yuzhuang set beiyong3 = 1 where chehao=@p0 and beiyong3 = 0";
+                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlStr, chehaoBox.Text.Trim() + textBox3.Text.Trim());
                         Form1denglu.main.pizhs.Remove(textBox3.Text.Trim());
                     }
                 }

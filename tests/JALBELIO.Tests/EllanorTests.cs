@@ -459,6 +459,27 @@ namespace JALBELIO.Tests
             Assert.Equal(new object[] { 24000.0, 9000.0, 15000.0 }, new[] { r["maozhong"], r["pizhong"], r["jingzhong"] });
         }
         [Fact]
+        public void Plate_and_names_with_an_apostrophe_are_stored_as_typed_through_gross_and_tare()
+        {
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "京A'123");
+                K<ComboBox>(f, "comboBox2").Text = "O'Neil 砂";
+                Chengzhong(f, 25360);
+            });
+            Xianshi(Caidan("皮重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "京A'123");
+                K<ComboBox>(f, "comboBox3").Text = "O'Neil 公司";
+                Chengzhong(f, 15320);
+            });
+            DataRow r = Jilu("京A'123");
+            Assert.Equal("1", r["wancheng"]);
+            Assert.Equal("O'Neil 砂", r["pinming"]);
+            Assert.Equal("O'Neil 公司", r["danwei"]);
+            Assert.Equal(10040.0, r["jingzhong"]);
+        }
+        [Fact]
         public void Opening_the_form_drops_tare_records_left_open_longer_than_the_set_days()
         {
             main.qichushijian = 3;
