@@ -10,6 +10,9 @@ namespace JALBELIO
     {
         private void baocunhanshu()
         {
+            // 语句里的值作参数 (@p0, @p1 …): p 记下一个值, 返回它的参数名; 每条语句开头清空 canshu
+            var canshu = new System.Collections.Generic.List<object>();
+            Func<object, string> p = zhi => { canshu.Add(Convert.ToString(zhi)); return "@p" + (canshu.Count - 1); };
             try
             {
                 if (Form1denglu.main.qiyongkouhuokuan != "0")
@@ -223,6 +226,7 @@ namespace JALBELIO
                             try
                             {
                                 string strSQL3;
+                                canshu.Clear();
                                 strSQL3 = "select count(*),sum(shizhong),sum(fangliang),sum(feiyong) from chengzhong where ";
                                 if (Form1denglu.main.suodingmaopi == "1")
                                 {
@@ -234,30 +238,30 @@ namespace JALBELIO
                                 }
                                 if (Form1denglu.main.tongjifangshi == "pinming")
                                 {
-                                    strSQL3 = strSQL3 + "and pinming = '" + comboBox2.Text.Trim() + "' ";
+                                    strSQL3 = strSQL3 + "and pinming = " + p(comboBox2.Text.Trim()) + " ";
                                 }
                                 else if (Form1denglu.main.tongjifangshi == "danwei")
                                 {
-                                    strSQL3 = strSQL3 + "and danwei = '" + comboBox3.Text.Trim() + "' ";
+                                    strSQL3 = strSQL3 + "and danwei = " + p(comboBox3.Text.Trim()) + " ";
                                 }
                                 else if (Form1denglu.main.tongjifangshi == "guige")
                                 {
-                                    strSQL3 = strSQL3 + "and guige = '" + comboBox4.Text.Trim() + "' ";
+                                    strSQL3 = strSQL3 + "and guige = " + p(comboBox4.Text.Trim()) + " ";
                                 }
                                 else if (Form1denglu.main.tongjifangshi == "bei1")
                                 {
-                                    strSQL3 = strSQL3 + "and bei1 = '" + comboBox5.Text.Trim() + "' ";
+                                    strSQL3 = strSQL3 + "and bei1 = " + p(comboBox5.Text.Trim()) + " ";
                                 }
                                 else if (Form1denglu.main.tongjifangshi == "bei2")
                                 {
-                                    strSQL3 = strSQL3 + "and bei2 = '" + comboBox6.Text.Trim() + "' ";
+                                    strSQL3 = strSQL3 + "and bei2 = " + p(comboBox6.Text.Trim()) + " ";
                                 }
                                 else if (Form1denglu.main.tongjifangshi == "chehao")
                                 {
-                                    strSQL3 = strSQL3 + " and chehao = '" + chepaio + "' ";
+                                    strSQL3 = strSQL3 + " and chehao = " + p(chepaio) + " ";
                                 }
                                 strSQL3 = strSQL3 + " and " + Form1denglu.main.dangriziduan;
-                                DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, strSQL3);
+                                DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, strSQL3, canshu.ToArray());
                                 foreach (DataRow Rs in dt.Rows)
                                 {
 
@@ -385,30 +389,31 @@ namespace JALBELIO
                         chanshengliushuihao();
                         try
                         {
+                            canshu.Clear();
                             string sql3 = "INSERT INTO chengzhong(ankou,bianhao,fujian6,qitafei,zhuangtai,kahao,zhenghao,tiaoma,fajian1,fajian2,beiyongjine,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,jinxiaoliushui,leixing,bei6,bei7,yunfeidanjia,yingjieyunfei,yunfeijine,yunfeidaxie,kouyunfei,kouhuokuan,jiesuan,bei3,bei4,bei5,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yucunliushui,shuifenkouzhong,danjia2,danjia3,jine2,jine3,kou3,kou4,yuanfa,sunhao,leijicheci,leijifang,leijizhong,leijijine,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,shijikouliang,shizhong,lingkou,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,wancheng,zhongliang,maozhongsibang,lingkoupinming,maozhongshijian,pizhongsibang,danjia,bei1,feiyong2,bei2,guige,jinedaxie,fahuoyuan)" +
-                "values('" + ankoujieguo + "','" + textBox47.Text + "','" + double.Parse(Form1denglu.main.getzhibanliushui()) + "','" + double.Parse(textBox46.Text) + "','" + chengzhongzhuangtai + "','" + a + "','" + textBox3.Text.Trim() + "','" + tiaomacode + "'," +
-                "'" + bencicunshu + "','" + CumulativeShipment + "','" + chalv + "','" + tebieshu1 + "','" + tebieshu2 + "','" + chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "','" + jinxiaoneil.Text.Trim() + "','" + comboBox10.Text.Trim() + "','" + comboBox11.Text.Trim() + "','" + comboBox12.Text.Trim() + "','" + double.Parse(textBox37.Text.Trim()) + "'," +
-                "'" + double.Parse(textBox48.Text.Trim()) + "','" + double.Parse(textBox39.Text.Trim()) + "','" + Form1denglu.main.shijianqidian + "','" + double.Parse(textBox41.Text.Trim()) + "','" + double.Parse(textBox43.Text.Trim()) + "','_','" + comboBox7.Text.Trim() + "','" + comboBox8.Text.Trim() + "','" + comboBox9.Text.Trim() + "','" + zidingliushui.Text + "'," +
-                "'" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi + "','" + pzyichang + "','" + AbnormalInfo + "','" + prepaidSerial + "','" + hetongyue + "','" + double.Parse(textBox59.Text.Trim()) + "','" + double.Parse(textBox63.Text.Trim()) + "','" + double.Parse(textBox58.Text.Trim()) + "'," +
-                "'" + double.Parse(textBox62.Text.Trim()) + "',";
+                "values(" + p(ankoujieguo) + "," + p(textBox47.Text) + "," + p(double.Parse(Form1denglu.main.getzhibanliushui())) + "," + p(double.Parse(textBox46.Text)) + "," + p(chengzhongzhuangtai) + "," + p(a) + "," + p(textBox3.Text.Trim()) + "," + p(tiaomacode) + "," +
+                p(bencicunshu) + "," + p(CumulativeShipment) + "," + p(chalv) + "," + p(tebieshu1) + "," + p(tebieshu2) + "," + p(chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(jinxiaoneil.Text.Trim()) + "," + p(comboBox10.Text.Trim()) + "," + p(comboBox11.Text.Trim()) + "," + p(comboBox12.Text.Trim()) + "," + p(double.Parse(textBox37.Text.Trim())) + "," +
+                p(double.Parse(textBox48.Text.Trim())) + "," + p(double.Parse(textBox39.Text.Trim())) + "," + p(Form1denglu.main.shijianqidian) + "," + p(double.Parse(textBox41.Text.Trim())) + "," + p(double.Parse(textBox43.Text.Trim())) + ",'_'," + p(comboBox7.Text.Trim()) + "," + p(comboBox8.Text.Trim()) + "," + p(comboBox9.Text.Trim()) + "," + p(zidingliushui.Text) + "," +
+                p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi) + "," + p(pzyichang) + "," + p(AbnormalInfo) + "," + p(prepaidSerial) + "," + p(hetongyue) + "," + p(double.Parse(textBox59.Text.Trim())) + "," + p(double.Parse(textBox63.Text.Trim())) + "," + p(double.Parse(textBox58.Text.Trim())) + "," +
+                p(double.Parse(textBox62.Text.Trim())) + ",";
                             if (Form1denglu.main.kgdun == "kg")
                             {
-                                sql3 += "'" + double.Parse(textBox53.Text.Trim()) + "','" + double.Parse(textBox55.Text.Trim()) + "','" + double.Parse(textBox6.Text.Trim()) + "','" + double.Parse(textBox7.Text.Trim()) + "','" + leijicishu + "','" + leijifangliang + "','" + leijizhongliang + "','" + leijijines + "','" + yo + "','" + serialNumberLabel.Text.Trim() + "'," +
-    "'" + chepaio.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + double.Parse(textBox8.Text) + "','" + double.Parse(textBox1.Text) + "','" + double.Parse(label23.Text) + "','" + shijikouliang + "','" + double.Parse(label38.Text) + "','" + textBox5.Text.Trim() + "'";
+                                sql3 += p(double.Parse(textBox53.Text.Trim())) + "," + p(double.Parse(textBox55.Text.Trim())) + "," + p(double.Parse(textBox6.Text.Trim())) + "," + p(double.Parse(textBox7.Text.Trim())) + "," + p(leijicishu) + "," + p(leijifangliang) + "," + p(leijizhongliang) + "," + p(leijijines) + "," + p(yo) + "," + p(serialNumberLabel.Text.Trim()) + "," +
+    p(chepaio.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(textBox8.Text)) + "," + p(double.Parse(textBox1.Text)) + "," + p(double.Parse(label23.Text)) + "," + p(shijikouliang) + "," + p(double.Parse(label38.Text)) + "," + p(textBox5.Text.Trim());
                             }
                             else if (Form1denglu.main.gongshikouzhong == "相加")
                             {
-                                sql3 += "'" + double.Parse(textBox53.Text.Trim()) * 1000 + "','" + double.Parse(textBox55.Text.Trim()) * 1000 + "','" + double.Parse(textBox6.Text.Trim()) * 1000 + "','" + double.Parse(textBox7.Text.Trim()) * 1000 + "','" + leijicishu + "','" + leijifangliang + "','" + leijizhongliang + "','" + leijijines + "','" + yo + "','" + serialNumberLabel.Text.Trim() + "'," +
-    "'" + chepaio.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + double.Parse(textBox8.Text) * 1000 + "','" + double.Parse(textBox1.Text) * 1000 + "','" + double.Parse(label23.Text) * 1000 + "','" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "','" + double.Parse(label38.Text) * 1000 + "','" + (double.Parse(textBox5.Text.Trim()) * 1000).ToString() + "'";
+                                sql3 += p(double.Parse(textBox53.Text.Trim()) * 1000) + "," + p(double.Parse(textBox55.Text.Trim()) * 1000) + "," + p(double.Parse(textBox6.Text.Trim()) * 1000) + "," + p(double.Parse(textBox7.Text.Trim()) * 1000) + "," + p(leijicishu) + "," + p(leijifangliang) + "," + p(leijizhongliang) + "," + p(leijijines) + "," + p(yo) + "," + p(serialNumberLabel.Text.Trim()) + "," +
+    p(chepaio.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(textBox8.Text) * 1000) + "," + p(double.Parse(textBox1.Text) * 1000) + "," + p(double.Parse(label23.Text) * 1000) + "," + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + "," + p(double.Parse(label38.Text) * 1000) + "," + p((double.Parse(textBox5.Text.Trim()) * 1000).ToString());
                             }
                             else
                             {
-                                sql3 += "'" + double.Parse(textBox53.Text.Trim()) * 1000 + "','" + double.Parse(textBox55.Text.Trim()) * 1000 + "','" + double.Parse(textBox6.Text.Trim()) * 1000 + "','" + double.Parse(textBox7.Text.Trim()) * 1000 + "','" + leijicishu + "','" + leijifangliang + "','" + leijizhongliang + "','" + leijijines + "','" + yo + "','" + serialNumberLabel.Text.Trim() + "'," +
-    "'" + chepaio.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + double.Parse(textBox8.Text) * 1000 + "','" + double.Parse(textBox1.Text) * 1000 + "','" + double.Parse(label23.Text) * 1000 + "','" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "','" + double.Parse(label38.Text) * 1000 + "','" + textBox5.Text.Trim() + "'";
+                                sql3 += p(double.Parse(textBox53.Text.Trim()) * 1000) + "," + p(double.Parse(textBox55.Text.Trim()) * 1000) + "," + p(double.Parse(textBox6.Text.Trim()) * 1000) + "," + p(double.Parse(textBox7.Text.Trim()) * 1000) + "," + p(leijicishu) + "," + p(leijifangliang) + "," + p(leijizhongliang) + "," + p(leijijines) + "," + p(yo) + "," + p(serialNumberLabel.Text.Trim()) + "," +
+    p(chepaio.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(textBox8.Text) * 1000) + "," + p(double.Parse(textBox1.Text) * 1000) + "," + p(double.Parse(label23.Text) * 1000) + "," + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + "," + p(double.Parse(label38.Text) * 1000) + "," + p(textBox5.Text.Trim());
                             }
-                            sql3 += ",'" + pizhongshijianl.Text + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + label25.Text.Trim() + "','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(textBox9.Text) + "','1','" + zhongliang + "','" + maozhongsibangl.Text + "','" + comboBox1.Text.Trim() + "'," +
-    "'" + maozhongshijianl.Text + "','" + pizhongsibangl.Text + "','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text) + "','" + comboBox6.Text + "','" + comboBox4.Text + "','" + JinDaxie.ConvertSum(textBox46.Text) + "','" + Form1denglu.main.getzhibanliushui() + "')";
-                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
+                            sql3 += "," + p(pizhongshijianl.Text) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + "," + p(label25.Text.Trim()) + "," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(textBox9.Text)) + ",'1'," + p(zhongliang) + "," + p(maozhongsibangl.Text) + "," + p(comboBox1.Text.Trim()) + "," +
+    p(maozhongshijianl.Text) + "," + p(pizhongsibangl.Text) + "," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text)) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text) + "," + p(JinDaxie.ConvertSum(textBox46.Text)) + "," + p(Form1denglu.main.getzhibanliushui()) + ")";
+                            AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3, canshu.ToArray());
                         }
                         catch (Exception ex)
                         {
@@ -419,67 +424,68 @@ namespace JALBELIO
                     #endregion
                     else
                     {
-                        string sql = "UPDATE chengzhong set ankou='" + ankoujieguo + "',bianhao='" + textBox47.Text + "',qitafei='" + double.Parse(textBox46.Text)
-                            + "',beiyongjine ='" + chalv.ToString("f2")
-                            + "',tiaoma='" + tiaomacode
-                            + "',fajian1 = '" + bencicunshu + "',fajian2 = '" + CumulativeShipment
-                            + "',tebieshu1 = '" + tebieshu1 + "',tebieshu2 = '" + tebieshu2
-                            + "',tebiewenzi='" + chazhangliushui.Text.Trim() + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + jinxiaoneil.Text.Trim()
-                            + "',leixing='" + comboBox10.Text.Trim() + "',jiesuan='_',bei3='" + comboBox7.Text.Trim() + "',bei4='" + comboBox8.Text.Trim() + "',bei5='" + comboBox9.Text.Trim()
-                            + "',zidingliushui ='" + zidingliushui.Text
-                            + "',diqu = '" + Form1denglu.main.diqu
-                            + "',quhao = '" + Form1denglu.main.quhao
-                            + "',gongsi = '" + Form1denglu.main.gongsi
-                            + "',pizhongyichang = '" + pzyichang
-                            + "',yichangxinxi = '" + AbnormalInfo
-                            + "',yucunliushui = '" + prepaidSerial
-                            + "',";
+                        canshu.Clear();
+                        string sql = "UPDATE chengzhong set ankou=" + p(ankoujieguo) + ",bianhao=" + p(textBox47.Text) + ",qitafei=" + p(double.Parse(textBox46.Text))
+                            + ",beiyongjine =" + p(chalv.ToString("f2"))
+                            + ",tiaoma=" + p(tiaomacode)
+                            + ",fajian1 = " + p(bencicunshu) + ",fajian2 = " + p(CumulativeShipment)
+                            + ",tebieshu1 = " + p(tebieshu1) + ",tebieshu2 = " + p(tebieshu2)
+                            + ",tebiewenzi=" + p(chazhangliushui.Text.Trim()) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(jinxiaoneil.Text.Trim())
+                            + ",leixing=" + p(comboBox10.Text.Trim()) + ",jiesuan='_',bei3=" + p(comboBox7.Text.Trim()) + ",bei4=" + p(comboBox8.Text.Trim()) + ",bei5=" + p(comboBox9.Text.Trim())
+                            + ",zidingliushui =" + p(zidingliushui.Text)
+                            + ",diqu = " + p(Form1denglu.main.diqu)
+                            + ",quhao = " + p(Form1denglu.main.quhao)
+                            + ",gongsi = " + p(Form1denglu.main.gongsi)
+                            + ",pizhongyichang = " + p(pzyichang)
+                            + ",yichangxinxi = " + p(AbnormalInfo)
+                            + ",yucunliushui = " + p(prepaidSerial)
+                            + ",";
                         if(yuanlaifeiyong == 0 && textBox9.Text != "0")
                         {
-                            sql = sql + "fahuoyuan='" + Form1denglu.main.getzhibanliushui() + "',";
+                            sql = sql + "fahuoyuan=" + p(Form1denglu.main.getzhibanliushui()) + ",";
                         }
                         if (originalFreight == "0" && textBox39.Text != "0")
                         {
-                            sql = sql + "fujian6='" + Form1denglu.main.getzhibanliushui() + "',";
+                            sql = sql + "fujian6=" + p(Form1denglu.main.getzhibanliushui()) + ",";
                         }
-                        sql = sql + "shuifenkouzhong='" + hetongyue
-                            + "',bei6='" + comboBox11.Text.Trim()
-                            + "',bei7='" + comboBox12.Text.Trim()
-                            + "',yunfeidanjia='" + double.Parse(textBox37.Text.Trim())
-                            + "',yingjieyunfei='" + double.Parse(textBox48.Text.Trim())
-                            + "',yunfeijine='" + double.Parse(textBox39.Text.Trim())
-                            + "',yunfeidaxie='" + Form1denglu.main.shijianqidian
-                            + "',kouyunfei='" + double.Parse(textBox41.Text.Trim())
-                            + "',kouhuokuan='" + double.Parse(textBox43.Text.Trim())
-                            + "',";
-                        sql = sql + "danjia2='" + double.Parse(textBox59.Text.Trim())
-                            + "',danjia3='" + double.Parse(textBox63.Text.Trim())
-                            + "',jine2='" + double.Parse(textBox58.Text.Trim())
-                            + "',jine3='" + double.Parse(textBox62.Text.Trim())
-                            + "',";
+                        sql = sql + "shuifenkouzhong=" + p(hetongyue)
+                            + ",bei6=" + p(comboBox11.Text.Trim())
+                            + ",bei7=" + p(comboBox12.Text.Trim())
+                            + ",yunfeidanjia=" + p(double.Parse(textBox37.Text.Trim()))
+                            + ",yingjieyunfei=" + p(double.Parse(textBox48.Text.Trim()))
+                            + ",yunfeijine=" + p(double.Parse(textBox39.Text.Trim()))
+                            + ",yunfeidaxie=" + p(Form1denglu.main.shijianqidian)
+                            + ",kouyunfei=" + p(double.Parse(textBox41.Text.Trim()))
+                            + ",kouhuokuan=" + p(double.Parse(textBox43.Text.Trim()))
+                            + ",";
+                        sql = sql + "danjia2=" + p(double.Parse(textBox59.Text.Trim()))
+                            + ",danjia3=" + p(double.Parse(textBox63.Text.Trim()))
+                            + ",jine2=" + p(double.Parse(textBox58.Text.Trim()))
+                            + ",jine3=" + p(double.Parse(textBox62.Text.Trim()))
+                            + ",";
                         if (Form1denglu.main.kgdun == "kg")
                         {
-                            sql = sql + "kou3='" + double.Parse(textBox53.Text.Trim()) + "',kou4='" + double.Parse(textBox55.Text.Trim()) + "',yuanfa = '" + double.Parse(textBox6.Text.Trim()) + "',sunhao='" + double.Parse(textBox7.Text.Trim()) + "',leijicheci='" + leijicishu + "',leijifang='" + leijifangliang + "'"
-                                 + ",leijizhong='" + leijizhongliang + "',leijijine='" + leijijines + "',lingkou2='" + yo + "'," +
-                        "zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox46.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + double.Parse(textBox8.Text) + "',pizhong='" + double.Parse(textBox1.Text) + "',jingzhong='" + double.Parse(label23.Text) + "',maozhongsibang='" + maozhongsibangl.Text + "',pizhongsibang='" + pizhongsibangl.Text
-                                + "',maozhongshijian='" + maozhongshijianl.Text + "',pizhongshijian='" + pizhongshijianl.Text + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie='" + label25.Text.Trim() + "',feiyong2='" + double.Parse(label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + shijikouliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + textBox5.Text.Trim() + "',shizhong='" + double.Parse(label38.Text) + "'"
-                                + " ,wancheng='1',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                            sql = sql + "kou3=" + p(double.Parse(textBox53.Text.Trim())) + ",kou4=" + p(double.Parse(textBox55.Text.Trim())) + ",yuanfa = " + p(double.Parse(textBox6.Text.Trim())) + ",sunhao=" + p(double.Parse(textBox7.Text.Trim())) + ",leijicheci=" + p(leijicishu) + ",leijifang=" + p(leijifangliang)
+                                 + ",leijizhong=" + p(leijizhongliang) + ",leijijine=" + p(leijijines) + ",lingkou2=" + p(yo) + "," +
+                        "zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox46.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(textBox8.Text)) + ",pizhong=" + p(double.Parse(textBox1.Text)) + ",jingzhong=" + p(double.Parse(label23.Text)) + ",maozhongsibang=" + p(maozhongsibangl.Text) + ",pizhongsibang=" + p(pizhongsibangl.Text)
+                                + ",maozhongshijian=" + p(maozhongshijianl.Text) + ",pizhongshijian=" + p(pizhongshijianl.Text) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=" + p(label25.Text.Trim()) + ",feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(shijikouliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(textBox5.Text.Trim()) + ",shizhong=" + p(double.Parse(label38.Text))
+                                + " ,wancheng='1',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
                         }
                         else if (Form1denglu.main.gongshikouzhong == "相加")
                         {
-                            sql = sql + "kou3='" + double.Parse(textBox53.Text.Trim()) * 1000 + "',kou4='" + double.Parse(textBox55.Text.Trim()) * 1000 + "',yuanfa = '" + double.Parse(textBox6.Text.Trim()) * 1000 + "',sunhao = '" + double.Parse(textBox7.Text.Trim()) * 1000 + "',leijicheci='" + leijicishu + "',leijifang='" + leijifangliang + "'"
-                                + ",leijizhong='" + leijizhongliang + "',leijijine='" + leijijines + "',lingkou2='" + yo + "'," +
-                        "zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox46.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + double.Parse(textBox8.Text) * 1000 + "',pizhong='" + double.Parse(textBox1.Text) * 1000 + "',jingzhong='" + double.Parse(label23.Text) * 1000 + "',maozhongsibang='" + maozhongsibangl.Text + "',pizhongsibang='" + pizhongsibangl.Text
-                                + "',maozhongshijian='" + maozhongshijianl.Text + "',pizhongshijian='" + pizhongshijianl.Text + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie='" + label25.Text.Trim() + "',feiyong2='" + double.Parse(label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + (double.Parse(textBox5.Text.Trim()) * 1000).ToString() + "',shizhong='" + (double.Parse(label38.Text) * 1000).ToString() + "'"
-                                + " ,wancheng='1',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                            sql = sql + "kou3=" + p(double.Parse(textBox53.Text.Trim()) * 1000) + ",kou4=" + p(double.Parse(textBox55.Text.Trim()) * 1000) + ",yuanfa = " + p(double.Parse(textBox6.Text.Trim()) * 1000) + ",sunhao = " + p(double.Parse(textBox7.Text.Trim()) * 1000) + ",leijicheci=" + p(leijicishu) + ",leijifang=" + p(leijifangliang)
+                                + ",leijizhong=" + p(leijizhongliang) + ",leijijine=" + p(leijijines) + ",lingkou2=" + p(yo) + "," +
+                        "zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox46.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(textBox8.Text) * 1000) + ",pizhong=" + p(double.Parse(textBox1.Text) * 1000) + ",jingzhong=" + p(double.Parse(label23.Text) * 1000) + ",maozhongsibang=" + p(maozhongsibangl.Text) + ",pizhongsibang=" + p(pizhongsibangl.Text)
+                                + ",maozhongshijian=" + p(maozhongshijianl.Text) + ",pizhongshijian=" + p(pizhongshijianl.Text) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=" + p(label25.Text.Trim()) + ",feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p((double.Parse(textBox5.Text.Trim()) * 1000).ToString()) + ",shizhong=" + p((double.Parse(label38.Text) * 1000).ToString())
+                                + " ,wancheng='1',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
                         }
                         else
                         {
-                            sql = sql + "kou3='" + double.Parse(textBox53.Text.Trim()) * 1000 + "',kou4='" + double.Parse(textBox55.Text.Trim()) * 1000 + "',yuanfa = '" + double.Parse(textBox6.Text.Trim()) * 1000 + "',sunhao = '" + double.Parse(textBox7.Text.Trim()) * 1000 + "',leijicheci='" + leijicishu + "',leijifang='" + leijifangliang + "'"
-                                + ",leijizhong='" + leijizhongliang + "',leijijine='" + leijijines + "',lingkou2='" + yo + "'," +
-                        "zhefangxishu='" + textBox11.Text.Trim() + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox46.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='" + double.Parse(textBox8.Text) * 1000 + "',pizhong='" + double.Parse(textBox1.Text) * 1000 + "',jingzhong='" + double.Parse(label23.Text) * 1000 + "',maozhongsibang='" + maozhongsibangl.Text + "',pizhongsibang='" + pizhongsibangl.Text
-                                + "',maozhongshijian='" + maozhongshijianl.Text + "',pizhongshijian='" + pizhongshijianl.Text + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie='" + label25.Text.Trim() + "',feiyong2='" + double.Parse(label39.Text.Trim()) + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + textBox5.Text.Trim() + "',shizhong='" + (double.Parse(label38.Text) * 1000).ToString() + "'"
-                                + " ,wancheng='1',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                            sql = sql + "kou3=" + p(double.Parse(textBox53.Text.Trim()) * 1000) + ",kou4=" + p(double.Parse(textBox55.Text.Trim()) * 1000) + ",yuanfa = " + p(double.Parse(textBox6.Text.Trim()) * 1000) + ",sunhao = " + p(double.Parse(textBox7.Text.Trim()) * 1000) + ",leijicheci=" + p(leijicishu) + ",leijifang=" + p(leijifangliang)
+                                + ",leijizhong=" + p(leijizhongliang) + ",leijijine=" + p(leijijines) + ",lingkou2=" + p(yo) + "," +
+                        "zhefangxishu=" + p(textBox11.Text.Trim()) + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox46.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong=" + p(double.Parse(textBox8.Text) * 1000) + ",pizhong=" + p(double.Parse(textBox1.Text) * 1000) + ",jingzhong=" + p(double.Parse(label23.Text) * 1000) + ",maozhongsibang=" + p(maozhongsibangl.Text) + ",pizhongsibang=" + p(pizhongsibangl.Text)
+                                + ",maozhongshijian=" + p(maozhongshijianl.Text) + ",pizhongshijian=" + p(pizhongshijianl.Text) + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=" + p(label25.Text.Trim()) + ",feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(textBox5.Text.Trim()) + ",shizhong=" + p((double.Parse(label38.Text) * 1000).ToString())
+                                + " ,wancheng='1',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
                         }
                         if (Form1denglu.main.zongzhongshoufei == "1")
                         {
@@ -491,21 +497,21 @@ namespace JALBELIO
                                 }
                                 else
                                 {
-                                    sql = sql + ",feiyong='" + double.Parse(textBox9.Text) + "'";
+                                    sql = sql + ",feiyong=" + p(double.Parse(textBox9.Text));
                                 }
                             }
                             else
                             {
-                                sql = sql + ",feiyong='" + double.Parse(textBox9.Text) + "'";
+                                sql = sql + ",feiyong=" + p(double.Parse(textBox9.Text));
                             }
                         }
                         else
                         {
-                            sql = sql + ",feiyong='" + double.Parse(textBox9.Text) + "'";
+                            sql = sql + ",feiyong=" + p(double.Parse(textBox9.Text));
                         }
-                        sql = sql + " where liushuihao='" + serialNumberLabel.Text.Trim() + "'";
+                        sql = sql + " where liushuihao=" + p(serialNumberLabel.Text.Trim());
 
-                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
+                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql, canshu.ToArray());
                         if (maopi == "pz")
                         {
                             Form1denglu.main.maozhs.Remove(textBox3.Text.Trim());
@@ -516,9 +522,10 @@ namespace JALBELIO
                         }
                     }
                     double asd2 = dayincishu + 1;
-                    string sqldayin = "UPDATE emp set fuyongshijian='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',tiaoma='" + tiaomacode + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + jinxiaoneil.Text.Trim() + "',leixing='" + comboBox10.Text.Trim() + "',jiesuan=' ',bei3='" + comboBox7.Text.Trim() + "',bei4='" + comboBox8.Text.Trim() + "',bei5='" + comboBox9.Text.Trim()
-                                      + "',leijicheci='" + leijicishu + "',leijifang='" + leijifangliang + "'"
-                                       + ",leijizhong='" + leijizhongliang + "',leijijine='" + leijijines + "',dayincishu='" + asd2 + "',kgdun='" + Form1denglu.main.kgdun + "'"
+                    canshu.Clear();
+                    string sqldayin = "UPDATE emp set fuyongshijian=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",tiaoma=" + p(tiaomacode) + ",tebieshu1=" + p(tebieshu1) + ",tebieshu2=" + p(tebieshu2) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(jinxiaoneil.Text.Trim()) + ",leixing=" + p(comboBox10.Text.Trim()) + ",jiesuan=' ',bei3=" + p(comboBox7.Text.Trim()) + ",bei4=" + p(comboBox8.Text.Trim()) + ",bei5=" + p(comboBox9.Text.Trim())
+                                      + ",leijicheci=" + p(leijicishu) + ",leijifang=" + p(leijifangliang)
+                                       + ",leijizhong=" + p(leijizhongliang) + ",leijijine=" + p(leijijines) + ",dayincishu=" + p(asd2) + ",kgdun=" + p(Form1denglu.main.kgdun)
                                     + ",";
                     if (chehaoBox.Text == "牛")
                     {
@@ -526,26 +533,26 @@ namespace JALBELIO
                     }
                     else
                     {
-                        sqldayin = sqldayin + "guigename='" + Form1denglu.main.guigename + "',";
+                        sqldayin = sqldayin + "guigename=" + p(Form1denglu.main.guigename) + ",";
                     }
-                    sqldayin = sqldayin + "bangfeiname='" + Form1denglu.main.bangfeiname + "',danweiname='" + Form1denglu.main.danweiname + "',dianhua='" + Form1denglu.main.dianhua + "',dibuwenzi='" + Form1denglu.main.dibuwenzi + "',jianbang='" + Form1denglu.main.jianbang + "',baoguan='" + Form1denglu.main.baoguan + "',siji='" + Form1denglu.main.siji + "',yilian='" + Form1denglu.main.yilian + "',erlian='" + Form1denglu.main.erlian + "',sanlian='" + Form1denglu.main.sanlian + "',silian='" + Form1denglu.main.silian + "',wulian='" + Form1denglu.main.wulian + "',";
-                    sqldayin = sqldayin + "bei6='" + comboBox11.Text.Trim() + "',bei7='" + comboBox12.Text.Trim() + "',";
+                    sqldayin = sqldayin + "bangfeiname=" + p(Form1denglu.main.bangfeiname) + ",danweiname=" + p(Form1denglu.main.danweiname) + ",dianhua=" + p(Form1denglu.main.dianhua) + ",dibuwenzi=" + p(Form1denglu.main.dibuwenzi) + ",jianbang=" + p(Form1denglu.main.jianbang) + ",baoguan=" + p(Form1denglu.main.baoguan) + ",siji=" + p(Form1denglu.main.siji) + ",yilian=" + p(Form1denglu.main.yilian) + ",erlian=" + p(Form1denglu.main.erlian) + ",sanlian=" + p(Form1denglu.main.sanlian) + ",silian=" + p(Form1denglu.main.silian) + ",wulian=" + p(Form1denglu.main.wulian) + ",";
+                    sqldayin = sqldayin + "bei6=" + p(comboBox11.Text.Trim()) + ",bei7=" + p(comboBox12.Text.Trim()) + ",";
                     if (Form1denglu.main.gongshikouzhong.Trim() == "相乘")
                     {
-                        sqldayin = sqldayin + "kouliangname = '" + comboBox1.Text + "',";
+                        sqldayin = sqldayin + "kouliangname = " + p(comboBox1.Text) + ",";
                     }
                     else
                     {
-                        sqldayin = sqldayin + "kouliangname = '" + Form1denglu.main.kouliangname + "',";
+                        sqldayin = sqldayin + "kouliangname = " + p(Form1denglu.main.kouliangname) + ",";
                     }
-                    sqldayin = sqldayin + "zidingliushui ='" + zidingliushui.Text
-                            + "',diqu = '" + Form1denglu.main.diqu
-                            + "',quhao = '" + Form1denglu.main.quhao
-                            + "',gongsi = '" + Form1denglu.main.gongsi
-                            + "',yichangxinxi = '" + AbnormalInfo + "',";
+                    sqldayin = sqldayin + "zidingliushui =" + p(zidingliushui.Text)
+                            + ",diqu = " + p(Form1denglu.main.diqu)
+                            + ",quhao = " + p(Form1denglu.main.quhao)
+                            + ",gongsi = " + p(Form1denglu.main.gongsi)
+                            + ",yichangxinxi = " + p(AbnormalInfo) + ",";
                     if (Form1denglu.main.liushuiguize == "chazhang")
                     {
-                        sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao='" + chazhangliushui.Text.Trim() + "',";
+                        sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao=" + p(chazhangliushui.Text.Trim()) + ",";
                     }
                     else if (Form1denglu.main.suodingmaopi == "0")
                     {
@@ -553,22 +560,22 @@ namespace JALBELIO
                         {
                             if (Form1denglu.main.liushuiguize == "riqi")
                             {
-                                sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao='" + serialNumberLabel.Text.Substring(kongge(serialNumberLabel.Text)) + "',";
+                                sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao=" + p(serialNumberLabel.Text.Substring(kongge(serialNumberLabel.Text))) + ",";
                             }
                             else
                             {
-                                sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao='" + zidingliushui.Text.Substring(kongge(zidingliushui.Text)) + "',";
+                                sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao=" + p(zidingliushui.Text.Substring(kongge(zidingliushui.Text))) + ",";
                             }
                         }
                         else
                         {
                             if (Form1denglu.main.liushuiguize == "riqi")
                             {
-                                sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao='" + serialNumberLabel.Text + "',";
+                                sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao=" + p(serialNumberLabel.Text) + ",";
                             }
                             else
                             {
-                                sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao='" + zidingliushui.Text + "',";
+                                sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao=" + p(zidingliushui.Text) + ",";
                             }
                         }
                     }
@@ -576,15 +583,15 @@ namespace JALBELIO
                     {
                         if (Form1denglu.main.liushuiyangshi == "1")
                         {
-                            sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                            sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                         }
                         else if (Form1denglu.main.liushuiyangshi == "3")
                         {
-                            sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                            sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                         }
                         else
                         {
-                            sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao='" + jinxiaoneil.Text + "',";
+                            sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao=" + p(jinxiaoneil.Text) + ",";
                         }
                     }
                     try
@@ -595,7 +602,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "qitafei='" + textBox46.Text + "',";
+                            sqldayin = sqldayin + "qitafei=" + p(textBox46.Text) + ",";
                         }
                         if (bencicunshu == 0)
                         {
@@ -603,7 +610,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "fajian1='" + bencicunshu + "',";
+                            sqldayin = sqldayin + "fajian1=" + p(bencicunshu) + ",";
                         }
                         if (CumulativeShipment == 0)
                         {
@@ -611,7 +618,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "fajian2='" + CumulativeShipment + "',";
+                            sqldayin = sqldayin + "fajian2=" + p(CumulativeShipment) + ",";
                         }
                         if (textBox6.Text.Trim().Length == 0 || textBox6.Text.Trim() == "0")
                         {
@@ -619,7 +626,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "yuanfa='" + textBox6.Text + "',";
+                            sqldayin = sqldayin + "yuanfa=" + p(textBox6.Text) + ",";
                         }
                         if (textBox37.Text.Trim().Length == 0 || textBox37.Text.Trim() == "0")
                         {
@@ -627,7 +634,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "yunfeidanjia='" + textBox37.Text.Trim() + "',";
+                            sqldayin = sqldayin + "yunfeidanjia=" + p(textBox37.Text.Trim()) + ",";
                         }
                         if (textBox48.Text.Trim().Length == 0 || textBox48.Text.Trim() == "0")
                         {
@@ -635,7 +642,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "yingjieyunfei='" + textBox48.Text.Trim() + "',";
+                            sqldayin = sqldayin + "yingjieyunfei=" + p(textBox48.Text.Trim()) + ",";
                         }
                         if (textBox39.Text.Trim().Length == 0 || textBox39.Text.Trim() == "0")
                         {
@@ -643,7 +650,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "yunfeijine='" + textBox39.Text.Trim() + "',yunfeidaxie='" + JinDaxie.ConvertSum(textBox39.Text.Trim()) + "',";
+                            sqldayin = sqldayin + "yunfeijine=" + p(textBox39.Text.Trim()) + ",yunfeidaxie=" + p(JinDaxie.ConvertSum(textBox39.Text.Trim())) + ",";
                         }
                         if (textBox41.Text.Trim().Length == 0 || textBox41.Text.Trim() == "0")
                         {
@@ -651,7 +658,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "kouyunfei='" + textBox41.Text.Trim() + "',";
+                            sqldayin = sqldayin + "kouyunfei=" + p(textBox41.Text.Trim()) + ",";
                         }
                         if (hetongyue == 0)
                         {
@@ -659,7 +666,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "hetongyue='" + hetongyue + "',";
+                            sqldayin = sqldayin + "hetongyue=" + p(hetongyue) + ",";
                         }
                         if (textBox7.Text.Trim().Length == 0 || textBox7.Text.Trim() == "0")
                         {
@@ -667,7 +674,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "sunhao='" + textBox7.Text + "',";
+                            sqldayin = sqldayin + "sunhao=" + p(textBox7.Text) + ",";
                         }
                         if (prepaidSerial.Length > 2 && Form1denglu.main.erhao == "44")
                         {
@@ -681,7 +688,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqldayin = sqldayin + "danjia='" + textBox4.Text + "',";
+                                sqldayin = sqldayin + "danjia=" + p(textBox4.Text) + ",";
                             }
                             if (textBox43.Text.Trim().Length == 0 || textBox43.Text.Trim() == "0")
                             {
@@ -689,7 +696,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqldayin = sqldayin + "kouhuokuan='" + textBox43.Text.Trim() + "',";
+                                sqldayin = sqldayin + "kouhuokuan=" + p(textBox43.Text.Trim()) + ",";
                             }
                             if (textBox9.Text.Trim().Length == 0 || textBox9.Text.Trim() == "0")
                             {
@@ -697,7 +704,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqldayin = sqldayin + "jinedaxie='" + JinDaxie.ConvertSum(textBox46.Text) + "',feiyong='" + textBox9.Text + "',";
+                                sqldayin = sqldayin + "jinedaxie=" + p(JinDaxie.ConvertSum(textBox46.Text)) + ",feiyong=" + p(textBox9.Text) + ",";
                             }
                             if (label39.Text.Trim().Length == 0 || label39.Text.Trim() == "0")
                             {
@@ -705,7 +712,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqldayin = sqldayin + "feiyong2='" + label39.Text.Trim() + "',";
+                                sqldayin = sqldayin + "feiyong2=" + p(label39.Text.Trim()) + ",";
                             }
 
                         }
@@ -715,7 +722,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "lingkou2='" + textBox2.Text + "',";
+                            sqldayin = sqldayin + "lingkou2=" + p(textBox2.Text) + ",";
                         }
                         if (textBox53.Text.Trim().Length == 0 || textBox53.Text.Trim() == "0")
                         {
@@ -723,7 +730,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "kou3='" + textBox53.Text + "',";
+                            sqldayin = sqldayin + "kou3=" + p(textBox53.Text) + ",";
                         }
                         if (textBox55.Text.Trim().Length == 0 || textBox55.Text.Trim() == "0")
                         {
@@ -731,7 +738,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "kou4='" + textBox55.Text + "',";
+                            sqldayin = sqldayin + "kou4=" + p(textBox55.Text) + ",";
                         }
                         if (textBox59.Text.Trim().Length == 0 || textBox59.Text.Trim() == "0")
                         {
@@ -739,7 +746,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "danjia2='" + textBox59.Text + "',";
+                            sqldayin = sqldayin + "danjia2=" + p(textBox59.Text) + ",";
                         }
                         if (textBox63.Text.Trim().Length == 0 || textBox63.Text.Trim() == "0")
                         {
@@ -747,7 +754,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "danjia3='" + textBox63.Text + "',";
+                            sqldayin = sqldayin + "danjia3=" + p(textBox63.Text) + ",";
                         }
                         if (textBox58.Text.Trim().Length == 0 || textBox58.Text.Trim() == "0")
                         {
@@ -755,7 +762,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "jine2='" + textBox58.Text + "',";
+                            sqldayin = sqldayin + "jine2=" + p(textBox58.Text) + ",";
                         }
                         if (textBox62.Text.Trim().Length == 0 || textBox62.Text.Trim() == "0")
                         {
@@ -763,7 +770,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "jine3='" + textBox62.Text + "',";
+                            sqldayin = sqldayin + "jine3=" + p(textBox62.Text) + ",";
                         }
                         if (textBox11.Text.Trim().Length == 0 || textBox11.Text.Trim() == "0")
                         {
@@ -771,7 +778,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "zhefangxishu='" + textBox11.Text + "',";
+                            sqldayin = sqldayin + "zhefangxishu=" + p(textBox11.Text) + ",";
                         }
                         if (textBox12.Text.Trim().Length == 0 || textBox12.Text.Trim() == "0")
                         {
@@ -779,7 +786,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "fangliang='" + textBox12.Text + "',";
+                            sqldayin = sqldayin + "fangliang=" + p(textBox12.Text) + ",";
                         }
                         if (textBox1.Text.Trim().Length == 0 || textBox1.Text.Trim() == "0")
                         {
@@ -787,7 +794,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "pizhong='" + textBox1.Text + "',";
+                            sqldayin = sqldayin + "pizhong=" + p(textBox1.Text) + ",";
                         }
                         if (label23.Text.Trim().Length == 0 || label23.Text.Trim() == "0")
                         {
@@ -795,7 +802,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "jingzhong='" + label23.Text + "',daxie='" + label25.Text.Trim() + "',";
+                            sqldayin = sqldayin + "jingzhong=" + p(label23.Text) + ",daxie=" + p(label25.Text.Trim()) + ",";
                         }
                         if (textBox8.Text.Trim().Length == 0 || textBox8.Text.Trim() == "0")
                         {
@@ -803,7 +810,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "maozhong='" + textBox8.Text + "',";
+                            sqldayin = sqldayin + "maozhong=" + p(textBox8.Text) + ",";
                         }
                         if (textBox5.Text.Trim().Length == 0 || textBox5.Text.Trim() == "0")
                         {
@@ -811,7 +818,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "lingkou='" + textBox5.Text.Trim() + "',";
+                            sqldayin = sqldayin + "lingkou=" + p(textBox5.Text.Trim()) + ",";
                         }
                         if (shijikouliang == "0")
                         {
@@ -819,7 +826,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "shijikouliang='" + shijikouliang + "',";
+                            sqldayin = sqldayin + "shijikouliang=" + p(shijikouliang) + ",";
                         }
                         if (label38.Text.Trim().Length == 0 || label38.Text.Trim() == "0")
                         {
@@ -827,36 +834,36 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "shizhong='" + label38.Text + "',";
+                            sqldayin = sqldayin + "shizhong=" + p(label38.Text) + ",";
                         }
                     }
                     catch
                     {
                     }
 
-                    sqldayin = sqldayin + "chehao='" + chepaio.Trim()
-                        + "',bilishoufei='" + Form1denglu.main.bilishoufei.ToString()
-                        + "',pinming='" + comboBox2.Text.Trim()
-                        + "',";
-                    sqldayin = sqldayin + "danwei='" + comboBox3.Text.Trim()
-                        + "',maozhongsibang='" + maozhongsibangl.Text
-                        + "',pizhongsibang='" + pizhongsibangl.Text
-                        + "',maozhongshijian='" + maozhongshijianl.Text
-                        + "',pizhongshijian='" + pizhongshijianl.Text
-                        + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                        + "',gongsiname='" + Form1denglu.main.gongsiname
-                        + "',zhongliang='" + zhongliang
-                        + "',lingkoupinming='" + comboBox1.Text.Trim() + "'";
+                    sqldayin = sqldayin + "chehao=" + p(chepaio.Trim())
+                        + ",bilishoufei=" + p(Form1denglu.main.bilishoufei.ToString())
+                        + ",pinming=" + p(comboBox2.Text.Trim())
+                        + ",";
+                    sqldayin = sqldayin + "danwei=" + p(comboBox3.Text.Trim())
+                        + ",maozhongsibang=" + p(maozhongsibangl.Text)
+                        + ",pizhongsibang=" + p(pizhongsibangl.Text)
+                        + ",maozhongshijian=" + p(maozhongshijianl.Text)
+                        + ",pizhongshijian=" + p(pizhongshijianl.Text)
+                        + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                        + ",gongsiname=" + p(Form1denglu.main.gongsiname)
+                        + ",zhongliang=" + p(zhongliang)
+                        + ",lingkoupinming=" + p(comboBox1.Text.Trim());
 
                     try
                     {
                         if (maozhongshijianl.Text.Trim().Length == 0)
                         {
-                            sqldayin = sqldayin + ",chuchangshijian=' ',ruchangshijian='" + pizhongshijianl.Text + "'";
+                            sqldayin = sqldayin + ",chuchangshijian=' ',ruchangshijian=" + p(pizhongshijianl.Text);
                         }
                         else if (pizhongshijianl.Text.Trim().Length == 0)
                         {
-                            sqldayin = sqldayin + ",chuchangshijian=' ',ruchangshijian='" + maozhongshijianl.Text + "'";
+                            sqldayin = sqldayin + ",chuchangshijian=' ',ruchangshijian=" + p(maozhongshijianl.Text);
                         }
                         else
                         {
@@ -865,11 +872,11 @@ namespace JALBELIO
 
                             if (xtest > xtest2)
                             {
-                                sqldayin = sqldayin + ",chuchangshijian='" + maozhongshijianl.Text + "',ruchangshijian='" + pizhongshijianl.Text + "'";
+                                sqldayin = sqldayin + ",chuchangshijian=" + p(maozhongshijianl.Text) + ",ruchangshijian=" + p(pizhongshijianl.Text);
                             }
                             else
                             {
-                                sqldayin = sqldayin + ",chuchangshijian='" + pizhongshijianl.Text + "',ruchangshijian='" + maozhongshijianl.Text + "'";
+                                sqldayin = sqldayin + ",chuchangshijian=" + p(pizhongshijianl.Text) + ",ruchangshijian=" + p(maozhongshijianl.Text);
                             }
                         }
                     }
@@ -878,9 +885,9 @@ namespace JALBELIO
 
                     }
 
-                    sqldayin = sqldayin + ",bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                    sqldayin = sqldayin + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
 
-                    AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sqldayin);
+                    AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sqldayin, canshu.ToArray());
                     buchongpaishe();
                     zidongzhuangtai();
                     textBox6.ReadOnly = true;
@@ -992,29 +999,30 @@ namespace JALBELIO
                     #region 拉筋过磅笔记_课程培训
                     if (Form1denglu.main.qiyongkoujia == "11" && checkBox3.Checked)
                     {
+                        canshu.Clear();
                         string sql = "INSERT INTO chengzhong(shuifenkouzhong,kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei3,jiesuan,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan,feiyong,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi)";
                         chanshengliushuihao();
                         string hhhh = "2";
-                        sql += "values('" + hetongyue + "','" + a + "','" + tiaomacode + "','0','0','"
-                            + Form1denglu.main.shijianqidian + "','" + tebieshu1 + "','" + tebieshu2 + "','" + chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") +
-                            "','" + prepaidSerial + "','" + jinxiaoneil.Text.Trim() + "','" + comboBox10.Text + "','" + comboBox7.Text + "','_',";
+                        sql += "values(" + p(hetongyue) + "," + p(a) + "," + p(tiaomacode) + ",'0','0',"
+                            + p(Form1denglu.main.shijianqidian) + "," + p(tebieshu1) + "," + p(tebieshu2) + "," + p(chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) +
+                            "," + p(prepaidSerial) + "," + p(jinxiaoneil.Text.Trim()) + "," + p(comboBox10.Text) + "," + p(comboBox7.Text) + ",'_',";
                         if (Form1denglu.main.kgdun == "kg")
                         {
-                            sql += "'0','0','0','" + serialNumberLabel.Text.Trim() + "','"
-                                + chepaio.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + double.Parse(textBox1.Text) + "','0','','" + pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + DateTime.Now.AddSeconds(2).ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','0','0','" + comboBox1.Text.Trim() + "','0','0','" + hhhh + "','0','" + comboBox5.Text + "','0','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','零','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                            sql += "'0','0','0'," + p(serialNumberLabel.Text.Trim()) + ","
+                                + p(chepaio.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(textBox1.Text)) + ",'0',''," + p(pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.AddSeconds(2).ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + ",'0','0'," + p(comboBox1.Text.Trim()) + ",'0','0'," + p(hhhh) + ",'0'," + p(comboBox5.Text) + ",'0'," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + ",'零'," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                         }
                         else
                         {
-                            sql += "'0','0','0','" + serialNumberLabel.Text.Trim() + "','"
-                                + chepaio.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + double.Parse(textBox1.Text) * 1000 + "','0','','" + pizhongsibangl.Text + "','" + pizhongshijianl.Text.Trim() + "','" + pizhongshijianl.Text.Trim() + "','" + DateTime.Now.AddSeconds(2).ToString("yyyy-MM-dd HH:mm:ss") + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','0','0','" + comboBox1.Text.Trim() + "','0','0','" + hhhh + "','0','" + comboBox5.Text + "','0','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','零','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                            sql += "'0','0','0'," + p(serialNumberLabel.Text.Trim()) + ","
+                                + p(chepaio.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(textBox1.Text) * 1000) + ",'0',''," + p(pizhongsibangl.Text) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(pizhongshijianl.Text.Trim()) + "," + p(DateTime.Now.AddSeconds(2).ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + ",'0','0'," + p(comboBox1.Text.Trim()) + ",'0','0'," + p(hhhh) + ",'0'," + p(comboBox5.Text) + ",'0'," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + ",'零'," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                         }
-                        sql += ",'0','" + zidingliushui.Text
-                                + "','" + Form1denglu.main.diqu
-                                + "','" + Form1denglu.main.quhao
-                                + "','" + Form1denglu.main.gongsi
-                                + "','" + pzyichang
-                                + "','" + AbnormalInfo + "')";
-                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
+                        sql += ",'0'," + p(zidingliushui.Text)
+                                + "," + p(Form1denglu.main.diqu)
+                                + "," + p(Form1denglu.main.quhao)
+                                + "," + p(Form1denglu.main.gongsi)
+                                + "," + p(pzyichang)
+                                + "," + p(AbnormalInfo) + ")";
+                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql, canshu.ToArray());
                         buchongpaishe();
                         if (Form1denglu.main.shipin == "1")
                         {
@@ -1143,6 +1151,7 @@ namespace JALBELIO
                             {
                                 Form1denglu.main.shijianqidian = "零";
                             }
+                            canshu.Clear();
                             string sql = "INSERT INTO chengzhong(ankou,bianhao,fujian6,zhuangtai,kahao,tiaoma,fajian1,fajian2,beiyongjine,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei6,bei7,yunfeidanjia,yingjieyunfei,yunfeijine,yunfeidaxie,kouyunfei,kouhuokuan,jiesuan,bei3,bei4,bei5,shuifenkouzhong,danjia2,danjia3,jine2,jine3,kou3,kou4,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,wancheng,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi)";
                             try
                             {
@@ -1177,39 +1186,39 @@ namespace JALBELIO
                                             yyyy = "1";
                                         }
                                     }
-                                    sql += "values('" + ankoujieguo + "','" + textBox47.Text + "','" + double.Parse(Form1denglu.main.getzhibanliushui()) + "','" + chengzhongzhuangtai + "','" + a + "','" + tiaomacode +
-                                "','" + bencicunshu + "','" + CumulativeShipment + "','" + chalv.ToString("f2") + "','" + tebieshu1 + "','" + tebieshu2 +
-                                "','" + chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "','" + prepaidSerial + "','" + jinxiaoneil.Text.Trim() + "','" + comboBox10.Text.Trim() + "','" + comboBox11.Text.Trim() + "','" + comboBox12.Text.Trim()
-                                + "','" + double.Parse(textBox37.Text.Trim()) + "','" + double.Parse(textBox48.Text.Trim()) + "','" + double.Parse(textBox39.Text.Trim()) + "','" + Form1denglu.main.shijianqidian + "','" + double.Parse(textBox41.Text.Trim()) + "','" + double.Parse(textBox43.Text.Trim()) + "','_','" + comboBox7.Text.Trim() + "','" + comboBox8.Text.Trim() + "','" + comboBox9.Text.Trim()
-                              + "','" + hetongyue + "','" + double.Parse(textBox59.Text.Trim()) + "','" + double.Parse(textBox63.Text.Trim()) + "','" + double.Parse(textBox58.Text.Trim()) + "','" + double.Parse(textBox62.Text.Trim()) + "',";
+                                    sql += "values(" + p(ankoujieguo) + "," + p(textBox47.Text) + "," + p(double.Parse(Form1denglu.main.getzhibanliushui())) + "," + p(chengzhongzhuangtai) + "," + p(a) + "," + p(tiaomacode) +
+                                "," + p(bencicunshu) + "," + p(CumulativeShipment) + "," + p(chalv.ToString("f2")) + "," + p(tebieshu1) + "," + p(tebieshu2) +
+                                "," + p(chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(prepaidSerial) + "," + p(jinxiaoneil.Text.Trim()) + "," + p(comboBox10.Text.Trim()) + "," + p(comboBox11.Text.Trim()) + "," + p(comboBox12.Text.Trim())
+                                + "," + p(double.Parse(textBox37.Text.Trim())) + "," + p(double.Parse(textBox48.Text.Trim())) + "," + p(double.Parse(textBox39.Text.Trim())) + "," + p(Form1denglu.main.shijianqidian) + "," + p(double.Parse(textBox41.Text.Trim())) + "," + p(double.Parse(textBox43.Text.Trim())) + ",'_'," + p(comboBox7.Text.Trim()) + "," + p(comboBox8.Text.Trim()) + "," + p(comboBox9.Text.Trim())
+                              + "," + p(hetongyue) + "," + p(double.Parse(textBox59.Text.Trim())) + "," + p(double.Parse(textBox63.Text.Trim())) + "," + p(double.Parse(textBox58.Text.Trim())) + "," + p(double.Parse(textBox62.Text.Trim())) + ",";
                                     if (Form1denglu.main.kgdun == "kg")
                                     {
-                                        sql += "'" + double.Parse(textBox53.Text.Trim()) + "','" + double.Parse(textBox55.Text.Trim()) + "','" + double.Parse(textBox6.Text.Trim()) + "','" + double.Parse(textBox7.Text.Trim()) + "','" + yo + "','" + serialNumberLabel.Text.Trim() + "'," +
-                            "'" + chepaio.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + double.Parse(textBox8.Text) + "','0','" + label23.Text + "','" + maozhongsibangl.Text + "','" + pizhongsibangl.Text.Trim() + "','" + maozhongshijianl.Text + "','" + maozhongshijianl.Text + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零'," +
-                            "'" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(textBox9.Text) + "','" + yyyy + "','" + zhongliang + "','" + shijikouliang + "','" + comboBox1.Text.Trim() + "'," +
-                            "'" + textBox5.Text.Trim() + "','" + double.Parse(label38.Text) + "','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox46.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "',";
+                                        sql += p(double.Parse(textBox53.Text.Trim())) + "," + p(double.Parse(textBox55.Text.Trim())) + "," + p(double.Parse(textBox6.Text.Trim())) + "," + p(double.Parse(textBox7.Text.Trim())) + "," + p(yo) + "," + p(serialNumberLabel.Text.Trim()) + "," +
+                            p(chepaio.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(textBox8.Text)) + ",'0'," + p(label23.Text) + "," + p(maozhongsibangl.Text) + "," + p(pizhongsibangl.Text.Trim()) + "," + p(maozhongshijianl.Text) + "," + p(maozhongshijianl.Text) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," +
+                            p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(textBox9.Text)) + "," + p(yyyy) + "," + p(zhongliang) + "," + p(shijikouliang) + "," + p(comboBox1.Text.Trim()) + "," +
+                            p(textBox5.Text.Trim()) + "," + p(double.Parse(label38.Text)) + "," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox46.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + ",";
                                     }
                                     else if (Form1denglu.main.gongshikouzhong == "相加")
                                     {
-                                        sql += "'" + double.Parse(textBox53.Text.Trim()) * 1000 + "','" + double.Parse(textBox55.Text.Trim()) * 1000 + "','" + double.Parse(textBox6.Text.Trim()) * 1000 + "','" + double.Parse(textBox7.Text.Trim()) * 1000 + "','" + yo + "','" + serialNumberLabel.Text.Trim() + "'," +
-                            "'" + chepaio.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + double.Parse(textBox8.Text) * 1000 + "','0','" + double.Parse(label23.Text) * 1000 + "','" + maozhongsibangl.Text + "','" + pizhongsibangl.Text.Trim() + "','" + maozhongshijianl.Text + "','" + maozhongshijianl.Text + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零'," +
-                            "'" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(textBox9.Text) + "','" + yyyy + "','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "','" + comboBox1.Text.Trim() + "'," +
-                            "'" + (double.Parse(textBox5.Text.Trim()) * 1000).ToString() + "','" + double.Parse(label38.Text) * 1000 + "','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox46.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "',";
+                                        sql += p(double.Parse(textBox53.Text.Trim()) * 1000) + "," + p(double.Parse(textBox55.Text.Trim()) * 1000) + "," + p(double.Parse(textBox6.Text.Trim()) * 1000) + "," + p(double.Parse(textBox7.Text.Trim()) * 1000) + "," + p(yo) + "," + p(serialNumberLabel.Text.Trim()) + "," +
+                            p(chepaio.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(textBox8.Text) * 1000) + ",'0'," + p(double.Parse(label23.Text) * 1000) + "," + p(maozhongsibangl.Text) + "," + p(pizhongsibangl.Text.Trim()) + "," + p(maozhongshijianl.Text) + "," + p(maozhongshijianl.Text) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," +
+                            p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(textBox9.Text)) + "," + p(yyyy) + "," + p(zhongliang) + "," + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + "," + p(comboBox1.Text.Trim()) + "," +
+                            p((double.Parse(textBox5.Text.Trim()) * 1000).ToString()) + "," + p(double.Parse(label38.Text) * 1000) + "," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox46.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + ",";
                                     }
                                     else
                                     {
-                                        sql += "'" + double.Parse(textBox53.Text.Trim()) * 1000 + "','" + double.Parse(textBox55.Text.Trim()) * 1000 + "','" + double.Parse(textBox6.Text.Trim()) * 1000 + "','" + double.Parse(textBox7.Text.Trim()) * 1000 + "','" + yo + "','" + serialNumberLabel.Text.Trim() + "'," +
-                            "'" + chepaio.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','" + double.Parse(textBox8.Text) * 1000 + "','0','" + double.Parse(label23.Text) * 1000 + "','" + maozhongsibangl.Text + "','" + pizhongsibangl.Text.Trim() + "','" + maozhongshijianl.Text + "','" + maozhongshijianl.Text + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','零'," +
-                            "'" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + double.Parse(textBox9.Text) + "','" + yyyy + "','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "','" + comboBox1.Text.Trim() + "'," +
-                            "'" + textBox5.Text.Trim() + "','" + double.Parse(label38.Text) * 1000 + "','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox46.Text) + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "',";
+                                        sql += p(double.Parse(textBox53.Text.Trim()) * 1000) + "," + p(double.Parse(textBox55.Text.Trim()) * 1000) + "," + p(double.Parse(textBox6.Text.Trim()) * 1000) + "," + p(double.Parse(textBox7.Text.Trim()) * 1000) + "," + p(yo) + "," + p(serialNumberLabel.Text.Trim()) + "," +
+                            p(chepaio.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + "," + p(double.Parse(textBox8.Text) * 1000) + ",'0'," + p(double.Parse(label23.Text) * 1000) + "," + p(maozhongsibangl.Text) + "," + p(pizhongsibangl.Text.Trim()) + "," + p(maozhongshijianl.Text) + "," + p(maozhongshijianl.Text) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",'零'," +
+                            p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(double.Parse(textBox9.Text)) + "," + p(yyyy) + "," + p(zhongliang) + "," + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + "," + p(comboBox1.Text.Trim()) + "," +
+                            p(textBox5.Text.Trim()) + "," + p(double.Parse(label38.Text) * 1000) + "," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox46.Text)) + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + ",";
                                     }
-                                    sql += "'" + zidingliushui.Text
-                                    + "','" + Form1denglu.main.diqu
-                                    + "','" + Form1denglu.main.quhao
-                                    + "','" + Form1denglu.main.gongsi
-                                    + "','" + pzyichang
-                                    + "','" + AbnormalInfo + "')";
-                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql);
+                                    sql += p(zidingliushui.Text)
+                                    + "," + p(Form1denglu.main.diqu)
+                                    + "," + p(Form1denglu.main.quhao)
+                                    + "," + p(Form1denglu.main.gongsi)
+                                    + "," + p(pzyichang)
+                                    + "," + p(AbnormalInfo) + ")";
+                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql, canshu.ToArray());
                                     zidongzhuangtai();
                                     textBox6.ReadOnly = true;
                                     textBox7.ReadOnly = true;
@@ -1300,11 +1309,11 @@ namespace JALBELIO
                                 }
                                 else if (Form1denglu.main.chongfu == "3")
                                 {
-                                    string sql6 = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "' and wancheng='0' ";
+                                    string sql6 = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao=@p0 and wancheng='0' ";
 
                                     try
                                     {
-                                        DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql6);
+                                        DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql6, chehaoBox.Text.Trim() + textBox3.Text.Trim());
                                         foreach (DataRow Rs in dt.Rows)
                                         {
                                             serialNumberLabel.Text = Rs[0].ToString();
@@ -1322,82 +1331,83 @@ namespace JALBELIO
                                             }
                                         }
 
-                                        string sql3 = "UPDATE chengzhong set beiyongjine='" + chalv.ToString("f2")
-                                    + "',tiaoma='" + tiaomacode
-                                    + "',fajian1 = '" + bencicunshu + "',fajian2 = '" + CumulativeShipment
-                                    + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2
-                                    + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',yucunliushui='" + prepaidSerial
-                                    + "',leixing='" + comboBox10.Text.Trim() + "',jiesuan='_',bei3='" + comboBox7.Text.Trim() + "',bei4='" + comboBox8.Text.Trim() + "',bei5='" + comboBox9.Text.Trim()
-                                    + "',zidingliushui ='" + zidingliushui.Text
-                                    + "',diqu = '" + Form1denglu.main.diqu
-                                    + "',quhao = '" + Form1denglu.main.quhao
-                                    + "',gongsi = '" + Form1denglu.main.gongsi
-                                    + "',pizhongyichang = '" + pzyichang
-                                    + "',yichangxinxi = '" + AbnormalInfo
-                                    + "',";
+                                        canshu.Clear();
+                                        string sql3 = "UPDATE chengzhong set beiyongjine=" + p(chalv.ToString("f2"))
+                                    + ",tiaoma=" + p(tiaomacode)
+                                    + ",fajian1 = " + p(bencicunshu) + ",fajian2 = " + p(CumulativeShipment)
+                                    + ",tebieshu1=" + p(tebieshu1) + ",tebieshu2=" + p(tebieshu2)
+                                    + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",yucunliushui=" + p(prepaidSerial)
+                                    + ",leixing=" + p(comboBox10.Text.Trim()) + ",jiesuan='_',bei3=" + p(comboBox7.Text.Trim()) + ",bei4=" + p(comboBox8.Text.Trim()) + ",bei5=" + p(comboBox9.Text.Trim())
+                                    + ",zidingliushui =" + p(zidingliushui.Text)
+                                    + ",diqu = " + p(Form1denglu.main.diqu)
+                                    + ",quhao = " + p(Form1denglu.main.quhao)
+                                    + ",gongsi = " + p(Form1denglu.main.gongsi)
+                                    + ",pizhongyichang = " + p(pzyichang)
+                                    + ",yichangxinxi = " + p(AbnormalInfo)
+                                    + ",";
 
                                         string paopaotime = "毛重" + DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss");
 
 
 
 
-                                        sql3 = sql3 + "shuifenkouzhong='" + hetongyue
-                                    + "',bei6='" + comboBox11.Text.Trim()
-                                    + "',bei7='" + comboBox12.Text.Trim()
-                                    + "',yunfeidanjia='" + double.Parse(textBox37.Text.Trim())
-                                    + "',yingjieyunfei='" + double.Parse(textBox48.Text.Trim())
-                                    + "',yunfeijine='" + double.Parse(textBox39.Text.Trim())
-                                    + "',yunfeidaxie='" + paopaotime
-                                    + "',kouyunfei='" + double.Parse(textBox41.Text.Trim())
-                                    + "',kouhuokuan='" + double.Parse(textBox43.Text.Trim())
-                                    + "',";
+                                        sql3 = sql3 + "shuifenkouzhong=" + p(hetongyue)
+                                    + ",bei6=" + p(comboBox11.Text.Trim())
+                                    + ",bei7=" + p(comboBox12.Text.Trim())
+                                    + ",yunfeidanjia=" + p(double.Parse(textBox37.Text.Trim()))
+                                    + ",yingjieyunfei=" + p(double.Parse(textBox48.Text.Trim()))
+                                    + ",yunfeijine=" + p(double.Parse(textBox39.Text.Trim()))
+                                    + ",yunfeidaxie=" + p(paopaotime)
+                                    + ",kouyunfei=" + p(double.Parse(textBox41.Text.Trim()))
+                                    + ",kouhuokuan=" + p(double.Parse(textBox43.Text.Trim()))
+                                    + ",";
 
                                         if (yuanlaifeiyong == 0 && textBox9.Text != "0")
                                         {
-                                            sql3 = sql3 + "fahuoyuan='" + Form1denglu.main.getzhibanliushui() + "',";
+                                            sql3 = sql3 + "fahuoyuan=" + p(Form1denglu.main.getzhibanliushui()) + ",";
                                         }
                                         if (originalFreight == "0" && textBox39.Text != "0")
                                         {
-                                            sql3 = sql3 + "fujian6='" + Form1denglu.main.getzhibanliushui() + "',";
+                                            sql3 = sql3 + "fujian6=" + p(Form1denglu.main.getzhibanliushui()) + ",";
                                         }
                                         if (Form1denglu.main.kgdun == "kg")
                                         {
-                                            sql3 = sql3 + "yuanfa = '" + double.Parse(textBox6.Text.Trim()) + "',sunhao= '" + double.Parse(textBox7.Text.Trim())
-                                    + "',lingkou2='" + yo + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim()
-                                    + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox46.Text) +
-                                    "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='"
-                                    + double.Parse(textBox8.Text) + "',pizhong='0',jingzhong='0',maozhongsibang='" + maozhongsibangl.Text
-                                    + "',pizhongsibang=' ',maozhongshijian='" + maozhongshijianl.Text + "',pizhongshijian='" + maozhongshijianl.Text +
-                                    "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong='" + double.Parse(textBox9.Text)
-                                    + "',zhongliang='" + zhongliang + "',shijikouliang='" + shijikouliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + textBox5.Text.Trim() +
-                                    "',shizhong='0',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong2='" + double.Parse(label39.Text.Trim()) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' where liushuihao='" + serialNumberLabel.Text.Trim() + "'";
+                                            sql3 = sql3 + "yuanfa = " + p(double.Parse(textBox6.Text.Trim())) + ",sunhao= " + p(double.Parse(textBox7.Text.Trim()))
+                                    + ",lingkou2=" + p(yo) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim())
+                                    + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox46.Text)) +
+                                    ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong="
+                                    + p(double.Parse(textBox8.Text)) + ",pizhong='0',jingzhong='0',maozhongsibang=" + p(maozhongsibangl.Text)
+                                    + ",pizhongsibang=' ',maozhongshijian=" + p(maozhongshijianl.Text) + ",pizhongshijian=" + p(maozhongshijianl.Text) +
+                                    ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong=" + p(double.Parse(textBox9.Text))
+                                    + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(shijikouliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(textBox5.Text.Trim()) +
+                                    ",shizhong='0',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " where liushuihao=" + p(serialNumberLabel.Text.Trim());
                                         }
                                         else if (Form1denglu.main.gongshikouzhong == "相加")
                                         {
-                                            sql3 = sql3 + "yuanfa = '" + double.Parse(textBox6.Text.Trim()) * 1000 + "',sunhao= '" + double.Parse(textBox7.Text.Trim()) * 1000
-                                    + "',lingkou2='" + yo + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim()
-                                    + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox46.Text) +
-                                    "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='"
-                                    + double.Parse(textBox8.Text) * 1000 + "',pizhong='0',jingzhong='0',maozhongsibang='" + maozhongsibangl.Text
-                                    + "',pizhongsibang=' ',maozhongshijian='" + maozhongshijianl.Text + "',pizhongshijian='" + maozhongshijianl.Text +
-                                    "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong='" + double.Parse(textBox9.Text)
-                                    + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + (double.Parse(textBox5.Text.Trim()) * 1000).ToString() +
-                                    "',shizhong='0',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong2='" + double.Parse(label39.Text.Trim()) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' where liushuihao='" + serialNumberLabel.Text.Trim() + "'";
+                                            sql3 = sql3 + "yuanfa = " + p(double.Parse(textBox6.Text.Trim()) * 1000) + ",sunhao= " + p(double.Parse(textBox7.Text.Trim()) * 1000)
+                                    + ",lingkou2=" + p(yo) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim())
+                                    + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox46.Text)) +
+                                    ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong="
+                                    + p(double.Parse(textBox8.Text) * 1000) + ",pizhong='0',jingzhong='0',maozhongsibang=" + p(maozhongsibangl.Text)
+                                    + ",pizhongsibang=' ',maozhongshijian=" + p(maozhongshijianl.Text) + ",pizhongshijian=" + p(maozhongshijianl.Text) +
+                                    ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong=" + p(double.Parse(textBox9.Text))
+                                    + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p((double.Parse(textBox5.Text.Trim()) * 1000).ToString()) +
+                                    ",shizhong='0',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " where liushuihao=" + p(serialNumberLabel.Text.Trim());
                                         }
                                         else
                                         {
-                                            sql3 = sql3 + "yuanfa = '" + double.Parse(textBox6.Text.Trim()) * 1000 + "',sunhao= '" + double.Parse(textBox7.Text.Trim()) * 1000
-                                    + "',lingkou2='" + yo + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim()
-                                    + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox46.Text) +
-                                    "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim() + "',maozhong='"
-                                    + double.Parse(textBox8.Text) * 1000 + "',pizhong='0',jingzhong='0',maozhongsibang='" + maozhongsibangl.Text
-                                    + "',pizhongsibang=' ',maozhongshijian='" + maozhongshijianl.Text + "',pizhongshijian='" + maozhongshijianl.Text +
-                                    "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',daxie=' ',feiyong='" + double.Parse(textBox9.Text)
-                                    + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + textBox5.Text.Trim() +
-                                    "',shizhong='0',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong2='" + double.Parse(label39.Text.Trim()) + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' where liushuihao='" + serialNumberLabel.Text.Trim() + "'";
+                                            sql3 = sql3 + "yuanfa = " + p(double.Parse(textBox6.Text.Trim()) * 1000) + ",sunhao= " + p(double.Parse(textBox7.Text.Trim()) * 1000)
+                                    + ",lingkou2=" + p(yo) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim())
+                                    + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox46.Text)) +
+                                    ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim()) + ",maozhong="
+                                    + p(double.Parse(textBox8.Text) * 1000) + ",pizhong='0',jingzhong='0',maozhongsibang=" + p(maozhongsibangl.Text)
+                                    + ",pizhongsibang=' ',maozhongshijian=" + p(maozhongshijianl.Text) + ",pizhongshijian=" + p(maozhongshijianl.Text) +
+                                    ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",daxie=' ',feiyong=" + p(double.Parse(textBox9.Text))
+                                    + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(textBox5.Text.Trim()) +
+                                    ",shizhong='0',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong2=" + p(double.Parse(label39.Text.Trim())) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " where liushuihao=" + p(serialNumberLabel.Text.Trim());
                                         }
 
-                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
+                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3, canshu.ToArray());
                                     }
                                     catch (Exception)
                                     {
@@ -1494,40 +1504,41 @@ namespace JALBELIO
                                 #region 临时新建车辆档案
                                 Form1denglu.main.taoda = "0";
                                 double asd = dayincishu + 1;
-                                string sqldayin = "UPDATE emp set fuyongshijian='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                                    + "',tiaoma='" + tiaomacode
-                                    + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2
-                                    + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd")
-                                    + "',jinxiaoliushui='" + jinxiaoneil.Text.Trim()
-                                    + "',leixing='" + comboBox10.Text.Trim()
-                                    + "',jiesuan=' ',bei3='" + comboBox7.Text.Trim()
-                                    + "',bei4='" + comboBox8.Text.Trim() + "',bei5='" + comboBox9.Text.Trim() + "',";
+                                canshu.Clear();
+                                string sqldayin = "UPDATE emp set fuyongshijian=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                                    + ",tiaoma=" + p(tiaomacode)
+                                    + ",tebieshu1=" + p(tebieshu1) + ",tebieshu2=" + p(tebieshu2)
+                                    + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd"))
+                                    + ",jinxiaoliushui=" + p(jinxiaoneil.Text.Trim())
+                                    + ",leixing=" + p(comboBox10.Text.Trim())
+                                    + ",jiesuan=' ',bei3=" + p(comboBox7.Text.Trim())
+                                    + ",bei4=" + p(comboBox8.Text.Trim()) + ",bei5=" + p(comboBox9.Text.Trim()) + ",";
                                 if (chehaoBox.Text == "牛")
                                 {
                                     sqldayin += "guigename = '数量',";
                                 }
                                 else
                                 {
-                                    sqldayin = sqldayin + "guigename='" + Form1denglu.main.guigename + "',";
+                                    sqldayin = sqldayin + "guigename=" + p(Form1denglu.main.guigename) + ",";
                                 }
-                                sqldayin = sqldayin + "bangfeiname='" + Form1denglu.main.bangfeiname + "',danweiname='" + Form1denglu.main.danweiname + "',dianhua='" + Form1denglu.main.dianhua + "',dibuwenzi='" + Form1denglu.main.dibuwenzi + "',jianbang='" + Form1denglu.main.jianbang + "',baoguan='" + Form1denglu.main.baoguan + "',siji='" + Form1denglu.main.siji + "',yilian='" + Form1denglu.main.yilian + "',erlian='" + Form1denglu.main.erlian + "',sanlian='" + Form1denglu.main.sanlian + "',silian='" + Form1denglu.main.silian + "',wulian='" + Form1denglu.main.wulian + "',";
-                                sqldayin = sqldayin + " bei6='" + comboBox11.Text.Trim() + "',bei7='" + comboBox12.Text.Trim() + "',";
+                                sqldayin = sqldayin + "bangfeiname=" + p(Form1denglu.main.bangfeiname) + ",danweiname=" + p(Form1denglu.main.danweiname) + ",dianhua=" + p(Form1denglu.main.dianhua) + ",dibuwenzi=" + p(Form1denglu.main.dibuwenzi) + ",jianbang=" + p(Form1denglu.main.jianbang) + ",baoguan=" + p(Form1denglu.main.baoguan) + ",siji=" + p(Form1denglu.main.siji) + ",yilian=" + p(Form1denglu.main.yilian) + ",erlian=" + p(Form1denglu.main.erlian) + ",sanlian=" + p(Form1denglu.main.sanlian) + ",silian=" + p(Form1denglu.main.silian) + ",wulian=" + p(Form1denglu.main.wulian) + ",";
+                                sqldayin = sqldayin + " bei6=" + p(comboBox11.Text.Trim()) + ",bei7=" + p(comboBox12.Text.Trim()) + ",";
                                 if (Form1denglu.main.gongshikouzhong.Trim() == "相乘")
                                 {
-                                    sqldayin = sqldayin + "kouliangname = '" + comboBox1.Text + "',";
+                                    sqldayin = sqldayin + "kouliangname = " + p(comboBox1.Text) + ",";
                                 }
                                 else
                                 {
-                                    sqldayin = sqldayin + "kouliangname = '" + Form1denglu.main.kouliangname + "',";
+                                    sqldayin = sqldayin + "kouliangname = " + p(Form1denglu.main.kouliangname) + ",";
                                 }
-                                sqldayin = sqldayin + "zidingliushui ='" + zidingliushui.Text
-                                + "',diqu = '" + Form1denglu.main.diqu
-                        + "',quhao = '" + Form1denglu.main.quhao
-                        + "',gongsi = '" + Form1denglu.main.gongsi
-                        + "',yichangxinxi = '" + AbnormalInfo + "',";
+                                sqldayin = sqldayin + "zidingliushui =" + p(zidingliushui.Text)
+                                + ",diqu = " + p(Form1denglu.main.diqu)
+                        + ",quhao = " + p(Form1denglu.main.quhao)
+                        + ",gongsi = " + p(Form1denglu.main.gongsi)
+                        + ",yichangxinxi = " + p(AbnormalInfo) + ",";
                                 if (Form1denglu.main.liushuiguize == "chazhang")
                                 {
-                                    sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao='" + chazhangliushui.Text.Trim() + "',";
+                                    sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao=" + p(chazhangliushui.Text.Trim()) + ",";
                                 }
                                 else if (Form1denglu.main.suodingmaopi == "0")
                                 {
@@ -1535,22 +1546,22 @@ namespace JALBELIO
                                     {
                                         if (Form1denglu.main.liushuiguize == "riqi")
                                         {
-                                            sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao='" + serialNumberLabel.Text.Substring(kongge(serialNumberLabel.Text)) + "',";
+                                            sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao=" + p(serialNumberLabel.Text.Substring(kongge(serialNumberLabel.Text))) + ",";
                                         }
                                         else
                                         {
-                                            sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao='" + zidingliushui.Text.Substring(kongge(zidingliushui.Text)) + "',";
+                                            sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao=" + p(zidingliushui.Text.Substring(kongge(zidingliushui.Text))) + ",";
                                         }
                                     }
                                     else
                                     {
                                         if (Form1denglu.main.liushuiguize == "riqi")
                                         {
-                                            sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao='" + serialNumberLabel.Text + "',";
+                                            sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao=" + p(serialNumberLabel.Text) + ",";
                                         }
                                         else
                                         {
-                                            sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao='" + zidingliushui.Text + "',";
+                                            sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao=" + p(zidingliushui.Text) + ",";
                                         }
                                     }
                                 }
@@ -1558,15 +1569,15 @@ namespace JALBELIO
                                 {
                                     if (Form1denglu.main.liushuiyangshi == "1")
                                     {
-                                        sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                                        sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                                     }
                                     else if (Form1denglu.main.liushuiyangshi == "3")
                                     {
-                                        sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                                        sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao='" + jinxiaoneil.Text + "',";
+                                        sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao=" + p(jinxiaoneil.Text) + ",";
                                     }
                                 }
                                 try
@@ -1577,7 +1588,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "fajian1='" + bencicunshu + "',";
+                                        sqldayin = sqldayin + "fajian1=" + p(bencicunshu) + ",";
                                     }
                                     if (CumulativeShipment == 0)
                                     {
@@ -1585,7 +1596,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "fajian2='" + CumulativeShipment + "',";
+                                        sqldayin = sqldayin + "fajian2=" + p(CumulativeShipment) + ",";
                                     }
                                     if (textBox6.Text.Trim().Length == 0 || textBox6.Text.Trim() == "0")
                                     {
@@ -1593,7 +1604,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "yuanfa='" + textBox6.Text + "',";
+                                        sqldayin = sqldayin + "yuanfa=" + p(textBox6.Text) + ",";
                                     }
                                     if (textBox46.Text.Trim().Length == 0 || textBox46.Text.Trim() == "0")
                                     {
@@ -1601,7 +1612,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "qitafei='" + textBox46.Text + "',";
+                                        sqldayin = sqldayin + "qitafei=" + p(textBox46.Text) + ",";
                                     }
                                     if (textBox37.Text.Trim().Length == 0 || textBox37.Text.Trim() == "0")
                                     {
@@ -1609,7 +1620,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "yunfeidanjia='" + textBox37.Text.Trim() + "',";
+                                        sqldayin = sqldayin + "yunfeidanjia=" + p(textBox37.Text.Trim()) + ",";
                                     }
                                     if (textBox48.Text.Trim().Length == 0 || textBox48.Text.Trim() == "0")
                                     {
@@ -1617,7 +1628,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "yingjieyunfei='" + textBox48.Text.Trim() + "',";
+                                        sqldayin = sqldayin + "yingjieyunfei=" + p(textBox48.Text.Trim()) + ",";
                                     }
                                     if (textBox39.Text.Trim().Length == 0 || textBox39.Text.Trim() == "0")
                                     {
@@ -1625,7 +1636,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "yunfeijine='" + textBox39.Text.Trim() + "',yunfeidaxie='" + JinDaxie.ConvertSum(textBox39.Text.Trim()) + "',";
+                                        sqldayin = sqldayin + "yunfeijine=" + p(textBox39.Text.Trim()) + ",yunfeidaxie=" + p(JinDaxie.ConvertSum(textBox39.Text.Trim())) + ",";
                                     }
                                     if (textBox41.Text.Trim().Length == 0 || textBox41.Text.Trim() == "0")
                                     {
@@ -1633,7 +1644,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "kouyunfei='" + textBox41.Text.Trim() + "',";
+                                        sqldayin = sqldayin + "kouyunfei=" + p(textBox41.Text.Trim()) + ",";
                                     }
                                     if (hetongyue == 0)
                                     {
@@ -1641,7 +1652,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "hetongyue='" + hetongyue + "',";
+                                        sqldayin = sqldayin + "hetongyue=" + p(hetongyue) + ",";
                                     }
                                     if (textBox7.Text.Trim().Length == 0 || textBox7.Text.Trim() == "0")
                                     {
@@ -1649,7 +1660,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "sunhao='" + textBox7.Text + "',";
+                                        sqldayin = sqldayin + "sunhao=" + p(textBox7.Text) + ",";
                                     }
                                     if (textBox53.Text.Trim().Length == 0 || textBox53.Text.Trim() == "0")
                                     {
@@ -1657,7 +1668,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "kou3='" + textBox53.Text + "',";
+                                        sqldayin = sqldayin + "kou3=" + p(textBox53.Text) + ",";
                                     }
                                     if (textBox55.Text.Trim().Length == 0 || textBox55.Text.Trim() == "0")
                                     {
@@ -1665,7 +1676,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "kou4='" + textBox55.Text + "',";
+                                        sqldayin = sqldayin + "kou4=" + p(textBox55.Text) + ",";
                                     }
                                     if (textBox59.Text.Trim().Length == 0 || textBox59.Text.Trim() == "0")
                                     {
@@ -1673,7 +1684,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "danjia2='" + textBox59.Text + "',";
+                                        sqldayin = sqldayin + "danjia2=" + p(textBox59.Text) + ",";
                                     }
                                     if (textBox63.Text.Trim().Length == 0 || textBox63.Text.Trim() == "0")
                                     {
@@ -1681,7 +1692,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "danjia3='" + textBox63.Text + "',";
+                                        sqldayin = sqldayin + "danjia3=" + p(textBox63.Text) + ",";
                                     }
                                     if (textBox58.Text.Trim().Length == 0 || textBox58.Text.Trim() == "0")
                                     {
@@ -1689,7 +1700,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "jine2='" + textBox58.Text + "',";
+                                        sqldayin = sqldayin + "jine2=" + p(textBox58.Text) + ",";
                                     }
                                     if (textBox62.Text.Trim().Length == 0 || textBox62.Text.Trim() == "0")
                                     {
@@ -1697,7 +1708,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "jine3='" + textBox62.Text + "',";
+                                        sqldayin = sqldayin + "jine3=" + p(textBox62.Text) + ",";
                                     }
                                     if (prepaidSerial.Length > 2 && Form1denglu.main.erhao == "44")
                                     {
@@ -1711,7 +1722,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqldayin = sqldayin + "danjia='" + textBox4.Text + "',";
+                                            sqldayin = sqldayin + "danjia=" + p(textBox4.Text) + ",";
                                         }
                                         if (textBox43.Text.Trim().Length == 0 || textBox43.Text.Trim() == "0")
                                         {
@@ -1719,7 +1730,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqldayin = sqldayin + "kouhuokuan='" + textBox43.Text.Trim() + "',";
+                                            sqldayin = sqldayin + "kouhuokuan=" + p(textBox43.Text.Trim()) + ",";
                                         }
                                         if (textBox9.Text.Trim().Length == 0 || textBox9.Text.Trim() == "0")
                                         {
@@ -1727,7 +1738,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqldayin = sqldayin + "jinedaxie='" + JinDaxie.ConvertSum(textBox46.Text) + "',feiyong='" + textBox9.Text + "',";
+                                            sqldayin = sqldayin + "jinedaxie=" + p(JinDaxie.ConvertSum(textBox46.Text)) + ",feiyong=" + p(textBox9.Text) + ",";
                                         }
                                         if (label39.Text.Trim().Length == 0 || label39.Text.Trim() == "0")
                                         {
@@ -1735,7 +1746,7 @@ namespace JALBELIO
                                         }
                                         else
                                         {
-                                            sqldayin = sqldayin + "feiyong2='" + label39.Text.Trim() + "',";
+                                            sqldayin = sqldayin + "feiyong2=" + p(label39.Text.Trim()) + ",";
                                         }
 
                                     }
@@ -1745,7 +1756,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "lingkou2='" + textBox2.Text + "',";
+                                        sqldayin = sqldayin + "lingkou2=" + p(textBox2.Text) + ",";
                                     }
                                     if (textBox11.Text.Trim().Length == 0 || textBox11.Text.Trim() == "0")
                                     {
@@ -1753,7 +1764,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "zhefangxishu='" + textBox11.Text + "',";
+                                        sqldayin = sqldayin + "zhefangxishu=" + p(textBox11.Text) + ",";
                                     }
                                     if (textBox12.Text.Trim().Length == 0 || textBox12.Text.Trim() == "0")
                                     {
@@ -1761,7 +1772,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "fangliang='" + textBox12.Text + "',";
+                                        sqldayin = sqldayin + "fangliang=" + p(textBox12.Text) + ",";
                                     }
                                     if (textBox1.Text.Trim().Length == 0 || textBox1.Text.Trim() == "0")
                                     {
@@ -1769,7 +1780,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "pizhong='" + textBox1.Text + "',";
+                                        sqldayin = sqldayin + "pizhong=" + p(textBox1.Text) + ",";
                                     }
                                     if (label23.Text.Trim().Length == 0 || label23.Text.Trim() == "0")
                                     {
@@ -1777,7 +1788,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "jingzhong='" + label23.Text + "',daxie='" + label25.Text.Trim() + "',";
+                                        sqldayin = sqldayin + "jingzhong=" + p(label23.Text) + ",daxie=" + p(label25.Text.Trim()) + ",";
                                     }
                                     if (textBox8.Text.Trim().Length == 0 || textBox8.Text.Trim() == "0")
                                     {
@@ -1785,7 +1796,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "maozhong='" + textBox8.Text + "',";
+                                        sqldayin = sqldayin + "maozhong=" + p(textBox8.Text) + ",";
                                     }
                                     if (textBox5.Text.Trim().Length == 0 || textBox5.Text.Trim() == "0")
                                     {
@@ -1793,7 +1804,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "lingkou='" + textBox5.Text.Trim() + "',";
+                                        sqldayin = sqldayin + "lingkou=" + p(textBox5.Text.Trim()) + ",";
                                     }
                                     if (shijikouliang == "0")
                                     {
@@ -1801,7 +1812,7 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "shijikouliang='" + shijikouliang + "',";
+                                        sqldayin = sqldayin + "shijikouliang=" + p(shijikouliang) + ",";
                                     }
                                     if (label38.Text.Trim().Length == 0 || label38.Text.Trim() == "0")
                                     {
@@ -1809,34 +1820,34 @@ namespace JALBELIO
                                     }
                                     else
                                     {
-                                        sqldayin = sqldayin + "shizhong='" + label38.Text + "',";
+                                        sqldayin = sqldayin + "shizhong=" + p(label38.Text) + ",";
                                     }
                                 }
                                 catch
                                 {
                                 }
 
-                                sqldayin = sqldayin + "dayincishu='" + asd + "',kgdun='" + Form1denglu.main.kgdun
-                                    + "',chehao='" + chepaio.Trim()
-                                    + "',pinming='" + comboBox2.Text.Trim()
-                                    + "',danwei='" + comboBox3.Text.Trim()
-                                    + "',bilishoufei='" + Form1denglu.main.bilishoufei.ToString()
-                                    + "',maozhongsibang='" + maozhongsibangl.Text
-                                    + "',pizhongsibang=' ',maozhongshijian='" + maozhongshijianl.Text
-                                    + "',pizhongshijian=' ',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                                    + "',gongsiname='" + Form1denglu.main.gongsiname
-                                    + "',zhongliang='" + zhongliang
-                                    + "',lingkoupinming='" + comboBox1.Text.Trim() + "'";
+                                sqldayin = sqldayin + "dayincishu=" + p(asd) + ",kgdun=" + p(Form1denglu.main.kgdun)
+                                    + ",chehao=" + p(chepaio.Trim())
+                                    + ",pinming=" + p(comboBox2.Text.Trim())
+                                    + ",danwei=" + p(comboBox3.Text.Trim())
+                                    + ",bilishoufei=" + p(Form1denglu.main.bilishoufei.ToString())
+                                    + ",maozhongsibang=" + p(maozhongsibangl.Text)
+                                    + ",pizhongsibang=' ',maozhongshijian=" + p(maozhongshijianl.Text)
+                                    + ",pizhongshijian=' ',riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                                    + ",gongsiname=" + p(Form1denglu.main.gongsiname)
+                                    + ",zhongliang=" + p(zhongliang)
+                                    + ",lingkoupinming=" + p(comboBox1.Text.Trim());
 
                                 try
                                 {
                                     if (maozhongshijianl.Text.Trim().Length == 0)
                                     {
-                                        sqldayin = sqldayin + ",chuchangshijian=' ',ruchangshijian='" + pizhongshijianl.Text + "'";
+                                        sqldayin = sqldayin + ",chuchangshijian=' ',ruchangshijian=" + p(pizhongshijianl.Text);
                                     }
                                     else if (pizhongshijianl.Text.Trim().Length == 0)
                                     {
-                                        sqldayin = sqldayin + ",chuchangshijian=' ',ruchangshijian='" + maozhongshijianl.Text + "'";
+                                        sqldayin = sqldayin + ",chuchangshijian=' ',ruchangshijian=" + p(maozhongshijianl.Text);
                                     }
                                     else
                                     {
@@ -1845,11 +1856,11 @@ namespace JALBELIO
 
                                         if (xtest > xtest2)
                                         {
-                                            sqldayin = sqldayin + ",chuchangshijian='" + maozhongshijianl.Text + "',ruchangshijian='" + pizhongshijianl.Text + "'";
+                                            sqldayin = sqldayin + ",chuchangshijian=" + p(maozhongshijianl.Text) + ",ruchangshijian=" + p(pizhongshijianl.Text);
                                         }
                                         else
                                         {
-                                            sqldayin = sqldayin + ",chuchangshijian='" + pizhongshijianl.Text + "',ruchangshijian='" + maozhongshijianl.Text + "'";
+                                            sqldayin = sqldayin + ",chuchangshijian=" + p(pizhongshijianl.Text) + ",ruchangshijian=" + p(maozhongshijianl.Text);
                                         }
                                     }
                                 }
@@ -1858,9 +1869,9 @@ namespace JALBELIO
 
                                 }
 
-                                sqldayin = sqldayin + ",bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text.Trim() + "'";
+                                sqldayin = sqldayin + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text.Trim());
 
-                                AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sqldayin);
+                                AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sqldayin, canshu.ToArray());
                                 buchongpaishe();
                                 Form1denglu.main.maopibangfei = "mao";
                                 #endregion
@@ -2033,6 +2044,7 @@ namespace JALBELIO
                             if (hao.Trim().Length == 0 || hao.Contains("车辆"))
                             {
                                 #region direct baocun
+                                canshu.Clear();
                                 string sql3 = "INSERT INTO chengzhong(ankou,bianhao,fujian6,zhuangtai,kahao,tiaoma,fajian1,fajian2,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,bei6,bei7,yunfeidanjia,yingjieyunfei,yunfeijine,yunfeidaxie,kouyunfei,kouhuokuan,jiesuan,bei3,bei4,bei5,shuifenkouzhong,danjia2,danjia3,jine2,jine3,kou3,kou4,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan,feiyong,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi)";
                                 chanshengliushuihao();
                                 string typpe = "2";
@@ -2047,35 +2059,35 @@ namespace JALBELIO
                                         typpe = "1";
                                     }
                                 }
-                                sql3 += "values('" + ankoujieguo + "','" + textBox47.Text + "','" + double.Parse(Form1denglu.main.getzhibanliushui()) + "','" + chengzhongzhuangtai
-                                    + "','" + a + "','" + tiaomacode + "','" + bencicunshu + "','" + CumulativeShipment + "',"
-                                    + "'" + tebieshu1 + "','" + tebieshu2 + "','" + chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd") + "','" + prepaidSerial + "','" + jinxiaoneil.Text.Trim() + "','" + comboBox10.Text.Trim()
-                                    + "','" + comboBox11.Text.Trim() + "','" + comboBox12.Text.Trim() + "'," + "'" + double.Parse(textBox37.Text.Trim()) + "','" + double.Parse(textBox48.Text.Trim()) + "','" + double.Parse(textBox39.Text.Trim()) + "','" + Form1denglu.main.shijianqidian
-                                    + "','" + double.Parse(textBox41.Text.Trim()) + "','" + double.Parse(textBox43.Text.Trim()) + "','_','" + comboBox7.Text.Trim() + "','" + comboBox8.Text.Trim() + "','" + comboBox9.Text.Trim() + "','" + hetongyue + "',"
-                                     + "'" + double.Parse(textBox59.Text.Trim()) + "','" + double.Parse(textBox63.Text.Trim()) + "','" + double.Parse(textBox58.Text.Trim()) + "','" + double.Parse(textBox62.Text.Trim()) + "',";
+                                sql3 += "values(" + p(ankoujieguo) + "," + p(textBox47.Text) + "," + p(double.Parse(Form1denglu.main.getzhibanliushui())) + "," + p(chengzhongzhuangtai)
+                                    + "," + p(a) + "," + p(tiaomacode) + "," + p(bencicunshu) + "," + p(CumulativeShipment) + ","
+                                    + p(tebieshu1) + "," + p(tebieshu2) + "," + p(chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd")) + "," + p(prepaidSerial) + "," + p(jinxiaoneil.Text.Trim()) + "," + p(comboBox10.Text.Trim())
+                                    + "," + p(comboBox11.Text.Trim()) + "," + p(comboBox12.Text.Trim()) + "," + p(double.Parse(textBox37.Text.Trim())) + "," + p(double.Parse(textBox48.Text.Trim())) + "," + p(double.Parse(textBox39.Text.Trim())) + "," + p(Form1denglu.main.shijianqidian)
+                                    + "," + p(double.Parse(textBox41.Text.Trim())) + "," + p(double.Parse(textBox43.Text.Trim())) + ",'_'," + p(comboBox7.Text.Trim()) + "," + p(comboBox8.Text.Trim()) + "," + p(comboBox9.Text.Trim()) + "," + p(hetongyue) + ","
+                                     + p(double.Parse(textBox59.Text.Trim())) + "," + p(double.Parse(textBox63.Text.Trim())) + "," + p(double.Parse(textBox58.Text.Trim())) + "," + p(double.Parse(textBox62.Text.Trim())) + ",";
                                 if (Form1denglu.main.kgdun == "kg")
                                 {
-                                    sql3 += "'" + double.Parse(textBox53.Text.Trim()) + "','" + double.Parse(textBox55.Text.Trim()) + "','" + double.Parse(textBox6.Text.Trim()) + "','" + double.Parse(textBox7.Text.Trim()) + "','" + yo + "','" + serialNumberLabel.Text.Trim() + "','"
-                                + chepaio.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + double.Parse(textBox1.Text) + "','0','','" + pizhongsibangl.Text + "','" + pizhongshijianl.Text + "','" + pizhongshijianl.Text + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                                + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + zhongliang + "','" + shijikouliang + "','" + comboBox1.Text.Trim()
-                                + "','" + textBox5.Text.Trim() + "','0','" + typpe + "','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox46.Text)
-                                + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                                    sql3 += p(double.Parse(textBox53.Text.Trim())) + "," + p(double.Parse(textBox55.Text.Trim())) + "," + p(double.Parse(textBox6.Text.Trim())) + "," + p(double.Parse(textBox7.Text.Trim())) + "," + p(yo) + "," + p(serialNumberLabel.Text.Trim()) + ","
+                                + p(chepaio.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(textBox1.Text)) + ",'0',''," + p(pizhongsibangl.Text) + "," + p(pizhongshijianl.Text) + "," + p(pizhongshijianl.Text) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                                + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(zhongliang) + "," + p(shijikouliang) + "," + p(comboBox1.Text.Trim())
+                                + "," + p(textBox5.Text.Trim()) + ",'0'," + p(typpe) + "," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox46.Text))
+                                + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                                 }
                                 else if (Form1denglu.main.gongshikouzhong == "相加")
                                 {
-                                    sql3 += "'" + double.Parse(textBox53.Text.Trim()) * 1000 + "','" + double.Parse(textBox55.Text.Trim()) * 1000 + "','" + double.Parse(textBox6.Text.Trim()) * 1000 + "','" + double.Parse(textBox7.Text.Trim()) * 1000 + "','" + yo + "','" + serialNumberLabel.Text.Trim() + "','"
-                                + chepaio.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + double.Parse(textBox1.Text) * 1000 + "','0','','" + pizhongsibangl.Text + "','" + pizhongshijianl.Text + "','" + pizhongshijianl.Text + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                                + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "','" + comboBox1.Text.Trim()
-                                + "','" + (double.Parse(textBox5.Text.Trim()) * 1000).ToString() + "','0','" + typpe + "','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox46.Text)
-                                + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                                    sql3 += p(double.Parse(textBox53.Text.Trim()) * 1000) + "," + p(double.Parse(textBox55.Text.Trim()) * 1000) + "," + p(double.Parse(textBox6.Text.Trim()) * 1000) + "," + p(double.Parse(textBox7.Text.Trim()) * 1000) + "," + p(yo) + "," + p(serialNumberLabel.Text.Trim()) + ","
+                                + p(chepaio.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(textBox1.Text) * 1000) + ",'0',''," + p(pizhongsibangl.Text) + "," + p(pizhongshijianl.Text) + "," + p(pizhongshijianl.Text) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                                + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(zhongliang) + "," + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + "," + p(comboBox1.Text.Trim())
+                                + "," + p((double.Parse(textBox5.Text.Trim()) * 1000).ToString()) + ",'0'," + p(typpe) + "," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox46.Text))
+                                + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                                 }
                                 else
                                 {
-                                    sql3 += "'" + double.Parse(textBox53.Text.Trim()) * 1000 + "','" + double.Parse(textBox55.Text.Trim()) * 1000 + "','" + double.Parse(textBox6.Text.Trim()) * 1000 + "','" + double.Parse(textBox7.Text.Trim()) * 1000 + "','" + yo + "','" + serialNumberLabel.Text.Trim() + "','"
-                                + chepaio.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0','" + double.Parse(textBox1.Text) * 1000 + "','0','','" + pizhongsibangl.Text + "','" + pizhongshijianl.Text + "','" + pizhongshijianl.Text + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                                + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','" + zhongliang + "','" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "','" + comboBox1.Text.Trim()
-                                + "','" + textBox5.Text.Trim() + "','0','" + typpe + "','" + textBox4.Text + "','" + comboBox5.Text + "','" + double.Parse(label39.Text.Trim()) + "','" + comboBox6.Text + "','" + comboBox4.Text.Trim() + "','" + JinDaxie.ConvertSum(textBox46.Text)
-                                + "','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "'";
+                                    sql3 += p(double.Parse(textBox53.Text.Trim()) * 1000) + "," + p(double.Parse(textBox55.Text.Trim()) * 1000) + "," + p(double.Parse(textBox6.Text.Trim()) * 1000) + "," + p(double.Parse(textBox7.Text.Trim()) * 1000) + "," + p(yo) + "," + p(serialNumberLabel.Text.Trim()) + ","
+                                + p(chepaio.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0'," + p(double.Parse(textBox1.Text) * 1000) + ",'0',''," + p(pizhongsibangl.Text) + "," + p(pizhongshijianl.Text) + "," + p(pizhongshijianl.Text) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                                + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + "," + p(zhongliang) + "," + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + "," + p(comboBox1.Text.Trim())
+                                + "," + p(textBox5.Text.Trim()) + ",'0'," + p(typpe) + "," + p(textBox4.Text) + "," + p(comboBox5.Text) + "," + p(double.Parse(label39.Text.Trim())) + "," + p(comboBox6.Text) + "," + p(comboBox4.Text.Trim()) + "," + p(JinDaxie.ConvertSum(textBox46.Text))
+                                + "," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui());
                                 }
                                 if (Form1denglu.main.zongzhongshoufei == "1")
                                 {
@@ -2084,44 +2096,44 @@ namespace JALBELIO
                                         if (maopi == "pz")
                                         {
                                             Form1denglu.main.shimaoshipi = "pishoufei";
-                                            sql3 += ",'0','" + zidingliushui.Text
-                                            + "','" + Form1denglu.main.diqu
-                                            + "','" + Form1denglu.main.quhao
-                                            + "','" + Form1denglu.main.gongsi
-                                            + "','" + pzyichang
-                                            + "','" + AbnormalInfo + "')";
+                                            sql3 += ",'0'," + p(zidingliushui.Text)
+                                            + "," + p(Form1denglu.main.diqu)
+                                            + "," + p(Form1denglu.main.quhao)
+                                            + "," + p(Form1denglu.main.gongsi)
+                                            + "," + p(pzyichang)
+                                            + "," + p(AbnormalInfo) + ")";
                                         }
                                         else
                                         {
-                                            sql3 += ",'" + double.Parse(textBox9.Text) + "','" + zidingliushui.Text
-                                            + "','" + Form1denglu.main.diqu
-                                            + "','" + Form1denglu.main.quhao
-                                            + "','" + Form1denglu.main.gongsi
-                                            + "','" + pzyichang
-                                            + "','" + AbnormalInfo + "')";
+                                            sql3 += "," + p(double.Parse(textBox9.Text)) + "," + p(zidingliushui.Text)
+                                            + "," + p(Form1denglu.main.diqu)
+                                            + "," + p(Form1denglu.main.quhao)
+                                            + "," + p(Form1denglu.main.gongsi)
+                                            + "," + p(pzyichang)
+                                            + "," + p(AbnormalInfo) + ")";
                                         }
 
                                     }
                                     else
                                     {
-                                        sql3 += ",'" + double.Parse(textBox9.Text) + "','" + zidingliushui.Text
-                                         + "','" + Form1denglu.main.diqu
-                                         + "','" + Form1denglu.main.quhao
-                                         + "','" + Form1denglu.main.gongsi
-                                            + "','" + pzyichang
-                                            + "','" + AbnormalInfo + "')";
+                                        sql3 += "," + p(double.Parse(textBox9.Text)) + "," + p(zidingliushui.Text)
+                                         + "," + p(Form1denglu.main.diqu)
+                                         + "," + p(Form1denglu.main.quhao)
+                                         + "," + p(Form1denglu.main.gongsi)
+                                            + "," + p(pzyichang)
+                                            + "," + p(AbnormalInfo) + ")";
                                     }
                                 }
                                 else
                                 {
-                                    sql3 += ",'" + double.Parse(textBox9.Text) + "','" + zidingliushui.Text
-                                        + "','" + Form1denglu.main.diqu
-                                         + "','" + Form1denglu.main.quhao
-                                         + "','" + Form1denglu.main.gongsi
-                                            + "','" + pzyichang
-                                            + "','" + AbnormalInfo + "')";
+                                    sql3 += "," + p(double.Parse(textBox9.Text)) + "," + p(zidingliushui.Text)
+                                        + "," + p(Form1denglu.main.diqu)
+                                         + "," + p(Form1denglu.main.quhao)
+                                         + "," + p(Form1denglu.main.gongsi)
+                                            + "," + p(pzyichang)
+                                            + "," + p(AbnormalInfo) + ")";
                                 }
-                                AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
+                                AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3, canshu.ToArray());
 
                                 buchongpaishe();
                                 zidongzhuangtai();
@@ -2211,26 +2223,27 @@ namespace JALBELIO
                                     jinxiaoneil.Text = hao;
                                     Form1denglu.main.zhuatupian("pi", serialNumberLabel.Text, chehaoBox.Text.Trim() + textBox3.Text.Trim(), textBox1.Text, jinxiaoneil.Text);
                                     Form1denglu.main.maopibangfei = "pi";
-                                    string sql3 = "UPDATE chechehao set diqu = '" + Form1denglu.main.diqu
-                                            + "',gongsi = '" + Form1denglu.main.gongsi
-                                        + "',pinming='" + comboBox2.Text.Trim() + "',danwei='" + comboBox3.Text.Trim()
-                                        + "',guige='" + comboBox4.Text.Trim() + "',bei1='" + comboBox5.Text.Trim() + "',bei2='"
-                                        + comboBox6.Text.Trim() + "',bei3='" + comboBox7.Text.Trim() + "',";
+                                    canshu.Clear();
+                                    string sql3 = "UPDATE chechehao set diqu = " + p(Form1denglu.main.diqu)
+                                            + ",gongsi = " + p(Form1denglu.main.gongsi)
+                                        + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei=" + p(comboBox3.Text.Trim())
+                                        + ",guige=" + p(comboBox4.Text.Trim()) + ",bei1=" + p(comboBox5.Text.Trim()) + ",bei2="
+                                        + p(comboBox6.Text.Trim()) + ",bei3=" + p(comboBox7.Text.Trim()) + ",";
                                     if (Form1denglu.main.kgdun == "kg")
                                     {
-                                        sql3 = sql3 + "pizhong='" + double.Parse(textBox1.Text.Trim()) + "',";
+                                        sql3 = sql3 + "pizhong=" + p(double.Parse(textBox1.Text.Trim())) + ",";
                                     }
                                     else
                                     {
-                                        sql3 = sql3 + "pizhong='" + double.Parse(textBox1.Text.Trim()) * 1000 + "',";
+                                        sql3 = sql3 + "pizhong=" + p(double.Parse(textBox1.Text.Trim()) * 1000) + ",";
                                     }
-                                    sql3 = sql3 + "pizhongsibang='" + Form1denglu.main.name + "',pizhongshijian='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                                        + "' ";
-                                    sql3 = sql3 + " where liushuihao='" + hao + "'";
+                                    sql3 = sql3 + "pizhongsibang=" + p(Form1denglu.main.name) + ",pizhongshijian=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                                        + " ";
+                                    sql3 = sql3 + " where liushuihao=" + p(hao);
                                     try
                                     {
 
-                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
+                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3, canshu.ToArray());
 
                                         #region 转移已存部分
 
@@ -2333,11 +2346,11 @@ namespace JALBELIO
                         }
                         else if (Form1denglu.main.chongfu == "3")
                         {
-                            string sql6 = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "' and wancheng='2' ";
+                            string sql6 = "select liushuihao,zidingliushui,jinxiaoliushui,tiaoma from chengzhong where chehao=@p0 and wancheng='2' ";
 
                             try
                             {
-                                DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql6);
+                                DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql6, chehaoBox.Text.Trim() + textBox3.Text.Trim());
                                 foreach (DataRow Rs in dt.Rows)
                                 {
                                     serialNumberLabel.Text = Rs[0].ToString();
@@ -2355,84 +2368,85 @@ namespace JALBELIO
                                     }
                                 }
                                 string paopaotime = "皮重" + DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss");
-                                string sql3 = "UPDATE chengzhong set beiyongjine ='" + chalv.ToString("f2")
-                                    + "',tiaoma='" + tiaomacode
-                                    + "',fajian1 = '" + bencicunshu + "',fajian2 = '" + CumulativeShipment
-                                    + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2
-                                    + "',tebiewenzi='" + chazhangliushui.Text.Trim() + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',yucunliushui='" + prepaidSerial
-                                    + "',leixing='" + comboBox10.Text.Trim() + "',jiesuan='_',bei3='" + comboBox7.Text.Trim() + "',bei4='" + comboBox8.Text.Trim() + "',bei5='" + comboBox9.Text.Trim()
-                                      + "',zidingliushui ='" + zidingliushui.Text
-                                + "',diqu = '" + Form1denglu.main.diqu
-                            + "',quhao = '" + Form1denglu.main.quhao
-                            + "',gongsi = '" + Form1denglu.main.gongsi
-                            + "',pizhongyichang = '" + pzyichang
-                            + "',yichangxinxi = '" + AbnormalInfo
-                            + "',";
+                                canshu.Clear();
+                                string sql3 = "UPDATE chengzhong set beiyongjine =" + p(chalv.ToString("f2"))
+                                    + ",tiaoma=" + p(tiaomacode)
+                                    + ",fajian1 = " + p(bencicunshu) + ",fajian2 = " + p(CumulativeShipment)
+                                    + ",tebieshu1=" + p(tebieshu1) + ",tebieshu2=" + p(tebieshu2)
+                                    + ",tebiewenzi=" + p(chazhangliushui.Text.Trim()) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",yucunliushui=" + p(prepaidSerial)
+                                    + ",leixing=" + p(comboBox10.Text.Trim()) + ",jiesuan='_',bei3=" + p(comboBox7.Text.Trim()) + ",bei4=" + p(comboBox8.Text.Trim()) + ",bei5=" + p(comboBox9.Text.Trim())
+                                      + ",zidingliushui =" + p(zidingliushui.Text)
+                                + ",diqu = " + p(Form1denglu.main.diqu)
+                            + ",quhao = " + p(Form1denglu.main.quhao)
+                            + ",gongsi = " + p(Form1denglu.main.gongsi)
+                            + ",pizhongyichang = " + p(pzyichang)
+                            + ",yichangxinxi = " + p(AbnormalInfo)
+                            + ",";
 
 
 
 
-                                sql3 = sql3 + "shuifenkouzhong='" + hetongyue
-                                        + "',bei6='" + comboBox11.Text.Trim()
-                                        + "',bei7='" + comboBox12.Text.Trim()
-                                        + "',yunfeidanjia='" + double.Parse(textBox37.Text.Trim())
-                                        + "',yingjieyunfei='" + double.Parse(textBox48.Text.Trim())
-                                        + "',yunfeijine='" + double.Parse(textBox39.Text.Trim())
-                                        + "',yunfeidaxie='" + paopaotime
-                                        + "',kouyunfei='" + double.Parse(textBox41.Text.Trim())
-                                        + "',kouhuokuan='" + double.Parse(textBox43.Text.Trim())
-                                        + "',";
+                                sql3 = sql3 + "shuifenkouzhong=" + p(hetongyue)
+                                        + ",bei6=" + p(comboBox11.Text.Trim())
+                                        + ",bei7=" + p(comboBox12.Text.Trim())
+                                        + ",yunfeidanjia=" + p(double.Parse(textBox37.Text.Trim()))
+                                        + ",yingjieyunfei=" + p(double.Parse(textBox48.Text.Trim()))
+                                        + ",yunfeijine=" + p(double.Parse(textBox39.Text.Trim()))
+                                        + ",yunfeidaxie=" + p(paopaotime)
+                                        + ",kouyunfei=" + p(double.Parse(textBox41.Text.Trim()))
+                                        + ",kouhuokuan=" + p(double.Parse(textBox43.Text.Trim()))
+                                        + ",";
                                 if(yuanlaifeiyong == 0 && textBox9.Text != "0")
                                 {
-                                    sql3 = sql3 + "fahuoyuan='" + Form1denglu.main.getzhibanliushui() + "',";
+                                    sql3 = sql3 + "fahuoyuan=" + p(Form1denglu.main.getzhibanliushui()) + ",";
                                 }
                                 if (originalFreight == "0" && textBox39.Text != "0")
                                 {
-                                    sql3 = sql3 + "fujian6='" + Form1denglu.main.getzhibanliushui() + "',";
+                                    sql3 = sql3 + "fujian6=" + p(Form1denglu.main.getzhibanliushui()) + ",";
                                 }
                                 if (Form1denglu.main.kgdun == "kg")
                                 {
-                                    sql3 = sql3 + "yuanfa = '" + double.Parse(textBox6.Text.Trim()) + "',sunhao = '" + double.Parse(textBox7.Text.Trim())
-                            + "',lingkou2='" + yo + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim()
-                            + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox46.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='"
-                            + comboBox3.Text.Trim() + "',maozhong='0',pizhong='" + double.Parse(textBox1.Text) + "',jingzhong='0',maozhongsibang=' ',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian='" + pizhongshijianl.Text
-                            + "',pizhongshijian='" + pizhongshijianl.Text
-                            + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                            + "',daxie=' ',feiyong2='" + double.Parse(label39.Text.Trim())
-                            + "',zhongliang='" + zhongliang + "',shijikouliang='" + shijikouliang + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + textBox5.Text.Trim() + "'"
-                                + ",shizhong='0',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong='" + double.Parse(textBox9.Text)
-                            + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' where liushuihao='" + serialNumberLabel.Text.Trim() + "'";
+                                    sql3 = sql3 + "yuanfa = " + p(double.Parse(textBox6.Text.Trim())) + ",sunhao = " + p(double.Parse(textBox7.Text.Trim()))
+                            + ",lingkou2=" + p(yo) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim())
+                            + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox46.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei="
+                            + p(comboBox3.Text.Trim()) + ",maozhong='0',pizhong=" + p(double.Parse(textBox1.Text)) + ",jingzhong='0',maozhongsibang=' ',pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=" + p(pizhongshijianl.Text)
+                            + ",pizhongshijian=" + p(pizhongshijianl.Text)
+                            + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                            + ",daxie=' ',feiyong2=" + p(double.Parse(label39.Text.Trim()))
+                            + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p(shijikouliang) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(textBox5.Text.Trim())
+                                + ",shizhong='0',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong=" + p(double.Parse(textBox9.Text))
+                            + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " where liushuihao=" + p(serialNumberLabel.Text.Trim());
                                 }
                                 else if (Form1denglu.main.gongshikouzhong == "相加")
                                 {
-                                    sql3 = sql3 + "yuanfa = '" + double.Parse(textBox6.Text.Trim()) * 1000 + "',sunhao = '" + double.Parse(textBox7.Text.Trim()) * 1000
-                            + "',lingkou2='" + yo + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim()
-                            + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox46.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='"
-                            + comboBox3.Text.Trim() + "',maozhong='0',pizhong='" + double.Parse(textBox1.Text) * 1000 + "',jingzhong='0',maozhongsibang=' ',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian='" + pizhongshijianl.Text
-                            + "',pizhongshijian='" + pizhongshijianl.Text
-                            + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                            + "',daxie=' ',feiyong2='" + double.Parse(label39.Text.Trim())
-                            + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + (double.Parse(textBox5.Text.Trim()) * 1000).ToString() + "'"
-                                + ",shizhong='0',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong='" + double.Parse(textBox9.Text)
-                            + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' where liushuihao='" + serialNumberLabel.Text.Trim() + "'";
+                                    sql3 = sql3 + "yuanfa = " + p(double.Parse(textBox6.Text.Trim()) * 1000) + ",sunhao = " + p(double.Parse(textBox7.Text.Trim()) * 1000)
+                            + ",lingkou2=" + p(yo) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim())
+                            + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox46.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei="
+                            + p(comboBox3.Text.Trim()) + ",maozhong='0',pizhong=" + p(double.Parse(textBox1.Text) * 1000) + ",jingzhong='0',maozhongsibang=' ',pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=" + p(pizhongshijianl.Text)
+                            + ",pizhongshijian=" + p(pizhongshijianl.Text)
+                            + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                            + ",daxie=' ',feiyong2=" + p(double.Parse(label39.Text.Trim()))
+                            + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p((double.Parse(textBox5.Text.Trim()) * 1000).ToString())
+                                + ",shizhong='0',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong=" + p(double.Parse(textBox9.Text))
+                            + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " where liushuihao=" + p(serialNumberLabel.Text.Trim());
                                 }
                                 else
                                 {
-                                    sql3 = sql3 + "yuanfa = '" + double.Parse(textBox6.Text.Trim()) * 1000 + "',sunhao = '" + double.Parse(textBox7.Text.Trim()) * 1000
-                            + "',lingkou2='" + yo + "',zhenghao='" + textBox3.Text.Trim() + "',zhefangxishu='" + textBox11.Text.Trim()
-                            + "',fangliang='" + textBox12.Text.Trim() + "',jinedaxie='" + JinDaxie.ConvertSum(textBox46.Text) + "',pinming='" + comboBox2.Text.Trim() + "',danwei='"
-                            + comboBox3.Text.Trim() + "',maozhong='0',pizhong='" + double.Parse(textBox1.Text) * 1000 + "',jingzhong='0',maozhongsibang=' ',pizhongsibang='" + pizhongsibangl.Text + "',maozhongshijian='" + pizhongshijianl.Text
-                            + "',pizhongshijian='" + pizhongshijianl.Text
-                            + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                            + "',daxie=' ',feiyong2='" + double.Parse(label39.Text.Trim())
-                            + "',zhongliang='" + zhongliang + "',shijikouliang='" + (double.Parse(shijikouliang.Trim()) * 1000).ToString() + "',lingkoupinming='" + comboBox1.Text.Trim() + "',lingkou='" + textBox5.Text.Trim() + "'"
-                                + ",shizhong='0',danjia='" + textBox4.Text + "',bei1='" + comboBox5.Text + "',feiyong='" + double.Parse(textBox9.Text)
-                            + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "' where liushuihao='" + serialNumberLabel.Text.Trim() + "'";
+                                    sql3 = sql3 + "yuanfa = " + p(double.Parse(textBox6.Text.Trim()) * 1000) + ",sunhao = " + p(double.Parse(textBox7.Text.Trim()) * 1000)
+                            + ",lingkou2=" + p(yo) + ",zhenghao=" + p(textBox3.Text.Trim()) + ",zhefangxishu=" + p(textBox11.Text.Trim())
+                            + ",fangliang=" + p(textBox12.Text.Trim()) + ",jinedaxie=" + p(JinDaxie.ConvertSum(textBox46.Text)) + ",pinming=" + p(comboBox2.Text.Trim()) + ",danwei="
+                            + p(comboBox3.Text.Trim()) + ",maozhong='0',pizhong=" + p(double.Parse(textBox1.Text) * 1000) + ",jingzhong='0',maozhongsibang=' ',pizhongsibang=" + p(pizhongsibangl.Text) + ",maozhongshijian=" + p(pizhongshijianl.Text)
+                            + ",pizhongshijian=" + p(pizhongshijianl.Text)
+                            + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                            + ",daxie=' ',feiyong2=" + p(double.Parse(label39.Text.Trim()))
+                            + ",zhongliang=" + p(zhongliang) + ",shijikouliang=" + p((double.Parse(shijikouliang.Trim()) * 1000).ToString()) + ",lingkoupinming=" + p(comboBox1.Text.Trim()) + ",lingkou=" + p(textBox5.Text.Trim())
+                                + ",shizhong='0',danjia=" + p(textBox4.Text) + ",bei1=" + p(comboBox5.Text) + ",feiyong=" + p(double.Parse(textBox9.Text))
+                            + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text) + " where liushuihao=" + p(serialNumberLabel.Text.Trim());
                                 }
                                 try
                                 {
 
-                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
+                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3, canshu.ToArray());
                                     buchongpaishe();
                                     textBox6.ReadOnly = true;
                                     textBox7.ReadOnly = true;
@@ -2569,32 +2583,33 @@ namespace JALBELIO
                         #endregion
                         #endregion
                     double asd2 = dayincishu + 1;
-                    string sqldayin = "UPDATE emp set fuyongshijian='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',tiaoma='" + tiaomacode + "',tebieshu1='" + tebieshu1 + "',tebieshu2='" + tebieshu2 + "',shijiliushui='" + DateTime.Now.ToString("yyyy-MM-dd") + "',jinxiaoliushui='" + jinxiaoneil.Text.Trim() + "',leixing='" + comboBox10.Text.Trim() + "',jiesuan=' ',bei3='" + comboBox7.Text.Trim() + "',bei4='" + comboBox8.Text.Trim() + "',bei5='" + comboBox9.Text.Trim() + "',";
+                    canshu.Clear();
+                    string sqldayin = "UPDATE emp set fuyongshijian=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + ",tiaoma=" + p(tiaomacode) + ",tebieshu1=" + p(tebieshu1) + ",tebieshu2=" + p(tebieshu2) + ",shijiliushui=" + p(DateTime.Now.ToString("yyyy-MM-dd")) + ",jinxiaoliushui=" + p(jinxiaoneil.Text.Trim()) + ",leixing=" + p(comboBox10.Text.Trim()) + ",jiesuan=' ',bei3=" + p(comboBox7.Text.Trim()) + ",bei4=" + p(comboBox8.Text.Trim()) + ",bei5=" + p(comboBox9.Text.Trim()) + ",";
                     if (chehaoBox.Text == "牛")
                     {
                         sqldayin += "guigename = '数量',";
                     }
                     else
                     {
-                        sqldayin = sqldayin + "guigename='" + Form1denglu.main.guigename + "',";
+                        sqldayin = sqldayin + "guigename=" + p(Form1denglu.main.guigename) + ",";
                     }
-                    sqldayin = sqldayin + "bangfeiname='" + Form1denglu.main.bangfeiname + "',danweiname='" + Form1denglu.main.danweiname +
-                        "',dianhua='" + Form1denglu.main.dianhua + "',dibuwenzi='" + Form1denglu.main.dibuwenzi + "',jianbang='" + Form1denglu.main.jianbang + "',baoguan='" + Form1denglu.main.baoguan +
-                        "',siji='" + Form1denglu.main.siji + "',yilian='" + Form1denglu.main.yilian + "',erlian='" + Form1denglu.main.erlian + "',sanlian='" + Form1denglu.main.sanlian + "',silian='" + Form1denglu.main.silian + "',wulian='" + Form1denglu.main.wulian + "',";
-                    sqldayin = sqldayin + " bei6='" + comboBox11.Text.Trim() + "',bei7='" + comboBox12.Text.Trim() + "',";
+                    sqldayin = sqldayin + "bangfeiname=" + p(Form1denglu.main.bangfeiname) + ",danweiname=" + p(Form1denglu.main.danweiname) +
+                        ",dianhua=" + p(Form1denglu.main.dianhua) + ",dibuwenzi=" + p(Form1denglu.main.dibuwenzi) + ",jianbang=" + p(Form1denglu.main.jianbang) + ",baoguan=" + p(Form1denglu.main.baoguan) +
+                        ",siji=" + p(Form1denglu.main.siji) + ",yilian=" + p(Form1denglu.main.yilian) + ",erlian=" + p(Form1denglu.main.erlian) + ",sanlian=" + p(Form1denglu.main.sanlian) + ",silian=" + p(Form1denglu.main.silian) + ",wulian=" + p(Form1denglu.main.wulian) + ",";
+                    sqldayin = sqldayin + " bei6=" + p(comboBox11.Text.Trim()) + ",bei7=" + p(comboBox12.Text.Trim()) + ",";
                     if (Form1denglu.main.gongshikouzhong.Trim() == "相乘")
                     {
-                        sqldayin = sqldayin + "kouliangname = '" + comboBox1.Text + "',";
+                        sqldayin = sqldayin + "kouliangname = " + p(comboBox1.Text) + ",";
                     }
                     else
                     {
-                        sqldayin = sqldayin + "kouliangname = '" + Form1denglu.main.kouliangname + "',";
+                        sqldayin = sqldayin + "kouliangname = " + p(Form1denglu.main.kouliangname) + ",";
                     }
-                    sqldayin = sqldayin + "zidingliushui ='" + zidingliushui.Text
-                            + "',diqu = '" + Form1denglu.main.diqu
-                            + "',quhao = '" + Form1denglu.main.quhao
-                            + "',gongsi = '" + Form1denglu.main.gongsi
-                            + "',yichangxinxi = '" + AbnormalInfo + "',";
+                    sqldayin = sqldayin + "zidingliushui =" + p(zidingliushui.Text)
+                            + ",diqu = " + p(Form1denglu.main.diqu)
+                            + ",quhao = " + p(Form1denglu.main.quhao)
+                            + ",gongsi = " + p(Form1denglu.main.gongsi)
+                            + ",yichangxinxi = " + p(AbnormalInfo) + ",";
                     try
                     {
                         if (bencicunshu == 0)
@@ -2603,7 +2618,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "fajian1='" + bencicunshu + "',";
+                            sqldayin = sqldayin + "fajian1=" + p(bencicunshu) + ",";
                         }
                         if (CumulativeShipment == 0)
                         {
@@ -2611,7 +2626,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "fajian2='" + CumulativeShipment + "',";
+                            sqldayin = sqldayin + "fajian2=" + p(CumulativeShipment) + ",";
                         }
                         if (textBox46.Text.Trim().Length == 0 || textBox46.Text.Trim() == "0")
                         {
@@ -2619,7 +2634,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "qitafei='" + textBox46.Text + "',";
+                            sqldayin = sqldayin + "qitafei=" + p(textBox46.Text) + ",";
                         }
                         if (textBox6.Text.Trim().Length == 0 || textBox6.Text.Trim() == "0")
                         {
@@ -2627,7 +2642,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "yuanfa='" + textBox6.Text + "',";
+                            sqldayin = sqldayin + "yuanfa=" + p(textBox6.Text) + ",";
                         }
                         if (textBox37.Text.Trim().Length == 0 || textBox37.Text.Trim() == "0")
                         {
@@ -2635,7 +2650,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "yunfeidanjia='" + textBox37.Text.Trim() + "',";
+                            sqldayin = sqldayin + "yunfeidanjia=" + p(textBox37.Text.Trim()) + ",";
                         }
                         if (textBox48.Text.Trim().Length == 0 || textBox48.Text.Trim() == "0")
                         {
@@ -2643,7 +2658,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "yingjieyunfei='" + textBox48.Text.Trim() + "',";
+                            sqldayin = sqldayin + "yingjieyunfei=" + p(textBox48.Text.Trim()) + ",";
                         }
                         if (textBox39.Text.Trim().Length == 0 || textBox39.Text.Trim() == "0")
                         {
@@ -2651,7 +2666,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "yunfeijine='" + textBox39.Text.Trim() + "',yunfeidaxie='" + JinDaxie.ConvertSum(textBox39.Text.Trim()) + "',";
+                            sqldayin = sqldayin + "yunfeijine=" + p(textBox39.Text.Trim()) + ",yunfeidaxie=" + p(JinDaxie.ConvertSum(textBox39.Text.Trim())) + ",";
                         }
                         if (textBox41.Text.Trim().Length == 0 || textBox41.Text.Trim() == "0")
                         {
@@ -2659,7 +2674,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "kouyunfei='" + textBox41.Text.Trim() + "',";
+                            sqldayin = sqldayin + "kouyunfei=" + p(textBox41.Text.Trim()) + ",";
                         }
                         if (hetongyue == 0)
                         {
@@ -2667,7 +2682,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "hetongyue='" + hetongyue + "',";
+                            sqldayin = sqldayin + "hetongyue=" + p(hetongyue) + ",";
                         }
                         if (textBox7.Text.Trim().Length == 0 || textBox7.Text.Trim() == "0")
                         {
@@ -2675,7 +2690,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "sunhao='" + textBox7.Text + "',";
+                            sqldayin = sqldayin + "sunhao=" + p(textBox7.Text) + ",";
                         }
                         if (textBox53.Text.Trim().Length == 0 || textBox53.Text.Trim() == "0")
                         {
@@ -2683,7 +2698,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "kou3='" + textBox53.Text + "',";
+                            sqldayin = sqldayin + "kou3=" + p(textBox53.Text) + ",";
                         }
                         if (textBox55.Text.Trim().Length == 0 || textBox55.Text.Trim() == "0")
                         {
@@ -2691,7 +2706,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "kou4='" + textBox55.Text + "',";
+                            sqldayin = sqldayin + "kou4=" + p(textBox55.Text) + ",";
                         }
                         if (textBox59.Text.Trim().Length == 0 || textBox59.Text.Trim() == "0")
                         {
@@ -2699,7 +2714,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "danjia2='" + textBox59.Text + "',";
+                            sqldayin = sqldayin + "danjia2=" + p(textBox59.Text) + ",";
                         }
                         if (textBox63.Text.Trim().Length == 0 || textBox63.Text.Trim() == "0")
                         {
@@ -2707,7 +2722,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "danjia3='" + textBox63.Text + "',";
+                            sqldayin = sqldayin + "danjia3=" + p(textBox63.Text) + ",";
                         }
                         if (textBox58.Text.Trim().Length == 0 || textBox58.Text.Trim() == "0")
                         {
@@ -2715,7 +2730,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "jine2='" + textBox58.Text + "',";
+                            sqldayin = sqldayin + "jine2=" + p(textBox58.Text) + ",";
                         }
                         if (textBox62.Text.Trim().Length == 0 || textBox62.Text.Trim() == "0")
                         {
@@ -2723,7 +2738,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "jine3='" + textBox62.Text + "',";
+                            sqldayin = sqldayin + "jine3=" + p(textBox62.Text) + ",";
                         }
                         if (prepaidSerial.Length > 2 && Form1denglu.main.erhao == "44")
                         {
@@ -2737,7 +2752,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqldayin = sqldayin + "danjia='" + textBox4.Text + "',";
+                                sqldayin = sqldayin + "danjia=" + p(textBox4.Text) + ",";
                             }
                             if (textBox43.Text.Trim().Length == 0 || textBox43.Text.Trim() == "0")
                             {
@@ -2745,7 +2760,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqldayin = sqldayin + "kouhuokuan='" + textBox43.Text.Trim() + "',";
+                                sqldayin = sqldayin + "kouhuokuan=" + p(textBox43.Text.Trim()) + ",";
                             }
                             if (textBox9.Text.Trim().Length == 0 || textBox9.Text.Trim() == "0")
                             {
@@ -2753,7 +2768,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqldayin = sqldayin + "jinedaxie='" + JinDaxie.ConvertSum(textBox46.Text) + "',feiyong='" + textBox9.Text + "',";
+                                sqldayin = sqldayin + "jinedaxie=" + p(JinDaxie.ConvertSum(textBox46.Text)) + ",feiyong=" + p(textBox9.Text) + ",";
                             }
                             if (label39.Text.Trim().Length == 0 || label39.Text.Trim() == "0")
                             {
@@ -2761,7 +2776,7 @@ namespace JALBELIO
                             }
                             else
                             {
-                                sqldayin = sqldayin + "feiyong2='" + label39.Text.Trim() + "',";
+                                sqldayin = sqldayin + "feiyong2=" + p(label39.Text.Trim()) + ",";
                             }
 
                         }
@@ -2771,7 +2786,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "lingkou2='" + textBox2.Text + "',";
+                            sqldayin = sqldayin + "lingkou2=" + p(textBox2.Text) + ",";
                         }
                         if (textBox11.Text.Trim().Length == 0 || textBox11.Text.Trim() == "0")
                         {
@@ -2779,7 +2794,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "zhefangxishu='" + textBox11.Text + "',";
+                            sqldayin = sqldayin + "zhefangxishu=" + p(textBox11.Text) + ",";
                         }
                         if (textBox12.Text.Trim().Length == 0 || textBox12.Text.Trim() == "0")
                         {
@@ -2787,7 +2802,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "fangliang='" + textBox12.Text + "',";
+                            sqldayin = sqldayin + "fangliang=" + p(textBox12.Text) + ",";
                         }
                         if (textBox1.Text.Trim().Length == 0 || textBox1.Text.Trim() == "0")
                         {
@@ -2795,7 +2810,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "pizhong='" + textBox1.Text + "',";
+                            sqldayin = sqldayin + "pizhong=" + p(textBox1.Text) + ",";
                         }
                         if (label23.Text.Trim().Length == 0 || label23.Text.Trim() == "0")
                         {
@@ -2803,7 +2818,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "jingzhong='" + label23.Text + "',daxie='" + label25.Text.Trim() + "',";
+                            sqldayin = sqldayin + "jingzhong=" + p(label23.Text) + ",daxie=" + p(label25.Text.Trim()) + ",";
                         }
                         if (textBox8.Text.Trim().Length == 0 || textBox8.Text.Trim() == "0")
                         {
@@ -2811,7 +2826,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "maozhong='" + textBox8.Text + "',";
+                            sqldayin = sqldayin + "maozhong=" + p(textBox8.Text) + ",";
                         }
                         if (textBox5.Text.Trim().Length == 0 || textBox5.Text.Trim() == "0")
                         {
@@ -2819,7 +2834,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "lingkou='" + textBox5.Text.Trim() + "',";
+                            sqldayin = sqldayin + "lingkou=" + p(textBox5.Text.Trim()) + ",";
                         }
                         if (shijikouliang == "0")
                         {
@@ -2827,7 +2842,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "shijikouliang='" + shijikouliang + "',";
+                            sqldayin = sqldayin + "shijikouliang=" + p(shijikouliang) + ",";
                         }
                         if (label38.Text.Trim().Length == 0 || label38.Text.Trim() == "0")
                         {
@@ -2835,7 +2850,7 @@ namespace JALBELIO
                         }
                         else
                         {
-                            sqldayin = sqldayin + "shizhong='" + label38.Text + "',";
+                            sqldayin = sqldayin + "shizhong=" + p(label38.Text) + ",";
                         }
                     }
                     catch
@@ -2844,7 +2859,7 @@ namespace JALBELIO
                     #region 导出流水uio
                     if (Form1denglu.main.liushuiguize == "chazhang")
                     {
-                        sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao='" + chazhangliushui.Text.Trim() + "',";
+                        sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao=" + p(chazhangliushui.Text.Trim()) + ",";
                     }
                     else if (Form1denglu.main.suodingmaopi == "0")
                     {
@@ -2852,22 +2867,22 @@ namespace JALBELIO
                         {
                             if (Form1denglu.main.liushuiguize == "riqi")
                             {
-                                sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao='" + serialNumberLabel.Text.Substring(kongge(serialNumberLabel.Text)) + "',";
+                                sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao=" + p(serialNumberLabel.Text.Substring(kongge(serialNumberLabel.Text))) + ",";
                             }
                             else
                             {
-                                sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao='" + zidingliushui.Text.Substring(kongge(zidingliushui.Text)) + "',";
+                                sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao=" + p(zidingliushui.Text.Substring(kongge(zidingliushui.Text))) + ",";
                             }
                         }
                         else
                         {
                             if (Form1denglu.main.liushuiguize == "riqi")
                             {
-                                sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao='" + serialNumberLabel.Text + "',";
+                                sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao=" + p(serialNumberLabel.Text) + ",";
                             }
                             else
                             {
-                                sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao='" + zidingliushui.Text + "',";
+                                sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao=" + p(zidingliushui.Text) + ",";
                             }
                         }
                     }
@@ -2875,38 +2890,38 @@ namespace JALBELIO
                     {
                         if (Form1denglu.main.liushuiyangshi == "1")
                         {
-                            sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                            sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                         }
                         else if (Form1denglu.main.liushuiyangshi == "3")
                         {
-                            sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao='" + jinxiaoneil.Text + "',";
+                            sqldayin = sqldayin + "noduan=' ',nochang = 'No:',liushuihao=" + p(jinxiaoneil.Text) + ",";
                         }
                         else
                         {
-                            sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao='" + jinxiaoneil.Text + "',";
+                            sqldayin = sqldayin + "noduan='No:',nochang = ' ',liushuihao=" + p(jinxiaoneil.Text) + ",";
                         }
                     }
                     #endregion
-                    sqldayin = sqldayin + "dayincishu='" + asd2 + "',kgdun='" + Form1denglu.main.kgdun
-                        + "',chehao='" + chepaio.Trim()
-                        + "',pinming='" + comboBox2.Text.Trim()
-                        + "',danwei='" + comboBox3.Text.Trim()
-                        + "',bilishoufei='" + Form1denglu.main.bilishoufei.ToString()
-                        + "',maozhongsibang=' ',pizhongsibang='" + pizhongsibangl.Text
-                        + "',maozhongshijian=' ',pizhongshijian='" + pizhongshijianl.Text
-                        + "',riqi='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                        + "',gongsiname='" + Form1denglu.main.gongsiname
-                        + "',zhongliang='" + zhongliang
-                        + "',lingkoupinming='" + comboBox1.Text.Trim() + "'";
+                    sqldayin = sqldayin + "dayincishu=" + p(asd2) + ",kgdun=" + p(Form1denglu.main.kgdun)
+                        + ",chehao=" + p(chepaio.Trim())
+                        + ",pinming=" + p(comboBox2.Text.Trim())
+                        + ",danwei=" + p(comboBox3.Text.Trim())
+                        + ",bilishoufei=" + p(Form1denglu.main.bilishoufei.ToString())
+                        + ",maozhongsibang=' ',pizhongsibang=" + p(pizhongsibangl.Text)
+                        + ",maozhongshijian=' ',pizhongshijian=" + p(pizhongshijianl.Text)
+                        + ",riqi=" + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                        + ",gongsiname=" + p(Form1denglu.main.gongsiname)
+                        + ",zhongliang=" + p(zhongliang)
+                        + ",lingkoupinming=" + p(comboBox1.Text.Trim());
                     try
                     {
                         if (maozhongshijianl.Text.Trim().Length == 0)
                         {
-                            sqldayin = sqldayin + ",chuchangshijian=' ',ruchangshijian='" + pizhongshijianl.Text + "'";
+                            sqldayin = sqldayin + ",chuchangshijian=' ',ruchangshijian=" + p(pizhongshijianl.Text);
                         }
                         else if (pizhongshijianl.Text.Trim().Length == 0)
                         {
-                            sqldayin = sqldayin + ",chuchangshijian=' ',ruchangshijian='" + maozhongshijianl.Text + "'";
+                            sqldayin = sqldayin + ",chuchangshijian=' ',ruchangshijian=" + p(maozhongshijianl.Text);
                         }
                         else
                         {
@@ -2915,11 +2930,11 @@ namespace JALBELIO
 
                             if (xtest > xtest2)
                             {
-                                sqldayin = sqldayin + ",chuchangshijian='" + maozhongshijianl.Text + "',ruchangshijian='" + pizhongshijianl.Text + "'";
+                                sqldayin = sqldayin + ",chuchangshijian=" + p(maozhongshijianl.Text) + ",ruchangshijian=" + p(pizhongshijianl.Text);
                             }
                             else
                             {
-                                sqldayin = sqldayin + ",chuchangshijian='" + pizhongshijianl.Text + "',ruchangshijian='" + maozhongshijianl.Text + "'";
+                                sqldayin = sqldayin + ",chuchangshijian=" + p(pizhongshijianl.Text) + ",ruchangshijian=" + p(maozhongshijianl.Text);
                             }
                         }
                     }
@@ -2928,10 +2943,10 @@ namespace JALBELIO
 
                     }
 
-                    sqldayin = sqldayin + ",bei1='" + comboBox5.Text + "',bei2='" + comboBox6.Text + "',guige='" + comboBox4.Text + "'";
+                    sqldayin = sqldayin + ",bei1=" + p(comboBox5.Text) + ",bei2=" + p(comboBox6.Text) + ",guige=" + p(comboBox4.Text);
 
 
-                    AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sqldayin);
+                    AccessHelper.ExecuteNonQuery(Form1denglu.main.strDSNbendi, sqldayin, canshu.ToArray());
                     Form1denglu.main.pizhs.Remove(textBox3.Text.Trim());
                     Form1denglu.main.pizhs.Add(textBox3.Text.Trim());
                     Form1denglu.main.maopibangfei = "pi";
@@ -3025,22 +3040,23 @@ namespace JALBELIO
                                             jinxiaohao = serialNumberLabel.Text;
                                         }
                                         string pitime = "皮重" + DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss");
-                                        sqlwaijia = "INSERT INTO chengzhong(shuifenkouzhong,kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)values('"
-                                            + hetongyue + "','" + a + "','" + tiaomacode + "','" + bencicunshu + "','" + CumulativeShipment + "','" + pitime + "','0','" + tebieshu1 + "','" + chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd")
-                                            + "','" + prepaidSerial + "','" + jinxiaohao + "','" + comboBox10.Text.Trim() + "','_','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi
-                                            + "','" + pzyichang + "','" + AbnormalInfo + "','0','0','0','" + serialNumberLabel.Text + "','" + chepaio.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "','0',";
+                                        canshu.Clear();
+                                        sqlwaijia = "INSERT INTO chengzhong(shuifenkouzhong,kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)values("
+                                            + p(hetongyue) + "," + p(a) + "," + p(tiaomacode) + "," + p(bencicunshu) + "," + p(CumulativeShipment) + "," + p(pitime) + ",'0'," + p(tebieshu1) + "," + p(chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd"))
+                                            + "," + p(prepaidSerial) + "," + p(jinxiaohao) + "," + p(comboBox10.Text.Trim()) + ",'_'," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi)
+                                            + "," + p(pzyichang) + "," + p(AbnormalInfo) + ",'0','0','0'," + p(serialNumberLabel.Text) + "," + p(chepaio.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",'0',";
                                         if (Form1denglu.main.kgdun == "kg")
                                         {
-                                            sqlwaijia += "'" + double.Parse(textBox8.Text) + "',";
+                                            sqlwaijia += p(double.Parse(textBox8.Text)) + ",";
                                         }
                                         else
                                         {
-                                            sqlwaijia += "'" + double.Parse(textBox8.Text) * 1000 + "',";
+                                            sqlwaijia += p(double.Parse(textBox8.Text) * 1000) + ",";
                                         }
-                                        sqlwaijia += "'0','','" + pizhongsibangl.Text + "','" + pizhongshijianl.Text + "','" + pizhongshijianl.Text + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                                            + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','0','0','0',' ','0','0','2','" + textBox4.Text + "','" + comboBox5.Text + "','0','" + comboBox6.Text
-                                            + "','" + comboBox4.Text.Trim() + "','零','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "')";
-                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlwaijia);
+                                        sqlwaijia += "'0',''," + p(pizhongsibangl.Text) + "," + p(pizhongshijianl.Text) + "," + p(pizhongshijianl.Text) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                                            + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + ",'0','0','0',' ','0','0','2'," + p(textBox4.Text) + "," + p(comboBox5.Text) + ",'0'," + p(comboBox6.Text)
+                                            + "," + p(comboBox4.Text.Trim()) + ",'零'," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + ")";
+                                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlwaijia, canshu.ToArray());
                                         MessageBox.Show("保存成功! 同时把本次" + Form1denglu.main.maozhongname + ":" + textBox8.Text.Trim() + " 存为下次称重用的" + Form1denglu.main.pizhongname, "保存成功!同时保存两条数据!");
                                         checkBox2.Checked = false;
                                         checkBox2.Enabled = false;
@@ -3089,22 +3105,23 @@ namespace JALBELIO
                                         jinxiaohao = serialNumberLabel.Text;
                                     }
                                     string maotime = "毛重" + DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss");
-                                    sqlwaijia = "INSERT INTO chengzhong(shuifenkouzhong,kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)values('"
-                                        + hetongyue + "','" + a + "','" + tiaomacode + "','" + bencicunshu + "','" + CumulativeShipment + "','" + maotime + "','" + tebieshu2 + "','0','" + chazhangliushui.Text.Trim() + "','" + DateTime.Now.ToString("yyyy-MM-dd")
-                                        + "','" + prepaidSerial + "','" + jinxiaohao + "','" + comboBox10.Text.Trim() + "','_','" + zidingliushui.Text + "','" + Form1denglu.main.diqu + "','" + Form1denglu.main.quhao + "','" + Form1denglu.main.gongsi
-                                        + "','" + pzyichang + "','" + AbnormalInfo + "','0','0','0','" + serialNumberLabel.Text + "','" + chepaio.Trim() + "','" + comboBox2.Text.Trim() + "','" + comboBox3.Text.Trim() + "',";
+                                    canshu.Clear();
+                                    sqlwaijia = "INSERT INTO chengzhong(shuifenkouzhong,kahao,tiaoma,fajian1,fajian2,yunfeidaxie,tebieshu1,tebieshu2,tebiewenzi,shijiliushui,yucunliushui,jinxiaoliushui,leixing,jiesuan,zidingliushui,diqu,quhao,gongsi,pizhongyichang,yichangxinxi,yuanfa,sunhao,lingkou2,liushuihao,chehao,pinming,danwei,maozhong,pizhong,jingzhong,maozhongsibang,pizhongsibang,maozhongshijian,pizhongshijian,riqi,daxie,zhefangxishu,fangliang,feiyong,zhongliang,shijikouliang,lingkoupinming,lingkou,shizhong,wancheng,danjia,bei1,feiyong2,bei2,guige,jinedaxie,zhenghao,fahuoyuan)values("
+                                        + p(hetongyue) + "," + p(a) + "," + p(tiaomacode) + "," + p(bencicunshu) + "," + p(CumulativeShipment) + "," + p(maotime) + "," + p(tebieshu2) + ",'0'," + p(chazhangliushui.Text.Trim()) + "," + p(DateTime.Now.ToString("yyyy-MM-dd"))
+                                        + "," + p(prepaidSerial) + "," + p(jinxiaohao) + "," + p(comboBox10.Text.Trim()) + ",'_'," + p(zidingliushui.Text) + "," + p(Form1denglu.main.diqu) + "," + p(Form1denglu.main.quhao) + "," + p(Form1denglu.main.gongsi)
+                                        + "," + p(pzyichang) + "," + p(AbnormalInfo) + ",'0','0','0'," + p(serialNumberLabel.Text) + "," + p(chepaio.Trim()) + "," + p(comboBox2.Text.Trim()) + "," + p(comboBox3.Text.Trim()) + ",";
                                     if (Form1denglu.main.kgdun == "kg")
                                     {
-                                        sqlwaijia += "'" + double.Parse(textBox1.Text) + "',";
+                                        sqlwaijia += p(double.Parse(textBox1.Text)) + ",";
                                     }
                                     else
                                     {
-                                        sqlwaijia += "'" + double.Parse(textBox1.Text) * 1000 + "',";
+                                        sqlwaijia += p(double.Parse(textBox1.Text) * 1000) + ",";
                                     }
-                                    sqlwaijia += "'0','0','" + maozhongsibangl.Text + "','','" + maozhongshijianl.Text + "','" + maozhongshijianl.Text + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                                        + "','零','" + textBox11.Text.Trim() + "','" + textBox12.Text.Trim() + "','0','0','0',' ','0','0','0','" + textBox4.Text + "','" + comboBox5.Text + "','0','" + comboBox6.Text
-                                        + "','" + comboBox4.Text.Trim() + "','零','" + textBox3.Text.Trim() + "','" + Form1denglu.main.getzhibanliushui() + "')";
-                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlwaijia);
+                                    sqlwaijia += "'0','0'," + p(maozhongsibangl.Text) + ",''," + p(maozhongshijianl.Text) + "," + p(maozhongshijianl.Text) + "," + p(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))
+                                        + ",'零'," + p(textBox11.Text.Trim()) + "," + p(textBox12.Text.Trim()) + ",'0','0','0',' ','0','0','0'," + p(textBox4.Text) + "," + p(comboBox5.Text) + ",'0'," + p(comboBox6.Text)
+                                        + "," + p(comboBox4.Text.Trim()) + ",'零'," + p(textBox3.Text.Trim()) + "," + p(Form1denglu.main.getzhibanliushui()) + ")";
+                                    AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sqlwaijia, canshu.ToArray());
                                     MessageBox.Show("保存成功!  同时把本次" + Form1denglu.main.pizhongname + ":" + textBox1.Text.Trim() + " 存为下次称重用的" + Form1denglu.main.maozhongname, "保存成功!  同时保存两条数据!");
                                 }
                             }
@@ -3151,8 +3168,8 @@ namespace JALBELIO
                 {
                     if (Form1denglu.main.qiyongxp == "2")
                     {
-                        string sql3 = "UPDATE yuzhuang set beiyong3='1' where chehao= '" + chehaoBox.Text.Trim() + textBox3.Text.Trim() + "' and beiyong3 = '0'";
-                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
+                        string sql3 = "UPDATE yuzhuang set beiyong3='1' where chehao=@p0 and beiyong3 = '0'";
+                        AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3, chehaoBox.Text.Trim() + textBox3.Text.Trim());
                         Form1denglu.main.pizhs.Remove(textBox3.Text.Trim());
                     }
                 }

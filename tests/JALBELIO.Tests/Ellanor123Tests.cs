@@ -176,6 +176,20 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Plate_and_names_with_an_apostrophe_are_stored_as_typed_through_gross_and_tare()
+        {
+            Ellanor123 f = Shang("mz", "京A'123", "25360");
+            Kong<ComboBox>(f, "comboBox2").Text = "O'Neil 砂";
+            string liushui = Queding(f);
+
+            f = Shang("pz", "京A'123", "15320");
+            Kong<ComboBox>(f, "comboBox3").Text = "O'Neil 公司";
+            Assert.Equal(liushui, Queding(f));
+            DataRow r = Jilu(liushui);
+            Assert.Equal(new object[] { "1", "京A'123", "O'Neil 砂", "O'Neil 公司", 10040.0 }, new[] { r["wancheng"], r["chehao"], r["pinming"], r["danwei"], r["jingzhong"] });
+        }
+
+        [Fact]
         public void Tare_weighing_deducts_the_typed_weight_and_charges_the_unit_price_per_tonne()
         {
             main.qiyongdanjia = "1";
