@@ -297,6 +297,10 @@ namespace JALBELIO
                     sqlstring = "INSERT INTO yucunkuan(danwei,leibie,yucunliushui,bencicunkuan,shangciyue,tixing,cunkuanriqi,caozuoyuan,beizhu,biaozhi,yukuan,shifougengxin,shangchuan,bendiyuancheng,gengxinshijian,gongsi,bianhao,diqu,bencicundun,yudun,shangciyudun,tixingdun,pinming,kahao)";
                     ExecuteLocalInsert(sqlstring, dr1[0].ToString(), dr1[1].ToString(), dr1[2].ToString(), dr1[3].ToString(), dr1[4].ToString(), dr1[5].ToString(), dr1[6].ToString(), dr1[7].ToString(), dr1[8].ToString(), dr1[9].ToString(), dr1[10].ToString(), dr1[11].ToString(), dr1[12].ToString(), dr1[13].ToString(), dr1[14].ToString(), dr1[15].ToString(), dr1[16].ToString(), dr1[17].ToString(), dr1[18].ToString(), dr1[19].ToString(), dr1[20].ToString(), dr1[21].ToString(), dr1["pinming"].ToString(), dr1["kahao"].ToString());
                     jishu++;
+                    if (jishu > this.progressBar1.Maximum)
+                    {
+                        this.progressBar1.Maximum = jishu;
+                    }
                     this.progressBar1.Value = jishu;
                     this.label29.Text = "正在导出 预存款记录 ...剩余" + (zongshu - jishu).ToString();
                 }
@@ -344,6 +348,10 @@ namespace JALBELIO
                         Convert.ToDouble(dr1["fujian3"]), Convert.ToDouble(dr1["fujian4"]), Convert.ToDouble(dr1["fujian5"]), Convert.ToDouble(dr1["fujian6"]),
                         dr1["tiaoma"].ToString(), dr1["kahao"].ToString());
                     jishu++;
+                    if (jishu > this.progressBar1.Maximum)
+                    {
+                        this.progressBar1.Maximum = jishu;
+                    }
                     this.progressBar1.Value = jishu;
                     this.label29.Text = "正在导出 化验记录 ...剩余" + (zongshu - jishu).ToString();
                 }

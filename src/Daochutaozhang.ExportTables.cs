@@ -571,8 +571,7 @@ namespace JALBELIO
                 try
                 {
                     // The count comes from a separate query before the data is read. If rows are
-                    // added between the two queries, yishicent can pass Maximum and end the export
-                    // early.
+                    // added between the two queries, Maximum is raised as yishicent passes it.
                     string zhilin = "select count(*) as tiaoshu from chechehao";
                     DataTable fentiao = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, zhilin);
                     foreach (DataRow dr in fentiao.Rows)
@@ -582,8 +581,7 @@ namespace JALBELIO
                 }
                 catch
                 {
-                    // If counting fails, Maximum becomes 0, and setting Value to 1 on the first
-                    // row then throws, which ends the vehicle export.
+                    // If counting fails, Maximum becomes 0 and is raised row by row below.
                     zongtiaoshu = 0;
                 }
                 // Overwrites whatever Maximum the earlier tables left, so the bar restarts for
@@ -641,6 +639,10 @@ namespace JALBELIO
                     chaxun = chaxun + ")";
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
                     yishicent++;
+                    if (yishicent > progressBar1.Maximum)
+                    {
+                        progressBar1.Maximum = yishicent;
+                    }
                     progressBar1.Value = yishicent;
                     // Shows how many rows are left. For example, with 120 vehicles, after the 20th
                     // insert the label reads 剩余100.
