@@ -340,12 +340,12 @@ namespace JALBELIO
                     ExecuteLocalInsert(sqlstring, dr1["liushuihao"].ToString(), dr1["kahaoepc"].ToString(), dr1["chehao"].ToString(), dr1["pinming"].ToString(), dr1["danwei"].ToString(),
                         dr1["guige"].ToString(), dr1["bei1"].ToString(), dr1["bei2"].ToString(), dr1["bei3"].ToString(), dr1["bei4"].ToString(),
                         dr1["bei5"].ToString(), dr1["bei6"].ToString(), dr1["bei7"].ToString(), dr1["caozuoyuan"].ToString(), dr1["beiyong1"].ToString(),
-                        dr1["beiyong2"].ToString(), Convert.ToDouble(dr1["kou1"]), Convert.ToDouble(dr1["kou2"]),
-                        Convert.ToDouble(dr1["danjia"]), Convert.ToDouble(dr1["jine"]), Convert.ToDouble(dr1["yuanfa"]),
-                        Convert.ToDouble(dr1["yunfeidanjia"]), Convert.ToDouble(dr1["yunfei"]), DateTime.Parse(dr1["riqi"].ToString()),
-                        Convert.ToInt32(dr1["dayincishu"]), dr1["biaoji"].ToString(), dr1["bianhao"].ToString(), dr1["gongsi"].ToString(),
-                        dr1["diqu"].ToString(), dr1["bangdanliushui"].ToString(), Convert.ToDouble(dr1["fujian1"]), Convert.ToDouble(dr1["fujian2"]),
-                        Convert.ToDouble(dr1["fujian3"]), Convert.ToDouble(dr1["fujian4"]), Convert.ToDouble(dr1["fujian5"]), Convert.ToDouble(dr1["fujian6"]),
+                        dr1["beiyong2"].ToString(), daochushuzi(dr1["kou1"]), daochushuzi(dr1["kou2"]),
+                        daochushuzi(dr1["danjia"]), daochushuzi(dr1["jine"]), daochushuzi(dr1["yuanfa"]),
+                        daochushuzi(dr1["yunfeidanjia"]), daochushuzi(dr1["yunfei"]), daochuriqi(dr1["riqi"]),
+                        Convert.ToInt32(daochushuzi(dr1["dayincishu"])), dr1["biaoji"].ToString(), dr1["bianhao"].ToString(), dr1["gongsi"].ToString(),
+                        dr1["diqu"].ToString(), dr1["bangdanliushui"].ToString(), daochushuzi(dr1["fujian1"]), daochushuzi(dr1["fujian2"]),
+                        daochushuzi(dr1["fujian3"]), daochushuzi(dr1["fujian4"]), daochushuzi(dr1["fujian5"]), daochushuzi(dr1["fujian6"]),
                         dr1["tiaoma"].ToString(), dr1["kahao"].ToString());
                     jishu++;
                     if (jishu > this.progressBar1.Maximum)

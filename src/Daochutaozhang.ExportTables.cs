@@ -34,6 +34,22 @@ namespace JALBELIO
         }
 
         /// <summary>
+        /// 导出的数字字段: 空的 (DBNull) 写 0, 与表里数字列的默认值一样
+        /// </summary>
+        private static double daochushuzi(object zhi)
+        {
+            return Convert.ToString(zhi) == "" ? 0 : Convert.ToDouble(zhi);
+        }
+
+        /// <summary>
+        /// 导出的日期字段: 空的 (DBNull) 写 11-11-11 11:11:11, 与称重记录导出里空时间的写法一样
+        /// </summary>
+        private static DateTime daochuriqi(object zhi)
+        {
+            return Convert.ToString(zhi) == "" ? Convert.ToDateTime("11-11-11 11:11:11") : Convert.ToDateTime(zhi);
+        }
+
+        /// <summary>
         /// 导出称重记录
         /// </summary>
         public void daochuchengzhong2()
@@ -53,22 +69,22 @@ namespace JALBELIO
                     // destination is left to convert it to the column type.
                     chaxun = "insert into chengzhong2(liushuihao,zhongliang,chengzhongshijian,zhuangtai,chenghao,sibang,beiyong1,baocunzhong,bangcha,shijiancha,baocunshijian,beiyong2,beizhu,jinxiaoliushui,bianhao,gongsi,gengxinshijian,diqu,shangchuan)values";
                     chaxun = chaxun + "('" + zhuanyi(dr["liushuihao"]) + "','" +
-                        Convert.ToDouble(dr["zhongliang"]) + "','" +
-                        Convert.ToDateTime(dr["chengzhongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" +
+                        daochushuzi(dr["zhongliang"]) + "','" +
+                        daochuriqi(dr["chengzhongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" +
                         zhuanyi(dr["zhuangtai"]) + "','" +
                         zhuanyi(dr["chenghao"]) + "','" +
                         zhuanyi(dr["sibang"]) + "','" +
                         zhuanyi(dr["beiyong1"]) + "','" +
-                        Convert.ToDouble(dr["baocunzhong"]) + "','" +
-                        Convert.ToDouble(dr["bangcha"]) + "','" +
-                        Convert.ToInt32(dr["shijiancha"]) + "','" +
-                        Convert.ToDateTime(dr["baocunshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" +
+                        daochushuzi(dr["baocunzhong"]) + "','" +
+                        daochushuzi(dr["bangcha"]) + "','" +
+                        Convert.ToInt32(daochushuzi(dr["shijiancha"])) + "','" +
+                        daochuriqi(dr["baocunshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" +
                         zhuanyi(dr["beiyong2"]) + "','" +
                         zhuanyi(dr["beizhu"]) + "','" +
                         zhuanyi(dr["jinxiaoliushui"]) + "','" +
                         zhuanyi(dr["bianhao"]) + "','" +
                         zhuanyi(dr["gongsi"]) + "','" +
-                        Convert.ToDateTime(dr["gengxinshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" +
+                        daochuriqi(dr["gengxinshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" +
                         zhuanyi(dr["diqu"]) + "','" +
                         zhuanyi(dr["shangchuan"]) + "')";
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
@@ -96,22 +112,22 @@ namespace JALBELIO
                 {
                     chaxun = "insert into chengzhong1(liushuihao,zhongliang,chengzhongshijian,zhuangtai,chenghao,sibang,beiyong1,baocunzhong,bangcha,shijiancha,baocunshijian,beiyong2,beizhu,jinxiaoliushui,bianhao,gongsi,gengxinshijian,diqu,shangchuan)values";
                     chaxun = chaxun + "('" + zhuanyi(dr["liushuihao"]) + "','" +
-                        Convert.ToDouble(dr["zhongliang"]) + "','" +
-                        Convert.ToDateTime(dr["chengzhongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" +
+                        daochushuzi(dr["zhongliang"]) + "','" +
+                        daochuriqi(dr["chengzhongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" +
                         zhuanyi(dr["zhuangtai"]) + "','" +
                         zhuanyi(dr["chenghao"]) + "','" +
                         zhuanyi(dr["sibang"]) + "','" +
                         zhuanyi(dr["beiyong1"]) + "','" +
-                        Convert.ToDouble(dr["baocunzhong"]) + "','" +
-                        Convert.ToDouble(dr["bangcha"]) + "','" +
-                        Convert.ToInt32(dr["shijiancha"]) + "','" +
-                        Convert.ToDateTime(dr["baocunshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" +
+                        daochushuzi(dr["baocunzhong"]) + "','" +
+                        daochushuzi(dr["bangcha"]) + "','" +
+                        Convert.ToInt32(daochushuzi(dr["shijiancha"])) + "','" +
+                        daochuriqi(dr["baocunshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" +
                         zhuanyi(dr["beiyong2"]) + "','" +
                         zhuanyi(dr["beizhu"]) + "','" +
                         zhuanyi(dr["jinxiaoliushui"]) + "','" +
                         zhuanyi(dr["bianhao"]) + "','" +
                         zhuanyi(dr["gongsi"]) + "','" +
-                        Convert.ToDateTime(dr["gengxinshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" +
+                        daochuriqi(dr["gengxinshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "','" +
                         zhuanyi(dr["diqu"]) + "','" +
                         zhuanyi(dr["shangchuan"]) + "')";
                     AccessHelper.ExecuteNonQuery(lianjiestring, chaxun);
@@ -629,9 +645,9 @@ namespace JALBELIO
                     chaxun = chaxun + "'" + zhuanyi(dr["bei5"]) + "',";
                     chaxun = chaxun + "'" + zhuanyi(dr["bei6"]) + "',";
                     chaxun = chaxun + "'" + zhuanyi(dr["bei7"]) + "',";
-                    // pizhongshijian is the time the tare was stored. A null here also stops the
-                    // export.
-                    chaxun = chaxun + "'" + Convert.ToDateTime(dr["pizhongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "',";
+                    // pizhongshijian is the time the tare was stored. A plate with none gets the
+                    // blank-time value 11-11-11 11:11:11.
+                    chaxun = chaxun + "'" + daochuriqi(dr["pizhongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "',";
                     chaxun = chaxun + "'" + zhuanyi(dr["pizhongsibang"]) + "',";
                     chaxun = chaxun + "'" + zhuanyi(dr["beiyong44"]) + "',";
                     chaxun = chaxun + "'" + zhuanyi(dr["beiyong55"]) + "',";
