@@ -548,10 +548,9 @@ namespace JALBELIO
                                 sqlcar = sqlcar + "beiyong22='" + Convert.ToDouble(dr["beiyong22"]) + "',beiyong33='" + Convert.ToDouble(dr["beiyong33"]) + "',pinming='" + zhuanyi(dr["pinming"]) + "',danwei='" + zhuanyi(dr["danwei"]) + "',guige='" + zhuanyi(dr["guige"])+"',";
                                 sqlcar = sqlcar + "bei1='" + zhuanyi(dr["bei1"]) + "',bei2='" + zhuanyi(dr["bei2"]) + "',bei3='" + zhuanyi(dr["bei3"]) + "',bei4='" + zhuanyi(dr["bei4"]) + "',bei5='" + zhuanyi(dr["bei5"]) + "',bei6='" + zhuanyi(dr["bei6"]) + "',bei7='" + zhuanyi(dr["bei7"]) + "',";
                                 // pizhongshijian is reformatted as yyyy-MM-dd HH:mm:ss so both
-                                // Access and SQL Server read the same literal. A DBNull here makes
-                                // Convert.ToDateTime throw, and the outer catch then shows the
-                                // error and ends the whole tare import.
-                                sqlcar = sqlcar + "pizhongshijian='" + Convert.ToDateTime(dr["pizhongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "',pizhongsibang='" + zhuanyi(dr["pizhongsibang"]) + "',beiyong44='" + zhuanyi(dr["beiyong44"]) + "',beiyong55='" + zhuanyi(dr["beiyong55"]) + "',zhenghao='" + zhuanyi(dr["zhenghao"]) + "',kahao='" + zhuanyi(dr["kahao"]) + "'";
+                                // Access and SQL Server read the same literal. A plate with no
+                                // tare time goes in as NULL.
+                                sqlcar = sqlcar + "pizhongshijian=" + SqlRiqi(dr["pizhongshijian"]) + ",pizhongsibang='" + zhuanyi(dr["pizhongsibang"]) + "',beiyong44='" + zhuanyi(dr["beiyong44"]) + "',beiyong55='" + zhuanyi(dr["beiyong55"]) + "',zhenghao='" + zhuanyi(dr["zhenghao"]) + "',kahao='" + zhuanyi(dr["kahao"]) + "'";
                                 sqlcar = sqlcar + " where chehao='" + zhuanyi(dr["chehao"]) + "'";
                             }
                             else
@@ -586,7 +585,7 @@ namespace JALBELIO
                                 sqlcar = sqlcar + "'" + zhuanyi(dr["bei5"]) + "',";
                                 sqlcar = sqlcar + "'" + zhuanyi(dr["bei6"]) + "',";
                                 sqlcar = sqlcar + "'" + zhuanyi(dr["bei7"]) + "',";
-                                sqlcar = sqlcar + "'" + Convert.ToDateTime(dr["pizhongshijian"]).ToString("yyyy-MM-dd HH:mm:ss") + "',";
+                                sqlcar = sqlcar + SqlRiqi(dr["pizhongshijian"]) + ",";
                                 sqlcar = sqlcar + "'" + zhuanyi(dr["pizhongsibang"]) + "',";
                                 sqlcar = sqlcar + "'" + zhuanyi(dr["beiyong44"]) + "',";
                                 sqlcar = sqlcar + "'" + zhuanyi(dr["beiyong55"]) + "',";
