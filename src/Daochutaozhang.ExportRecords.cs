@@ -297,6 +297,10 @@ namespace JALBELIO
                     sqlstring = "INSERT INTO yucunkuan(danwei,leibie,yucunliushui,bencicunkuan,shangciyue,tixing,cunkuanriqi,caozuoyuan,beizhu,biaozhi,yukuan,shifougengxin,shangchuan,bendiyuancheng,gengxinshijian,gongsi,bianhao,diqu,bencicundun,yudun,shangciyudun,tixingdun,pinming,kahao)";
                     ExecuteLocalInsert(sqlstring, dr1[0].ToString(), dr1[1].ToString(), dr1[2].ToString(), dr1[3].ToString(), dr1[4].ToString(), dr1[5].ToString(), dr1[6].ToString(), dr1[7].ToString(), dr1[8].ToString(), dr1[9].ToString(), dr1[10].ToString(), dr1[11].ToString(), dr1[12].ToString(), dr1[13].ToString(), dr1[14].ToString(), dr1[15].ToString(), dr1[16].ToString(), dr1[17].ToString(), dr1[18].ToString(), dr1[19].ToString(), dr1[20].ToString(), dr1[21].ToString(), dr1["pinming"].ToString(), dr1["kahao"].ToString());
                     jishu++;
+                    if (jishu > this.progressBar1.Maximum)
+                    {
+                        this.progressBar1.Maximum = jishu;
+                    }
                     this.progressBar1.Value = jishu;
                     this.label29.Text = "正在导出 预存款记录 ...剩余" + (zongshu - jishu).ToString();
                 }
@@ -336,14 +340,18 @@ namespace JALBELIO
                     ExecuteLocalInsert(sqlstring, dr1["liushuihao"].ToString(), dr1["kahaoepc"].ToString(), dr1["chehao"].ToString(), dr1["pinming"].ToString(), dr1["danwei"].ToString(),
                         dr1["guige"].ToString(), dr1["bei1"].ToString(), dr1["bei2"].ToString(), dr1["bei3"].ToString(), dr1["bei4"].ToString(),
                         dr1["bei5"].ToString(), dr1["bei6"].ToString(), dr1["bei7"].ToString(), dr1["caozuoyuan"].ToString(), dr1["beiyong1"].ToString(),
-                        dr1["beiyong2"].ToString(), Convert.ToDouble(dr1["kou1"]), Convert.ToDouble(dr1["kou2"]),
-                        Convert.ToDouble(dr1["danjia"]), Convert.ToDouble(dr1["jine"]), Convert.ToDouble(dr1["yuanfa"]),
-                        Convert.ToDouble(dr1["yunfeidanjia"]), Convert.ToDouble(dr1["yunfei"]), DateTime.Parse(dr1["riqi"].ToString()),
-                        Convert.ToInt32(dr1["dayincishu"]), dr1["biaoji"].ToString(), dr1["bianhao"].ToString(), dr1["gongsi"].ToString(),
-                        dr1["diqu"].ToString(), dr1["bangdanliushui"].ToString(), Convert.ToDouble(dr1["fujian1"]), Convert.ToDouble(dr1["fujian2"]),
-                        Convert.ToDouble(dr1["fujian3"]), Convert.ToDouble(dr1["fujian4"]), Convert.ToDouble(dr1["fujian5"]), Convert.ToDouble(dr1["fujian6"]),
+                        dr1["beiyong2"].ToString(), daochushuzi(dr1["kou1"]), daochushuzi(dr1["kou2"]),
+                        daochushuzi(dr1["danjia"]), daochushuzi(dr1["jine"]), daochushuzi(dr1["yuanfa"]),
+                        daochushuzi(dr1["yunfeidanjia"]), daochushuzi(dr1["yunfei"]), daochuriqi(dr1["riqi"]),
+                        Convert.ToInt32(daochushuzi(dr1["dayincishu"])), dr1["biaoji"].ToString(), dr1["bianhao"].ToString(), dr1["gongsi"].ToString(),
+                        dr1["diqu"].ToString(), dr1["bangdanliushui"].ToString(), daochushuzi(dr1["fujian1"]), daochushuzi(dr1["fujian2"]),
+                        daochushuzi(dr1["fujian3"]), daochushuzi(dr1["fujian4"]), daochushuzi(dr1["fujian5"]), daochushuzi(dr1["fujian6"]),
                         dr1["tiaoma"].ToString(), dr1["kahao"].ToString());
                     jishu++;
+                    if (jishu > this.progressBar1.Maximum)
+                    {
+                        this.progressBar1.Maximum = jishu;
+                    }
                     this.progressBar1.Value = jishu;
                     this.label29.Text = "正在导出 化验记录 ...剩余" + (zongshu - jishu).ToString();
                 }
