@@ -76,25 +76,14 @@ namespace JALBELIO
                     #endregion
                     #region 预存款流水号为0的表示未开凭证的需要只把单位写进去
                     // This runs only when the caller's query excludes serial number '0'. Units
-                    // that made a deposit today are then added with only danwei filled, so they
-                    // still get a report row.
+                    // that made a deposit in the requested range are then added with only danwei
+                    // filled, so they still get a report row.
                     if (chaxunyuju.Contains("and yucunliushui <> '0'"))
                     {
                         try
-                        {//从预存款表里取出今日凭证 
+                        {//从预存款表里取出查询日期范围内的凭证
                             sql = "select danwei from yucunkuan where ";
-                            if (Form1denglu.main.SQL.Contains("Provider=Microsoft.Jet.OLEDB.4.0"))
-                            {
-                                // Jet matches the date as text using a two-digit year. For
-                                // example, 2024-03-05 gives the pattern '%24-03-05%'. The other
-                                // provider uses the full-day range. Both use today's date, not the
-                                // requested range.
-                                sql = sql + " cunkuanriqi like '%" + DateTime.Now.ToString("yy-MM-dd") + "%' ";
-                            }
-                            else
-                            {
-                                sql = sql + " cunkuanriqi between '" + DateTime.Now.ToString("yyyy-MM-dd") + " 00:00:00' and '" + DateTime.Now.ToString("yyyy-MM-dd") + " 23:59:59'";
-                            }
+                            sql = sql + " cunkuanriqi" + whitdt;
                             DataTable dtyucun = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql);
                             foreach (DataRow dr in dtyucun.Rows)
                             {
@@ -362,16 +351,9 @@ namespace JALBELIO
                     if (chaxunyuju.Contains("and yucunliushui <> '0'"))
                     {
                         try
-                        {//从预存款表里取出今日凭证
+                        {//从预存款表里取出查询日期范围内的凭证
                             sql = "select danwei from yucunkuan where ";
-                            if (Form1denglu.main.SQL.Contains("Provider=Microsoft.Jet.OLEDB.4.0"))
-                            {
-                                sql = sql + " cunkuanriqi like '%" + DateTime.Now.ToString("yy-MM-dd") + "%' ";
-                            }
-                            else
-                            {
-                                sql = sql + " cunkuanriqi between '" + DateTime.Now.ToString("yyyy-MM-dd") + " 00:00:00' and '" + DateTime.Now.ToString("yyyy-MM-dd") + " 23:59:59'";
-                            }
+                            sql = sql + " cunkuanriqi" + whitdt;
 
                             DataTable dtyucun = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql);
                             foreach (DataRow dr in dtyucun.Rows)

@@ -117,6 +117,27 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void The_daily_report_of_an_earlier_day_lists_only_the_customers_with_deposits_that_day()
+        {
+            Yucunkuan f = Dakai();
+            Cun(f, "子公司", "3000");
+            Cun(f, "丑公司", "2000");
+            DateTime zuotian = DateTime.Today.AddDays(-1);
+            AccessHelper.ExecuteNonQuery(db1, "UPDATE yucunkuan set cunkuanriqi=@p0 where danwei='子公司'", zuotian.AddHours(9));
+            DataTable ribao = null;
+            using (new Tanchuang().Dang<ribaobiaotiaojan>(r =>
+            {
+                Kong<DateTimePicker>(r, "dateTimePicker1").Value = zuotian;
+                Kong<DateTimePicker>(r, "dateTimePicker2").Value = DateTime.Today.AddSeconds(-1);
+                r.AcceptButton.PerformClick();
+            }).Dang<MaopiHuizong>(h => { ribao = Kong<DataTable>(h, "dt"); h.Close(); }))
+            {
+                Yun(f, "toolStripButton12_Click");
+            }
+            Assert.Equal("子公司|3000", string.Join("|", ribao.Rows.Cast<DataRow>().Select(r => r["danwei"] + "|" + Convert.ToDouble(r["benricunkuan"]))));
+        }
+
+        [Fact]
         public void Editing_a_contract_adds_to_its_balance_and_the_customers_and_keeps_a_snapshot()
         {
             Yucunkuan f = Dakai();
