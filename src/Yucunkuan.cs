@@ -890,7 +890,8 @@ namespace JALBELIO
                 if (JALBELIO.Form1denglu.main.qiyongyucundun == "1")
                 {
                     // The always-true beizhu test opens the where clause so every later condition
-                    // can begin with "and".
+                    // can begin with "and"; a search condition that opens its own where (data()'s
+                    // list has none without yuncangflg) goes on with "and" here.
                     sql += "select danwei as 客户,pinming as " + Form1denglu.main.pinmingname + ",bencicundun as 本笔存入,shangciyudun as 存后余额,yudun as 当前剩余,sunyijine as 损益,cunkuanriqi as 合同日期,caozuoyuan as 经办人员,beizhu as 备注,biaozhi as 执行状态,yucunliushui as 合同流水 from yucunkuan where  beizhu <> 'iiadfdf' ";
                 }
                 else
@@ -908,7 +909,7 @@ namespace JALBELIO
                 else
                 {
 
-                    sql += tiaojian;
+                    sql += tiaojian.StartsWith(" where") ? " and" + tiaojian.Substring(6) : tiaojian;
                 }
 
                 sql += " order by cunkuanriqi desc";

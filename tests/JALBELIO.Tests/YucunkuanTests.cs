@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -216,6 +217,31 @@ namespace JALBELIO.Tests
             Kong<ToolStripComboBox>(f, "toolStripComboBox1").Text = "辛";
             f.GetType().GetMethod("toolStripComboBox1_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, new KeyEventArgs(Keys.Enter) });
             Assert.Equal("辛公司", Kehu(f));
+        }
+
+        [Fact]
+        public void The_export_after_a_search_by_Enter_holds_the_customers_the_list_shows()
+        {
+            Form1denglu.main.yuncangflg = false;
+            Yucunkuan f = Dakai();
+            Cun(f, "壬公司", "100");
+            Cun(f, "癸公司", "100");
+            Kong<ToolStripComboBox>(f, "toolStripComboBox1").Text = "癸";
+            f.GetType().GetMethod("toolStripComboBox1_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, new KeyEventArgs(Keys.Enter) });
+            Assert.Equal("癸公司", Kehu(f));
+            string mulu = Path.GetDirectoryName("D:\\地磅软件导出EXCEL\\客户合同查询\\x.xls");
+            Form1denglu.main.DeleteFolder(mulu);
+            using (var t = new Tanchuang())
+            {
+                Yun(f, "toolStripButton5_Click");
+                Assert.Empty(t.Xiaoxi);
+            }
+            using (FileStream fs = File.OpenRead(Directory.GetFiles(mulu, "客户合同明细*.xls").Single()))
+            {
+                var biao = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+                Assert.Equal("癸公司", biao.GetRow(3).GetCell(0).StringCellValue);
+                Assert.Null(biao.GetRow(4));
+            }
         }
 
         [Fact]
