@@ -1213,8 +1213,9 @@ namespace JALBELIO
                         // not use up the limit.
                         Form1denglu.main.shangchuancishu = Form1denglu.main.shangchuancishu + 1;
                     }
-                    catch
+                    catch (Exception ee)
                     {
+                        MessageBox.Show(ee.ToString());
                     }
                     finally
                     {

@@ -245,6 +245,20 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void A_failed_remote_upload_is_shown()
+        {
+            Yucunkuan f = Dakai();
+            Form1denglu.main.qiyongyuancheng = "1";
+            Form1denglu.main.fuwiqiip = sql.Server;
+            Form1denglu.main.FuwuqiSql = sql.Connection("db1", "cuowu");
+            using (var t = new Tanchuang())
+            {
+                Yun(f, "toolStripButton7_Click");
+                Assert.Contains("SqlException", t.Xiaoxi.Single());
+            }
+        }
+
+        [Fact]
         public void Customer_pricing_stays_off_for_a_user_without_the_fee_right_even_where_any_user_may_add_customers()
         {
             Form1denglu.main.name = "张三";
