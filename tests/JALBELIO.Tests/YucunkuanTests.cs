@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -117,6 +118,27 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void The_daily_report_of_an_earlier_day_lists_only_the_customers_with_deposits_that_day()
+        {
+            Yucunkuan f = Dakai();
+            Cun(f, "子公司", "3000");
+            Cun(f, "丑公司", "2000");
+            DateTime zuotian = DateTime.Today.AddDays(-1);
+            AccessHelper.ExecuteNonQuery(db1, "UPDATE yucunkuan set cunkuanriqi=@p0 where danwei='子公司'", zuotian.AddHours(9));
+            DataTable ribao = null;
+            using (new Tanchuang().Dang<ribaobiaotiaojan>(r =>
+            {
+                Kong<DateTimePicker>(r, "dateTimePicker1").Value = zuotian;
+                Kong<DateTimePicker>(r, "dateTimePicker2").Value = DateTime.Today.AddSeconds(-1);
+                r.AcceptButton.PerformClick();
+            }).Dang<MaopiHuizong>(h => { ribao = Kong<DataTable>(h, "dt"); h.Close(); }))
+            {
+                Yun(f, "toolStripButton12_Click");
+            }
+            Assert.Equal("子公司|3000", string.Join("|", ribao.Rows.Cast<DataRow>().Select(r => r["danwei"] + "|" + Convert.ToDouble(r["benricunkuan"]))));
+        }
+
+        [Fact]
         public void Editing_a_contract_adds_to_its_balance_and_the_customers_and_keeps_a_snapshot()
         {
             Yucunkuan f = Dakai();
@@ -195,6 +217,45 @@ namespace JALBELIO.Tests
             Kong<ToolStripComboBox>(f, "toolStripComboBox1").Text = "辛";
             f.GetType().GetMethod("toolStripComboBox1_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, new KeyEventArgs(Keys.Enter) });
             Assert.Equal("辛公司", Kehu(f));
+        }
+
+        [Fact]
+        public void The_export_after_a_search_by_Enter_holds_the_customers_the_list_shows()
+        {
+            Form1denglu.main.yuncangflg = false;
+            Yucunkuan f = Dakai();
+            Cun(f, "壬公司", "100");
+            Cun(f, "癸公司", "100");
+            Kong<ToolStripComboBox>(f, "toolStripComboBox1").Text = "癸";
+            f.GetType().GetMethod("toolStripComboBox1_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, new KeyEventArgs(Keys.Enter) });
+            Assert.Equal("癸公司", Kehu(f));
+            string mulu = Path.GetDirectoryName("D:\\地磅软件导出EXCEL\\客户合同查询\\x.xls");
+            Form1denglu.main.DeleteFolder(mulu);
+            using (var t = new Tanchuang())
+            {
+                Yun(f, "toolStripButton5_Click");
+                Assert.Empty(t.Xiaoxi);
+            }
+            using (FileStream fs = File.OpenRead(Directory.GetFiles(mulu, "客户合同明细*.xls").Single()))
+            {
+                var biao = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+                Assert.Equal("癸公司", biao.GetRow(3).GetCell(0).StringCellValue);
+                Assert.Null(biao.GetRow(4));
+            }
+        }
+
+        [Fact]
+        public void A_failed_remote_upload_is_shown()
+        {
+            Yucunkuan f = Dakai();
+            Form1denglu.main.qiyongyuancheng = "1";
+            Form1denglu.main.fuwiqiip = sql.Server;
+            Form1denglu.main.FuwuqiSql = sql.Connection("db1", "cuowu");
+            using (var t = new Tanchuang())
+            {
+                Yun(f, "toolStripButton7_Click");
+                Assert.Contains("SqlException", t.Xiaoxi.Single());
+            }
         }
 
         [Fact]
