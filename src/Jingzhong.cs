@@ -1152,8 +1152,8 @@ namespace JALBELIO
 
 		/// <summary>
 		/// Plain void with a confirmation prompt. An empty qingkuang gets the default caption. In
-		/// "chazhang" mode the prompt shows column 1, but the update always matches column 0
-		/// (liushuihao).
+		/// "chazhang" mode the prompt shows column 1, but the lookup and the update always match
+		/// column 0 (liushuihao).
 		/// </summary>
 		private void zuofei(string qingkuang)
 		{
@@ -1181,7 +1181,7 @@ namespace JALBELIO
 						{
 							if (Form1denglu.main.qiyongyuancheng == "1")
 							{
-								string sql2 = "select shangchuan from chengzhong where liushuihao='" + SqlLiteral(serialNo) + "' ";
+								string sql2 = "select shangchuan from chengzhong where liushuihao='" + SqlLiteral(this.dgvInfo[0, this.dgvInfo.CurrentCell.RowIndex].Value.ToString().Trim()) + "' ";
 								DataTable dataTable = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sql2);
 								foreach (DataRow dataRow in dataTable.Rows)
 								{

@@ -149,14 +149,20 @@ namespace JALBELIO.Tests
             new shujukuDAL().CreatTable(yuancheng);
             Form2main.Zhixing(main.SQL, "update Color set qiyongyuancheng='1',fuwiqiip=@p0,fuwuqi='yuancheng',bangdanlujing='sa',fuwumima=@p1", sql.Server, SqlServerFixture.Password);
             main.jiazai();
-            Jilu(jintian + " 0002", "鲁B22222", 25000, 10000, DateTime.Now);
-            main.shangchuanshuju();
-            // the uploaded record is the only one: after the void the list is empty
-            using (new Tanchuang(s => DialogResult.Yes))
+            // with the "chazhang" rule the list shows the printed text (tebiewenzi) as the serial
+            foreach (string liushuihao in new[] { jintian + " 0002", jintian + " 0003" })
             {
-                Dangri(f => Yun(f, "删除ToolStripMenuItem_Click"));
+                main.liushuiguize = liushuihao.EndsWith("3") ? "chazhang" : "";
+                Jilu(liushuihao, "鲁B22222", 25000, 10000, DateTime.Now);
+                AccessHelper.ExecuteNonQuery(main.SQL, "update chengzhong set tebiewenzi='CZ-1' where liushuihao=@p0", liushuihao);
+                main.shangchuanshuju();
+                // the uploaded record is the only one: after the void the list is empty
+                using (new Tanchuang(s => DialogResult.Yes))
+                {
+                    Dangri(f => Yun(f, "删除ToolStripMenuItem_Click"));
+                }
+                Assert.Equal("4", AccessHelper.ExecuteScalar(yuancheng, "select wancheng from chengzhong where liushuihao=@p0", liushuihao));
             }
-            Assert.Equal("4", AccessHelper.ExecuteScalar(yuancheng, "select wancheng from chengzhong where liushuihao=@p0", jintian + " 0002"));
         }
 
         [Fact]
