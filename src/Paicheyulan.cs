@@ -486,8 +486,8 @@ namespace JALBELIO
                 string sSql = "select * from chengzhong where liushuihao = '" + zhuanyi(liushuihaoii) + "' ";
                 // Any exception from here to the end of the foreach, such as a failed double.Parse
                 // of an empty weight, a failed DateTime.Parse or a missing column, abandons the
-                // rest of that row silently. The blanking and the UPDATE still run, so emp gets a
-                // partly filled record.
+                // rest of that row with a message. The blanking and the UPDATE still run, so emp
+                // gets a partly filled record.
                 try
                 {
                     DataTable dt = AccessHelper.ExecuteDataTable(Form1denglu.main.SQL, sSql);
@@ -824,7 +824,10 @@ namespace JALBELIO
 						}
                     }
                 }
-                catch{}
+                catch (Exception ee)
+                {
+                    MessageBox.Show(ee.Message);
+                }
                 // The blanking runs after the loop and after daxie is computed, so the amount in
                 // words is built from the numeric value. A field is blanked only if it equals the
                 // exact string "0". "0.00" is left as it is, while 0 / 1000 in tonne mode prints

@@ -160,5 +160,23 @@ namespace JALBELIO.Tests
                 f.GetType().GetMethod("tianchongemp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { "A1 0001", "chicibuzhixing" });
             Assert.Equal("京A0001", AccessHelper.ExecuteScalar(m.SQL, "select chehao from emp"));
         }
+
+        [Fact]
+        public void Dispatch_preview_of_a_record_without_a_tare_time_says_that_the_record_was_not_read_whole()
+        {
+            AccessHelper.ExecuteNonQuery(sql.Connection("master"), "create database paiche2");
+            new shujukuDAL().CreatTable(sql.Connection("paiche2"));
+            var m = Main();
+            m.strDSNbendi = m.SQL = sql.Connection("paiche2");
+            AccessHelper.ExecuteNonQuery(m.SQL, "insert into emp (liushuihao) values (@p0)", "");
+            AccessHelper.ExecuteNonQuery(m.SQL, "insert into chengzhong (liushuihao, chehao, maozhong, pizhong, jingzhong, shizhong, maozhongshijian, riqi) values (@p0, @p1, 35260, 0, 0, 0, @p2, @p2)", "A1 0001", "京A0001", "2024-03-05 10:20:30");
+            using (var t = new Tanchuang())
+            {
+                using (var f = new Paicheyulan("zhengchang", "yangshi19", "A1 0001"))
+                    f.GetType().GetMethod("tianchongemp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { "A1 0001", "chicibuzhixing" });
+                Assert.Single(t.Xiaoxi);
+            }
+            Assert.Equal("京A0001", AccessHelper.ExecuteScalar(m.SQL, "select chehao from emp"));
+        }
     }
 }
