@@ -661,7 +661,7 @@ namespace JALBELIO
                         catch { }
                     }
                 }
-                catch { }
+                catch (Exception ee) { MessageBox.Show(ee.Message); }
                 try
                 {
                     if (Form1denglu.main.qiyongtiaoma == "1")
@@ -707,7 +707,7 @@ namespace JALBELIO
                     chazhangliushui.Text = zuidashiya.ToString().PadLeft(6, '0');
                 }
             }
-            catch { return; }
+            catch (Exception ee) { MessageBox.Show(ee.Message); return; }
             int dangrixh = 0;
             try
             {

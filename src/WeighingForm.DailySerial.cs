@@ -29,7 +29,8 @@ namespace JALBELIO {
                     num2 = int.Parse(row[6].ToString()) + 1;
                     this.chazhangliushui.Text = num2.ToString().PadLeft(6, '0');
                 }
-            } catch {
+            } catch (Exception ee) {
+                MessageBox.Show(ee.Message);
                 return;
             }
             
@@ -66,8 +67,9 @@ namespace JALBELIO {
                             this.jinxiaoneil.Text = this.SerialNumberLabel.Text;                            
                             AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
                         }
-                        catch
+                        catch (Exception ee)
                         {
+                            MessageBox.Show(ee.Message);
                         }
 
 

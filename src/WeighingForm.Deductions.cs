@@ -55,13 +55,14 @@ namespace JALBELIO
 
             double zhijiekouzhong = 0;
 
-            // An empty or non-numeric textBox5 or textBox2 makes double.Parse throw. The catch
-            // below hides it, so later steps are skipped and the labels keep earlier values.
+            // An empty textBox5 or textBox2 is set to "0" first, as queding does, so the parses
+            // below succeed and an empty box deducts nothing.
             try
             {
                 #region 落料箱口数
                 if (Form1denglu.main.qiyonglingkou.Trim() == "1")//判断是否启用落料箱
                 {
+                    if (textBox5.Text.Trim().Length == 0) { textBox5.Text = "0"; }
                     if (Form1denglu.main.gongshikouzhong.Trim() == "相乘")//判断扣重的方式选择
                     {
                         if (double.Parse(textBox5.Text.Trim()) == 0)//如果落料箱口数等于0的时候
@@ -199,6 +200,7 @@ namespace JALBELIO
                 // deduction so far and builds on it.
                 if (Form1denglu.main.qiyongkou2 == "1")
                 {
+                    if (textBox2.Text.Trim().Length == 0) { textBox2.Text = "0"; }
                     double zhijiekouzhong2 = 0;
                     double shikoukouzhong2 = 0;
                     // Only moisture at or above a positive standard level adds a deduction here.

@@ -1134,8 +1134,9 @@ namespace JALBELIO
                     }
 
                 }
-                catch
+                catch (Exception ee)
                 {
+                    MessageBox.Show(ee.Message);
                 }
                 // jserr holds whatever value it had when the block above stopped; if the read
                 // failed, it is 0 here. The barcode shares this counter with the ticket: prefix +

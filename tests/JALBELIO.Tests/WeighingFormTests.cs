@@ -306,6 +306,18 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void An_empty_count_box_deducts_nothing_from_a_typed_net()
+        {
+            main.qiyonglingkou = "1";
+            main.gongshikouzhong = "相乘";
+            WeighingForm pz = Caidan("皮重过磅 (WeighingForm)");
+            Kongjian<TextBox>(pz, "textBox8").Text = "30000";
+            Kongjian<TextBox>(pz, "textBox1").Text = "12000";
+            Assert.Equal("18000", Wenzi(pz, "label23"));
+            Assert.Equal("18000", Wenzi(pz, "label38"));
+        }
+
+        [Fact]
         public void In_tonnes_a_net_of_whole_tonnes_drops_only_its_zero_fraction()
         {
             main.kgdun = "吨";
@@ -365,6 +377,22 @@ namespace JALBELIO.Tests
             DataRow r = Jilu("E55555");
             Assert.Equal(26000.0, r["maozhong"]);
             Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd ") + "000002", r["liushuihao"]);
+        }
+
+        [Fact]
+        public void A_serial_counter_that_cannot_be_read_is_reported_on_saving()
+        {
+            string geshi = Assert.Throws<FormatException>(() => int.Parse("")).Message;
+            Form2main.Zhixing(main.SQL, "update liushuihao set zuida=null");
+            indicator.Set("25360");
+            WeighingForm mz = Caidan("毛重过磅 (WeighingForm)");
+            Chengzhong(mz, "P10101");
+            Assert.Contains(Tishi(() => Do(mz, "button5_Click")), t => t.EndsWith("|" + geshi));
+
+            main.liushuiguize = "dangri";
+            mz = Caidan("毛重过磅 (WeighingForm)");
+            Chengzhong(mz, "P20202");
+            Assert.Contains(Tishi(() => Do(mz, "button5_Click")), t => t.EndsWith("|" + geshi));
         }
 
         [Fact]
