@@ -315,7 +315,9 @@ namespace JALBELIO
                             }
                             if (Form1denglu.main.dancinei == 11)
                             {
-                                yunfei = yunfei - double.Parse(textBox9.Text);
+                                // A fee box left empty (a click on its 0 clears it for typing)
+                                // counts as 0, and stays empty for the typing.
+                                yunfei = yunfei - double.Parse(textBox9.Text.Length == 0 ? "0" : textBox9.Text);
                             }
 
 
@@ -366,10 +368,9 @@ namespace JALBELIO
                 }
 
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-
-              
+                MessageBox.Show(ee.Message);
             }
 
         }

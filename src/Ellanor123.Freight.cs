@@ -57,8 +57,8 @@ namespace JALBELIO
         {
             // Computes the freight. Net weight times the rate in textBox37 gives textBox48. The
             // deduction in textBox41 is then taken off, and when dancinei is 11 the charge in
-            // textBox9 as well, giving textBox39. Any parse failure ends the method silently and
-            // leaves the fields written so far.
+            // textBox9 as well, giving textBox39. Any parse failure ends the method with its
+            // message and leaves the fields written so far.
             try
             {
                 if (Form1denglu.main.qiyongyunfei == "1")
@@ -207,9 +207,9 @@ namespace JALBELIO
                             }
                             if (Form1denglu.main.dancinei == 11)
                             {
-                                // textBox9 must hold a number here; otherwise the parse throws and
-                                // textBox39 keeps its previous value.
-                                ysuifu = ysuifu - double.Parse(textBox9.Text);
+                                // A fee box left empty (a click on its 0 clears it for typing)
+                                // counts as 0, and stays empty for the typing.
+                                ysuifu = ysuifu - double.Parse(textBox9.Text.Length == 0 ? "0" : textBox9.Text);
                             }
                             textBox39.Text = ysuifu.ToString();
                         }
@@ -224,7 +224,10 @@ namespace JALBELIO
                     textBox41.Text = "0";
                 }
             }
-            catch { }
+            catch (Exception ee)
+            {
+                MessageBox.Show(ee.Message);
+            }
         }
 
         #endregion

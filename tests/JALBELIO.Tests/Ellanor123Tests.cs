@@ -205,6 +205,20 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Freight_of_the_per_trip_fee_mode_is_charged_with_the_fee_box_left_empty()
+        {
+            main.qiyongyunfei = "1";
+            main.dancinei = 11;
+            Guobang("mz", "A33333", "30000");
+            Ellanor123 f = Shang("pz", "A33333", "12000");
+            Yun(f, "button4_Click");
+            Kong<TextBox>(f, "textBox9").Text = "";
+            Kong<TextBox>(f, "textBox37").Text = "20";
+            // 18 t at 20 a tonne, less no fee
+            Assert.Equal("360", Wenzi(f, "textBox39"));
+        }
+
+        [Fact]
         public void A_spec_without_a_vehicle_fee_picked_after_one_with_a_fee_is_charged_by_weight_at_its_price()
         {
             main.qiyongchexing = "1";

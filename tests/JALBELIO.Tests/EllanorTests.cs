@@ -211,6 +211,27 @@ namespace JALBELIO.Tests
             Assert.Equal(new[] { 20.0, 352.8, 352.8 }, new[] { "yunfeidanjia", "yingjieyunfei", "yunfeijine" }.Select(c => Convert.ToDouble(r[c])));
         }
         [Fact]
+        public void Freight_of_the_per_trip_fee_mode_is_charged_with_the_fee_box_left_empty()
+        {
+            main.qiyongyunfei = "1";
+            main.dancinei = 11;
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "B33333");
+                Chengzhong(f, 30000);
+            });
+            Xianshi(Caidan("皮重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "B33333");
+                Bang(12000);
+                Dian(f, "button4_Click");
+                K<TextBox>(f, "textBox9").Text = "";
+                K<TextBox>(f, "textBox37").Text = "20";
+                // 18 t at 20 a tonne, less no fee
+                Assert.Equal("360", K<TextBox>(f, "textBox39").Text);
+            });
+        }
+        [Fact]
         public void Daily_rule_numbers_each_days_weighings_from_one_beside_the_running_serial()
         {
             main.liushuiguize = "dangri";
