@@ -1278,12 +1278,15 @@ namespace JALBELIO
         /// Net = gross − tare, formatted with the configured weight decimals except in kg mode. It
         /// is recomputed only when both weights are nonzero. With zero deduction enabled, shizhong
         /// derives final weight. Otherwise final equals net. textBox17 then shows the final weight
-        /// via Daxie.
+        /// via Daxie. A number still being typed (a lone "." in the net or final weight box) does
+        /// not parse: the sums then wait for the next key instead of throwing out of it.
         /// </summary>
         private void jisuan()
         {
             if (kezhixing)
             {
+                try
+                {
                 if (textBox11.Text.Trim().Length > 0 && double.Parse(textBox11.Text.Trim()) != 0 && textBox5.Text.Trim().Length > 0 && double.Parse(textBox5.Text.Trim()) != 0)
                 {
                     double jine = double.Parse(textBox11.Text.Trim()) - double.Parse(textBox5.Text.Trim());
@@ -1329,6 +1332,10 @@ namespace JALBELIO
 
 
                 fangshu();
+                }
+                catch
+                {
+                }
 
             }
 

@@ -344,6 +344,26 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Fake_slip_with_a_lone_decimal_point_typed_as_the_final_weight_waits_for_the_next_key()
+        {
+            Form2main main = Xuanzhong(Denglu(), "JIA-4");
+            main.qiyonglingkou = "1";
+            using (new Tanchuang())
+            using (Form f = Chuangti("假磅单"))
+            {
+                f.Show();
+                // typed as the operator types: the text, then the key-up its handler listens to
+                foreach (var (kuang, zhi) in new[] { ("textBox11", ""), ("textBox15", ".") })
+                {
+                    Tian(f, kuang, zhi);
+                    typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Tanchuang.Kong<TextBox>(f, kuang), new object[] { new KeyEventArgs(Keys.Decimal) });
+                }
+                Assert.Equal(".", Tanchuang.Kong<TextBox>(f, "textBox15").Text);
+            }
+            main.Close();
+        }
+
+        [Fact]
         public void Fake_slip_of_the_first_load_of_its_goods_today_starts_the_running_total()
         {
             Form2main main = Xuanzhong(Denglu(), "JIA-3");
