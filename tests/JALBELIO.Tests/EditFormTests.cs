@@ -140,6 +140,23 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void A_lone_decimal_point_typed_as_the_final_weight_waits_for_the_next_key()
+        {
+            string lsh = Jilu("0021", 30000, 12000);
+            main.qiyongjinhuo = "44";
+            main.qiyonglingkou = "1";
+            using (new Tanchuang())
+            {
+                Bianji(new BalanceEditForm(lsh), f =>
+                {
+                    Shuru(f, "textBox11", "");
+                    Shuru(f, "textBox15", ".");
+                    Assert.Equal(".", Kong<TextBox>(f, "textBox15").Text);
+                });
+            }
+        }
+
+        [Fact]
         public void A_record_that_cannot_be_read_is_not_opened_half_filled()
         {
             string lsh = Jilu("0008", 30000, 12000);
