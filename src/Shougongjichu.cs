@@ -535,7 +535,7 @@ namespace JALBELIO
                     AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, "UPDATE liushuihao set zuida=@p0,zuidashi=@p1", num, num2);
                 }
             }
-            catch { }
+            catch (Exception ee) { MessageBox.Show(ee.Message); }
             if (Form1denglu.main.qiyongtiaoma == "1")
             {
                 tiaomacode = Form1denglu.main.tiaomaqianzhui.Trim() + DateTime.Now.ToString("yyMMdd") + Form1denglu.main.tiaomahouzhui.Trim() + num.ToString().PadLeft(6, '0');

@@ -1230,6 +1230,9 @@ namespace JALBELIO
 
 		private void jisuan() {
 			if(kezhixing) {
+				// A number still being typed (a lone "." in the net or final weight box) does not
+				// parse: the sums then wait for the next key instead of throwing out of it.
+				try {
 				// Net weight is recomputed only when gross and tare are both present and nonzero;
 				// otherwise textBox10 keeps its value. In kg it is shown unchanged. In tons it
 				// uses zhongliangweishu decimals, e.g. 35.2 - 12.85 with 2 gives "22.35".
@@ -1256,7 +1259,6 @@ namespace JALBELIO
 					if(textBox10.Text.Trim().Length>0&&double.Parse(textBox10.Text.Trim())>0&&!zhengzaizhixing) {
 						shizhong(double.Parse(textBox10.Text.Trim()));
 					}
-					// textBox15 must hold a number here, or the parse throws out of jisuan.
 					textBox17.Text=Daxie.daxie(double.Parse(textBox15.Text.Trim()));
 				}
 				#endregion
@@ -1265,6 +1267,9 @@ namespace JALBELIO
 					textBox17.Text=Daxie.daxie(double.Parse(textBox10.Text.Trim()));
 				}
 				fangshu();
+				}
+				catch {
+				}
 			}
 
 		}

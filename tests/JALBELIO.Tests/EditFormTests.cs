@@ -147,12 +147,15 @@ namespace JALBELIO.Tests
             main.qiyonglingkou = "1";
             using (new Tanchuang())
             {
-                Bianji(new BalanceEditForm(lsh), f =>
+                foreach (Form xiugai in new Form[] { new BalanceEditForm(lsh), new WeighRecordEditForm(lsh) })
                 {
-                    Shuru(f, "textBox11", "");
-                    Shuru(f, "textBox15", ".");
-                    Assert.Equal(".", Kong<TextBox>(f, "textBox15").Text);
-                });
+                    Bianji(xiugai, f =>
+                    {
+                        Shuru(f, "textBox11", "");
+                        Shuru(f, "textBox15", ".");
+                        Assert.Equal(".", Kong<TextBox>(f, "textBox15").Text);
+                    });
+                }
             }
         }
 

@@ -206,6 +206,29 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void A_serial_counter_that_cannot_be_read_is_reported_on_saving()
+        {
+            Form2main main = Denglu();
+            string geshi = Assert.Throws<FormatException>(() => int.Parse("")).Message;
+            int zuida = Zuida(main);
+            Form2main.Zhixing(main.SQL, "update liushuihao set zuida=null");
+            try
+            {
+                using (var t = new Tanchuang())
+                using (Form f = Chuangti("手工录单"))
+                {
+                    f.Show();
+                    Luru(f, "D30003", "30000", "10000", "20000");
+                    Assert.Contains(t.Xiaoxi, x => x.Contains(geshi));
+                }
+            }
+            finally
+            {
+                AccessHelper.ExecuteNonQuery(main.SQL, "update liushuihao set zuida=@p0", zuida);
+            }
+        }
+
+        [Fact]
         public void Slip_with_an_empty_second_deduction_box_is_saved()
         {
             Form2main main = Denglu();
