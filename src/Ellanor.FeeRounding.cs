@@ -739,8 +739,9 @@ namespace JALBELIO
                         }
                     }
                 }
-                catch
+                catch (Exception ee)
                 {
+                    MessageBox.Show(ee.Message);
                 }
                 try
                 {
@@ -787,8 +788,9 @@ namespace JALBELIO
                     chazhangliushui.Text = num2.ToString().PadLeft(6, '0');
                 }
             }
-            catch
+            catch (Exception ee)
             {
+                MessageBox.Show(ee.Message);
                 return;
             }
             int num3 = 0;

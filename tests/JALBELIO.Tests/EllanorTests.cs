@@ -254,6 +254,25 @@ namespace JALBELIO.Tests
             Assert.Equal(new object[] { "43", "2", jintian }, new object[] { l[0].ToString(), l[1].ToString(), l[2].ToString() });
         }
         [Fact]
+        public void A_serial_counter_that_cannot_be_read_is_reported_on_saving()
+        {
+            string geshi = Assert.Throws<FormatException>(() => int.Parse("")).Message;
+            AccessHelper.ExecuteNonQuery(main.SQL, "update liushuihao set zuida=null");
+            foreach (string guize in new[] { "riqi", "dangri" })
+            {
+                main.liushuiguize = guize;
+                using (var t = new Tanchuang())
+                {
+                    Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+                    {
+                        Chehao(f, guize == "riqi" ? "E55555" : "E66666");
+                        Chengzhong(f, 20000);
+                    });
+                    Assert.Contains(t.Xiaoxi, x => x.EndsWith("|" + geshi));
+                }
+            }
+        }
+        [Fact]
         public void Gross_pass_snaps_the_cameras_and_keeps_the_pictures_under_the_saved_serial()
         {
             var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
