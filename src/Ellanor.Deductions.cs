@@ -95,8 +95,9 @@ namespace JALBELIO
         }
         /// <summary>
         /// Works out the weight after deductions. It writes the deduction to shijikouliang, the
-        /// unit weight to zhongliang and the displayed net to label38. Any parse failure is
-        /// swallowed, so the fields keep whatever was set before the exception.
+        /// unit weight to zhongliang and the displayed net to label38. An empty count or moisture
+        /// box is set to "0" first, as queding does; any other parse failure is swallowed, so the
+        /// fields keep whatever was set before the exception.
         /// </summary>
         private string shizhong(double jingzhong)
         {
@@ -109,6 +110,7 @@ namespace JALBELIO
                 // as a percentage of jingzhong.
                 if (Form1denglu.main.qiyonglingkou.Trim() == "1")
                 {
+                    if (textBox5.Text.Trim().Length == 0) { textBox5.Text = "0"; }
                     if (Form1denglu.main.gongshikouzhong.Trim() == "相乘")
                     {
                         // A deduction of zero shows the undeducted net from label23 and records no
@@ -231,6 +233,7 @@ namespace JALBELIO
                 // just set. When it is used, label38 is overwritten with jingzhong − num17.
                 if (Form1denglu.main.qiyongkou2 == "1")
                 {
+                    if (textBox2.Text.Trim().Length == 0) { textBox2.Text = "0"; }
                     double num16 = 0.0;
                     double num17 = 0.0;
                     double num32;

@@ -254,6 +254,20 @@ namespace JALBELIO.Tests
             Assert.Equal(new object[] { "43", "2", jintian }, new object[] { l[0].ToString(), l[1].ToString(), l[2].ToString() });
         }
         [Fact]
+        public void An_empty_count_box_deducts_nothing_from_a_typed_net()
+        {
+            main.qiyonglingkou = "1";
+            main.gongshikouzhong = "相乘";
+            Xianshi(Caidan("皮重过磅 (Ellanor)"), f =>
+            {
+                K<TextBox>(f, "textBox8").Text = "30000";
+                K<TextBox>(f, "textBox1").Text = "12000";
+                Assert.Equal("18000", K<Label>(f, "label23").Text);
+                Assert.Equal("18000", K<Label>(f, "label38").Text);
+            });
+        }
+
+        [Fact]
         public void A_serial_counter_that_cannot_be_read_is_reported_on_saving()
         {
             string geshi = Assert.Throws<FormatException>(() => int.Parse("")).Message;
