@@ -42,8 +42,8 @@ namespace JALBELIO
 		}
 		/// <summary>
 		/// Returns the net weight after deductions; as a side effect sets label38, shijikouliang
-		/// and zhongliang. Any parse failure leaves the result at 0, because the outer catch
-		/// discards it.
+		/// and zhongliang. A box that does not parse is shown with its error by the outer catch, and
+		/// the result keeps the value reached so far (0 when the first deduction fails).
 		/// </summary>
 		private string shizhong(double jingzhong)
 		{
@@ -212,8 +212,9 @@ namespace JALBELIO
 					shizhongs=a;
 				}
 			}
-			catch
+			catch (Exception ee)
 			{
+				MessageBox.Show(ee.Message);
 			}
             // In kg mode the value is returned unrounded, while tonnes use zhongliangweishu.
             if (Form1denglu.main.kgdun == "kg")

@@ -39,8 +39,8 @@ namespace JALBELIO
 		/// <summary>
 		/// Works out the net weight after deductions and keeps the running total deduction in
 		/// shijikouliang as text. Each later stage parses that text and adds its own amount, so the
-		/// stages must stay in this order. Any parse failure is swallowed, leaving the returned
-		/// value at 0.
+		/// stages must stay in this order. A box that does not parse is shown with its error, and
+		/// the returned value stays at 0 when the first stage fails.
 		/// </summary>
 		private string shizhong(double jingzhong)
 		{
@@ -200,8 +200,9 @@ namespace JALBELIO
 								secondDeduction = double.Parse(shijikouliang);
 							}
 						}
-						catch
+						catch (Exception ee)
 						{
+							MessageBox.Show(ee.Message);
 						}
 					}
 					// Setting "11" forces two decimals on the total, and on the net in kg.
@@ -297,8 +298,9 @@ namespace JALBELIO
 					}
 				}
 			}
-			catch
+			catch (Exception ee)
 			{
+				MessageBox.Show(ee.Message);
 			}
 			// The return value comes from the first stage only. Later stages change only label38
 			// and shijikouliang.

@@ -217,6 +217,26 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Deduction_that_is_no_number_is_reported_when_the_weight_is_taken()
+        {
+            main.qiyonglingkou = "1";
+            main.gongshikouzhong = "相加";
+            Maozhong(DateTime.Now.ToString("yyyy-MM-dd") + " 000001", "C210", 25360, DateTime.Today.AddSeconds(80));
+            string cuo = Assert.Throws<FormatException>(() => double.Parse("4O")).Message;
+            using (var t = new Tanchuang())
+            {
+                Zhongliang("15320");
+                Chuangkou("pz", f =>
+                {
+                    Chehao(f, "C210");
+                    K<TextBox>(f, "textBox5").Text = "4O";
+                    K<Button>(f, "button4").PerformClick();
+                });
+                Assert.Contains(t.Xiaoxi, x => x.EndsWith("|" + cuo));
+            }
+        }
+
+        [Fact]
         public void Serials_count_up_from_the_liushuihao_counter()
         {
             string jintian = DateTime.Now.ToString("yyyy-MM-dd");
