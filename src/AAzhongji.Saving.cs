@@ -468,6 +468,8 @@ namespace JALBELIO
                         }
                         catch
                         {
+                            // 由方法末尾的 catch 显示错误; 保存按钮保持可用, 不当作已保存
+                            throw;
                         }
                         this.gengxinbaocunshijian();
                         this.zidongzhuangtai();
@@ -2401,8 +2403,9 @@ namespace JALBELIO
                 this.checkBox1.Checked = false;
                 this.checkBox1.Enabled = false;
             }
-            catch
+            catch (Exception ee)
             {
+                MessageBox.Show(ee.Message);
             }
             JALBELIO.Form1denglu.main.shijianqidian = "";
             if (JALBELIO.Form1denglu.main.jiluB == "1")

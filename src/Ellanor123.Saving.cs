@@ -3135,8 +3135,9 @@ namespace JALBELIO
                 checkBox1.Enabled = false;
                 #endregion
             }
-            catch
+            catch (Exception ee)
             {
+                MessageBox.Show(ee.Message);
             }
             CardNumberLabel.Text = string.Empty;
             Form1denglu.main.shijianqidian = "";

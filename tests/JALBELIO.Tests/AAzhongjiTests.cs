@@ -237,6 +237,28 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Save_that_fails_on_a_weight_box_says_so_and_leaves_the_record_pending()
+        {
+            main.qiyongyuanfa = "1";
+            Maozhong(DateTime.Now.ToString("yyyy-MM-dd") + " 000001", "C220", 25360, DateTime.Today.AddSeconds(80));
+            string cuo = Assert.Throws<FormatException>(() => double.Parse("10040kg")).Message;
+            using (var t = new Tanchuang())
+            {
+                Zhongliang("15320");
+                Chuangkou("pz", f =>
+                {
+                    Chehao(f, "C220");
+                    K<TextBox>(f, "textBox6").Text = "10040kg";
+                    K<Button>(f, "button4").PerformClick();
+                    K<Button>(f, "button5").PerformClick();
+                    Assert.True(K<Button>(f, "button5").Enabled);
+                });
+                Assert.Contains(t.Xiaoxi, x => x.EndsWith("|" + cuo));
+            }
+            Assert.Equal("0", Jilu("C220").Rows[0]["wancheng"].ToString());
+        }
+
+        [Fact]
         public void Serials_count_up_from_the_liushuihao_counter()
         {
             string jintian = DateTime.Now.ToString("yyyy-MM-dd");
