@@ -471,6 +471,8 @@ namespace JALBELIO
                         }
                         catch
                         {
+                            // 由方法末尾的 catch 显示错误; 保存按钮保持可用, 不当作已保存
+                            throw;
                         }
                         gengxinbaocunshijian();
                         zidongzhuangtai();
@@ -2415,8 +2417,9 @@ namespace JALBELIO
                 checkBox1.Checked = false;
                 checkBox1.Enabled = false;
             }
-            catch
+            catch (Exception ee)
             {
+                MessageBox.Show(ee.Message);
             }
             Form1denglu.main.shijianqidian = "";
             if (Form1denglu.main.jiluB == "1")

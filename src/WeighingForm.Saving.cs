@@ -2811,8 +2811,9 @@ namespace JALBELIO
                 this.checkBox1.Checked = false;
                 this.checkBox1.Enabled = false;
             }
-            catch (Exception)
+            catch (Exception ee)
             {
+                MessageBox.Show(ee.Message);
             }
             Form1denglu.main.shijianqidian = "";
             if (!button5.Enabled)

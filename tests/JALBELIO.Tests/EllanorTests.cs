@@ -268,6 +268,31 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Save_that_fails_on_a_weight_box_says_so_and_leaves_the_record_pending()
+        {
+            main.qiyongyuanfa = "1";
+            string cuo = Assert.Throws<FormatException>(() => double.Parse("10040kg")).Message;
+            Xianshi(Caidan("毛重过磅 (Ellanor)"), f =>
+            {
+                Chehao(f, "F77777");
+                Chengzhong(f, 25360);
+            });
+            using (var t = new Tanchuang())
+            {
+                Xianshi(Caidan("皮重过磅 (Ellanor)"), f =>
+                {
+                    Chehao(f, "F77777");
+                    Bang(15320);
+                    Dian(f, "button4_Click");
+                    K<TextBox>(f, "textBox6").Text = "10040kg";
+                    Dian(f, "button5_Click");
+                });
+                Assert.Contains(t.Xiaoxi, x => x.EndsWith("|" + cuo));
+            }
+            Assert.Equal("0", Jilu("F77777")["wancheng"]);
+        }
+
+        [Fact]
         public void A_serial_counter_that_cannot_be_read_is_reported_on_saving()
         {
             string geshi = Assert.Throws<FormatException>(() => int.Parse("")).Message;

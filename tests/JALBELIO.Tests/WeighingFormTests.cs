@@ -396,6 +396,23 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Save_that_fails_on_a_weight_box_says_so_and_leaves_the_record_pending()
+        {
+            main.qiyongyuanfa = "1";
+            string cuo = Assert.Throws<FormatException>(() => double.Parse("10040kg")).Message;
+            indicator.Set("25360");
+            WeighingForm mz = Caidan("毛重过磅 (WeighingForm)");
+            Chengzhong(mz, "P30303");
+            Tishi(() => Do(mz, "button5_Click"));
+            indicator.Set("15320");
+            WeighingForm pz = Caidan("皮重过磅 (WeighingForm)");
+            Chengzhong(pz, "P30303");
+            Kongjian<TextBox>(pz, "textBox6").Text = "10040kg";
+            Assert.Contains(Tishi(() => Do(pz, "button5_Click")), t => t.EndsWith("|" + cuo));
+            Assert.Equal("0", Jilu("P30303")["wancheng"]);
+        }
+
+        [Fact]
         public void A_zero_reading_takes_no_weight()
         {
             indicator.Set("0");
