@@ -276,9 +276,9 @@ namespace JALBELIO
                             if (Form1denglu.main.dancinei == 11)
                             {
                                 // When dancinei is 11, the amount in textBox9 is also subtracted
-                                // from the freight. An empty textBox9 throws here, and the outer
-                                // catch then leaves textBox39 unchanged.
-                                zhongliang = zhongliang - double.Parse(textBox9.Text);
+                                // from the freight. A fee box left empty (a click on its 0 clears
+                                // it for typing) counts as 0, and stays empty for the typing.
+                                zhongliang = zhongliang - double.Parse(textBox9.Text.Length == 0 ? "0" : textBox9.Text);
                             }
                             // The result is written unrounded. yunfeizhekou handles the rounding.
                             textBox39.Text = zhongliang.ToString();
@@ -293,8 +293,10 @@ namespace JALBELIO
                     textBox41.Text = "0";
                 }
             }
-            catch
-            { }
+            catch (Exception ee)
+            {
+                MessageBox.Show(ee.Message);
+            }
         }
         /// <summary>
         /// Rounds the payable freight in textBox39 by the yuanjiaquzheng mode: "1" rounds the last

@@ -237,6 +237,28 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void Freight_of_the_per_trip_fee_mode_is_charged_with_the_fee_box_left_empty()
+        {
+            main.qiyongyunfei = "1";
+            main.dancinei = 11;
+            Maozhong(DateTime.Now.ToString("yyyy-MM-dd") + " 000001", "C330", 30000, DateTime.Today.AddSeconds(80));
+            using (new Tanchuang())
+            {
+                Zhongliang("12000");
+                Chuangkou("pz", f =>
+                {
+                    Chehao(f, "C330");
+                    K<Button>(f, "button4").PerformClick();
+                    K<TextBox>(f, "textBox9").Text = "";
+                    K<TextBox>(f, "textBox37").Text = "20";
+                    Yun(f, "textBox37_KeyUp", new KeyEventArgs(Keys.D0));
+                    // 18 t at 20 a tonne, less no fee
+                    Assert.Equal("360", K<TextBox>(f, "textBox39").Text);
+                });
+            }
+        }
+
+        [Fact]
         public void Save_that_fails_on_a_weight_box_says_so_and_leaves_the_record_pending()
         {
             main.qiyongyuanfa = "1";
