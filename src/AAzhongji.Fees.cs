@@ -1646,8 +1646,9 @@ namespace JALBELIO
                     }
 
                 }
-                catch
+                catch (Exception ee)
                 {
+                    MessageBox.Show(ee.Message);
                 }
                 // jserr holds whatever value it had when the block above stopped; if the read
                 // failed, it is 0 here. The barcode shares this counter with the ticket: prefix +
@@ -1694,7 +1695,8 @@ namespace JALBELIO
                     num2 = int.Parse(row[6].ToString()) + 1;
                     this.chazhangliushui.Text = num2.ToString().PadLeft(6, '0');
                 }
-            } catch {
+            } catch (Exception ee) {
+                MessageBox.Show(ee.Message);
                 return;
             }
             
@@ -1731,8 +1733,9 @@ namespace JALBELIO
                             this.jinxiaoneil.Text = this.liushuihaol.Text;                            
                             AccessHelper.ExecuteNonQuery(Form1denglu.main.SQL, sql3);
                         }
-                        catch
+                        catch (Exception ee)
                         {
+                            MessageBox.Show(ee.Message);
                         }
 
 

@@ -281,6 +281,23 @@ namespace JALBELIO.Tests
         }
 
         [Fact]
+        public void A_serial_counter_that_cannot_be_read_is_reported_on_saving()
+        {
+            string geshi = Assert.Throws<FormatException>(() => int.Parse("")).Message;
+            AccessHelper.ExecuteNonQuery(main.SQL, "update liushuihao set zuida=null");
+            foreach (string guize in new[] { "riqi", "dangri" })
+            {
+                main.liushuiguize = guize;
+                using (var t = new Tanchuang())
+                {
+                    Zhongliang("25360");
+                    Chuangkou("mz", f => Guobang(f, guize == "riqi" ? "D3" : "D4"));
+                    Assert.Contains(t.Xiaoxi, x => x.EndsWith("|" + geshi));
+                }
+            }
+        }
+
+        [Fact]
         public void Serials_count_up_from_the_liushuihao_counter()
         {
             string jintian = DateTime.Now.ToString("yyyy-MM-dd");
