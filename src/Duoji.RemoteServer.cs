@@ -78,8 +78,9 @@ namespace JALBELIO
                     Form2main.Zhixing(m.FuwuqiSql, "delete from " + biao + " where gongsi=@p0 and diqu=@p1", m.gongsi, m.diqu);
                     m.fasong(biao, Form2main.Chaxun(m.SQL, "select * from " + biao), false);
                 }
-                catch
+                catch (Exception ee)
                 {
+                    MessageBox.Show(ee.Message);
                 }
                 chuanjindu++;
                 progressBar1.Value = chuanjindu * 100 / peizhibiao.Length;
@@ -90,8 +91,9 @@ namespace JALBELIO
                 {
                     m.shangchuanshuju();
                 }
-                catch
+                catch (Exception ee)
                 {
+                    MessageBox.Show(ee.Message);
                 }
             }
             progressBar1.Visible = false;
