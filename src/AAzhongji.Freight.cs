@@ -84,8 +84,8 @@ namespace JALBELIO
         /// <summary>
         /// Works out freight (textBox39) only when freight is enabled. Weight is converted to
         /// tonnes, multiplied by the unit freight price, reduced by the freight deduction, and
-        /// reduced by the amount when dancinei is 11. Any parse failure ends the method silently
-        /// and leaves the fields part-filled.
+        /// reduced by the amount when dancinei is 11 (an empty fee box counts as 0). Any other
+        /// parse failure ends the method with its message and leaves the fields part-filled.
         /// </summary>
         private void jiesuanyunfei()//核料运费方法
         {
